@@ -1,0 +1,42 @@
+using System;
+using System.Runtime.InteropServices;
+using WMPLib;
+
+namespace allaZa.Management
+{
+    public class PlayBeepSound
+    {
+        /// <summary>
+        /// Beep frequencies in Hz: 2000 for success and 500 for failure, each lasting 500 ms.
+        /// kernel32 Beep blocks the calling thread for that time.
+        /// </summary>
+        const int arightSound = 2000;
+        const int fallaciouSound = 500;
+        const int continuanceLenth = 500;
+
+        [DllImport("kernel32.dll")]
+        public static extern bool Beep(int freq, int duration);
+
+        public static void PlaySound(bool sta)
+        {
+            if (sta)
+            {
+                Beep(arightSound, continuanceLenth);
+            }
+            else
+            {
+                Beep(fallaciouSound, continuanceLenth);
+            }
+        }
+
+        public static void PlaySoundOrder(string VoiseUrl)
+        {
+            // A new player is created per call and never released. Playback is asynchronous, so
+            // this returns before the sound ends.
+            WindowsMediaPlayer axWindowsMediaPlayer1 = new WindowsMediaPlayer();
+            String mediafile = VoiseUrl;
+            axWindowsMediaPlayer1.URL = mediafile;
+            axWindowsMediaPlayer1.controls.play();
+        }
+    }
+}

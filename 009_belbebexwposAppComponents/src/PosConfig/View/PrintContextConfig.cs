@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace belbebex.wpos.App.Components.PosConfig.View
+{
+    public partial class PrintContextConfig : UserControl
+    {
+        /// <summary>
+        /// Checkboxes are public fields so the hosting settings screen reads and sets them.
+        /// </summary>
+        public PrintContextConfig()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace belbebex.wpos.App.Components.PosTrade.Controller
+{
+    public partial class FrmMainController
+    {
+    }
+}

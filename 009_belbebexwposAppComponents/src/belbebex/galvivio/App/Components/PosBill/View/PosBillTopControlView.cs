@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace belbebex.galvivio.App.Components.PosBill.View
+{
+    public partial class PosBillTopControlView : UserControl
+    {
+        public PosBillTopControlView()
+        {
+            // All child controls, including the public buttons, stay null until this runs.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using log4net;
+namespace belbebex.wpos.App.DTO.Process.SendRest
+{
+    [Serializable]
+    public class SendRestProcessNotifyResult : ProcessNotify
+    {
+        #region ProcessNotify overrides
+        public override string NotifyName
+        {
+            get { return "Server Send信号应答"; }
+        }
+        public override void WriteLog(ILog log)
+        {
+        }
+
+        #endregion
+
+        #region 属性
+        public IRestResponse Response { get; set; }
+        /// <summary>
+        /// Set separately from the constructor. It keeps the enum default until it is assigned.
+        /// </summary>
+        public WSMessageCode FailedReason { get; set; }
+        #endregion
+
+        #region 构造函数
+        public SendRestProcessNotifyResult(IRestResponse response)
+        {
+            this.Response = response;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using belbebex.wpos.App.DTO.Entity;
+using log4net;
+namespace belbebex.wpos.App.DTO.Server.PosTrade
+{
+    /// <summary>
+    /// 交易流水上传请求响应
+    /// </summary>
+    [Serializable]
+    public class HistLsSendResponse : RestResponse
+    {
+        public override string ResponseName
+        {
+            get { return "交易流水上传请求响应"; }
+        }
+
+        /// <summary>
+        /// Logs the Succeed flag between the banner lines.
+        /// </summary>
+        public override void WriteLog(ILog log)
+        {
+            log.Debug("┏交易流水上传请求响应━━━━━━━━━━━━━━━━");
+            log.Debug("┃是否成功    ：" + Succeed);
+            log.Debug("┗━━━━━━━━━━━━━━━━━━━━━━");
+        }
+    }
+}
