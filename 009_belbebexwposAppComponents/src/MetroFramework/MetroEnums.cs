@@ -13,7 +13,17 @@ namespace MetroFramework
 		Px20,
 		Px22,
 		Px24,
-		Px26
+		Px26,
+		ExtraSmall,
+		Small,
+		Regular,
+		Medium,
+		Large,
+		Tall,
+		Taller,
+		ExtraLarge,
+		Big,
+		Largest
 	}
 
 	public enum MetroButtonWeight
@@ -28,7 +38,9 @@ namespace MetroFramework
 		Px16,
 		Px18,
 		Px20,
-		Px22
+		Px22,
+		Medium,
+		Tall
 	}
 
 	public enum MetroCheckBoxWeight
@@ -79,7 +91,15 @@ namespace MetroFramework
 		Px22,
 		Px24,
 		Px28,
-		Px42
+		Px42,
+		Small,
+		Medium,
+		Large,
+		Tall,
+		ExtraTall,
+		Big,
+		Largest,
+		Title
 	}
 
 	public enum MetroLabelWeight
@@ -137,7 +157,9 @@ namespace MetroFramework
 		Px20,
 		Px22,
 		Px24,
-		Px26
+		Px26,
+		Medium,
+		Large
 	}
 
 	public enum MetroTextBoxWeight
@@ -155,7 +177,9 @@ namespace MetroFramework
 		Default,
 		Light,
 		Dark,
-		UserHoverDark
+		UserHoverDark,
+		Custom,
+		White
 	}
 
 	public enum MetroTileTextSize
