@@ -124,6 +124,8 @@ namespace MetroFramework.Controls
 					using (Font font = new Font(Font.FontFamily, MetroPaint.FontPixels(line.FontSize), FontWeight == MetroButtonWeight.Bold ? FontStyle.Bold : FontStyle.Regular, GraphicsUnit.Pixel))
 						TextRenderer.DrawText(graphics, line.Text, font, area, color, flags);
 				}
+				if (FlatAppearance.BorderSize > 0)
+					ControlPaint.DrawBorder(graphics, ClientRectangle, ForeColor, ButtonBorderStyle.Solid);
 			}
 			else
 				base.OnPaint(pevent);

@@ -15,6 +15,7 @@ namespace MetroFramework.Forms
 		public MetroForm()
 		{
 			FormBorderStyle = FormBorderStyle.None;
+			BackColor = MetroPaint.BackColor(MetroThemeStyle.Light);
 			Padding = new Padding(20, 60, 20, 20);
 			SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
 		}
