@@ -15,7 +15,7 @@ namespace belbebex.wpos.App.Components.PosConfig
     /// Gathers the till's local print and configuration tables, plus the attached device settings,
     /// into one JSON document for upload.
     /// </summary>
-    public class PosConfigBC
+    public partial class PosConfigBC
     {
         /// <summary>
         /// Returns the serialised document. A top-level key for a table appears only when that

@@ -6,7 +6,7 @@ using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Components.PosPrintUtil.PosPrintModel;
 namespace belbebex.wpos.App.Components.PosConfig
 {
-	public class PosConfigBC
+	public partial class PosConfigBC
 	{
         /// <summary>
         /// 查询菜品菜类中的所有邻级菜类

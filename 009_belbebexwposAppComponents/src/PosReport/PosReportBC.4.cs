@@ -7,7 +7,7 @@ using belbebex.wpos.App.Components.PosReport.ReportModel;
 
 namespace belbebex.wpos.App.Components.PosReport
 {
-    public class PosReportBC
+    public partial class PosReportBC
     {
 
         /// <summary>

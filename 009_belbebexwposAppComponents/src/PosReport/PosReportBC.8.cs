@@ -10,7 +10,7 @@ using wpos.dal;
 
 namespace belbebex.wpos.App.Components.PosReport
 {
-    public class PosReportBC
+    public partial class PosReportBC
     {
         #region 赠送
         /// <summary>

@@ -14,7 +14,6 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
 {
     partial class LocalPrintApi
     {
-        int _leftMargin = 0;
         /// <summary>
         /// 厨打打印
         /// </summary>

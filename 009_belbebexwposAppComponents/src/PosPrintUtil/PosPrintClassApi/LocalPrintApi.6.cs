@@ -14,7 +14,7 @@ using System.Web;
 
 namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
 {
-    internal class LocalPrintApi
+    internal partial class LocalPrintApi
     {
         /// <summary>
         /// 获取下载的本地打印列表

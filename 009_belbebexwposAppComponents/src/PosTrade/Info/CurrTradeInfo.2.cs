@@ -7,7 +7,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Info
     /// Working state of the current sale. Member balances and Rebate are decimal, while bill
     /// amounts and discounts are double, so values moved between them need conversion.
     /// </summary>
-    public class CurrTradeInfo
+    public partial class CurrTradeInfo
     {
         public CurrTradeInfo()
         { }
@@ -16,7 +16,6 @@ namespace belbebex.wpos.App.Components.PosTrade.Info
         public decimal BalAdvance { get; set; }  //当前储值金额
         public decimal BalIntegral { get; set; } //会员积分
         public string NameBirthday { get; set; } //生日
-        public string MobilePhone { get; set; }  //会员信息
         public string VipTel { get; set; }
 
         #region 当前单据头数据
@@ -38,7 +37,6 @@ namespace belbebex.wpos.App.Components.PosTrade.Info
         public double TicketBal { get; set; }     //现金找零    
         public DateTime m_CloseTime { get; set; } //单据时间 
 
-        public string VipName { get; set; }//会员姓名
 
         //==挂单功能新增====
         public string StockName { get; set; }   //当前提货仓库
@@ -124,10 +122,6 @@ namespace belbebex.wpos.App.Components.PosTrade.Info
         /// 客户ID
         /// </summary>
         public int CustID { get; set; }
-        /// <summary>
-        /// 客户姓名
-        /// </summary>
-        public string CustName { get; set; }
         /// <summary>
         /// 客户地址
         /// </summary>

@@ -7,7 +7,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Info
     /// Working state of the order currently being rung up: customer, VIP, running totals, discounts
     /// and the e未来 card fields.
     /// </summary>
-    public class CurrTradeInfo
+    public partial class CurrTradeInfo
     {
         /// <summary>
         ///  交易流水号码(本地生成)+eFutureRcode+eFutureVseqno
