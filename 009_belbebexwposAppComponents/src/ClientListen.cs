@@ -1,7 +1,5 @@
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Components.PosCommon;
 using belbebex.wpos.App.Components.PosPayOut.Info;
-using belbebex.wpos.App.Components.PosPromotion.View;
 using belbebex.wpos.App.Components.PosReport;
 using belbebex.wpos.App.Components.PosTableView;
 using belbebex.wpos.App.Components.PosTableView.PosTableModel;
@@ -11,9 +9,6 @@ using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.DAL.CSPos.Product;
-using belbebex.wpos.App.FormEntity.PosFormEntity.PosTradeFormEntity;
-using belbebex.wpos.App.Front;
 using belbebex.wpos.App.Util.Utility;
 using Newtonsoft.Json.Linq;
 using System;

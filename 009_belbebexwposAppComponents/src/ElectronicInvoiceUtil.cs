@@ -1,14 +1,9 @@
 using Newtonsoft.Json;
 using belbebex.wpos.App.Components.PosWeb;
-using belbebex.wpos.View;
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
-using wpos.App.util;
-using wpos.ext.aes.util;
-using wpos.util.communication;
-using wpos.util.utility;
 
 namespace belbebex.wpos.App.Components
 {

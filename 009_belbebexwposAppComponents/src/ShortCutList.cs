@@ -4,7 +4,6 @@ using System.Linq;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.Configurations;
-using belbebex.wpos.App.Components.Services;
 using belbebex.wpos.App.DTO;
 using System.Runtime.InteropServices;
 

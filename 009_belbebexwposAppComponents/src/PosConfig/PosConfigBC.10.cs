@@ -1,6 +1,4 @@
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Components.PosBasePara;
-using belbebex.wpos.App.Components.PosQuery;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.DAL.CSPos;
 using System;

@@ -1,7 +1,6 @@
 namespace belbebex.wpos.App.Components.PosConfig
 {
     using belbebex.wpos.App.Common;
-    using belbebex.wpos.App.Components.PosSale;
     using belbebex.wpos.App.Components.PosTrade;
     using belbebex.wpos.App.Components.PosWeb;
     using belbebex.wpos.App.DAL.CSPos;

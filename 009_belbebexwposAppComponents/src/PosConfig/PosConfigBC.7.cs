@@ -4,11 +4,9 @@ using System.Linq;
 using belbebex.wpos.App.DAL.CSPos;
 using System.Data;
 using System.Data.Common;
-using belbebex.wpos.util.base64;
 using System.Security.Cryptography;
 using DbLinq.Data.Linq;
 using System.Windows.Forms;
-using belbebex.wpos.util.communication;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Components.PosTrade;
 

@@ -11,7 +11,6 @@ using belbebex.wpos.App.Profile;
 using belbebex.wpos.App.Common.Entity;
 using belbebex.wpos.App.Components.PosTrade;
 using Newtonsoft.Json.Linq;
-using SeriAndDeSeri;
 
 namespace belbebex.wpos.App.Components.PosConfig
 {

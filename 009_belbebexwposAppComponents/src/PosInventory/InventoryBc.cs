@@ -5,7 +5,6 @@ using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosTrade.View;
-using belbebex.util;
 using System.Windows.Forms;
 
 namespace belbebex.wpos.App.Components.PosInventory

@@ -5,7 +5,6 @@ using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.Components.PosWeb.Util;
 using belbebex.wpos.App.Components.SystemSetting;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.DAL.CSPos.UserFuncRight;
 using System;
 using System.Linq;
 

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using belbebex.wpos.App.Common.Locator;
-using belbebex.wpos.App.Components.PosTrade.Services;
 using belbebex.wpos.App.Components.PosTrade.View;
 
 

@@ -12,13 +12,10 @@ using belbebex.wpos.App.Configuration.WebConfig;
 using belbebex.wpos.App.Common.Locator;
 using belbebex.wpos.App.Util.Communication;
 using belbebex.wpos.App.Components.PosTrade.Controller;
-using belbebex.wpos.App.Config;
 using belbebex.wpos.App.Common.Notify;
 using belbebex.wpos.App.Common.PosPublic;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Components.PosTrade.Info;
-using belbebex.wpos.App.Components.PosTrade.Model;
-using belbebex.wpos.App.Components.PosWeb.Model;
 namespace belbebex.wpos.App.Components.PosPayOut
 {
     public class PosPayOutNewBC

@@ -10,15 +10,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using ThoughtWorks.QRCode.Codec;
 using System.Net.NetworkInformation;
-using wpos.App.Components.ZXing.Common;
-using wpos.util;
-using wpos.util.security;
-using wpos.dto;
-using wpos.util.log;
-using wpos.util.comm;
-using wpos.common;
-using wpos.App.Model;
-using wpos.App.Components.ZXing;
 using BarcodeLib;
 
 namespace belbebex.wpos.App.Components.PosPrintUtil

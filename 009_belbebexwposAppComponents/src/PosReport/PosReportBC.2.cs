@@ -5,8 +5,6 @@ using System.Data;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Components.PosReport.ReportModel;
 using belbebex.wpos.App.Components.PosTrade;
-using belbebex.wpos.App.Components.Set;
-using belbebex.wpos.App.Components.Print;
 using DbLinq.Data.Linq;
 
 namespace belbebex.wpos.App.Components.PosReport

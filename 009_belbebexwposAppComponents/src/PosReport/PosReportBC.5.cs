@@ -6,9 +6,7 @@ using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Components.PosReport;
 using belbebex.wpos.App.Components.PosReport.ReportModel;
 using belbebex.wpos.App.Components.PosTrade;
-using belbebex.wpos.App.Components.CSGoodsManage;
 using DbLinq.Data.Linq;
-using belbebex.wpos.App.Components.Authority;
 using belbebex.wpos.App.Components;
 
 namespace belbebex.wpos.App.Components.PosReport

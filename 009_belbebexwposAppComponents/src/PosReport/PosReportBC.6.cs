@@ -7,8 +7,6 @@ using System.Data.OracleClient;
 using System.Collections.Generic;
 using belbebex.wpos.App.Components.PosReport.ReportModel;
 using System.Web.Script.Serialization;
-using belbebex.wpos.ErrorLog;
-using belbebex.wpos.App.Components.PosElectron;
 using System.Linq;
 using DbLinq.Data.Linq;
 namespace belbebex.wpos.App.Components.PosReport

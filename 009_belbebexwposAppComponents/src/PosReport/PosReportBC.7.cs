@@ -5,10 +5,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using belbebex.wpos.App.DAL;
-using belbebex.wpos.BaseModel;
 using System.Data.Common;
 using belbebex.wpos.App.DTO;
-using belbebex.wpos.App.Components.BusinessInterface.PosReport;
 using belbebex.wpos.App.Components.PosReport.ReportModel;
 
 #endregion

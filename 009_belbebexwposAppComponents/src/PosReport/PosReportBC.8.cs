@@ -5,8 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using wpos.common;
-using wpos.dal;
 
 namespace belbebex.wpos.App.Components.PosReport
 {

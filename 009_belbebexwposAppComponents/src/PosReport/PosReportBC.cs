@@ -2,7 +2,6 @@
 
 using System.Windows.Forms;
 using DbLinq.Linq;
-using belbebex.wpos.App.Components.PosReport.ReportVM;
 using belbebex.wpos.App.DAL;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Common;
@@ -12,8 +11,6 @@ using belbebex.wpos.App.Common;
 #region
 
 using belbebex.wpos.App.Util;
-using belbebex.wpos.App.Util.Printing;
-using belbebex.wpos.App.Util.UsbOperation;
 using belbebex.wpos.App.Components.PosReport.ReportModel;
 
 #endregion

@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Components.PosConfig;
-using belbebex.wpos.App.Components.PosTrade.Util;
 using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.DAL.CSPos;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.BLL;
-using wpos.Common.Function;
 
 namespace belbebex.wpos.App.Components.PosTrade
 {

@@ -4,9 +4,7 @@ using belbebex.wpos.App.DAL.CSPos;
 using DbLinq.Data.Linq;
 using belbebex.wpos.App.Common;
 using System.Windows.Forms;
-using belbebex.wpos.App.Components.PosTrade.PosLocalService;
 using belbebex.wpos.App.Components.PosTrade.View;
-using belbebex.wpos.App.PosTrade.PosTradeUtilImp;
 using belbebex.wpos.App.Common.Utils;
 using System.Data;
 

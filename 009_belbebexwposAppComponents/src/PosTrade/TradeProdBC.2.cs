@@ -2,31 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using wpos.DAL;
-using wpos.common;
-using BelbeBex.Utility;
-using BelbeBex.Profile;
-using wpos.util.communication;
 using belbebex.wpos.App.Components.PosTrade;
-using wpos.dto;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.Share.DataService;
-using belbebex.wpos.App.Log;
-using belbebex.wpos.App.DAL.CSPos.Vo;
 using System.Xml.Serialization;
-using SerAndDeSer;
-using BelbeBex.Printer;
-using BelbeBex;
 using System.Management;
-using belbebex.wpos.barcodedemo;
 using BarcodeLib;
 using ThoughtWorks.QRCode;
-using ZipFile;
 using System.Drawing.Imaging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using belbebex.wpos.App.Frm;
-using belbebex.wpos.CSPos;
 
 namespace belbebex.wpos.App.Components.PosTrade
 {

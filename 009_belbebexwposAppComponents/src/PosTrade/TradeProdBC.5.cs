@@ -6,27 +6,8 @@ using System.ComponentModel;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.DAL.CS;
-using belbebex.wpos.CustomControls.Bill;
-using belbebex.wpos.App.Print;
 using System.Data;
-using belbebex.wpos.App.Dic;
-using belbebex.wpos.App.Util.Util;
-using belbebex.wpos.App.Components.Share.View;
-using belbebex.wpos.CustomControls.Select;
 using System.Windows.Forms;
-using belbebex.wpos.App.Components.Sales.View;
-using belbebex.wpos.CustomControls.Messagebox;
-using belbebex.wpos.App.Components.Sales;
-using belbebex.wpos.App.WebService.Ret;
-using belbebex.wpos.App.Util.KingGus;
-using belbebex.wpos.App.Components.Hdw.BC;
-using belbebex.wpos.App.Components.Sales.RetrieveVoucher.View;
-using belbebex.wpos.App.WebService.Req;
-using belbebex.wpos.SeriAndDeSeri;
-using belbebex.wpos.App.WebService;
-using belbebex.wpos.App.WebService.Util;
-using belbebex.wpos.App.Util.Log4Net;
 
 namespace belbebex.wpos.App.Components.PosTrade
 {

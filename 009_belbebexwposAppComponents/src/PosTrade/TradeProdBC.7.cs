@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using belbebex.wpos.DataBase;
 using System.Data.OracleClient;
 using System.Windows.Forms;
 using belbebex.wpos.App.DAL.CSPos;

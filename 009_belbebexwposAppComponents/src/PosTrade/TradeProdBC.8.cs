@@ -7,7 +7,6 @@ using belbebex.wpos.App.Common.AppOperateSdk;
 using belbebex.wpos.App.Common.ExceptionModel;
 using belbebex.wpos.App.Common.PosPublic;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.Components.PeripheralDevice.CustomerDisplay;
 using belbebex.wpos.App.Components.PosTrade.Controller;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosWeb;

@@ -7,12 +7,6 @@ using RoleEntity = belbebex.wpos.App.DAL.CSPos.Role;
 using UserEntity = belbebex.wpos.App.DAL.CSPos.User;
 using System.Windows.Forms;
 using System.ComponentModel;
-using belbebex.wpos.App.Components.UtilTool.Info;
-using belbebex.wpos.App.Components.PosTrade.Entity;
-using belbebex.wpos.App.Components.UtilTool;
-using belbebex.wpos.App.DAL.Trade;
-using belbebex.wpos.App.DAL.Local;
-using belbebex.wpos.App.CommUtil.Util;
 
 namespace belbebex.wpos.App.Components.PosTrade
 {

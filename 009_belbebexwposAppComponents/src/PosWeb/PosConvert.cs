@@ -8,20 +8,10 @@ using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
 using belbebex.wpos.App.Components.PosTableView.PosTableModel;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.Info;
-using belbebex.wpos.App.Components.PosWeb.Util.MessageCount;
-using belbebex.wpos.App.Components.PosWeb.Util.PosMemberInfo;
 using belbebex.wpos.App.Components.PosWeb.Util.PosMemberPay;
 using belbebex.wpos.App.Components.PosWeb.Util.PosOrder;
 using belbebex.wpos.App.Components.PosWeb.Util.PosSale;
-using belbebex.wpos.App.Components.PosWeb.Util.PosSync;
-using belbebex.wpos.App.Components.PosWeb.Util.PosTable;
-using belbebex.wpos.App.Components.PosWeb.Util.PosVipInfo;
-using belbebex.wpos.App.Components.PosWeb.Util.PosVipInfo.VipPackage;
-using belbebex.wpos.App.Components.VipPage;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.DAL.SqliteDal;
-using belbebex.wpos.App.ExtCode;
-using allaZa.ShareInfo.PrintInfo.ORDERANDDETAILINFOS;
 using belbebex.wpos.App.Components.PosPayOut.Info;
 
 namespace belbebex.wpos.App.Components.PosWeb

@@ -7,7 +7,6 @@ using System.Data;
 using belbebex.wpos.App.Common;
 using System.Data.Common;
 using belbebex.wpos.App.Util;
-using belbebex.wpos.App.SeriAndDeSeri;
 using System.Xml.Serialization;
 using System.Linq.Expressions;
 using Newtonsoft.Json;

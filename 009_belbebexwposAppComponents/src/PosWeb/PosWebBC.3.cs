@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.DAL.OrderDownload;
 using System.Data.SqlClient;
 using System.Data;
 using Newtonsoft.Json.Linq;

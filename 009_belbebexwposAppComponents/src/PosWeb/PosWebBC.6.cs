@@ -10,25 +10,12 @@ using System.Data.Linq;
 using Newtonsoft.Json.Linq;
 using System.Collections.Concurrent;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.DAL.CSFP;
-using belbebex.wpos.App.DAL.CSHM;
-using belbebex.wpos.App.DAL.CSHMEmployee;
-using belbebex.wpos.App.DAL.CSYH;
-using LegendSoft;
 using Newtonsoft.Json;
 using System.Data.OracleClient;
-using wpos.profile.desktop.common;
-using wpos.profile.desktop;
-using ZpFlow.Models;
 using System.Security.Cryptography;
 using System.Security.Policy;
-using belbebex.wpos.App.Communication;
 using ThoughtWorks.QRCode.Codec;
 using ThoughtWorks.QRCode.Codec.Data;
-using Utils;
-using Utils.IO;
-using ZpFlow.Models.Req;
-using belbebex.wpos.Common;
 
 namespace belbebex.wpos.App.Components.PosWeb
 {

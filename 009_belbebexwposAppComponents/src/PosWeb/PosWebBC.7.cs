@@ -1,10 +1,8 @@
-using CSPosServiceDal.Service;
 using DbLinq.Data.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.BusinessDelegate;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

@@ -3,15 +3,11 @@ using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.DAL.CSPos;
 using System.Data;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Components.PosCommon;
 using Newtonsoft.Json;
 using belbebex.wpos.App.Util.Communication;
 using belbebex.wpos.App.Components;
-using belbebex.wpos.App.Utility;
 using belbebex.wpos.App.Configuration;
-using belbebex.wpos.App.Dao;
 using System.Data.SqlClient;
-using belbebex.wpos.App.Util.Communication.ATT;
 using System.Data.OleDb;
 namespace belbebex.wpos.App.Components.PosWeb
 {

@@ -20,7 +20,7 @@ using belbebex.wpos.App.DTO.Process.LiveUpdate;
 using belbebex.wpos.App.Util.Communication;
 using belbebex.wpos.App.Util.Utility;
 using belbebex.wpos.App.Profile;
-using belbebex.wpos.App.Components.PosTrade.CurrUserLogin;
+using static belbebex.wpos.App.Components.PosTrade.CurrUserLogin;
 
 
 namespace belbebex.wpos.App.Components.Util

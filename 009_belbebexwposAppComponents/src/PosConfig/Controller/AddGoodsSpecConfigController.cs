@@ -5,12 +5,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.Components.PosConfig.ConfigDao;
 using System.Xml.Linq;
 using MetroFramework;
 using MetroFramework.Controls;
 using belbebex.wpos.App.Components.PosTrade;
-using belbebex.wpos.App.Components.Utility;
 
 
 namespace belbebex.wpos.App.Components.PosConfig.Controller

@@ -1,15 +1,8 @@
 using System;
 using System.Windows.Forms;
 using MetroFramework.Forms;
-using msLogger;
-using config;
 using MetroFramework;
-using belbebex.wpos.App.Components.PosRetailBill.View;
-using belbebex.wpos.App.Components.PosPrint;
-using belbebex.wpos.App.Components.PosPrint.Class;
 using belbebex.wpos.App.Common.ControlsDefined.Button;
-using belbebex.wpos.App.Components.PosRetailBill.Class;
-using belbebex.wpos.App.Components.PosRetailBill.Util;
 
 using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.Components.PosTrade;

@@ -8,7 +8,6 @@ using System.Data.Linq;
 using belbebex.wpos.App.Common.UserManagement;
 using belbebex.wpos.App.Components.PosTrade;
 using System.IO;
-using belbebex.wpos.App.Components.PosTrade.Utilities;
 using belbebex.wpos.App.Components.PosWeb;
 using System.Net;
 using belbebex.wpos.App.DAL.CSPos;

@@ -6,7 +6,6 @@ using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.Util;
 using belbebex.wpos.App.Components.UserDefined.Drawing;
 using belbebex.wpos.App.POS.PosMember.Controller.Until;
-using belbebex.wpos.BussinessComponents.PosMemberBC.Impl;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

@@ -4,14 +4,11 @@ using System;
 using System.Data;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.BLL.CSPosBll;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTableView.PosTableModel;
-using belbebex.wpos.CommAdapterLib.printCommAdapter;
 using belbebex.wpos.App.Components.PosTrade.Info;
-using belbebex.wpos.App.Components.PosPrintUtil.PosPrintClass;
 using belbebex.wpos.App.Components.PosPrintUtil;
 using System.Linq;
 namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi

@@ -4,7 +4,6 @@ using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Common.Locator;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.Util.Log;
 using belbebex.wpos.App.Util.Utility;
 using System;
 using System.Collections.Generic;

@@ -4,13 +4,9 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using System.Windows.Forms;
-using belbebex.wpos.App.Resource;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.DAL;
-using belbebex.wpos.App.Components.Common;
-using belbebex.wpos.App.Foundation;
-using belbebex.wpos.App.Foundation.OperationResult;
 
 namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
 {

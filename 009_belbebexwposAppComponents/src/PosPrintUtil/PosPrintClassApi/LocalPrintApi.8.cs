@@ -1,28 +1,13 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using belbebex.wpos.App.Components.PosDBOpt;
-using belbebex.wpos.App.Components.PosPMSInterface;
 using belbebex.wpos.App.Components.PosReport.ReportModel;
 using belbebex.wpos.App.Components.PosTableView;
 using belbebex.wpos.App.Components.PosPrintUtil;
 using belbebex.wpos.App.Components.PosTableView.PosTableModel;
-using belbebex.wpos.App.Components.PosTableView.PosTable;
-using belbebex.wpos.App.Components.PosPrintUtil.PrintLdoDto;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.Info;
-using belbebex.wpos.App.Components.PosStore;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.Components.PosPrintUtil.LocalLabelPrintModel;
-using belbebex.wpos.Util;
-using belbebex.wpos.Util.Common;
-using belbebex.wpos.Dto;
-using belbebex.wpos.DAL;
-using belbebex.wpos.Util.QrCode;
-using wpos.Configuration;
-using wpos.Profile;
-using wpos.Profile.Model;
-using wpos.Util.Utility;
 using DbLinq.Linq;
 
 

@@ -2,7 +2,6 @@ using belbebex.wpos.App.Components.PosMember.View.MemberEntity;
 using belbebex.wpos.App.Components.PosPayOut.Info;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.Info;
-using belbebex.wpos.App.Components.PrintFormatUtil;
 using belbebex.wpos.App.DAL;
 using belbebex.wpos.App.DAL.CSPos;
 using System;

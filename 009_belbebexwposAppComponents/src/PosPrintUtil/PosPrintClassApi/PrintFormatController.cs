@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using belbebex.wpos.App.Components.PosTrade.CurrUserLogin;
+using static belbebex.wpos.App.Components.PosTrade.CurrUserLogin;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Common.PosPublic;
 using belbebex.wpos.App.Common.Locator;
-using belbebex.wpos.BusinessModel.WPosPrint;
-using belbebex.wpos.App.Components.PosTrade.TradeQuery;
 using belbebex.wpos.App.Components.PosPrintUtil.PosPrintModel;
 
 namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi

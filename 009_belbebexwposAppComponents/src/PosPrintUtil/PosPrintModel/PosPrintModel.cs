@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using belbebex.wpos.App.Components.PosDataBase.Dao;
 
 namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintModel
 {

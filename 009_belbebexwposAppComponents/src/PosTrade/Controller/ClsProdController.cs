@@ -7,7 +7,6 @@ using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.Components.Properties;
 using belbebex.wpos.App.Components.UserDefined.Drawing;
 using belbebex.wpos.App.Components.Util;
-using belbebex.wpos.App.BC;
 using belbebex.wpos.App.Configuration;
 using belbebex.wpos.App.DAL.CSPos;
 using System;

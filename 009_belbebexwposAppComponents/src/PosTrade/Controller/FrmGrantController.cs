@@ -1,8 +1,5 @@
 using System.Windows.Forms;
-using belbebex.wpos.App.BarCode;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.DTO.PosTrade;
-using belbebex.wpos.App.System;
 
 namespace belbebex.wpos.App.Components.PosTrade.Controller
 {

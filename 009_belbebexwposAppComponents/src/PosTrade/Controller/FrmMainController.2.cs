@@ -1,17 +1,9 @@
 using System;
 using System.Windows.Forms;
-using belbebex.wpos.App.Components.Config.Properties;
-using belbebex.wpos.App.Components.Config.View.PointView;
 using belbebex.wpos.App.Components.DoubleShow.Screen.View;
-using belbebex.wpos.App.Components.Pay.View;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.Components.Util;
-using wpos.BLL;
-using wpos.DAL;
-using wpos.Device.Inteface;
-using wpos.Device.PlugIn;
-using wpos.util.SeriandDeseri;
 
 namespace belbebex.wpos.App.Components.PosTrade.Controller
 {

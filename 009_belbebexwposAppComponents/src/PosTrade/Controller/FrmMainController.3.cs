@@ -1,9 +1,7 @@
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Components.PosTrade.Info;
-using belbebex.wpos.App.Components.PosTrade.Object;
 using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.Object;
 using System;
 using System.Collections.Generic;
 using System.Linq;

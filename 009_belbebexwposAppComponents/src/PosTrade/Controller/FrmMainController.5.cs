@@ -11,27 +11,14 @@ using belbebex.wpos.App.Components.PosPrintUtil;
 using belbebex.wpos.App.Components.SystemSetting.CustomerDisplay;
 using belbebex.wpos.App.Components.PosTrade.Controller;
 using System.Linq;
-using belbebex.wpos.App.DAO.CSPos;
-using belbebex.wpos.App.Components.PosCashierRemit.View;
-using belbebex.wpos.App.Components.PosTrade.Model;
 using System.Text;
-using belbebex.wpos.App.CacheFile;
-using belbebex.wpos.App.Components.SystemSetting.Control;
-using belbebex.wpos.App.Components.SystemSetting.View;
-using belbebex.wpos.App.Components.PosOrderProdCtl.QuXian.Controller.Model;
-using belbebex.wpos.App.Components.PosOrderProdCtl.QuXian.Model;
-using belbebex.wpos.App.CacheFile.WebserviceFile;
 using belbebex.wpos.App.Common.PosPublic;
 using belbebex.wpos.App.Common.Public;
-using belbebex.wpos.App.DAL.CSPos.webservice;
-using belbebex.wpos.App.DAO.CSPos.webservice;
 using ThoughtWorks.QRCode.Codec;
 using ThoughtWorks.QRCode.Codec.Data;
 using ThoughtWorks.QRCode.Codec.Util;
-using belbebex.wpos.App.Components.PosTrade.View.HotKey;
 using Vlc.DotNet.Core;
 using Vlc.DotNet.Core.Interops;
-using belbebex.wpos.App.Components.PosOrderProdCtl.WM.Model;
 using belbebex.wpos.App.Common.DataDictionary;
 namespace belbebex.wpos.App.Components.PosTrade.Controller
 {

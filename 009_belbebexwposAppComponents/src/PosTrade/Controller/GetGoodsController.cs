@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using belbebex.wpos.App.Components.PosTrade.BC;
 using belbebex.wpos.App.DAL.CSPos;
 
 namespace belbebex.wpos.App.Components.PosTrade.Controller

@@ -1,5 +1,4 @@
 using System;
-using belbebex.wpos.App.Components.PosTrade.BC;
 using belbebex.wpos.App.Common;
 
 namespace belbebex.wpos.App.Components.PosTrade.Controller

@@ -9,7 +9,6 @@ using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.Components.PosWeb.Util.PosSale;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.DAL.CSPosDAO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

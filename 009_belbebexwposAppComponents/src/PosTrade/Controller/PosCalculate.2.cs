@@ -7,27 +7,12 @@ using belbebex.wpos.App.Components.UserDefined;
 using belbebex.wpos.App.Common.Message;
 using belbebex.wpos.App.Components.UserDefined.Controls;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.BusinessDelegate;
-using belbebex.wpos.BusinessEntity;
-using belbebex.wpos.Common;
-using belbebex.wpos.Controller;
-using belbebex.wpos.CrbRecord;
-using belbebex.wpos.Facade;
-using belbebex.wpos.MtmMediation.Mediation;
-using belbebex.wpos.MtmMediation.Tools;
-using belbebex.wpos.MtmMediation.Info;
-using belbebex.wpos.OrderDal;
-using belbebex.wpos.PosTrade.View;
-using belbebex.wpos.Tools;
-using belbebex.wpos.DataAccess;
 using System.Web;
 using System.Net.Security;
 using belbebex.wpos.App.Components.SystemSetting;
-using WindowsGateway.Communication;
 using belbebex.wpos.App.Components.SystemSetting.CustomerDisplay;
 using belbebex.wpos.App.Components.Util;
 using System.Security.Cryptography.X509Certificates;
-using belbebex.wpos.App.Components.Common;
 using belbebex.wpos.App.Components.DoubleShow.Screen.View;
 
 namespace belbebex.wpos.App.Components.PosTrade.Controller

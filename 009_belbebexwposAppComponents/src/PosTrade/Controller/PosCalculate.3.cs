@@ -4,21 +4,9 @@ using belbebex.wpos.App.Components.PosConfig;
 using belbebex.wpos.App.Components.PosPayOut.Controller;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosTrade.View;
-using belbebex.wpos.App.Components.PosTrade.Views;
 using belbebex.wpos.App.DAL;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.DAL.PosSeting;
 using belbebex.wpos.App.Common.PosPay;
-using belbebex.wpos.BusinessLogic.CashierSys;
-using belbebex.wpos.Dto.base_parameters;
-using belbebex.wpos.Dto.CashierSys;
-using belbebex.wpos.Dto.CashierSys.Param;
-using belbebex.wpos.Dto.pos_parameters;
-using belbebex.wpos.Dto.synchronous_parameters;
-using belbebex.wpos.Model.Enumerations;
-using belbebex.wpos.Model.KitchenPrinter;
-using belbebex.wpos.SeriAndDeSeri;
-using belbebex.wpos.Util.Communication;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,10 +14,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
-using belbebex.wpos.TradePosPayBPF;
-using belbebex.wpos.Dto.CSPos;
-using belbebex.wpos.Model.Msg_Pay;
-using belbebex.wpos.Model.Msg_Pay.Service;
 
 
 namespace belbebex.wpos.App.Components.PosTrade.Controller

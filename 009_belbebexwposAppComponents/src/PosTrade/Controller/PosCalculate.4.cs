@@ -5,8 +5,6 @@ using System.Data.Linq;
 using System.Data.SqlClient;
 using System.Linq;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Components.PosPackage.Info;
-using belbebex.wpos.App.Components.PosPayment.Util;
 using belbebex.wpos.App.Components.PosPayOut.Info;
 using belbebex.wpos.App.Components.PosPayOut.View;
 using belbebex.wpos.App.Components.PosTrade.Info;

@@ -10,8 +10,6 @@ using belbebex.wpos.App.Components.PosPayOut.Info;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosWeb.Util.PosSale;
 using belbebex.wpos.App.Common.Util;
-using belbebex.wpos.App.CSPosWeb.Util;
-using belbebex.wpos.App.DAL.CSPos.DbLinqAPI;
 using DbLinq.Vendor;
 using DbLinq.Util.ExprVisitor;
 using Newtonsoft.Json.Linq;
@@ -19,12 +17,7 @@ using System.Threading;
 using belbebex.wpos.App.Components.PosPayOut.View;
 using belbebex.wpos.App.Components.PosWeb.Util.PosMemberPay;
 using System.Windows.Forms;
-using SeriAndDeSeriControl.NoEncryAndDecryControl.cs;
-using SeriAndDeSeriControl.NeedEncryAndDecryControl.cs;
-using SeriAndDeSeriControl.NoEncryAndDecryControl.Objects;
-using SeriAndDeSeriControl.NeedEncryAndDecryControl.Objects;
 using System.Linq.Expressions;
-using belbebex.wpos.App.CSPosWeb.Controller;
 using DbLinq.Schema.Dbml;
 
 namespace belbebex.wpos.App.Components.PosTrade.Controller

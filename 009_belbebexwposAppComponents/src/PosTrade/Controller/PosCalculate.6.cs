@@ -5,17 +5,10 @@ using System.Windows.Forms;
 using belbebex.wpos.App.DAL;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Components.PosTrade.View.Misc;
 using belbebex.wpos.App.Components.PosWeb;
 using Newtonsoft.Json.Linq;
 using belbebex.wpos.App.Components.PosTrade.Info;
-using DSPCommon;
 using System.Data;
-using wpos.common;
-using belbebex.wpos.App.CSPos.View;
-using belbebex.wpos.App.Dto;
-using CSPosStruct;
-using belbebex.wpos.App.Util.SinoPlan;
 
 namespace belbebex.wpos.App.Components.PosTrade.Controller
 {

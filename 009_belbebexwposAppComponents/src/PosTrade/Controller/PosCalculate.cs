@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using belbebex.wpos.App.Components.PosTrade.Info;
-using belbebex.wpos.DTO;
-using belbebex.wpos.DAO;
 
 namespace belbebex.wpos.App.Components.PosTrade.Controller
 {

@@ -8,7 +8,6 @@ using DbLinq.Data.Linq;
 using System.Data;
 using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.Components.PosTrade.Controller;
-using belbebex.wpos.App.Components.PosTrade.DataHandle;
 
 
 namespace belbebex.wpos.App.Components.PosTrade.DataBC

@@ -4,7 +4,6 @@ using belbebex.wpos.App.Util.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
-using wpos.dto;
 
 namespace belbebex.wpos.App.Components.PosTrade.PosTradeModel
 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using belbebex.wpos.App.Components.PosTrade.Info;
-using belbebex.wpos.App.Components.PosTrade.Control;
 using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.DAL.CSPos;
 namespace belbebex.wpos.App.Components.PosTrade.View

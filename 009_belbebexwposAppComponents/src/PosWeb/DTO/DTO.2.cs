@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Components.PosOrderOpt;
 using belbebex.wpos.App.Components.PosTableView.PosTableModel;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.DAL.CSPos;

@@ -11,7 +11,7 @@ using MetroFramework;
 using MetroFramework.Controls;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Components.PosConfig.PosConfigUtil.DoubleScreenModel;
-using belbebex.wpos.App.Components.PosTrade.CurrUserLogin;
+using static belbebex.wpos.App.Components.PosTrade.CurrUserLogin;
 using belbebex.wpos.App.Components.Util;
 using belbebex.wpos.App.Configuration;
 using Vlc.DotNet.Core;

@@ -14,15 +14,10 @@ using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.Components.PosWeb.Util.DownloadData;
 using belbebex.wpos.App.Components.PosWeb.Util;
 using System.Net.Sockets;
-using wpos.dal;
-using belbebex.wpos.App.BC;
 using belbebex.wpos.App.DAL;
 using belbebex.wpos.App.DAL.CSPos;
 using Newtonsoft.Json;
-using belbebex.wpos.App.Components.PosConfig.View.GoodConfig.View;
-using belbebex.wpos.App.Components.Common;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Components.View.GoodProject;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.View;
 #endregion

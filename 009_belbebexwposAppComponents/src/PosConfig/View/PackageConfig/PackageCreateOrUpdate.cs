@@ -7,8 +7,6 @@ using belbebex.wpos.App.DAL.CSPos;
 using PackagevipPrice =belbebex.wpos.App.DAL.CSPos.Package;
 using belbebex.wpos.App.Components.Properties;
 using belbebex.wpos.App.Components.UserDefined.Controls;
-using belbebex.wpos.BussinessCommunication.PosConfig;
-using belbebex.wpos.BussinessCommunication.PosTrade;
 
 namespace belbebex.wpos.App.Components.PosConfig.View.PackageConfig
 {

@@ -3,7 +3,6 @@ using MetroFramework.Controls;
 using MetroFramework.Drawing;
 using Newtonsoft.Json;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Components.PosTrade.Bll.GoodsSearch;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using System;
 using System.Collections.Generic;
@@ -14,7 +13,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using wpos.log;
 
 namespace belbebex.wpos.App.Components.PosTrade.View.Common
 {

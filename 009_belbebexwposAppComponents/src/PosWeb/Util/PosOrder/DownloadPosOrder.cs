@@ -5,7 +5,7 @@ using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Common;
 using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
-using belbebex.wpos.App.Components.PosTrade.CurrUserLogin;
+using belbebex.wpos.App.Components.PosTrade;
 
 namespace belbebex.wpos.App.Components.PosWeb.Util.PosOrder
 {
