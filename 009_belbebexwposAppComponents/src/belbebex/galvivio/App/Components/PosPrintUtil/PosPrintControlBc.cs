@@ -1,18 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using belbebex.galvivio.App.DAL.CSPos;
-using belbebex.galvivio.App.Common;
-using belbebex.galvivio.App.Components.PosWeb;
-using belbebex.galvivio.App.Configuration;
-using belbebex.galvivio.App.Components.PosTrade;
-using belbebex.galvivio.App.Components.PosConfig.PosConfigUtil;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Configuration;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
+using belbebex.wpos.App.DAL.CSPos;
 using System.Data;
-using belbebex.galvivio.App.Common.Locator;
-using belbebex.galvivio.App.Common.PosPublic;
+using belbebex.wpos.App.Common.Locator;
+using belbebex.wpos.App.Common.PosPublic;
 
-namespace belbebex.galvivio.App.Components.PosPrintUtil
+namespace belbebex.wpos.App.Components.PosPrintUtil
 {
     /// <summary>
     /// Every public method opens its own connection to BasicInfor.db and closes it before

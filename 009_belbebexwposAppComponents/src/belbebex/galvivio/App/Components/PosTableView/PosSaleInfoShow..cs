@@ -2,10 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using belbebex.galvivio.App.Components.Properties;
-using belbebex.galvivio.App.DAL.CSPos;
-using belbebex.galvivio.App.Common;
-namespace belbebex.galvivio.App.Components.PosTableView
+using belbebex.wpos.App.Components.Properties;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.Common;
+namespace belbebex.wpos.App.Components.PosTableView
 {
     public partial class PosSaleInfoShow : UserControl
     {

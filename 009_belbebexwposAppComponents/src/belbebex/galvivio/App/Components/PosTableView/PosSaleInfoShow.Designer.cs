@@ -1,4 +1,4 @@
-namespace belbebex.galvivio.App.Components.PosTableView
+namespace belbebex.wpos.App.Components.PosTableView
 {
     partial class PosSaleInfoShow
     {
@@ -194,7 +194,7 @@ namespace belbebex.galvivio.App.Components.PosTableView
             // btnJieSuan
             // 
             this.btnJieSuan.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnJieSuan.BackgroundImage = global::belbebex.galvivio.App.Components.Properties.Resources.桌台操作icon_11;
+            this.btnJieSuan.BackgroundImage = global::belbebex.wpos.App.Components.Properties.Resources.桌台操作icon_11;
             this.btnJieSuan.BackgroundImageDown = null;
             this.btnJieSuan.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.btnJieSuan.BackgroundImageUp = null;
@@ -211,7 +211,7 @@ namespace belbebex.galvivio.App.Components.PosTableView
             // btnDianCan
             // 
             this.btnDianCan.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnDianCan.BackgroundImage = global::belbebex.galvivio.App.Components.Properties.Resources.桌台操作icon_07;
+            this.btnDianCan.BackgroundImage = global::belbebex.wpos.App.Components.Properties.Resources.桌台操作icon_07;
             this.btnDianCan.BackgroundImageDown = null;
             this.btnDianCan.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.btnDianCan.BackgroundImageUp = null;
@@ -228,7 +228,7 @@ namespace belbebex.galvivio.App.Components.PosTableView
             // btnRenShu
             // 
             this.btnRenShu.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnRenShu.BackgroundImage = global::belbebex.galvivio.App.Components.Properties.Resources.桌台操作icon_05;
+            this.btnRenShu.BackgroundImage = global::belbebex.wpos.App.Components.Properties.Resources.桌台操作icon_05;
             this.btnRenShu.BackgroundImageDown = null;
             this.btnRenShu.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.btnRenShu.BackgroundImageUp = null;
@@ -245,7 +245,7 @@ namespace belbebex.galvivio.App.Components.PosTableView
             // btnZhuanTai
             // 
             this.btnZhuanTai.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnZhuanTai.BackgroundImage = global::belbebex.galvivio.App.Components.Properties.Resources.桌台操作icon_03;
+            this.btnZhuanTai.BackgroundImage = global::belbebex.wpos.App.Components.Properties.Resources.桌台操作icon_03;
             this.btnZhuanTai.BackgroundImageDown = null;
             this.btnZhuanTai.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.btnZhuanTai.BackgroundImageUp = null;
@@ -262,7 +262,7 @@ namespace belbebex.galvivio.App.Components.PosTableView
             // btnYuda
             // 
             this.btnYuda.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnYuda.BackgroundImage = global::belbebex.galvivio.App.Components.Properties.Resources.桌台操作icon_09;
+            this.btnYuda.BackgroundImage = global::belbebex.wpos.App.Components.Properties.Resources.桌台操作icon_09;
             this.btnYuda.BackgroundImageDown = null;
             this.btnYuda.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.btnYuda.BackgroundImageUp = null;

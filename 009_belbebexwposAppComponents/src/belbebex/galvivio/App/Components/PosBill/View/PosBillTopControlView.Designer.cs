@@ -1,4 +1,4 @@
-namespace belbebex.galvivio.App.Components.PosBill.View
+namespace belbebex.wpos.App.Components.PosBill.View
 {
     partial class PosBillTopControlView
     {
@@ -44,7 +44,7 @@ namespace belbebex.galvivio.App.Components.PosBill.View
             this.btnRePrint = new MetroFramework.Controls.MetroButton();
             this.btnSearch = new MetroFramework.Controls.MetroButton();
             this.labNum = new MetroFramework.Controls.MetroLabel();
-            this.txtLookUp = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.txtLookUp = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.panel1.SuspendLayout();
             this.metroPanel1.SuspendLayout();
             this.SuspendLayout();
@@ -317,10 +317,10 @@ namespace belbebex.galvivio.App.Components.PosBill.View
             // btnSearch
             // 
             this.btnSearch.BackColor = System.Drawing.Color.Transparent;
-            this.btnSearch.BackgroundImage = global::belbebex.galvivio.App.Components.Properties.Resources.搜索1;
-            this.btnSearch.BackgroundImageDown = global::belbebex.galvivio.App.Components.Properties.Resources.搜索2;
+            this.btnSearch.BackgroundImage = global::belbebex.wpos.App.Components.Properties.Resources.搜索1;
+            this.btnSearch.BackgroundImageDown = global::belbebex.wpos.App.Components.Properties.Resources.搜索2;
             this.btnSearch.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.btnSearch.BackgroundImageUp = global::belbebex.galvivio.App.Components.Properties.Resources.搜索1;
+            this.btnSearch.BackgroundImageUp = global::belbebex.wpos.App.Components.Properties.Resources.搜索1;
             this.btnSearch.BottomLineColor = System.Drawing.Color.FromArgb(204, 204, 204);
             this.btnSearch.IsChecked = false;
             this.btnSearch.IsShowBottomLine = false;
@@ -386,7 +386,7 @@ namespace belbebex.galvivio.App.Components.PosBill.View
         #endregion
 
         public MetroFramework.Controls.MetroLabel labNum;
-        public belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox txtLookUp;
+        public belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox txtLookUp;
         public MetroFramework.Controls.MetroButton btnSearch;
         private MetroFramework.Controls.MetroPanel metroPanel1;
         private MetroFramework.Controls.MetroPanel metroPanel3;

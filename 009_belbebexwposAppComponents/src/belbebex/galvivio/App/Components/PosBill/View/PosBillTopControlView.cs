@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace belbebex.galvivio.App.Components.PosBill.View
+namespace belbebex.wpos.App.Components.PosBill.View
 {
     public partial class PosBillTopControlView : UserControl
     {

@@ -2,13 +2,13 @@ using MetroFramework;
 using MetroFramework.Controls;
 using MetroFramework.Forms;
 using Newtonsoft.Json.Linq;
-using belbebex.galvivio.App.Components.PosWeb;
+using belbebex.wpos.App.Components.PosWeb;
 using System;
 using System.ComponentModel;
 using System.Threading;
 using System.Windows.Forms;
 
-namespace belbebex.galvivio.App.Components.PosConfig.View
+namespace belbebex.wpos.App.Components.PosConfig.View
 {
 	public class ActivateProduct : MetroForm
 	{
@@ -36,23 +36,23 @@ namespace belbebex.galvivio.App.Components.PosConfig.View
 
 		private MetroLabel metroLabel1;
 
-		private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox metroTextBox1;
+		private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox metroTextBox1;
 
 		private MetroLabel metroLabel2;
 
 		private MetroLabel metroLabel3;
 
-		private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox metroTextBox2;
+		private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox metroTextBox2;
 
 		private MetroLabel metroLabel4;
 
-		private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox metroTextBox3;
+		private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox metroTextBox3;
 
 		private MetroLabel metroLabel5;
 
-		private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox metroTextBox4;
+		private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox metroTextBox4;
 
-		private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox metroTextBox5;
+		private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox metroTextBox5;
 
 		private PictureBox pictureBox1;
 
@@ -156,7 +156,7 @@ namespace belbebex.galvivio.App.Components.PosConfig.View
 			{
 				this.metroLabel6.Text = "激活码输入字数不足，请检查是否录入正确";
 				this.pictureBox1.Visible = true;
-				this.pictureBox1.BackgroundImage = belbebex.galvivio.App.Components.Properties.Resources.续费失败;
+				this.pictureBox1.BackgroundImage = belbebex.wpos.App.Components.Properties.Resources.续费失败;
 			}
 			else
 			{
@@ -164,14 +164,14 @@ namespace belbebex.galvivio.App.Components.PosConfig.View
 				{
 					this.metroLabel6.Text = "激活码输入格式有误，请检查是否录入正确";
 					this.pictureBox1.Visible = true;
-					this.pictureBox1.BackgroundImage = belbebex.galvivio.App.Components.Properties.Resources.续费失败;
+					this.pictureBox1.BackgroundImage = belbebex.wpos.App.Components.Properties.Resources.续费失败;
 					return;
 				}
 				if (str.Length > 20)
 				{
 					this.metroLabel6.Text = "激活码输入字数超限，请检查是否录入正确";
 					this.pictureBox1.Visible = true;
-					this.pictureBox1.BackgroundImage = belbebex.galvivio.App.Components.Properties.Resources.续费失败;
+					this.pictureBox1.BackgroundImage = belbebex.wpos.App.Components.Properties.Resources.续费失败;
 				}
 				else if (this._isCanGoon)
 				{
@@ -226,7 +226,7 @@ namespace belbebex.galvivio.App.Components.PosConfig.View
 
 		private void metroTextBox1_TextChanged(object sender, EventArgs e)
 		{
-			belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox metroTextBox = sender as belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox;
+			belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox metroTextBox = sender as belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox;
 			string text = this.metroTextBox1.Text + this.metroTextBox2.Text + this.metroTextBox3.Text + this.metroTextBox4.Text + this.metroTextBox5.Text;
 			string name = metroTextBox.Name;
 			if (metroTextBox != null)
@@ -242,7 +242,7 @@ namespace belbebex.galvivio.App.Components.PosConfig.View
 					this.SetCheckTag(name, false);
 					this.metroLabel6.Text = "激活码输入格式有误，请检查是否录入正确";
 					this.pictureBox1.Visible = true;
-					this.pictureBox1.BackgroundImage = belbebex.galvivio.App.Components.Properties.Resources.续费失败;
+					this.pictureBox1.BackgroundImage = belbebex.wpos.App.Components.Properties.Resources.续费失败;
 					this._isCanGoon = false;
 					return;
 				}
@@ -251,7 +251,7 @@ namespace belbebex.galvivio.App.Components.PosConfig.View
 					this.SetCheckTag(name, false);
 					this.metroLabel6.Text = "激活码输入字数超限，请检查是否录入正确";
 					this.pictureBox1.Visible = true;
-					this.pictureBox1.BackgroundImage = belbebex.galvivio.App.Components.Properties.Resources.续费失败;
+					this.pictureBox1.BackgroundImage = belbebex.wpos.App.Components.Properties.Resources.续费失败;
 					this._isCanGoon = false;
 					return;
 				}
@@ -262,7 +262,7 @@ namespace belbebex.galvivio.App.Components.PosConfig.View
 				{
 					this.metroLabel6.Text = "";
 					this.pictureBox1.Visible = true;
-					this.pictureBox1.BackgroundImage = belbebex.galvivio.App.Components.Properties.Resources.续费成功;
+					this.pictureBox1.BackgroundImage = belbebex.wpos.App.Components.Properties.Resources.续费成功;
 					this._isCanGoon = true;
 					return;
 				}
@@ -343,15 +343,15 @@ namespace belbebex.galvivio.App.Components.PosConfig.View
 			this.btnOk = new MetroButton();
 			this.btnCancel = new MetroButton();
 			this.metroLabel1 = new MetroLabel();
-			this.metroTextBox1 = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+			this.metroTextBox1 = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
 			this.metroLabel2 = new MetroLabel();
 			this.metroLabel3 = new MetroLabel();
-			this.metroTextBox2 = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+			this.metroTextBox2 = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
 			this.metroLabel4 = new MetroLabel();
-			this.metroTextBox3 = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+			this.metroTextBox3 = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
 			this.metroLabel5 = new MetroLabel();
-			this.metroTextBox4 = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
-			this.metroTextBox5 = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+			this.metroTextBox4 = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
+			this.metroTextBox5 = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
 			this.pictureBox1 = new PictureBox();
 			this.metroLabel6 = new MetroLabel();
 			this.metroPanel1.SuspendLayout();

@@ -1,4 +1,4 @@
-namespace belbebex.galvivio.App.Components.PosPayOut.View
+namespace belbebex.wpos.App.Components.PosPayOut.View
 {
     partial class FrmPayOutNew
     {
@@ -41,14 +41,14 @@ namespace belbebex.galvivio.App.Components.PosPayOut.View
             this.btnCancel = new MetroFramework.Controls.MetroButton();
             this.btnZhekou = new MetroFramework.Controls.MetroButton();
             this.btnYouhui = new MetroFramework.Controls.MetroButton();
-            this.payOutKeyView1 = new belbebex.galvivio.App.Components.PosPayOut.View.PayOutKeyView();
+            this.payOutKeyView1 = new belbebex.wpos.App.Components.PosPayOut.View.PayOutKeyView();
             this.metroPanel4 = new MetroFramework.Controls.MetroPanel();
-            this.retailListProdView1 = new belbebex.galvivio.App.Components.PosTrade.View.RetailListProdView();
+            this.retailListProdView1 = new belbebex.wpos.App.Components.PosTrade.View.RetailListProdView();
             this.metroPanel5 = new MetroFramework.Controls.MetroPanel();
             this.labWay = new MetroFramework.Controls.MetroButton();
             this.btnVip = new MetroFramework.Controls.MetroButton();
             this.lblVip = new System.Windows.Forms.Label();
-            this.posTopView1 = new belbebex.galvivio.App.Components.PosMain.PosTopView();
+            this.posTopView1 = new belbebex.wpos.App.Components.PosMain.PosTopView();
             this.metroPanel3.SuspendLayout();
             this.toppanel.SuspendLayout();
             this.payInfoPanel.SuspendLayout();
@@ -139,7 +139,7 @@ namespace belbebex.galvivio.App.Components.PosPayOut.View
             // payInfoPanel
             // 
             this.payInfoPanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(234)))), ((int)(((byte)(234)))), ((int)(((byte)(234)))));
-            this.payInfoPanel.BackgroundImage = global::belbebex.galvivio.App.Components.Properties.Resources.菜单bg;
+            this.payInfoPanel.BackgroundImage = global::belbebex.wpos.App.Components.Properties.Resources.菜单bg;
             this.payInfoPanel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.payInfoPanel.Controls.Add(this.payInfoDetail);
             this.payInfoPanel.Controls.Add(this.payInfoTop);
@@ -363,7 +363,7 @@ namespace belbebex.galvivio.App.Components.PosPayOut.View
             // labWay
             // 
             this.labWay.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(233)))), ((int)(((byte)(233)))), ((int)(((byte)(233)))));
-            this.labWay.BackgroundImage = global::belbebex.galvivio.App.Components.Properties.Resources.WaiMaiDown;
+            this.labWay.BackgroundImage = global::belbebex.wpos.App.Components.Properties.Resources.WaiMaiDown;
             this.labWay.BackgroundImageDown = null;
             this.labWay.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.labWay.BackgroundImageUp = null;
@@ -384,7 +384,7 @@ namespace belbebex.galvivio.App.Components.PosPayOut.View
             // btnVip
             // 
             this.btnVip.BackColor = System.Drawing.Color.Transparent;
-            this.btnVip.BackgroundImage = global::belbebex.galvivio.App.Components.Properties.Resources.VipNormal;
+            this.btnVip.BackgroundImage = global::belbebex.wpos.App.Components.Properties.Resources.VipNormal;
             this.btnVip.BackgroundImageDown = null;
             this.btnVip.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.btnVip.BackgroundImageUp = null;
@@ -458,7 +458,7 @@ namespace belbebex.galvivio.App.Components.PosPayOut.View
 
         public MetroFramework.Controls.MetroPanel toppanel;
         public PayOutKeyView payOutKeyView1;
-        private belbebex.galvivio.App.Components.PosMain.PosTopView posTopView1;
+        private belbebex.wpos.App.Components.PosMain.PosTopView posTopView1;
         private MetroFramework.Controls.MetroPanel metroPanel3;
         private MetroFramework.Controls.MetroPanel metroPanel5;
         public MetroFramework.Controls.MetroPanel metroPanel4;
@@ -477,7 +477,7 @@ namespace belbebex.galvivio.App.Components.PosPayOut.View
         private MetroFramework.Controls.MetroButton btnToNextPage;
         public MetroFramework.Controls.MetroButton PrePageButton;
         public MetroFramework.Controls.MetroButton NextPageButton;
-        public belbebex.galvivio.App.Components.PosTrade.View.RetailListProdView retailListProdView1;
+        public belbebex.wpos.App.Components.PosTrade.View.RetailListProdView retailListProdView1;
         private MetroFramework.Controls.MetroButton btnVip;
         private MetroFramework.Controls.MetroButton labWay;
         private System.Windows.Forms.Label lblVip;

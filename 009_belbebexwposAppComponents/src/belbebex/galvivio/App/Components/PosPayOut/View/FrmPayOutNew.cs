@@ -1,6 +1,6 @@
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
 
-namespace belbebex.galvivio.App.Components.PosPayOut.View
+namespace belbebex.wpos.App.Components.PosPayOut.View
 {
     using System;
     using System.Collections.Generic;
@@ -8,25 +8,21 @@ namespace belbebex.galvivio.App.Components.PosPayOut.View
     using System.Data;
     using System.Linq;
     using System.Windows.Forms;
-    using belbebex.galvivio.App.Common;
-    using belbebex.galvivio.App.Components.PosConfig.View;
-    using belbebex.galvivio.App.Components.PosPayOut.Controller;
-    using belbebex.galvivio.App.Components.PosPayOut.Info;
-    using belbebex.galvivio.App.Components.PosTrade;
-    using belbebex.galvivio.App.Components.PosTrade.Controller;
-    using belbebex.galvivio.App.Components.PosTrade.Info;
-    using belbebex.galvivio.App.Components.PosTrade.View;
-    using belbebex.galvivio.App.Components.PosWeb;
-    using belbebex.galvivio.App.Components.SystemSetting.CustomerDisplay;
-    using belbebex.galvivio.App.Components.Util;
-    using belbebex.galvivio.App.Components.PosMember.Controller.Until;
-    using belbebex.galvivio.App.POS.PosMember.Controller.Until;
-    using belbebex.galvivio.App.POS.PosConfig;
-    using belbebex.galvivio.App.Components.PosConfig.BusinessCommon;
-    using belbebex.galvivio.App.Components.DoubleShow.Screen.View;
-    using belbebex.galvivio.App.Components.PosMember.Controller;
+    using belbebex.wpos.App.Common;
+    using belbebex.wpos.App.Components.PosConfig.View;
+    using belbebex.wpos.App.Components.PosPayOut.Controller;
+    using belbebex.wpos.App.Components.PosPayOut.Info;
+    using belbebex.wpos.App.Components.PosTrade;
+    using belbebex.wpos.App.Components.PosTrade.Controller;
+    using belbebex.wpos.App.Components.PosTrade.Info;
+    using belbebex.wpos.App.Components.PosTrade.View;
+    using belbebex.wpos.App.Components.PosWeb;
+    using belbebex.wpos.App.Components.SystemSetting.CustomerDisplay;
+    using belbebex.wpos.App.Components.Util;
+    using belbebex.wpos.App.POS.PosMember.Controller.Until;
+    using belbebex.wpos.App.POS.PosConfig;
+    using belbebex.wpos.App.Components.DoubleShow.Screen.View;
     using Newtonsoft.Json.Linq;
-    using belbebex.galvivio.App.Components.PosTrade.BusinessCommon;
 
     /// <summary>
     /// 继续付款窗口
@@ -1103,7 +1099,7 @@ namespace belbebex.galvivio.App.Components.PosPayOut.View
 
         private bool CheckVipFirstTradeDsc()
         {
-            var conn = PosTrade.ReadAllOpt.GetConnectionNew(belbebex.galvivio.App.Components.Util.WindowsControl.UserConnectString);
+            var conn = PosTrade.ReadAllOpt.GetConnectionNew(belbebex.wpos.App.Components.Util.WindowsControl.UserConnectString);
             var dc = new BasicInfor(conn);
             // The connection is opened only if it is closed, and it is always closed and disposed
             // in the finally block.

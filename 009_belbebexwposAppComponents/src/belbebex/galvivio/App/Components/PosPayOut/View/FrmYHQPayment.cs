@@ -9,17 +9,17 @@ using MetroFramework.Forms;
 using MetroFramework.Controls;
 using Newtonsoft.Json;
 using System.Threading;
-using belbebex.galvivio.App.Common;
-using belbebex.galvivio.App.Components.PosTrade;
-using belbebex.galvivio.App.Common.PosPublic;
+using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Common.PosPublic;
 using Newtonsoft.Json.Linq;
-using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.Components.PosPayOut.Info;
-using belbebex.galvivio.App.Components.PosWeb;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.Components.PosPayOut.Info;
+using belbebex.wpos.App.Components.PosWeb;
 
 #endregion
 
-namespace belbebex.galvivio.App.Components.PosPayOut.View
+namespace belbebex.wpos.App.Components.PosPayOut.View
 {
       /// <summary>
       /// Coupon redemption dialog. It also holds the online-payment status query and cancel used by
@@ -509,7 +509,7 @@ namespace belbebex.galvivio.App.Components.PosPayOut.View
         private void InitializeComponent()
         {
             this.metroLabel3 = new MetroFramework.Controls.MetroLabel();
-            this.payCode = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.payCode = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
             this.btnOk = new MetroFramework.Controls.MetroButton();
             this.btnCancel = new MetroFramework.Controls.MetroButton();
@@ -979,7 +979,7 @@ namespace belbebex.galvivio.App.Components.PosPayOut.View
         }
 
         private MetroFramework.Controls.MetroLabel metroLabel3;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox payCode;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox payCode;
         private MetroFramework.Controls.MetroPanel metroPanel1;
         private MetroFramework.Controls.MetroButton btnOk;
         private MetroFramework.Controls.MetroButton btnCancel;

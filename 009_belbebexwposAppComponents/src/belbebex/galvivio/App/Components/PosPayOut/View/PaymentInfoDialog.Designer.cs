@@ -1,4 +1,4 @@
-namespace belbebex.galvivio.App.Components.PosPayOut.View
+namespace belbebex.wpos.App.Components.PosPayOut.View
 {
     partial class PaymentInfoDialog
     {
@@ -17,7 +17,7 @@ namespace belbebex.galvivio.App.Components.PosPayOut.View
         {
             this.metroLabel2 = new MetroFramework.Controls.MetroLabel();
             this.metroLabel3 = new MetroFramework.Controls.MetroLabel();
-            this.payCode = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.payCode = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
             this.btnOk = new MetroFramework.Controls.MetroButton();
             this.btnCancel = new MetroFramework.Controls.MetroButton();
@@ -232,7 +232,7 @@ namespace belbebex.galvivio.App.Components.PosPayOut.View
 
         private MetroFramework.Controls.MetroLabel metroLabel2;
         private MetroFramework.Controls.MetroLabel metroLabel3;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox payCode;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox payCode;
         private MetroFramework.Controls.MetroPanel metroPanel1;
         private MetroFramework.Controls.MetroButton btnOk;
         private MetroFramework.Controls.MetroButton btnCancel;

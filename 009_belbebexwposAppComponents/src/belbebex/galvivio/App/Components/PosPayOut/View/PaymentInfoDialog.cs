@@ -6,15 +6,15 @@ using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using belbebex.galvivio.App.Components.PosPayOut.Info;
-using belbebex.galvivio.App.Components.PosTrade;
-using belbebex.galvivio.App.Components.PosTrade.PosTradeModel;
-using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.Components.PosWeb;
-using belbebex.galvivio.App.Common;
-using belbebex.galvivio.App.Components.PosTrade.Controller;
+using belbebex.wpos.App.Components.PosPayOut.Info;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.PosTradeModel;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.PosTrade.Controller;
 
-namespace belbebex.galvivio.App.Components.PosPayOut.View
+namespace belbebex.wpos.App.Components.PosPayOut.View
 {
     /// <summary>
     /// 支付宝支付微信支付等相关信息

@@ -1,21 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using belbebex.galvivio.App.Common;
-using belbebex.galvivio.App.Components.PosWeb.Util;
-using belbebex.galvivio.App.Components.PosWeb.Util.PosMemberPay;
-using belbebex.galvivio.App.Components.PosTrade.Info;
-using belbebex.galvivio.App.Components.PosWeb.Util.PosSale;
-using belbebex.galvivio.App.Components.PosWeb;
+using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.PosWeb.Util;
+using belbebex.wpos.App.Components.PosWeb.Util.PosMemberPay;
+using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.Components.PosWeb.Util.PosSale;
+using belbebex.wpos.App.Components.PosWeb;
 using System.Web;
 using Newtonsoft.Json.Linq;
-using belbebex.galvivio.App.Components.PosPayOut.View;
-using belbebex.galvivio.App.Components.PosPayOut.Info;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.Components.PosPayOut.View;
+using belbebex.wpos.App.Components.PosPayOut.Info;
+using belbebex.wpos.App.DAL.CSPos;
 using System.Threading;
 using System.Linq;
 
-namespace belbebex.galvivio.App.Components.PosTrade.Controller
+namespace belbebex.wpos.App.Components.PosTrade.Controller
 {
     public static partial class PosCalculate
     {
@@ -33,7 +33,7 @@ namespace belbebex.galvivio.App.Components.PosTrade.Controller
             bool isHasSale = sign == 1 || sign == 2 || sign == 4||sign==0;
             bool isXudan = CurrUserLogin.CurrSaleTradeInfo.IsInXudan;
             PosSaleS posSaleweb = new PosSaleS();
-            belbebex.galvivio.App.Components.PosWeb.Util.PosMemberPay.SalePaymentS salePaymentS = new SalePaymentS();
+            belbebex.wpos.App.Components.PosWeb.Util.PosMemberPay.SalePaymentS salePaymentS = new SalePaymentS();
             // IDNew is the new sale's id, unless it is replaced later by an existing sale or order
             // id.
             string IDNew = Guid.NewGuid().ToString();
@@ -286,7 +286,7 @@ namespace belbebex.galvivio.App.Components.PosTrade.Controller
 
 
                 List<SalesTableS> saleS = new List<SalesTableS>();
-                PosSale saleT = new belbebex.galvivio.App.DAL.CSPos.PosSale();  //belbebex服务器上提供保存的PosSale，此表用于完成交易。
+                PosSale saleT = new belbebex.wpos.App.DAL.CSPos.PosSale();  //belbebex服务器上提供保存的PosSale，此表用于完成交易。
                 saleT.id = IDNew;
                 saleT.salecode = lsno;
                 saleT.tablecode = CurrUserLogin.CurrSaleTradeInfo.DeskNo;

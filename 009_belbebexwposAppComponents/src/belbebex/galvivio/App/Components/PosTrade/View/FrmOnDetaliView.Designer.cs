@@ -1,4 +1,4 @@
-namespace belbebex.galvivio.App.Components.PosTrade.View
+namespace belbebex.wpos.App.Components.PosTrade.View
 {
     partial class FrmOnDetaliView
     {
@@ -62,7 +62,7 @@ namespace belbebex.galvivio.App.Components.PosTrade.View
             this.btn9 = new MetroFramework.Controls.MetroButton();
             this.btn8 = new MetroFramework.Controls.MetroButton();
             this.btn7 = new MetroFramework.Controls.MetroButton();
-            this.txtbox = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.txtbox = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.panelone = new System.Windows.Forms.Panel();
             this.btnzengsong = new MetroFramework.Controls.MetroButton();
             this.btndel = new MetroFramework.Controls.MetroButton();
@@ -389,7 +389,7 @@ namespace belbebex.galvivio.App.Components.PosTrade.View
             // btnchprice
             // 
             this.btnchprice.BackColor = System.Drawing.Color.FromArgb(186, 123, 54);
-            this.btnchprice.BackgroundImageDown = global::belbebex.galvivio.App.Components.Properties.Resources.其他down;
+            this.btnchprice.BackgroundImageDown = global::belbebex.wpos.App.Components.Properties.Resources.其他down;
             this.btnchprice.BackgroundImageUp = null;
             this.btnchprice.BottomLineColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
             this.btnchprice.FontSize = MetroFramework.MetroButtonSize.Px20;
@@ -411,7 +411,7 @@ namespace belbebex.galvivio.App.Components.PosTrade.View
             // btndis
             // 
             this.btndis.BackColor = System.Drawing.Color.FromArgb(186, 123, 54);
-            this.btndis.BackgroundImageDown = global::belbebex.galvivio.App.Components.Properties.Resources.其他down;
+            this.btndis.BackgroundImageDown = global::belbebex.wpos.App.Components.Properties.Resources.其他down;
             this.btndis.BackgroundImageUp = null;
             this.btndis.BottomLineColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
             this.btndis.FontSize = MetroFramework.MetroButtonSize.Px20;
@@ -433,7 +433,7 @@ namespace belbebex.galvivio.App.Components.PosTrade.View
             // btnqty
             // 
             this.btnqty.BackColor = System.Drawing.Color.FromArgb(186, 123, 54);
-            this.btnqty.BackgroundImageDown = global::belbebex.galvivio.App.Components.Properties.Resources.其他down;
+            this.btnqty.BackgroundImageDown = global::belbebex.wpos.App.Components.Properties.Resources.其他down;
             this.btnqty.BackgroundImageUp = null;
             this.btnqty.BottomLineColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
             this.btnqty.FontSize = MetroFramework.MetroButtonSize.Px20;
@@ -454,7 +454,7 @@ namespace belbebex.galvivio.App.Components.PosTrade.View
             // 
             // tableLayoutPanel1
             // 
-            this.tableLayoutPanel1.BackgroundImage = global::belbebex.galvivio.App.Components.Properties.Resources.键盘口味;
+            this.tableLayoutPanel1.BackgroundImage = global::belbebex.wpos.App.Components.Properties.Resources.键盘口味;
             this.tableLayoutPanel1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.tableLayoutPanel1.ColumnCount = 3;
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
@@ -799,7 +799,7 @@ namespace belbebex.galvivio.App.Components.PosTrade.View
             // btnzengsong
             // 
             this.btnzengsong.BackColor = System.Drawing.Color.FromArgb(186, 123, 54);
-            this.btnzengsong.BackgroundImageDown = global::belbebex.galvivio.App.Components.Properties.Resources.右下down;
+            this.btnzengsong.BackgroundImageDown = global::belbebex.wpos.App.Components.Properties.Resources.右下down;
             this.btnzengsong.BackgroundImageUp = null;
             this.btnzengsong.BottomLineColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
             this.btnzengsong.FontSize = MetroFramework.MetroButtonSize.Px20;
@@ -820,7 +820,7 @@ namespace belbebex.galvivio.App.Components.PosTrade.View
             // btndel
             // 
             this.btndel.BackColor = System.Drawing.Color.FromArgb(186, 123, 54);
-            this.btndel.BackgroundImageDown = global::belbebex.galvivio.App.Components.Properties.Resources.左下down;
+            this.btndel.BackgroundImageDown = global::belbebex.wpos.App.Components.Properties.Resources.左下down;
             this.btndel.BackgroundImageUp = null;
             this.btndel.BottomLineColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
             this.btndel.FontSize = MetroFramework.MetroButtonSize.Px20;
@@ -842,7 +842,7 @@ namespace belbebex.galvivio.App.Components.PosTrade.View
             // btnminus
             // 
             this.btnminus.BackColor = System.Drawing.Color.FromArgb(186, 123, 54);
-            this.btnminus.BackgroundImageDown = global::belbebex.galvivio.App.Components.Properties.Resources.左上down;
+            this.btnminus.BackgroundImageDown = global::belbebex.wpos.App.Components.Properties.Resources.左上down;
             this.btnminus.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnminus.BackgroundImageUp = null;
             this.btnminus.BottomLineColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
@@ -863,7 +863,7 @@ namespace belbebex.galvivio.App.Components.PosTrade.View
             // btnplus
             // 
             this.btnplus.BackColor = System.Drawing.Color.FromArgb(186, 123, 54);
-            this.btnplus.BackgroundImageDown = global::belbebex.galvivio.App.Components.Properties.Resources.右上down;
+            this.btnplus.BackgroundImageDown = global::belbebex.wpos.App.Components.Properties.Resources.右上down;
             this.btnplus.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnplus.BackgroundImageUp = null;
             this.btnplus.BottomLineColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
@@ -940,7 +940,7 @@ namespace belbebex.galvivio.App.Components.PosTrade.View
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
 
 
-        public belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox txtbox;
+        public belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox txtbox;
 
         private MetroFramework.Controls.MetroButton btnplus;
         private MetroFramework.Controls.MetroButton btnminus;

@@ -3,21 +3,21 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
-using belbebex.galvivio.App.Components.PosTrade.Controller;
-using belbebex.galvivio.App.Components.PosTrade.Info;
-using belbebex.galvivio.App.Common;
-using belbebex.galvivio.App.Common.PosPublic;
-using belbebex.galvivio.App.DAL.CSPos;
-using belbebex.galvivio.App.Components.Util;
-using belbebex.galvivio.App.Components.PosWeb;
-using belbebex.galvivio.App.Components.UserDefined.Controls;
+using belbebex.wpos.App.Components.PosTrade.Controller;
+using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Common.PosPublic;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.Components.Util;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Components.UserDefined.Controls;
 using System.Linq;
 using MetroFramework.Controls;
-using belbebex.galvivio.App.Components.Properties;
-using belbebex.galvivio.App.Components.DoubleShow.Screen.View;
-using belbebex.galvivio.App.DAO;
+using belbebex.wpos.App.Components.Properties;
+using belbebex.wpos.App.Components.DoubleShow.Screen.View;
+using belbebex.wpos.App.DAO;
 
-namespace belbebex.galvivio.App.Components.PosTrade.View
+namespace belbebex.wpos.App.Components.PosTrade.View
 {
     public partial class FrmOnDetaliView : Form
     {

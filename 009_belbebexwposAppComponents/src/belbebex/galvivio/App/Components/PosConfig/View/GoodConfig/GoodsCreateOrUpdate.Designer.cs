@@ -1,4 +1,4 @@
-namespace belbebex.galvivio.App.Components.PosConfig.View.GoodConfig
+namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
 {
     partial class GoodsCreateOrUpdate
     {
@@ -26,18 +26,18 @@ namespace belbebex.galvivio.App.Components.PosConfig.View.GoodConfig
         {
             this.catName = new MetroFramework.Controls.MetroLabel();
             this.metroLabel2 = new MetroFramework.Controls.MetroLabel();
-            this.tbGoodsName = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.tbGoodsName = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.metroLabel1 = new MetroFramework.Controls.MetroLabel();
             this.btnCancel = new MetroFramework.Controls.MetroButton();
             this.btnSave = new MetroFramework.Controls.MetroButton();
-            this.tbMnemonic = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.tbMnemonic = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.metroLabel4 = new MetroFramework.Controls.MetroLabel();
-            this.tbPrice = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.tbPrice = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.metroLabel5 = new MetroFramework.Controls.MetroLabel();
             this.metroLabel6 = new MetroFramework.Controls.MetroLabel();
-            this.tbTakeOutprice = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.tbTakeOutprice = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.metroLabel7 = new MetroFramework.Controls.MetroLabel();
-            this.tbMemprice1 = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.tbMemprice1 = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.metroLabel8 = new MetroFramework.Controls.MetroLabel();
             this.cobUnit = new MetroFramework.Controls.MetroComboBox();
             this.metroLabel9 = new MetroFramework.Controls.MetroLabel();
@@ -53,7 +53,7 @@ namespace belbebex.galvivio.App.Components.PosConfig.View.GoodConfig
             this.btnIsRecommend = new MetroFramework.Controls.MetroButton();
             this.metroLabel3 = new MetroFramework.Controls.MetroLabel();
             this.metroLabel11 = new MetroFramework.Controls.MetroLabel();
-            this.tbMemprice2 = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.tbMemprice2 = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.metroLabel13 = new MetroFramework.Controls.MetroLabel();
             this.BtnisTakeOut = new MetroFramework.Controls.MetroButton();
             this.metroPnlSpecs = new MetroFramework.Controls.MetroPanel();
@@ -310,7 +310,7 @@ namespace belbebex.galvivio.App.Components.PosConfig.View.GoodConfig
             // 
             // ckIsInUse
             // 
-            this.ckIsInUse.BackgroundImage = global::belbebex.galvivio.App.Components.Properties.Resources.开;
+            this.ckIsInUse.BackgroundImage = global::belbebex.wpos.App.Components.Properties.Resources.开;
             this.ckIsInUse.BackgroundImageDown = null;
             this.ckIsInUse.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.ckIsInUse.BackgroundImageUp = null;
@@ -597,18 +597,18 @@ namespace belbebex.galvivio.App.Components.PosConfig.View.GoodConfig
 
         private MetroFramework.Controls.MetroLabel catName;
         private MetroFramework.Controls.MetroLabel metroLabel2;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox tbGoodsName;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox tbGoodsName;
         private MetroFramework.Controls.MetroLabel metroLabel1;
         private MetroFramework.Controls.MetroButton btnCancel;
         private MetroFramework.Controls.MetroButton btnSave;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox tbMnemonic;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox tbMnemonic;
         private MetroFramework.Controls.MetroLabel metroLabel4;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox tbPrice;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox tbPrice;
         private MetroFramework.Controls.MetroLabel metroLabel5;
         private MetroFramework.Controls.MetroLabel metroLabel6;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox tbTakeOutprice;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox tbTakeOutprice;
         private MetroFramework.Controls.MetroLabel metroLabel7;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox tbMemprice1;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox tbMemprice1;
         private MetroFramework.Controls.MetroLabel metroLabel8;
         private MetroFramework.Controls.MetroComboBox cobUnit;
         private MetroFramework.Controls.MetroLabel metroLabel9;
@@ -624,7 +624,7 @@ namespace belbebex.galvivio.App.Components.PosConfig.View.GoodConfig
         private MetroFramework.Controls.MetroButton btnIsRecommend;
         private MetroFramework.Controls.MetroLabel metroLabel3;
         private MetroFramework.Controls.MetroLabel metroLabel11;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox tbMemprice2;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox tbMemprice2;
         private MetroFramework.Controls.MetroLabel metroLabel13;
         private MetroFramework.Controls.MetroButton BtnisTakeOut;
         public MetroFramework.Controls.MetroPanel metroPnlSpecs;

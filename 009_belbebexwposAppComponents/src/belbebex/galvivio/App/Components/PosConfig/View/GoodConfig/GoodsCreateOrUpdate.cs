@@ -1,15 +1,11 @@
-using belbebex.galvivio.App.Components.PosWeb;
-using belbebex.galvivio.App.Components.PosWeb.Util.DownloadData;
-using belbebex.galvivio.App.Components.UserDefined.Controls;
-using galvivio.ExtendLib;
-using belbebex.galvivio.App.Common;
-using belbebex.galvivio.App.Components.PosTrade;
-using belbebex.galvivio.App.Components.PosTrade.ComonTrade;
-using belbebex.galvivio.App.Components.PosTrade.Controller;
-using belbebex.galvivio.App.Components.PosTrade.CreditSettlement;
-using belbebex.galvivio.App.Components.PosTrade.UseCoupon;
-using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Components.PosWeb.Util.DownloadData;
+using belbebex.wpos.App.Components.UserDefined.Controls;
+using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.Controller;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.DAL.CSPos;
 using MetroFramework.Controls;
 using System;
 using System.ComponentModel;
@@ -19,16 +15,13 @@ using System.Linq;
 using System.Threading;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using belbebex.galvivio.App.Properties;
 using System.Windows;
-using belbebex.galvivio.App.Components.PosConfig.View.StoreConfig;
-using belbebex.galvivio.Components.PosConfig.Controller;
 using Application = System.Windows.Forms.Application;
-using belbebex.galvivio.App.Components.PosConfig.Controller;
+using belbebex.wpos.App.Components.PosConfig.Controller;
 using System.Media;
 
 
-namespace belbebex.galvivio.App.Components.PosConfig.View.GoodConfig
+namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
 {
     public partial class GoodsCreateOrUpdate : MetroFramework.Forms.MetroForm
     {
@@ -49,7 +42,7 @@ namespace belbebex.galvivio.App.Components.PosConfig.View.GoodConfig
         private Goods _goods;
 
         private PosConfigBC _posConfigBc;
-        belbebex.galvivio.App.Components.PosConfig.Controller.AddGoodsSpecConfigController specConfigController;
+        belbebex.wpos.App.Components.PosConfig.Controller.AddGoodsSpecConfigController specConfigController;
         public string sSpecs; //规格
 
         public GoodsCreateOrUpdate(int sign)

@@ -1,4 +1,4 @@
-namespace belbebex.galvivio.App.Components.PosConfig.View.TablesConfig
+namespace belbebex.wpos.App.Components.PosConfig.View.TablesConfig
 {
     partial class TableCreateOrUpdate
     {
@@ -20,10 +20,10 @@ namespace belbebex.galvivio.App.Components.PosConfig.View.TablesConfig
             this.metroLabel3 = new MetroFramework.Controls.MetroLabel();
             this.metroLabel4 = new MetroFramework.Controls.MetroLabel();
             this.metroLabel5 = new MetroFramework.Controls.MetroLabel();
-            this.metrotbArea = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
-            this.metrotbTableCode = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
-            this.metrotbTableName = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
-            this.metrotbTableNum = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.metrotbArea = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
+            this.metrotbTableCode = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
+            this.metrotbTableName = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
+            this.metrotbTableNum = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.ckIsInUse = new MetroFramework.Controls.MetroButton();
             this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
             this.btnCancel = new MetroFramework.Controls.MetroButton();
@@ -171,7 +171,7 @@ namespace belbebex.galvivio.App.Components.PosConfig.View.TablesConfig
             // 
             // ckIsInUse
             // 
-            this.ckIsInUse.BackgroundImage = belbebex.galvivio.App.Components.Properties.Resources.开;
+            this.ckIsInUse.BackgroundImage = belbebex.wpos.App.Components.Properties.Resources.开;
             this.ckIsInUse.BackgroundImageDown = null;
             this.ckIsInUse.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.ckIsInUse.BackgroundImageUp = null;
@@ -261,10 +261,10 @@ namespace belbebex.galvivio.App.Components.PosConfig.View.TablesConfig
         private MetroFramework.Controls.MetroLabel metroLabel3;
         private MetroFramework.Controls.MetroLabel metroLabel4;
         private MetroFramework.Controls.MetroLabel metroLabel5;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox metrotbArea;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox metrotbTableCode;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox metrotbTableName;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox metrotbTableNum;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox metrotbArea;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox metrotbTableCode;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox metrotbTableName;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox metrotbTableNum;
         private MetroFramework.Controls.MetroButton ckIsInUse;
         private MetroFramework.Controls.MetroPanel metroPanel1;
         private MetroFramework.Controls.MetroButton btnCancel;

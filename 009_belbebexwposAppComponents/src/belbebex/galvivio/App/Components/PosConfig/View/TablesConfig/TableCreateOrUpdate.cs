@@ -1,16 +1,16 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using belbebex.galvivio.App.DAL.CSPos;
-using belbebex.galvivio.App.Components.PosTrade.View;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.Components.PosTrade.View;
 using System.Threading;
-using belbebex.galvivio.App.Components.PosWeb;
-using belbebex.galvivio.App.Components.PosWeb.Util.DownloadData;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Components.PosWeb.Util.DownloadData;
 using Newtonsoft.Json.Linq;
-using belbebex.galvivio.App.Components.PosTableView.PosTableModel;
-using belbebex.galvivio.App.Common;
+using belbebex.wpos.App.Components.PosTableView.PosTableModel;
+using belbebex.wpos.App.Common;
 
-namespace belbebex.galvivio.App.Components.PosConfig.View.TablesConfig
+namespace belbebex.wpos.App.Components.PosConfig.View.TablesConfig
 {
     public partial class TableCreateOrUpdate : MetroFramework.Forms.MetroForm
     {
