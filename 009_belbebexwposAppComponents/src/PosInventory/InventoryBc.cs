@@ -9,6 +9,7 @@ using System.Windows.Forms;
 
 namespace belbebex.wpos.App.Components.PosInventory
 {
+    using PosMember = belbebex.wpos.App.DAL.CSPos.PosMember;
     public class InventoryBc
     {
         private List<RetailProdInfo> RetailEntity;

@@ -13,6 +13,7 @@ using belbebex.wpos.App.Components.PosWeb;
 
 namespace belbebex.wpos.App.Components.PosTrade
 {
+    using PosMember = belbebex.wpos.App.DAL.CSPos.PosMember;
     public partial class TradeProdBC
     {
         /// <summary>

@@ -13,6 +13,8 @@ using Newtonsoft.Json;
 
 namespace belbebex.wpos.App.Components.PosWeb
 {
+    using PosConfig = belbebex.wpos.App.DAL.CSPos.PosConfig;
+    using PosMember = belbebex.wpos.App.DAL.CSPos.PosMember;
     public partial class PosWebBC
     {
         /// <summary>

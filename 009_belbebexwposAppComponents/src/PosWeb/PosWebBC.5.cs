@@ -6,6 +6,8 @@ using belbebex.wpos.App.Common;
 
 namespace belbebex.wpos.App.Components.PosWeb
 {
+    using PosConfig = belbebex.wpos.App.DAL.CSPos.PosConfig;
+    using PosMember = belbebex.wpos.App.DAL.CSPos.PosMember;
     /// <summary>
     /// POS微信相关的业务处理类
     /// </summary>

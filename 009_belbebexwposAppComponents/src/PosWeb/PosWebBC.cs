@@ -11,6 +11,8 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 namespace belbebex.wpos.App.Components.PosWeb
 {
+    using PosConfig = belbebex.wpos.App.DAL.CSPos.PosConfig;
+    using PosMember = belbebex.wpos.App.DAL.CSPos.PosMember;
   public partial class PosWebBC
     {
         /// <summary>

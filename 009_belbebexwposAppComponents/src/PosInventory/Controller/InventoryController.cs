@@ -9,6 +9,7 @@ using System.Linq;
 
 namespace belbebex.wpos.App.Components.PosInventory.Controller
 {
+    using PosMember = belbebex.wpos.App.DAL.CSPos.PosMember;
     public class InventoryController
     {
         public InventoryClsProdController _ClsProdController;

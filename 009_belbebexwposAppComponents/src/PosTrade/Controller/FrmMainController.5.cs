@@ -22,6 +22,7 @@ using Vlc.DotNet.Core.Interops;
 using belbebex.wpos.App.Common.DataDictionary;
 namespace belbebex.wpos.App.Components.PosTrade.Controller
 {
+    using PosMember = belbebex.wpos.App.DAL.CSPos.PosMember;
     public partial class FrmMainController
     {
         /// <summary>

@@ -11,7 +11,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
     using belbebex.wpos.App.Components.PosTrade.View;
     using belbebex.wpos.App.Components.PosWeb;
     using belbebex.wpos.App.Components.Util;
-    using belbebex.wpos.App.Componentsr.PosConfig.View.GoodConfig;
+    using belbebex.wpos.App.Components.PosConfig.View.GoodConfig;
 
     public partial class FrmMainController
     {

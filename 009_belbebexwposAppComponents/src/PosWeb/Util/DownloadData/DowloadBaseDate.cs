@@ -14,6 +14,7 @@ using belbebex.wpos.App.DAL.CSPos;
 
 namespace belbebex.wpos.App.Components.PosWeb.Util.DownloadData
 {
+    using PosMember = belbebex.wpos.App.DAL.CSPos.PosMember;
     public class DowloadBaseDate
     {
         private static readonly PosWebBC posWebBc = new PosWebBC();

@@ -1,4 +1,4 @@
-namespace belbebex.wpos.App.Componentsr.PosConfig.View.GoodConfig
+namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
 {
     partial class GoodsQuickCreateS
     {

@@ -16,7 +16,7 @@ using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.Components.PosWeb.Util.DownloadData;
 using belbebex.wpos.App.DAL.CSPos;
 
-namespace belbebex.wpos.App.Componentsr.PosConfig.View.GoodConfig
+namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
 {
     public partial class GoodsQuickCreateS : MetroForm
     {
