@@ -12,6 +12,7 @@ using belbebex.wpos.App.Components.PosWeb.Util.PosMemberPay;
 using belbebex.wpos.App.Components.PosWeb.Util.PosOrder;
 using belbebex.wpos.App.Components.PosWeb.Util.PosSale;
 using belbebex.wpos.App.DAL.CSPos;
+using static allaZa.ShareInfo.PrintInfo.ORDERANDDETAILINFOS;
 using belbebex.wpos.App.Components.PosPayOut.Info;
 
 namespace belbebex.wpos.App.Components.PosWeb
