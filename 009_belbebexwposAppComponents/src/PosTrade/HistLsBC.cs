@@ -10,6 +10,7 @@ using belbebex.wpos.App.DAL;
 using System.IO;
 using belbebex.wpos.App.Configuration;
 using System.Net;
+using PosSale = belbebex.wpos.App.Components.PosWeb.Util.PosSale;
 
 namespace belbebex.wpos.App.Components.PosTrade
 {

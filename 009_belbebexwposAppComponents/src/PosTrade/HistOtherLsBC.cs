@@ -16,6 +16,7 @@ using belbebex.wpos.App.DAL.CSPos;
 using DbLinq.Linq;
 using DbLinq.Data.Linq;
 using belbebex.wpos.App.DTO.Entity.PosLs; 
+using PosPublic = belbebex.wpos.App.Common.PosPublic;
 namespace belbebex.wpos.App.Components.PosTrade
 {
     /// <summary>

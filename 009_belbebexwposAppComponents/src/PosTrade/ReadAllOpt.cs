@@ -20,6 +20,7 @@ using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using PosPublic = belbebex.wpos.App.Common.PosPublic;
 
 namespace belbebex.wpos.App.Components.PosTrade
 {
