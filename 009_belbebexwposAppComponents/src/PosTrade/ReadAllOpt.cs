@@ -21,6 +21,7 @@ using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using PosPublic = belbebex.wpos.App.Common.PosPublic;
+using DoubleScreenModel = belbebex.wpos.App.Components.PosConfig.PosConfigUtil.DoubleScreenModel;
 
 namespace belbebex.wpos.App.Components.PosTrade
 {

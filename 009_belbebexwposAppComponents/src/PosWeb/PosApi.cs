@@ -13,6 +13,7 @@ using System.Security.Cryptography;
 using Newtonsoft.Json.Linq;
 using belbebex.wpos.App.Common.Locator;
 using System.Management;
+using PosConfigUtil = belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
 
 namespace belbebex.wpos.App.Components.PosWeb
 {

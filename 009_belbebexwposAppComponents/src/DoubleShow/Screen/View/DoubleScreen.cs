@@ -16,6 +16,7 @@ using belbebex.wpos.App.Components.Util;
 using belbebex.wpos.App.Configuration;
 using Vlc.DotNet.Core;
 using Vlc.DotNet.Forms;
+using DoubleScreenModel = belbebex.wpos.App.Components.PosConfig.PosConfigUtil.DoubleScreenModel;
 
 #endregion
 
