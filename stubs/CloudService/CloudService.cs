@@ -1,0 +1,465 @@
+// Stand-in for the cloud service that the POS (009 PosApi through PosService/PosServiceConfig) and the order
+// monitor (004 PosApi) call: that service can't be had. It answers the actions the code sends, on 127.0.0.1,
+// from a JSON data file it keeps: uploads are stored there and downloads are read from it.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Configuration;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Web;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace CloudService
+{
+    public static class Program
+    {
+        /// <summary>CloudService.exe [port] [data file]; defaults from the app settings Port and DataFile.</summary>
+        public static void Main(string[] args)
+        {
+            int port = int.Parse(args.Length > 0 ? args[0] : ConfigurationManager.AppSettings["Port"] ?? "8700");
+            string dataFile = args.Length > 1 ? args[1] : ConfigurationManager.AppSettings["DataFile"] ?? "cloud-data.json";
+            string seed = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo-shop.json");
+            using (CloudServer server = new CloudServer(port, dataFile, seed))
+            {
+                server.Start();
+                Console.WriteLine("Cloud service stand-in on http://127.0.0.1:" + port + "/, data " + Path.GetFullPath(dataFile));
+                Thread.Sleep(Timeout.Infinite);
+            }
+        }
+    }
+
+    public class CloudServer : IDisposable
+    {
+        private const string TimeFormat = "yyyy-MM-dd HH:mm:ss";
+        private readonly HttpListener listener = new HttpListener();
+        private readonly string dataFile;
+        private readonly JObject data;
+        private readonly Dictionary<string, JObject> tokens = new Dictionary<string, JObject>();
+        private readonly Dictionary<string, List<KeyValuePair<string, DateTime>>> pending = new Dictionary<string, List<KeyValuePair<string, DateTime>>>();
+
+        /// <summary>Keeps its data in dataFile, which starts as a copy of seedFile when it does not exist.</summary>
+        public CloudServer(int port, string dataFile, string seedFile)
+        {
+            this.dataFile = dataFile;
+            data = Load(File.Exists(dataFile) ? dataFile : seedFile);
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        }
+
+        public void Start()
+        {
+            listener.Start();
+            new Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext context;
+                    try { context = listener.GetContext(); }
+                    catch (Exception) { return; }
+                    Handle(context);
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
+        }
+
+        private static JObject Load(string file)
+        {
+            using (JsonTextReader reader = new JsonTextReader(new StreamReader(file, Encoding.UTF8)) { DateParseHandling = DateParseHandling.None })
+            {
+                return JObject.Load(reader);
+            }
+        }
+
+        private void Save()
+        {
+            string temp = dataFile + ".tmp";
+            File.WriteAllText(temp, data.ToString(Formatting.Indented), new UTF8Encoding(false));
+            if (File.Exists(dataFile)) File.Delete(dataFile);
+            File.Move(temp, dataFile);
+        }
+
+        private void Handle(HttpListenerContext context)
+        {
+            int status = 200;
+            JObject reply;
+            try
+            {
+                string raw = context.Request.RawUrl;
+                int q = raw.IndexOf('?');
+                NameValueCollection p = HttpUtility.ParseQueryString(q < 0 ? "" : raw.Substring(q + 1), Encoding.UTF8);
+                if (context.Request.HttpMethod == "POST")
+                {
+                    using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                    {
+                        p.Add(HttpUtility.ParseQueryString(reader.ReadToEnd(), Encoding.UTF8));
+                    }
+                }
+                string route = context.Request.Url.AbsolutePath.TrimEnd('/');
+                route = route.Substring(route.LastIndexOf('/') + 1);
+                lock (data)
+                {
+                    JObject pos = null;
+                    if (route == "token")
+                    {
+                        reply = Token(p);
+                        if (reply["access_token"] == null) status = 401;
+                    }
+                    else if ((pos = Authorized(context.Request.Headers["Authorization"])) == null)
+                    {
+                        status = 401;
+                        reply = Failure("invalid token");
+                    }
+                    else
+                    {
+                        reply = Dispatch(route, p["acn"], p, pos);
+                        if (reply == null)
+                        {
+                            status = 404;
+                            reply = Failure("unknown action " + route + " " + p["acn"] + p["actionName"]);
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                status = 400;
+                reply = Failure(ex.Message);
+            }
+            byte[] bytes = Encoding.UTF8.GetBytes(reply.ToString(Formatting.None));
+            context.Response.StatusCode = status;
+            context.Response.ContentType = "application/json; charset=utf-8";
+            context.Response.ContentLength64 = bytes.Length;
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        private JObject Dispatch(string route, string acn, NameValueCollection p, JObject pos)
+        {
+            switch (route + ":" + acn)
+            {
+                case "version:windows": return Version();
+                case "set:version": pos["version"] = p["version"]; Save(); return Success();
+                case "message:status": return new JObject { ["Result"] = "SUCCESS", ["timestamp"] = Now(), ["isPullLog"] = 0 };
+                case "data:check": return Check((string)pos["client_id"], JObject.Parse(p["json"]));
+                case "data:download": return Download((string)pos["client_id"], string.IsNullOrEmpty(p["json"]) ? null : JObject.Parse(p["json"]));
+                case "data:simuDownload": return SimuDownload(JObject.Parse(p["json"]));
+                case "data:upload": return Upload(pos, JObject.Parse(p["json"]));
+                case "saveTakeoutOrderByTelPOS:": return SaveOrder(pos, JObject.Parse(p["json"]));
+                case "listOrderInfoByTelPOS:download":
+                case "listOrderInfoByTelPOS:": return ListOrders(p);
+                case "showOrderDetailByTelPOS:": return OrderDetail(p["dietOrderInfoId"]);
+                case "changeOrderStatusByTelPOS:change":
+                case "changePayStatusByTelPOS:change": return ChangeOrder(p);
+                case "qryVipById:": JObject vip = Row("Vip", p["id"]); return vip == null ? Result(false, "会员不存在") : Result(true, null, vip);
+                case "uploadVipGlide:": return VipGlide(p["token"], JArray.Parse(p["jsonData"]));
+                case "proxy:": return Proxy(p["controllerName"] + "/" + p["actionName"], JObject.Parse(p["paramsJson"] ?? "{}"), pos);
+            }
+            return null;
+        }
+
+        private JObject Token(NameValueCollection p)
+        {
+            JObject pos = ((JArray)data["pos"]).Children<JObject>().FirstOrDefault(x =>
+                (string)x["client_id"] == p["client_id"] && (string)x["client_secret"] == p["client_secret"]);
+            if (p["grant_type"] != "client_credentials" || pos == null) return new JObject { ["error"] = "invalid_client" };
+            string token = Guid.NewGuid().ToString("N");
+            tokens[token] = pos;
+            return new JObject { ["access_token"] = token, ["token_type"] = "bearer", ["expires_in"] = 7200, ["scope"] = "pos" };
+        }
+
+        private JObject Authorized(string header)
+        {
+            JObject pos;
+            string token = header == null ? "" : header.Substring(header.IndexOf(' ') + 1);
+            return tokens.TryGetValue(token, out pos) ? pos : null;
+        }
+
+        private JObject Version()
+        {
+            JObject version = (JObject)data["version"].DeepClone();
+            version["Result"] = "SUCCESS";
+            return version;
+        }
+
+        /// <summary>check: json holds each table's last sync time; the tables with newer rows wait for download.</summary>
+        private JObject Check(string client, JObject since)
+        {
+            List<KeyValuePair<string, DateTime>> tables = since.Properties()
+                .Select(x => new KeyValuePair<string, DateTime>(x.Name, Time((string)x.Value)))
+                .Where(x => Changed(x.Key, x.Value).Any()).ToList();
+            pending[client] = tables;
+            return new JObject { ["Result"] = "SUCCESS", ["NewData"] = tables.Count > 0 ? "true" : "false" };
+        }
+
+        /// <summary>download: pages over the tables the last check found; json names the page received last.</summary>
+        private JObject Download(string client, JObject last)
+        {
+            List<KeyValuePair<string, DateTime>> tables;
+            if (!pending.TryGetValue(client, out tables)) tables = new List<KeyValuePair<string, DateTime>>();
+            int table = 0, begin = 0;
+            if (last != null)
+            {
+                table = tables.FindIndex(x => x.Key == (string)last["LastTableName"]);
+                begin = int.Parse((string)last["EndIndex"]);
+                if (table < 0 || begin >= Changed(tables[table].Key, tables[table].Value).Count) { table++; begin = 0; }
+            }
+            if (table >= tables.Count) return new JObject { ["Result"] = "SUCCESS", ["NewData"] = "false" };
+            List<JObject> rows = Changed(tables[table].Key, tables[table].Value);
+            int end = Math.Min(rows.Count, begin + (int)data["pageSize"]);
+            return new JObject
+            {
+                ["Result"] = "SUCCESS",
+                ["NewData"] = end < rows.Count || table + 1 < tables.Count ? "true" : "false",
+                ["TableName"] = tables[table].Key,
+                ["BeginIndex"] = begin.ToString(),
+                ["EndIndex"] = end.ToString(),
+                ["Timestamp"] = Latest(rows),
+                ["Data"] = new JArray(rows.Skip(begin).Take(end - begin))
+            };
+        }
+
+        /// <summary>simuDownload: json {"Table":"last sync time"}; answers that table's newer rows at once.</summary>
+        private JObject SimuDownload(JObject since)
+        {
+            JProperty table = since.Properties().First();
+            List<JObject> rows = Changed(table.Name, Time((string)table.Value));
+            return new JObject
+            {
+                ["Result"] = "SUCCESS",
+                ["NewData"] = rows.Count > 0 ? "true" : "false",
+                ["TableName"] = table.Name,
+                ["Timestamp"] = Latest(rows),
+                ["Data"] = new JArray(rows)
+            };
+        }
+
+        /// <summary>upload: a journal {Sale:[],SaleDetail:[],SalePayment:[]}; rows are kept under their table name.</summary>
+        private JObject Upload(JObject pos, JObject journal)
+        {
+            foreach (JProperty table in journal.Properties().Where(x => x.Value is JArray))
+            {
+                foreach (JObject row in table.Value.Children<JObject>())
+                {
+                    if (string.IsNullOrEmpty((string)row["posCode"])) row["posCode"] = pos["posCode"];
+                    Put(table.Name, row, "localId", "saleCode");
+                }
+            }
+            Save();
+            return Success();
+        }
+
+        private JObject SaveOrder(JObject pos, JObject order)
+        {
+            JArray details = order["JsonMap"] as JArray ?? new JArray();
+            order.Remove("JsonMap");
+            order["id"] = NextId("OrderInfo");
+            order["createAt"] = Now();
+            if (string.IsNullOrEmpty((string)order["branchName"])) order["branchName"] = Tables("Branch").Select(x => x["name"]).FirstOrDefault();
+            Put("OrderInfo", order, "id");
+            int detailId = NextId("OrderDetail");
+            foreach (JObject detail in details.Children<JObject>())
+            {
+                detail["id"] = detailId++;
+                detail["orderInfoId"] = order["id"];
+                Put("OrderDetail", detail, "id");
+            }
+            Save();
+            return new JObject { ["success"] = true, ["object"] = new JObject { ["id"] = order["id"] } };
+        }
+
+        /// <summary>Orders created between startDate and endDate (page/rows), or changed after lastUpdateAt.</summary>
+        private JObject ListOrders(NameValueCollection p)
+        {
+            IEnumerable<JObject> orders = Tables("OrderInfo");
+            if (p["lastUpdateAt"] != null) orders = orders.Where(x => RowTime(x) > Time(p["lastUpdateAt"]));
+            else orders = orders.Where(x => Time((string)x["createAt"]) >= Time(p["startDate"]) && Time((string)x["createAt"]) <= Time(p["endDate"]));
+            List<JObject> list = orders.OrderBy(x => (int)x["id"]).ToList();
+            int rows = int.Parse(p["rows"] ?? "100"), page = Math.Max(1, int.Parse(p["page"] ?? "1"));
+            return new JObject
+            {
+                ["success"] = true,
+                ["jsonMap"] = new JObject { ["total"] = list.Count, ["rows"] = new JArray(list.Skip((page - 1) * rows).Take(rows)) }
+            };
+        }
+
+        private JObject OrderDetail(string id)
+        {
+            if (Row("OrderInfo", id) == null) return new JObject { ["success"] = false, ["msg"] = "订单不存在" };
+            JArray list = new JArray(Tables("OrderDetail").Where(x => (string)x["orderInfoId"] == id).Select(x => new JObject
+            {
+                ["goodsId"] = x["goodsId"], ["goodsName"] = x["goodsName"], ["isPackage"] = x["isPackage"], ["packageId"] = x["packageId"],
+                ["isFreeOfCharge"] = x["isFreeOfCharge"], ["price"] = x["salePrice"], ["quantity"] = x["quantity"], ["size"] = x["sizeName"],
+                ["taste"] = x["tasteName"], ["tasteName"] = x["tasteName"], ["totalPrice"] = x["totalAmount"], ["remark"] = x["remark"] ?? "",
+                ["status"] = x["status"] ?? 0, ["packageCode"] = x["retailLocalId"]
+            }));
+            return new JObject { ["success"] = true, ["object"] = new JObject { ["dietOrderDetailShowVoList"] = list } };
+        }
+
+        /// <summary>order_status names a state (ORDERSTATUS_* sets orderStatus, PAYSTATUS_* payStatus) that the data file's orderStates numbers.</summary>
+        private JObject ChangeOrder(NameValueCollection p)
+        {
+            JObject order = Row("OrderInfo", p["dietOrderInfoId"]);
+            string name = (p["order_status"] ?? "").Trim();
+            JToken state = data["orderStates"][name];
+            if (order == null || state == null) return new JObject { ["success"] = false, ["msg"] = "订单或状态不存在" };
+            order[name.StartsWith("PAYSTATUS") ? "payStatus" : "orderStatus"] = state;
+            if (p["discountAmount"] != null) order["discountamount"] = decimal.Parse(p["discountAmount"], CultureInfo.InvariantCulture);
+            if (p["detailStatus"] != null)
+            {
+                foreach (JObject detail in Tables("OrderDetail").Where(x => (string)x["orderInfoId"] == (string)order["id"])) detail["status"] = int.Parse(p["detailStatus"]);
+            }
+            order["lastUpdateAt"] = Now();
+            Save();
+            return new JObject { ["success"] = true, ["object"] = order.DeepClone() };
+        }
+
+        /// <summary>Member payments of a sale: HYQB takes the amount from the member's stored value, JF from the points.</summary>
+        private JObject VipGlide(string token, JArray payments)
+        {
+            if (Tables("VipGlide").Any(x => (string)x["token"] == token)) return Result(true, null);
+            foreach (JObject pay in payments.Children<JObject>())
+            {
+                JObject vip = Row("Vip", (string)pay["vipId"]);
+                string field = ((string)pay["paymentCode"]).Contains("JF") ? "remainingScore" : "vipStore";
+                if (vip == null) return Result(false, "会员不存在");
+                if ((decimal)(vip[field] ?? 0) < decimal.Parse((string)pay["amount"], CultureInfo.InvariantCulture)) return Result(false, "会员余额不足");
+            }
+            foreach (JObject pay in payments.Children<JObject>())
+            {
+                JObject vip = Row("Vip", (string)pay["vipId"]);
+                string field = ((string)pay["paymentCode"]).Contains("JF") ? "remainingScore" : "vipStore";
+                vip[field] = (decimal)(vip[field] ?? 0) - decimal.Parse((string)pay["amount"], CultureInfo.InvariantCulture);
+                vip["lastUpdateAt"] = Now();
+                pay["token"] = token;
+                Put("VipGlide", pay, null);
+            }
+            Save();
+            return Result(true, null);
+        }
+
+        /// <summary>The appName/controllerName/actionName routed calls: member top-up and inventory orders.</summary>
+        private JObject Proxy(string action, JObject para, JObject pos)
+        {
+            if (action == "vipInterface/vipStoreV2")
+            {
+                JObject vip = Row("Vip", (string)para["vipId"]);
+                if (vip == null) return Result(false, "会员不存在");
+                if (!Tables("VipStore").Any(x => !string.IsNullOrEmpty((string)para["token"]) && (string)x["token"] == (string)para["token"]))
+                {
+                    decimal amount = Decimal(para["amount"]) + Decimal(para["inputPresent"]);
+                    vip["vipStore"] = Decimal(vip["vipStore"]) + amount;
+                    vip["vipStoreTotal"] = Decimal(vip["vipStoreTotal"]) + amount;
+                    vip["lastUpdateAt"] = Now();
+                    para["createAt"] = Now();
+                    Put("VipStore", para, null);
+                    Save();
+                }
+                return Result(true, null, vip);
+            }
+            if (action == "storeWS/saveCheckOrder" || action == "storeWS/saveStoreOrder")
+            {
+                bool check = action.EndsWith("CheckOrder");
+                int sign = check || (int)para["orderType"] == 1 ? 1 : -1;
+                foreach (JObject line in para["detailStr"].Children<JObject>())
+                {
+                    JObject store = Row("GoodsStore", (string)line["goodsId"], "goodsId") ?? Put("GoodsStore", new JObject { ["goodsId"] = line["goodsId"], ["quantity"] = 0m }, null);
+                    store["quantity"] = check ? Decimal(line["reallyQuantity"]) : Decimal(store["quantity"]) + sign * Decimal(line["quantity"]);
+                    store["lastUpdateAt"] = Now();
+                }
+                string table = check ? "CheckOrder" : "StoreOrder";
+                para["id"] = NextId(table);
+                para["posCode"] = pos["posCode"];
+                para["createAt"] = Now();
+                Put(table, para, null);
+                Save();
+                return new JObject { ["isSuccess"] = true, ["Message"] = "", ["data"] = new JObject { ["id"] = para["id"] } };
+            }
+            return null;
+        }
+
+        private List<JObject> Changed(string table, DateTime since)
+        {
+            return Tables(table).Where(x => RowTime(x) > since).ToList();
+        }
+
+        private IEnumerable<JObject> Tables(string table)
+        {
+            JArray rows = data["tables"][table] as JArray;
+            return rows == null ? Enumerable.Empty<JObject>() : rows.Children<JObject>();
+        }
+
+        private JObject Row(string table, string value, string key = "id")
+        {
+            return Tables(table).FirstOrDefault(x => (string)x[key] == value);
+        }
+
+        /// <summary>Adds row to table (stamped lastUpdateAt), replacing the row with the same keys when keys are given.</summary>
+        private JObject Put(string table, JObject row, params string[] keys)
+        {
+            JArray rows = data["tables"][table] as JArray;
+            if (rows == null) data["tables"][table] = rows = new JArray();
+            row["lastUpdateAt"] = Now();
+            JObject old = keys == null ? null : rows.Children<JObject>().FirstOrDefault(x => keys.All(k => JToken.DeepEquals(x[k], row[k])));
+            if (old != null) old.Replace(row);
+            else rows.Add(row);
+            return row;
+        }
+
+        private int NextId(string table)
+        {
+            return Tables(table).Select(x => (int)x["id"]).DefaultIfEmpty(0).Max() + 1;
+        }
+
+        private DateTime RowTime(JObject row)
+        {
+            return Time((string)row["lastUpdateAt"] ?? (string)data["createdAt"]);
+        }
+
+        private static string Latest(List<JObject> rows)
+        {
+            return rows.Count == 0 ? Now() : rows.Select(x => (string)x["lastUpdateAt"]).Where(x => x != null).DefaultIfEmpty(Now()).Max();
+        }
+
+        private static DateTime Time(string text)
+        {
+            DateTime time;
+            return DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out time) ? time : DateTime.MinValue;
+        }
+
+        private static decimal Decimal(JToken token)
+        {
+            return string.IsNullOrEmpty((string)token) ? 0m : decimal.Parse((string)token, CultureInfo.InvariantCulture);
+        }
+
+        private static string Now()
+        {
+            return DateTime.Now.ToString(TimeFormat);
+        }
+
+        private static JObject Success()
+        {
+            return new JObject { ["Result"] = "SUCCESS", ["Message"] = "" };
+        }
+
+        private static JObject Failure(string message)
+        {
+            return new JObject { ["Result"] = "FAILURE", ["result"] = "FAILURE", ["success"] = false, ["isSuccess"] = false, ["Message"] = message };
+        }
+
+        private static JObject Result(bool ok, string message, JObject row = null)
+        {
+            JObject reply = new JObject { ["result"] = ok ? "SUCCESS" : "FAILURE", ["isSuccess"] = ok, ["message"] = message ?? "" };
+            if (row != null) reply["data"] = row.DeepClone();
+            return reply;
+        }
+    }
+}
