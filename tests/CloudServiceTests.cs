@@ -92,5 +92,27 @@ namespace Tests
             Assert.Equal(22m, (decimal)sale["totalAmount"]);
             Assert.Equal("001", (string)sale["posCode"]);
         }
+
+        [Fact]
+        public void TakeoutOrderSavedByThePosIsListedWithDetailsAndTakesTheStateItIsChangedTo()
+        {
+            string order = "{\"JsonMap\":[{\"goodsName\":\"牛肉面\",\"tasteName\":\"少辣\",\"size\":3,\"isPackage\":false,\"quantity\":2.0,\"salePrice\":18.0,\"goodsId\":1,\"totalAmount\":36.0}],"
+                + "\"orderCode\":\"T0001\",\"orderStatus\":1,\"payStatus\":0,\"orderMode\":4,\"totalAmount\":36.0,\"isDeleted\":false,\"id\":1}";
+            string listPara = "?acn=" + PosServiceConfig.PosDownload + "&startDate=" + DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss")
+                + "&endDate=" + DateTime.Now.AddHours(1).ToString("yyyy-MM-dd HH:mm:ss") + "&page=1&rows=100";
+            JObject saved = JObject.Parse(PosService.WebPost("json=" + order, PosServiceConfig.SaveTakeoutOrderByTelPosUrl, 10000));
+            Assert.True((bool)saved["success"]);
+
+            JObject list = JObject.Parse(PosService.WebGet(listPara, PosServiceConfig.ListOrderInfoByTelPosUrl));
+            JObject row = (JObject)list["jsonMap"]["rows"].Single();
+            Assert.Equal("T0001", (string)row["orderCode"]);
+            JObject detail = JObject.Parse(PosService.WebGet("?dietOrderInfoId=" + row["id"], PosServiceConfig.ShowOrderDetailByTelPosUrl));
+            Assert.Equal(36m, (decimal)detail["object"]["dietOrderDetailShowVoList"][0]["totalPrice"]);
+
+            JObject changed = JObject.Parse(PosService.WebGet("?acn=" + PosServiceConfig.PosChange + "&dietOrderInfoId=" + row["id"] + "&order_status=ORDERSTATUS_YIJIEDAN ", PosServiceConfig.ChangeOrderStatusByTelPosUrl));
+            Assert.True((bool)changed["success"]);
+            list = JObject.Parse(PosService.WebGet(listPara, PosServiceConfig.ListOrderInfoByTelPosUrl));
+            Assert.Equal(2, (int)list["jsonMap"]["rows"][0]["orderStatus"]);
+        }
     }
 }

@@ -19,12 +19,13 @@ namespace CloudService
 {
     public static class Program
     {
-        /// <summary>CloudService.exe [port] [data file]; defaults from the app settings Port and DataFile.</summary>
+        /// <summary>CloudService.exe [port] [data file]; else the app settings Port and DataFile (beside the exe).</summary>
         public static void Main(string[] args)
         {
+            string home = AppDomain.CurrentDomain.BaseDirectory;
             int port = int.Parse(args.Length > 0 ? args[0] : ConfigurationManager.AppSettings["Port"] ?? "8700");
-            string dataFile = args.Length > 1 ? args[1] : ConfigurationManager.AppSettings["DataFile"] ?? "cloud-data.json";
-            string seed = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo-shop.json");
+            string dataFile = args.Length > 1 ? args[1] : Path.Combine(home, ConfigurationManager.AppSettings["DataFile"] ?? "cloud-data.json");
+            string seed = Path.Combine(home, "demo-shop.json");
             using (CloudServer server = new CloudServer(port, dataFile, seed))
             {
                 server.Start();
@@ -307,19 +308,26 @@ namespace CloudService
         /// <summary>order_status names a state (ORDERSTATUS_* sets orderStatus, PAYSTATUS_* payStatus) that the data file's orderStates numbers.</summary>
         private JObject ChangeOrder(NameValueCollection p)
         {
-            JObject order = Row("OrderInfo", p["dietOrderInfoId"]);
-            string name = (p["order_status"] ?? "").Trim();
-            JToken state = data["orderStates"][name];
-            if (order == null || state == null) return new JObject { ["success"] = false, ["msg"] = "订单或状态不存在" };
-            order[name.StartsWith("PAYSTATUS") ? "payStatus" : "orderStatus"] = state;
+            JObject order = SetState(p["dietOrderInfoId"], p["order_status"]);
+            if (order == null) return new JObject { ["success"] = false, ["msg"] = "订单或状态不存在" };
             if (p["discountAmount"] != null) order["discountamount"] = decimal.Parse(p["discountAmount"], CultureInfo.InvariantCulture);
             if (p["detailStatus"] != null)
             {
                 foreach (JObject detail in Tables("OrderDetail").Where(x => (string)x["orderInfoId"] == (string)order["id"])) detail["status"] = int.Parse(p["detailStatus"]);
             }
-            order["lastUpdateAt"] = Now();
             Save();
             return new JObject { ["success"] = true, ["object"] = order.DeepClone() };
+        }
+
+        private JObject SetState(string id, string name)
+        {
+            JObject order = Row("OrderInfo", id);
+            name = (name ?? "").Trim();
+            JToken state = data["orderStates"][name];
+            if (order == null || state == null) return null;
+            order[name.StartsWith("PAYSTATUS") ? "payStatus" : "orderStatus"] = state;
+            order["lastUpdateAt"] = Now();
+            return order;
         }
 
         /// <summary>Member payments of a sale: HYQB takes the amount from the member's stored value, JF from the points.</summary>
@@ -346,7 +354,7 @@ namespace CloudService
             return Result(true, null);
         }
 
-        /// <summary>The appName/controllerName/actionName routed calls: member top-up and inventory orders.</summary>
+        /// <summary>The appName/controllerName/actionName routed calls: member top-up, inventory orders, takeout platform order actions.</summary>
         private JObject Proxy(string action, JObject para, JObject pos)
         {
             if (action == "vipInterface/vipStoreV2")
@@ -383,7 +391,17 @@ namespace CloudService
                 Save();
                 return new JObject { ["isSuccess"] = true, ["Message"] = "", ["data"] = new JObject { ["id"] = para["id"] } };
             }
-            return null;
+            string platform = action.Substring(0, action.IndexOf('/'));
+            if (action.EndsWith("/checkIsBind") && data["platforms"][platform] != null)
+            {
+                return Result(true, null, new JObject { ["isBind"] = data["platforms"][platform]["isBind"] });
+            }
+            JToken stateName = data["platformActions"][action];
+            if (stateName == null) return null;
+            JObject order = SetState((string)para["orderId"], (string)stateName);
+            if (order == null) return Result(false, "订单不存在");
+            Save();
+            return Result(true, null, order);
         }
 
         private List<JObject> Changed(string table, DateTime since)
