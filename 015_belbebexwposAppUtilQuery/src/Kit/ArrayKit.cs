@@ -21,5 +21,10 @@ namespace belbebex.wpos.App.Util.Query.Kit
 			}
 			return locates.ToArray();
 		}
+
+		public bool isInclude(T[] bArray, T bTarget)
+		{
+			return locate(bArray, bTarget).Length > 0;
+		}
 	}
 }
