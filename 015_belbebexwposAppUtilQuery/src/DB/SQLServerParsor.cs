@@ -113,9 +113,9 @@ namespace belbebex.wpos.App.Util.Query.DB
                     parameters.Add(keyNameBuilder, string.Empty);
 
                 }
-                else if (OPCode.Types.EMPTY == currentCondition.OPType)
+                else if (OPCode.Types.EXIST == currentCondition.OPType)
                 {
-                    // 空
+                    // 存在
                     _whereCondition = " AND (" + columnName + " is not null )";
 
                 }
@@ -130,7 +130,7 @@ namespace belbebex.wpos.App.Util.Query.DB
                     // 这里写的不好，好像就个参数加的可以对HashTable循环操作
                     String value1 = "@" + keyName + "_1";
                     String value2 = "@" + keyName + "_2";
-                    String reKey = currentCondition.OPType == OPCode.Types.BETWEEN ? "AND" : "OR";
+                    String reKey = "AND";
                     this._whereCondition = (" AND (" + columnName + " " + OPCode.getDefinitionOfOP(currentCondition.OPType) + " " + value1 + " " + reKey + " " + value2 + ")");
                     parameters.Add(value1, currentCondition.Condition[0]);
                     parameters.Add(value2, currentCondition.Condition[1]);

@@ -1,0 +1,60 @@
+using belbebex.wpos.App.Util.Communication;
+using belbebex.wpos.App.Util.Query;
+using belbebex.wpos.App.Util.Query.Configure;
+using belbebex.wpos.App.Util.Query.DB;
+using belbebex.wpos.App.Util.Query.Structure;
+using Xunit;
+
+namespace Tests
+{
+    public class UtilTests
+    {
+        // Under Mono on Linux the IPC channel is a Unix socket channel: RegisterChannel(channel, true) throws
+        // "Channel unix is not securable while ensureSecurity is specified as true", and one process cannot hold
+        // a server and a client channel ("Channel unix already registered"). README: what is still out and why.
+        [Fact(Skip = "IPC channels under Mono: Channel unix is not securable while ensureSecurity is specified as true")]
+        public void MessageSentToRegisteredIdReachesItsHandlerAndItsAnswerComesBack()
+        {
+            string id = "UtilTests" + System.Diagnostics.Process.GetCurrentProcess().Id;
+            Assert.True(Communication.RegisterServer(id, data => new CommunicationData("got " + data.TransferData)));
+            try
+            {
+                CommunicationData answer = Communication.Send(id, new CommunicationData("order 7"));
+                Assert.True(answer.Status);
+                Assert.Equal("got order 7", answer.TransferData);
+            }
+            finally
+            {
+                Communication.UnregisterServer();
+            }
+        }
+
+        private static ParseSQL Parse(OPCode.Types op, params string[] values)
+        {
+            PO_Class[] classes = ConfigureReader.readConfiguraion(
+                "<query><poclass name='Product' table='T_PRODUCT'><id name='id' column='ID'/><property name='price' column='PRICE'/>" +
+                "<method name='query' param='byPrice' sql='SELECT * FROM T_PRODUCT WHERE 1=1 #price#'>" +
+                "<queryKey name='price' column='PRICE' iType='1' sqlRL='#price#'/></method></poclass></query>");
+            PO_QueryKey key = classes[0].method[0].queryKey[0];
+            key.OPType = op;
+            key.Condition = values;
+            return Dialect.buildDialect("Data Source=127.0.0.1", "System.Data.SqlClient").getParseor(key.name, new IQueryCondition[] { key }, key.column);
+        }
+
+        [Fact]
+        public void ConfiguredQueryKeyBecomesTheSqlServerWhereClauseWithParameters()
+        {
+            ParseSQL where = Parse(OPCode.Types.INCLUDE, "milk");
+            Assert.Equal(" AND (PRICE LIKE @price)", where.WhereCondition);
+            Assert.Equal("%milk%", where.Parameters["@price"]);
+        }
+
+        [Theory]
+        [InlineData(OPCode.Types.NOTBETWEEN, " AND (PRICE  NOT BETWEEN  @price_1 AND @price_2)")]
+        [InlineData(OPCode.Types.EXIST, " AND (PRICE is not null )")]
+        public void OperatorsGiveValidSql(OPCode.Types op, string expected)
+        {
+            Assert.Equal(expected, Parse(op, "1", "5").WhereCondition);
+        }
+    }
+}
