@@ -13,8 +13,8 @@ namespace belbebex.wpos.App.Test.LT.DAL
     /// </summary>
     public class Bll
     {
-        private string connStrBefore = "Data Source=dbserver.example;Initial Catalog=DevServer;User ID=sa;Password=<password>";
-        private string connStrAfter = "Data Source=dbserver.example;Initial Catalog=AfterpartitionDevServer;User ID=sa;Password=<password>";
+        private string connStrBefore = BigDataDataContext.ConnectionSetting("connStrBefore", "DevServer");
+        private string connStrAfter = BigDataDataContext.ConnectionSetting("connStrAfter", "AfterpartitionDevServer");
         BigDataDataContext context = new BigDataDataContext();
         List<ClsItem> sList = new List<ClsItem>();
         List<BrandItem> brandList = new List<BrandItem>();
