@@ -9,10 +9,7 @@ namespace Tests
 {
     public class UtilTests
     {
-        // Under Mono on Linux the IPC channel is a Unix socket channel: RegisterChannel(channel, true) throws
-        // "Channel unix is not securable while ensureSecurity is specified as true", and one process cannot hold
-        // a server and a client channel ("Channel unix already registered"). README: what is still out and why.
-        [Fact(Skip = "IPC channels under Mono: Channel unix is not securable while ensureSecurity is specified as true")]
+        [Fact]
         public void MessageSentToRegisteredIdReachesItsHandlerAndItsAnswerComesBack()
         {
             string id = "UtilTests" + System.Diagnostics.Process.GetCurrentProcess().Id;

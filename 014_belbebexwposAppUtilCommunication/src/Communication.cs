@@ -118,7 +118,7 @@ namespace belbebex.wpos.App.Util.Communication
                         serverChannel = new IpcServerChannel(ht, formatProvider);
 
                         // 登录Channel
-                        ChannelServices.RegisterChannel(serverChannel, true);
+                        ChannelServices.RegisterChannel(serverChannel, false);
                     }
                     catch (Exception ex)
                     {
@@ -212,8 +212,8 @@ namespace belbebex.wpos.App.Util.Communication
                         // 如果与服务端线程（客户端上游）的通道未登记，则进行通道登记
                         if (clientChannel == null)
                         {
-                            clientChannel = new IpcClientChannel();
-                            ChannelServices.RegisterChannel(clientChannel, true);
+                            clientChannel = new IpcClientChannel(new Hashtable { ["name"] = "ipc client" }, null);
+                            ChannelServices.RegisterChannel(clientChannel, false);
                         }
                     }
 
@@ -295,8 +295,8 @@ namespace belbebex.wpos.App.Util.Communication
                         // 与服务器端线程（客户端上游）通道未登记的场合、通道登录
                         if (clientChannel == null)
                         {
-                            clientChannel = new IpcClientChannel();
-                            ChannelServices.RegisterChannel(clientChannel, true);
+                            clientChannel = new IpcClientChannel(new Hashtable { ["name"] = "ipc client" }, null);
+                            ChannelServices.RegisterChannel(clientChannel, false);
                         }
                     }
 
