@@ -2,6 +2,8 @@ using OrderDal;
 using OrderPrint.PosPrintModel;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.DAL.CSPos;
+using PosOrderInfo = OrderDal.PosOrderInfo;
+using PosOrderDetail = OrderDal.PosOrderDetail;
 using System;
 using System.Collections.Generic;
 

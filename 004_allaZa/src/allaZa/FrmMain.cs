@@ -8,12 +8,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using allaZa.FrmOrderMainControl;
 using allaZa.PosWeb;
-using belbebex.galvivio.App.Common;
+using belbebex.wpos.App.Common;
 using Newtonsoft.Json.Linq;
 using allaZa.Management;
 using OrderDal;
 using System.Runtime.InteropServices;
-using belbebex.galvivio.App.Configuration;
+using belbebex.wpos.App.Configuration;
 using allaZa.View;
 
 namespace allaZa
@@ -156,11 +156,11 @@ namespace allaZa
             // whole process.
             if (CurrUserLogin.nBindingStatus == 0)
             {
-                belbebex.galvivio.App.Components.PosTrade.View.FrmCateringConfirmDialog frmConfirmDialog = null;
+                belbebex.wpos.App.Components.PosTrade.View.FrmCateringConfirmDialog frmConfirmDialog = null;
                 View.FrmOrderConfig frmOrderConfig = null;
                 try
                 {
-                    frmConfirmDialog = new belbebex.galvivio.App.Components.PosTrade.View.FrmCateringConfirmDialog();
+                    frmConfirmDialog = new belbebex.wpos.App.Components.PosTrade.View.FrmCateringConfirmDialog();
                     DialogResult rst = frmConfirmDialog.ShowDialog();
                     if (rst == DialogResult.Cancel)
                     {

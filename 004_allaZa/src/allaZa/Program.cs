@@ -2,10 +2,10 @@ using System;
 using allaZa.PosWeb;
 using allaZa.FrmOrderMainControl;
 using System.Threading;
-using belbebex.galvivio.App.Util.Communication;
-using belbebex.galvivio.App.Common.Tools.Util;
-using belbebex.galvivio.App.Common.Locator;
-using belbebex.galvivio.App.DAO;
+using belbebex.wpos.App.Util.Communication;
+using belbebex.wpos.App.Common.Tools.Util;
+using belbebex.wpos.App.Common.Locator;
+using belbebex.wpos.App.DAO;
 using allaZa.Management;
 using System.IO;
 using System.Linq;
@@ -19,9 +19,9 @@ namespace allaZa
         /// <summary>
         /// 程序实例守护
         /// </summary>
-        private static belbebex.galvivio.App.Common.WXMutex mutex = null;
+        private static belbebex.wpos.App.Common.WXMutex mutex = null;
 
-        private static belbebex.galvivio.App.Components.ShareInfo.Data.INITINFO back_branch = new belbebex.galvivio.App.Components.ShareInfo.Data.INITINFO();
+        private static belbebex.wpos.App.Components.ShareInfo.Data.INITINFO back_branch = new belbebex.wpos.App.Components.ShareInfo.Data.INITINFO();
 
         /// <summary>
         /// 定义填充字符
@@ -38,9 +38,9 @@ namespace allaZa
 
             try
             {
-                belbebex.galvivio.App.Common.Log.SetLogger("ORDER");
-                belbebex.galvivio.App.Common.WXLog.Info("\n\n\n");
-                belbebex.galvivio.App.Common.WXLog.Info("☆☆☆POS开始☆☆☆");
+                belbebex.wpos.App.Common.Log.SetLogger("ORDER");
+                belbebex.wpos.App.Common.WXLog.Info("\n\n\n");
+                belbebex.wpos.App.Common.WXLog.Info("☆☆☆POS开始☆☆☆");
                 //添加异常处理事件
                 try
                 {
@@ -54,16 +54,16 @@ namespace allaZa
                 }
                 catch (Exception ex)
                 {
-                    belbebex.galvivio.App.Common.WXLog.Error("小程序发生异常：", ex);
+                    belbebex.wpos.App.Common.WXLog.Error("小程序发生异常：", ex);
                 }
 
                 // The instance ID created here is also the mutex name and the target of the
                 // activate notice.
                 StartingUtil.GenerateApplicationInfo(CommunicationID.OrderMonitor, CommunicationID.OrderMonitor.ToString(), Guid.Empty);
 
-                belbebex.galvivio.App.Common.WXLog.Info("POSID: " + ServiceLocator.CurrentApplication.CurrentProcessInstanceID.ToString());
+                belbebex.wpos.App.Common.WXLog.Info("POSID: " + ServiceLocator.CurrentApplication.CurrentProcessInstanceID.ToString());
 
-                mutex = new belbebex.galvivio.App.Common.WXMutex(ServiceLocator.CurrentApplication.CurrentProcessInstanceID);
+                mutex = new belbebex.wpos.App.Common.WXMutex(ServiceLocator.CurrentApplication.CurrentProcessInstanceID);
                 // A false result means another copy already holds the mutex for this instance ID.
                 // That copy gets an activate notice and this one returns, which still runs the
                 // finally block and End.
@@ -73,7 +73,7 @@ namespace allaZa
                     {
                         // Any failure to reach the running copy is ignored, because this process
                         // exits either way.
-                        CommunicationData receivedData = ServiceLocator.GetInstance<ICommunicationFacade>().Send(ServiceLocator.CurrentApplication.CurrentProcessInstanceID, new CommunicationData(new belbebex.galvivio.App.DTO.Process.ActivateProcessNotify()));
+                        CommunicationData receivedData = ServiceLocator.GetInstance<ICommunicationFacade>().Send(ServiceLocator.CurrentApplication.CurrentProcessInstanceID, new CommunicationData(new belbebex.wpos.App.DTO.Process.ActivateProcessNotify()));
                     }
                     catch { }
                     return;
@@ -96,7 +96,7 @@ namespace allaZa
                 bool isfrist = CurrUserLogin.CurrReadAllOpt.isFrist;
                 CurrUserLogin.CurrReadAllOpt.ReadParam();//读取参数
 
-                belbebex.galvivio.App.Common.WXLog.Info("【外卖程序数据库升级流程开始】");
+                belbebex.wpos.App.Common.WXLog.Info("【外卖程序数据库升级流程开始】");
 
                 // The upgrade runs before any form is built, so forms that read new order columns
                 // find them present.
@@ -110,12 +110,12 @@ namespace allaZa
                     // recorded as bound (status 0).
                     if (CurrUserLogin.nBindingStatus == 0)
                     {
-                        belbebex.galvivio.App.Components.PosTrade.View.FrmCateringConfirmDialog confirmFrm = null;
+                        belbebex.wpos.App.Components.PosTrade.View.FrmCateringConfirmDialog confirmFrm = null;
                         allaZa.View.FrmOrderConfig frm = null;
                         try
                         {
 
-                            confirmFrm = new belbebex.galvivio.App.Components.PosTrade.View.FrmCateringConfirmDialog();
+                            confirmFrm = new belbebex.wpos.App.Components.PosTrade.View.FrmCateringConfirmDialog();
                             DialogResult confirmRtn = confirmFrm.ShowDialog();
                             // Cancelling the confirm dialog ends the process at once with exit
                             // code 0, so the order monitor never opens.
@@ -162,16 +162,16 @@ namespace allaZa
             }
             catch (Exception ex)
             {
-                belbebex.galvivio.App.Common.WXLog.Error("启动系统时发生意外错误", ex);
+                belbebex.wpos.App.Common.WXLog.Error("启动系统时发生意外错误", ex);
                 System.Windows.Forms.MessageBox.Show("启动系统时发生意外错误, " + ex.Message, "运行错误", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
             }
             finally
             {
                 End();
 
-                belbebex.galvivio.App.Common.WXLog.Info("☆☆☆开始备份数据库☆☆☆");
+                belbebex.wpos.App.Common.WXLog.Info("☆☆☆开始备份数据库☆☆☆");
 
-                belbebex.galvivio.App.Common.WXLog.Info("☆☆☆POS结束☆☆☆");
+                belbebex.wpos.App.Common.WXLog.Info("☆☆☆POS结束☆☆☆");
             }
         }
 
@@ -182,7 +182,7 @@ namespace allaZa
             }
             catch (Exception ex)
             {
-                belbebex.galvivio.App.Common.WXLog.Error("退出系统时发生错误。", ex);
+                belbebex.wpos.App.Common.WXLog.Error("退出系统时发生错误。", ex);
             }
         }
 
@@ -194,8 +194,8 @@ namespace allaZa
                 // The shared block is named "BRANCHINFO" and the second argument is 12000. Its
                 // size is passed as the marshalled size of INITINFO, so this struct's layout must
                 // match the main till's.
-                mtSlot = belbebex.galvivio.App.Components.ShareInfo.Share.Init("BRANCHINFO", 12000);
-                belbebex.galvivio.App.Components.ShareInfo.Share.ReadBranchInfo(ref back_branch, System.Runtime.InteropServices.Marshal.SizeOf(back_branch));
+                mtSlot = belbebex.wpos.App.Components.ShareInfo.Share.Init("BRANCHINFO", 12000);
+                belbebex.wpos.App.Components.ShareInfo.Share.ReadBranchInfo(ref back_branch, System.Runtime.InteropServices.Marshal.SizeOf(back_branch));
                 /*牵引数据*/
                 string isFrist = Encoding.UTF8.GetString(back_branch.isFrist).Trim();
                 // Only the exact text "true" after trimming sets first use. Empty text, "True" or
@@ -232,10 +232,10 @@ namespace allaZa
                 CurrUserLogin.CurrReadAllOpt.sClientId = Encoding.UTF8.GetString(back_branch.clientId).Trim();//client账户
                 CurrUserLogin.CurrReadAllOpt.sClientSecret = Encoding.UTF8.GetString(back_branch.clientSecret).Trim();//client秘钥
                 CurrUserLogin.CurrReadAllOpt.PosUrl = Encoding.UTF8.GetString(back_branch.url).Trim();//外卖地址
-                belbebex.galvivio.App.Common.WXLog.Debug("接收到的posurl为：" + CurrUserLogin.CurrReadAllOpt.PosUrl);
+                belbebex.wpos.App.Common.WXLog.Debug("接收到的posurl为：" + CurrUserLogin.CurrReadAllOpt.PosUrl);
                 CurrUserLogin.CurrReadAllOpt.sOrderDBVerison = System.Text.Encoding.UTF8.GetString(back_branch.url).Trim();//外卖地址
                 /*牵引数据*/
-                belbebex.galvivio.App.Components.ShareInfo.Share.Close();
+                belbebex.wpos.App.Components.ShareInfo.Share.Close();
 
                 // This default is set before the database read, so it stays in place when the
                 // Operator table is empty, when oemMobile is null, or when the query throws.
@@ -244,7 +244,7 @@ namespace allaZa
                 // program must start in its own folder to find Database\BasicInfor.db.
                 string dbPath = string.Format(@"Data Source =""{0}"";", Directory.GetCurrentDirectory() + "\\Database\\BasicInfor.db");
                 System.Data.IDbConnection connection = new System.Data.SQLite.SQLiteConnection(dbPath);
-                var db = new belbebex.galvivio.App.DAL.CSPos.BasicInfor(connection);
+                var db = new belbebex.wpos.App.DAL.CSPos.BasicInfor(connection);
                 if (db.Connection.State == System.Data.ConnectionState.Closed)
                     db.Connection.Open();
                 try
@@ -258,7 +258,7 @@ namespace allaZa
                 }
                 catch (Exception pp1)
                 {
-                    belbebex.galvivio.App.Common.WXLog.Error("获取OEM电话过程中产生异常：", pp1);
+                    belbebex.wpos.App.Common.WXLog.Error("获取OEM电话过程中产生异常：", pp1);
                     CurrUserLogin.CurrReadAllOpt.oemmobile = "400-000-0000";
                 }
                 finally
@@ -266,14 +266,14 @@ namespace allaZa
                     db.Connection.Close();
                     db.Dispose();
                 }
-                belbebex.galvivio.App.Common.WXLog.Debug("读取到的oemmobile为：" + CurrUserLogin.CurrReadAllOpt.oemmobile);
+                belbebex.wpos.App.Common.WXLog.Debug("读取到的oemmobile为：" + CurrUserLogin.CurrReadAllOpt.oemmobile);
                 /******获取Oemmobile_End*/
             }
             catch (Exception ex)
             {
                 // Any failure here is logged and startup continues with whatever fields were
                 // already filled in.
-                belbebex.galvivio.App.Common.WXLog.Error("获取主程序相关参数时发生错误；错误原因：" + ex.ToString());
+                belbebex.wpos.App.Common.WXLog.Error("获取主程序相关参数时发生错误；错误原因：" + ex.ToString());
             }
 
         }
@@ -310,12 +310,12 @@ namespace allaZa
             if (GetNewData() && (CurrUserLogin.CurrReadAllOpt.meituan_Business == "2" || CurrUserLogin.CurrReadAllOpt.meituan_Business == "3"))
             {
                 tmp_nBindingStatus = 1;
-                belbebex.galvivio.App.Common.WXLog.Debug("查询当前美团绑定状态，查询结果：绑定成功");
+                belbebex.wpos.App.Common.WXLog.Debug("查询当前美团绑定状态，查询结果：绑定成功");
             }
             else
             {
                 tmp_nBindingStatus = 0;
-                belbebex.galvivio.App.Common.WXLog.Debug("查询当前美团绑定状态，查询结果：绑定失败");
+                belbebex.wpos.App.Common.WXLog.Debug("查询当前美团绑定状态，查询结果：绑定失败");
             }
             //判断饿了么的绑定状态
             Newtonsoft.Json.Linq.JObject embindingResult = PosApi.JsonToJobject(PosApi.cheaktenentBindELM());
@@ -329,16 +329,16 @@ namespace allaZa
                 {
                     if (tmp_nBindingStatus == 0) tmp_nBindingStatus = 2;
                     else if (tmp_nBindingStatus == 1) tmp_nBindingStatus = 3;
-                    belbebex.galvivio.App.Common.WXLog.Debug("查询当前饿了么绑定状态，查询结果：绑定成功");
+                    belbebex.wpos.App.Common.WXLog.Debug("查询当前饿了么绑定状态，查询结果：绑定成功");
                 }
                 else
                 {
-                    belbebex.galvivio.App.Common.WXLog.Debug("查询当前饿了么绑定状态，查询结果：绑定失败;当前返回SUCCESS");
+                    belbebex.wpos.App.Common.WXLog.Debug("查询当前饿了么绑定状态，查询结果：绑定失败;当前返回SUCCESS");
                 }
             }
             else
             {
-                belbebex.galvivio.App.Common.WXLog.Debug("查询当前饿了么绑定状态，查询结果：绑定失败");
+                belbebex.wpos.App.Common.WXLog.Debug("查询当前饿了么绑定状态，查询结果：绑定失败");
             }
             nBindingStatus = tmp_nBindingStatus;
         }
@@ -365,7 +365,7 @@ namespace allaZa
                     string tableName = (string)context["TableName"];
                     if (string.IsNullOrEmpty(tableName))
                     {
-                        belbebex.galvivio.App.Common.WXLog.Info("未获取到表名，当前数据：" + parm);
+                        belbebex.wpos.App.Common.WXLog.Info("未获取到表名，当前数据：" + parm);
                         orderDataBc = null;
                         return false;
                     }
@@ -419,7 +419,7 @@ namespace allaZa
             }
             catch (Exception ex)
             {
-                belbebex.galvivio.App.Common.WXLog.Error("获取branch数据时发生异常", ex);
+                belbebex.wpos.App.Common.WXLog.Error("获取branch数据时发生异常", ex);
             }
 
             return flag;
@@ -435,7 +435,7 @@ namespace allaZa
             if (string.IsNullOrEmpty(ServiceLocator.SystemSettings.ProxyInfo.OrderDBVersion))
             {
                 CurrDBTables = 0;
-                belbebex.galvivio.App.Common.WXLog.Debug("【当前配置文件中未找到OrderDBVersion节点信息】");
+                belbebex.wpos.App.Common.WXLog.Debug("【当前配置文件中未找到OrderDBVersion节点信息】");
             }
             else
                 CurrDBTables = Convert.ToInt32(ServiceLocator.SystemSettings.ProxyInfo.OrderDBVersion);
@@ -496,8 +496,8 @@ namespace allaZa
                 if (succUpdate)
                 {
                     //把当前的订单模块数据库更改记录下来
-                    belbebex.galvivio.App.Common.Locator.ServiceLocator.SystemSettings.ProxyInfo.OrderDBVersion = newOrderDBVersion.ToString();
-                    belbebex.galvivio.App.Components.SystemSetting.SystemSettingBC bc = new belbebex.galvivio.App.Components.SystemSetting.SystemSettingBC();
+                    belbebex.wpos.App.Common.Locator.ServiceLocator.SystemSettings.ProxyInfo.OrderDBVersion = newOrderDBVersion.ToString();
+                    belbebex.wpos.App.Components.SystemSetting.SystemSettingBC bc = new belbebex.wpos.App.Components.SystemSetting.SystemSettingBC();
                     bc.SaveSystemSettinsConfig();
                 }
             }
@@ -527,27 +527,27 @@ namespace allaZa
                 if (sReplyMsg.Contains("already exists"))
                 {
                     succUpdate = true;
-                    belbebex.galvivio.App.Common.WXLog.Info(tablename + "已添加");
+                    belbebex.wpos.App.Common.WXLog.Info(tablename + "已添加");
                 }
                 else if (sReplyMsg.Contains("duplicate"))
                 {
                     succUpdate = true;
-                    belbebex.galvivio.App.Common.WXLog.Info(tablename + "已添加");
+                    belbebex.wpos.App.Common.WXLog.Info(tablename + "已添加");
                 }
                 else
                 {
                     succUpdate = false;
-                    belbebex.galvivio.App.Common.WXLog.Info("添加" + tablename + "失败,发生错误" + sReplyMsg);
+                    belbebex.wpos.App.Common.WXLog.Info("添加" + tablename + "失败,发生错误" + sReplyMsg);
                 }
             }
             catch (Exception ex)
             {
                 succUpdate = false;
-                belbebex.galvivio.App.Common.WXLog.Info("添加" + tablename + "失败");
+                belbebex.wpos.App.Common.WXLog.Info("添加" + tablename + "失败");
             }
             if (succUpdate)
             {
-                belbebex.galvivio.App.Common.WXLog.Info("添加" + tablename + "完成");
+                belbebex.wpos.App.Common.WXLog.Info("添加" + tablename + "完成");
             }
             return succUpdate;
         }
@@ -555,14 +555,14 @@ namespace allaZa
         static void Application_ThreadException(object sender, ThreadExceptionEventArgs ex)
         {
             string str = GetExceptionMsg(ex.Exception, ex.ToString());
-            belbebex.galvivio.App.Common.WXLog.Error("系统错误" + str);
+            belbebex.wpos.App.Common.WXLog.Error("系统错误" + str);
 
         }
 
         static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
             string str = GetExceptionMsg(e.ExceptionObject as Exception, e.ToString());
-            belbebex.galvivio.App.Common.WXLog.Error("系统错误" + str);
+            belbebex.wpos.App.Common.WXLog.Error("系统错误" + str);
         }
 
         /// <summary>

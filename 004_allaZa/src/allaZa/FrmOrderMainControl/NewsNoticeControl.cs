@@ -4,8 +4,8 @@ using MetroFramework.Forms;
 using Newtonsoft.Json.Linq;
 using OrderDal;
 using OrderPrint.PosPrintController;
-using belbebex.galvivio.App.Common;
-using belbebex.galvivio.App.Components.UserDefined.Controls;
+using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.UserDefined.Controls;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +15,7 @@ using System.Windows.Forms;
 using allaZa.GridData;
 using allaZa.PosWeb;
 using allaZa.View;
-using MetroGrid = belbebex.galvivio.App.Components.UserDefined.Controls.MetroGrid;
+using MetroGrid = belbebex.wpos.App.Components.UserDefined.Controls.MetroGrid;
 
 namespace allaZa.FrmOrderMainControl
 {

@@ -2,7 +2,7 @@ using OrderDal;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using belbebex.galvivio.App.Common;
+using belbebex.wpos.App.Common;
 using CommunicationDao;
 using System.Data;
 using System.Data.Common;

@@ -24,7 +24,7 @@ using belbebex.galvivio.App.Util;
 using System.Data.SqlClient;
 using belbebex.galvivio.App.Components.SingleForm;
 
-namespace belbebex.galvivio.App.POS {
+namespace belbebex.wpos.App.POS {
     public partial class FormMain : UserControl {
         /// <summary>
         /// Disposing components also disposes timer2, which was created inside that container, so

@@ -26,7 +26,7 @@ using belbebex.galvivio.App.Components.PosTrade.Info;
 using belbebex.galvivio.App.Util;
 using belbebex.galvivio.App.Components.SingleForm;
 
-namespace belbebex.galvivio.App.POS {
+namespace belbebex.wpos.App.POS {
     public partial class FormMain : UserControl {
         /// <summary>
         /// 

@@ -61,7 +61,7 @@ using belbebex.galvivio.Common.Util.File;
 using QRCodeController = belbebex.galvivio.App.Controller.QRCodeController;
 using belbebex.galvivio.Common.Util.Win32.Model;
 
-namespace belbebex.galvivio.App.POS
+namespace belbebex.wpos.App.POS
 {
     public partial class FormMain : UserControl
     {

@@ -14,7 +14,7 @@ using belbebex.galvivio.App.Components.PosReport.ReportView;
 using belbebex.galvivio.App.Components.PosWeb;
 using belbebex.galvivio.App.Components.PosWeb.Util.PosSale;
 
-namespace belbebex.galvivio.App.POS.PosBill
+namespace belbebex.wpos.App.POS.PosBill
 {
     partial class FrmPosBill
     {

@@ -22,7 +22,7 @@ using belbebex.galvivio.App.Components.PosTrade;
 using belbebex.galvivio.App.Components.PosTrade.Info;
 using belbebex.galvivio.App.Components.PosBill.View;
 
-namespace belbebex.galvivio.App.POS.PosBill
+namespace belbebex.wpos.App.POS.PosBill
 {
     public partial class FrmPosBill : UserControl
     {

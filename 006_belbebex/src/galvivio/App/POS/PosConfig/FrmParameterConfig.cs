@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using galvivio.configuration;
 
-namespace belbebex.galvivio.App.POS.PosConfig
+namespace belbebex.wpos.App.POS.PosConfig
 {
     public partial class FrmParameterConfig : Form
     {

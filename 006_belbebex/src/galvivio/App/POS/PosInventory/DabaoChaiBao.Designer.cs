@@ -1,4 +1,4 @@
-namespace belbebex.galvivio.App.POS.PosInventory
+namespace belbebex.wpos.App.POS.PosInventory
 {
     partial class DabaoChaiBao
     {

@@ -8,7 +8,7 @@ using Newtonsoft.Json.Linq;
 using belbebex.galvivio.App.Components.PosWeb;
 using MetroFramework;
 
-namespace belbebex.galvivio.App.POS.PosInventory
+namespace belbebex.wpos.App.POS.PosInventory
 {
     public partial class DabaoChaiBao : MetroForm
     {

@@ -1,4 +1,4 @@
-namespace belbebex.galvivio.App.POS.PosMember
+namespace belbebex.wpos.App.POS.PosMember
 {
     partial class FrmMemberUpdate
     {

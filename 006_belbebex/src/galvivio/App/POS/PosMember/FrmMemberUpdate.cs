@@ -36,7 +36,7 @@ using System.Windows;
 using belbebex.galvivio.App.Components.Util;
 using belbebex.galvivio.App.Components.PosPrintUtil;
 
-namespace belbebex.galvivio.App.POS.PosMember
+namespace belbebex.wpos.App.POS.PosMember
 {
     public partial class FrmMemberUpdate : MetroFramework.Forms.MetroForm
     {

@@ -31,7 +31,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Linq;
 
-namespace belbebex.galvivio.App.POS.PosOrder
+namespace belbebex.wpos.App.POS.PosOrder
 {
 	using PosMember = belbebex.galvivio.App.DAL.CSPos.PosMember;
 	using MetroTextBox = belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox;

@@ -59,7 +59,7 @@ using belbebex.galvivio.App.Components.UserDefined.Commons.MEFExtends;
 using belbebex.galvivio.App.Components.UserDefined.Commons.Serial;
 using belbebex.galvivio.App.Components.UserDefined.View.View.BaseInfo.MemberManage.Commodity;
 using belbebex.galvivio.App.Components.UserDefined.View.View.BaseInfo.MemberManage.Customer;
-namespace belbebex.galvivio.App.POS.PosReport
+namespace belbebex.wpos.App.POS.PosReport
 {
     /// <summary>
     /// One form serves every report screen. Tag picks the screen, and the same sixteen grid columns

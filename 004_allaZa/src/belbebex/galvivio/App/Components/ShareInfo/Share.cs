@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace belbebex.galvivio.App.Components.ShareInfo
+namespace belbebex.wpos.App.Components.ShareInfo
 {
     //共享内存访问类
     public class Share

@@ -13,7 +13,7 @@ using PosWeb = belbebex.galvivio.App.Components.PosWeb;
 
 using belbebex.galvivio.App.Common;
 
-namespace belbebex.galvivio.App.POS.PosConfig.Controller
+namespace belbebex.wpos.App.POS.PosConfig.Controller
 {
     class EmployeeConfigController
     {

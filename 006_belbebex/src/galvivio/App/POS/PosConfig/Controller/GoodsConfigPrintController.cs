@@ -14,7 +14,7 @@ using belbebex.galvivio.App.POS.Properties;
 using MetroFramework;
 using MetroFramework.Controls;
 
-namespace belbebex.galvivio.App.POS.PosConfig.Controller
+namespace belbebex.wpos.App.POS.PosConfig.Controller
 {
     /// <summary>
     /// Drives a three-column picker (top categories, subcategories, dishes) that edits the caller's

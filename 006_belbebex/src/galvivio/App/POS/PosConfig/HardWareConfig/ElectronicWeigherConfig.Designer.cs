@@ -1,4 +1,4 @@
-namespace belbebex.galvivio.App.POS.PosConfig.HardWareConfig
+namespace belbebex.wpos.App.POS.PosConfig.HardWareConfig
 {
     partial class ElectronicWeigherConfig
     {

@@ -8,7 +8,7 @@ using belbebex.galvivio.App.Components.PosConfig;
 using belbebex.galvivio.App.Components.PosBack;
 using belbebex.galvivio.App.Components.PosBack.View;
 
-namespace belbebex.galvivio.App.POS.PosConfig.HardWareConfig
+namespace belbebex.wpos.App.POS.PosConfig.HardWareConfig
 {
     public partial class ElectronicWeigherConfig : Form
     {

@@ -26,7 +26,7 @@ using belbebex.galvivio.App.Components.PosOrder;
 using LoginInfo = belbebex.galvivio.App.Components.PosTrade.CurrUserLogin;
 using MetroGrid = belbebex.galvivio.App.Components.UserDefined.Controls.MetroGrid;
 using MetroFramework.Controls;
-namespace belbebex.galvivio.App.POS.PosOrder.Controller
+namespace belbebex.wpos.App.POS.PosOrder.Controller
 {
     /// <summary>
     /// Binds an order list grid, a detail grid, three labels and four action buttons to the order

@@ -1,4 +1,4 @@
-namespace belbebex.galvivio.App.Components.PosTrade.View
+namespace belbebex.wpos.App.Components.PosTrade.View
 {
     partial class FrmCateringConfirmDialog
     {

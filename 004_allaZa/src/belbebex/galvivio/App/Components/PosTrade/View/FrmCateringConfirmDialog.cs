@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace belbebex.galvivio.App.Components.PosTrade.View
+namespace belbebex.wpos.App.Components.PosTrade.View
 {
     public partial class FrmCateringConfirmDialog : MetroFramework.Forms.MetroForm
     {
