@@ -9,9 +9,7 @@ using Newtonsoft.Json;
 using belbebex.wpos.App.Common.PosPublic;
 using System.Data.SQLite;
 using System.Data;
-using belbebex.wpos.App.DAL.CSPos.manager;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.DAL.CSPos.client;
 
 //名称：厨打方案管理，完成方案和商品的关系管理等
 

@@ -3,20 +3,17 @@ using System.Threading;
 using System.Windows.Forms;
 using MetroFramework.Forms;
 using MetroFramework.Controls;
-using StyleMetro;
 using belbebex.wpos.App.Common.LocalData;
 using belbebex.wpos.App.Common;
 using allaZa.PosWeb;
 using allaZa.View;
 using Newtonsoft.Json.Linq;
 using System.Diagnostics;
-using allaZa.JFLocation;
 using belbebex.wpos.App.Common.Tools.Util;
 using Newtonsoft.Json;
 using System.Drawing.Drawing2D;
 using belbebex.wpos.App.Common.LocalModel;
 using belbebex.wpos.App.Common.Printer;
-using allaZa.FrmOrderMain;
 using allaZa.FrmOrderMainControl;
 namespace allaZa.FrmOrderMainControl
 {

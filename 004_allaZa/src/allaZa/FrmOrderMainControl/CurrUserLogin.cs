@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using OrderDal;
-using OrderDao;
 
 namespace allaZa.FrmOrderMainControl
 {

@@ -1,4 +1,3 @@
-using com.wpos.util.communication;
 using DbLinq;
 using OrderDal;
 using belbebex.wpos.App.Common;
@@ -14,7 +13,6 @@ using allaZa.View;
 using MetroFramework.Controls;
 using belbebex.wpos.App.Common.Tools.PosWeb.Model;
 using OrderPrint.PosPrintController;
-using allaZa.SalesOrder;
 using Newtonsoft.Json.Linq;
 using belbebex.wpos.App.Common.Tools.PosWeb.Util;
 using allaZa.PosWeb;

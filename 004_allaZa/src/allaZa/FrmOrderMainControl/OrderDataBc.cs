@@ -3,12 +3,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using belbebex.wpos.App.Common;
-using CommunicationDao;
 using System.Data;
 using System.Data.Common;
 using belbebex.galvivio;
-using galvivio.Common;
-using Orderdao;
 
 
 namespace allaZa.FrmOrderMainControl

@@ -1,7 +1,6 @@
 namespace allaZa.FrmOrderMainControl
 {
     using System.Windows.Forms;
-    using belbebex.Common;
     using System.Media;
     using belbebex.wpos.App.Common.Tools.PosWeb.PosApiInvoke;
     using belbebex.wpos.App.Common;

@@ -12,7 +12,6 @@ using belbebex.wpos.App.Common.Tools.Util;
 
 using OrderDal;
 
-using allaZa.FrmUnDealOrderNews.Handle;
 using allaZa.GridData;
 using allaZa.View;
 using allaZa.PosWeb;

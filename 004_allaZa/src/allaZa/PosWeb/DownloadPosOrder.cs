@@ -1,26 +1,14 @@
 using DbLinq.Linq;
 using Newtonsoft.Json.Linq;
 using OrderDal;
-using OrderDao.Tables;
 using OrderPrint;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.UserException;
-using belbebex.wpos.configuration;
-using belbebex.wpos.dao;
-using belbebex.wpos.dal.cache;
-using belbebex.wpos._object;
-using belbebex.wpos.util.db;
-using belbebex.wpos.util.json;
-using belbebex.wpos.util.tool;
-using belbebex.wpos.util.ui;
-using belbebex.wpos.util.communication;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 
 using System.Runtime.CompilerServices;
-using allaZa.SynData;
 using allaZa.PosWeb;
 
 namespace allaZa.PosWeb

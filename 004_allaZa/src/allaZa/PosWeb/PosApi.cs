@@ -1,8 +1,5 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using belbebex.wpos.App.UserException;
-using belbebex.wpos.configuration;
-using belbebex.wpos.util.communication;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -8,7 +8,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using wpos.Common;
 using allaZa.FrmOrderMainControl;
 using allaZa.GridData;
 using allaZa.Properties;

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using allaZa.GridData;
-using wpos.util.common;
 using allaZa.FrmOrderMainControl;
 
 namespace allaZa.View

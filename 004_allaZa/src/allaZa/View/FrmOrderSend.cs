@@ -4,13 +4,8 @@ using OrderDal;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using wpos.Model;
 using MetroFramework.Controls;
-using allaZa.FrmEntity;
 using allaZa.FrmOrderMainControl;
-using allaZa.Common;
-using allaZa.FrmControl;
-using allaZa.Base;
 
 namespace allaZa.View
 {

@@ -1,30 +1,17 @@
 using System.Threading;
 using System.Windows.Forms;
 using MetroFramework.Forms;
-using galvivio.App.dal;
-using galvivio.util;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
-using galvivio.configuration;
-using belbebex.galvivio.App.Components;
+using belbebex.wpos.App.Components;
 using MetroFramework.Controls;
-using belbebex.galvivio.App.Base;
 using DbLinq.Linq;
-using galvivio.App.OrderDal;
-using belbebex.galvivio.App.DAL.CSPos;
-using belbebex.galvivio.App.OrderDal.Model;
-using belbebex.galvivio.Ixrotix.Data;
-using belbebex.galvivio.App.DAL;
-using belbebex.galvivio.App.CenterProxy;
-using galvivio.App.remote;
-using belbebex.galvivio.App.controls;
-using belbebex.galvivio.Components;
-using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.Components.PosTrade.View.pos;
-using belbebex.galvivio.App.Components.PosTrade;
-using belbebex.galvivio.App.Components.PosTrade.Info;
-using belbebex.galvivio.App.Util;
-using belbebex.galvivio.App.Components.SingleForm;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.DAL;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.Util;
 
 namespace belbebex.wpos.App.POS {
     public partial class FormMain : UserControl {

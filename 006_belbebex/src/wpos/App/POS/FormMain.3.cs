@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using MetroFramework.Controls;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Components;
-using belbebex.wpos.App.Components.AppStoreComponents;
-using belbebex.wpos.App.Components.AppStoreComponents.Data;
 using belbebex.wpos.App.Components.DoubleShow.Screen.View;
 using belbebex.wpos.App.Components.PosTableView;
 using belbebex.wpos.App.Components.PosTrade;
@@ -22,7 +20,6 @@ using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.POS.PosMember.Controller.Until;
 using belbebex.wpos.App.POS.PosTrade;
-using belbebex.wpos.BaseDal;
 
 
 namespace belbebex.wpos.App.POS

@@ -6,14 +6,11 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using belbebex.wpos.App.Components.Order;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Components.PosTrade;
-using belbebex.wpos.App.Components.PosWeb.Model;
 using belbebex.wpos.App.Components.PosWeb.Util;
 using belbebex.wpos.App.Components.PosWeb.Util.DownloadData;
 using belbebex.wpos.App.Components.Util;
-using belbebex.wpos.App.POS.PrintUtil;
 
 
 namespace belbebex.wpos.App.POS

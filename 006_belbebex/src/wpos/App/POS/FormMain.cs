@@ -6,19 +6,15 @@ using System.Windows.Forms;
 using MetroFramework.Controls;
 using OrderDal;
 using belbebex.wpos.App.Components.PosConfig;
-using belbebex.wpos.App.Components.PosConfig.Info;
 using belbebex.wpos.App.Components.PosTableView;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.Controller;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.Components.SystemSetting.CustomerDisplay;
-using belbebex.wpos.App.Components.User.Controller;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.DAL.CSSystem;
 using belbebex.wpos.App.POS.PosMember.Controller.Until;
 using belbebex.wpos.App.POS.Properties;
-using belbebex.wpos.Util.Tools;
 
 namespace belbebex.wpos.App.POS
 {

@@ -5,22 +5,20 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
-using belbebex.galvivio.App.Common;
-using belbebex.galvivio.App.DAL.CSPos;
-using belbebex.galvivio.App.Components.PosUtil;
-using belbebex.galvivio.App.Components.PosPrintUtil;
+using belbebex.wpos.App.Common;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.Components.PosPrintUtil;
 using MetroFramework.Controls;
-using belbebex.galvivio.App.Components.PosSale.View;
-using belbebex.galvivio.App.Components.PosReport;
-using belbebex.galvivio.App.Components.PosMember.View;
-using belbebex.galvivio.App.Components.PosReport.ReportView;
-using belbebex.galvivio.App.Components.PosWeb;
-using belbebex.galvivio.App.Components.PosWeb.Util.PosSale;
-using belbebex.galvivio.App.Components.Util;
-using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.Components.PosTrade;
-using belbebex.galvivio.App.Components.PosTrade.Info;
-using belbebex.galvivio.App.Components.PosBill.View;
+using belbebex.wpos.App.Components.PosReport;
+using belbebex.wpos.App.Components.PosMember.View;
+using belbebex.wpos.App.Components.PosReport.ReportView;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Components.PosWeb.Util.PosSale;
+using belbebex.wpos.App.Components.Util;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.Components.PosBill.View;
 
 namespace belbebex.wpos.App.POS.PosBill
 {

@@ -1,10 +1,9 @@
 using MetroFramework.Controls;
-using belbebex.galvivio.App.Components.PosMain;
+using belbebex.wpos.App.Components.PosMain;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using galvivio.configuration;
 
 namespace belbebex.wpos.App.POS.PosConfig
 {

@@ -1,11 +1,11 @@
 using MetroFramework.Controls;
 using MetroFramework.Forms;
-using belbebex.galvivio.App.Components.PosTrade.View;
+using belbebex.wpos.App.Components.PosTrade.View;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
-using belbebex.galvivio.App.Components.PosWeb;
+using belbebex.wpos.App.Components.PosWeb;
 using MetroFramework;
 
 namespace belbebex.wpos.App.POS.PosInventory

@@ -1,28 +1,24 @@
 using MetroFramework.Controls;
 using Newtonsoft.Json.Linq;
-using belbebex.galvivio.App.Common;
-using belbebex.galvivio.App.Components.BasicData;
-using belbebex.galvivio.App.Components.PosConfig;
-using belbebex.galvivio.App.Components.PosConfig.View;
-using belbebex.galvivio.App.Components.PosMember;
-using belbebex.galvivio.App.Components.PosMember.View;
-using belbebex.galvivio.App.Components.PosMessage.Bll;
-using belbebex.galvivio.App.Components.PosPrintUtil;
-using belbebex.galvivio.App.Components.PosPrintUtil.PosPrintModel;
-using belbebex.galvivio.App.Components.PosTrade;
-using belbebex.galvivio.App.Components.PosTrade.Info;
-using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.Components.PosWeb;
-using belbebex.galvivio.App.Components.PosWeb.Model;
-using belbebex.galvivio.App.Components.PosWeb.Util.DownloadData;
-using belbebex.galvivio.App.Components.SystemSetting;
-using belbebex.galvivio.App.Components.SystemSetting.Card;
-using belbebex.galvivio.App.Components.UserDefined.Controls;
-using belbebex.galvivio.App.Components.Util;
-using belbebex.galvivio.App.DAL.CSPos;
-using belbebex.galvivio.App.Entity.POS;
-using belbebex.galvivio.App.POS.PosMember;
-using belbebex.galvivio.App.POS.PosReport;
+using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.PosConfig;
+using belbebex.wpos.App.Components.PosConfig.View;
+using belbebex.wpos.App.Components.PosMember;
+using belbebex.wpos.App.Components.PosMember.View;
+using belbebex.wpos.App.Components.PosPrintUtil;
+using belbebex.wpos.App.Components.PosPrintUtil.PosPrintModel;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Components.PosWeb.Util.DownloadData;
+using belbebex.wpos.App.Components.SystemSetting;
+using belbebex.wpos.App.Components.SystemSetting.Card;
+using belbebex.wpos.App.Components.UserDefined.Controls;
+using belbebex.wpos.App.Components.Util;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.POS.PosMember;
+using belbebex.wpos.App.POS.PosReport;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -33,8 +29,8 @@ using System.Linq;
 
 namespace belbebex.wpos.App.POS.PosOrder
 {
-	using PosMember = belbebex.galvivio.App.DAL.CSPos.PosMember;
-	using MetroTextBox = belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox;
+	using PosMember = belbebex.wpos.App.DAL.CSPos.PosMember;
+	using MetroTextBox = belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox;
 
 	public class FrmMemberManage : UserControl
 	{

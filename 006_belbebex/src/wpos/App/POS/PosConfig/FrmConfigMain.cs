@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using belbebex.wpos.App.POS.PosConfig.CardManager;
 using belbebex.wpos.App.POS.PosConfig.HardWareConfig;
 using belbebex.wpos.App.POS.PosConfig.PrintNewConfig;
-using belbebex.wpos.App.POS.PosConfig.PromotionConfig;
 using belbebex.wpos.App.POS.PosMember;
 using belbebex.wpos.App.Components.Util;
 using belbebex.wpos.App.Components.PosTrade;

@@ -5,11 +5,8 @@ using System.Windows.Forms;
 
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosMain;
-using belbebex.wpos.BusinessComponent;
 using belbebex.wpos.App.POS.PosConfig.Controller;
-using belbebex.wpos.Util.Logger;
 using belbebex.wpos.App.Components.PosTrade.View;
-using belbebex.wpos.App.Components.PosMain.Controller;
 using belbebex.wpos.App.Components.PosConfig;
 
 namespace belbebex.wpos.App.POS.PosConfig

@@ -15,7 +15,6 @@ using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.Configuration;
 using belbebex.wpos.App.DAL.CSPos;
 using System.IO;
-using belbebex.wpos.App.POS.CS;
 using belbebex.wpos.App.POS.POSMain;
 using belbebex.wpos.App.POS.Properties;
 using belbebex.wpos.App.Components.UserDefined.Controls;

@@ -3,26 +3,16 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Components.PosTable;
 using belbebex.wpos.App.Components.PosTrade;
-using belbebex.wpos.App.Components.PosTrade.SDK.Printer;
 using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.Components.PosTrade.DB;
-using belbebex.wpos.App.Components.DbExcute;
 using belbebex.wpos.App.Components.PosWeb;
 using DbLinq.Vendor;
 using System.Management;
 using DbLinq.Oracle.Schema;
-using belbebex.wpos.App.Components.PosTrade.SDK.ShowWindowTip;
-using belbebex.wpos.App.Components.PosWeb.Enum;
-using belbebex.wpos.App.POS.PosView;
 using System.Diagnostics;
 using belbebex.wpos.App.Components.UserDefined.MessageBox;
 using System.Linq.Expressions;
-using belbebex.wpos.App.Components.CloudOrder;
-using belbebex.wpos.App.Components.PosTrade.BLL.Printer;
-using belbebex.wpos.App.Components.UpdateVersion;
 
 namespace belbebex.wpos.App.POS.PosConfig
 {

@@ -6,7 +6,6 @@ using belbebex.wpos.App.Components.PosTableView.PosTableModel;
 using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Components.PosWeb.PosModel;
 using belbebex.wpos.App.Components.PosWeb.Util.DownloadData;
 using belbebex.wpos.App.Components.PosOrder;
 using belbebex.wpos.App.Components.PosTrade;

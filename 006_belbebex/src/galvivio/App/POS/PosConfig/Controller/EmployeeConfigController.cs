@@ -2,16 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MetroFramework.Controls;
-using belbebex.galvivio.App.Components.PosConfig;
+using belbebex.wpos.App.Components.PosConfig;
 using System.Windows.Forms;
-using belbebex.galvivio.App.Components.PosTrade;
-using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.DAL.CSPos;
-using belbebex.galvivio.App.Components.PosConfig.View;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.Components.PosConfig.View;
 using System.Drawing;
-using PosWeb = belbebex.galvivio.App.Components.PosWeb;
+using PosWeb = belbebex.wpos.App.Components.PosWeb;
 
-using belbebex.galvivio.App.Common;
+using belbebex.wpos.App.Common;
 
 namespace belbebex.wpos.App.POS.PosConfig.Controller
 {

@@ -5,12 +5,12 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using belbebex.galvivio.App.Components.PosConfig;
-using belbebex.galvivio.App.Components.PosTrade;
-using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.Configuration;
-using belbebex.galvivio.App.DAL.CSPos;
-using belbebex.galvivio.App.POS.Properties;
+using belbebex.wpos.App.Components.PosConfig;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.Configuration;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.POS.Properties;
 using MetroFramework;
 using MetroFramework.Controls;
 

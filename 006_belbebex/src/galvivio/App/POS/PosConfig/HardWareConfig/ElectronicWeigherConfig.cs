@@ -2,11 +2,9 @@ using System;
 using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
-using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.Components.PosTrade;
-using belbebex.galvivio.App.Components.PosConfig;
-using belbebex.galvivio.App.Components.PosBack;
-using belbebex.galvivio.App.Components.PosBack.View;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosConfig;
 
 namespace belbebex.wpos.App.POS.PosConfig.HardWareConfig
 {

@@ -1,23 +1,12 @@
 using MetroFramework.Forms;
-using belbebex.wpos.activate;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Components.PosBranchDal;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.POS.PosConfig.PrintNewConfig;
-using belbebex.wpos.BusinessLogic;
-using belbebex.wpos.List;
-using belbebex.wpos.Menu;
-using belbebex.wpos.Model;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
-using wpos.DTO;
-using wpos.Factory;
-using wpos.Util;
-using wpos.Util.Utility;
-using wpos.utilcommunication;
 
 namespace belbebex.wpos.App.POS.PosConfig.PrintNewConfig
 {

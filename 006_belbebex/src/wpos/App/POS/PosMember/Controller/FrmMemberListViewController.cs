@@ -4,22 +4,17 @@ using System.Linq;
 using System.Management;
 using System.Windows.Forms;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Components.PayCenter;
 using belbebex.wpos.App.Components.PosConfig;
 using belbebex.wpos.App.Components.PosMain;
 using belbebex.wpos.App.Components.PosMember;
 using belbebex.wpos.App.Components.PosTrade;
-using belbebex.wpos.App.Components.PosTrade.Gift;
 using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.Components.PosWeb;
 using Newtonsoft.Json;
-using belbebex.wpos.App.Components.PosWeb.Entity;
 using belbebex.wpos.App.Components.PosWeb.Util;
 using belbebex.wpos.App.Components.PosWeb.Util.DownloadData;
 using Newtonsoft.Json.Linq;
-using belbebex.wpos.App.Components.PosTrade.VIP;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.Components.PosTrade.DAO;
 using belbebex.wpos.App.POS.PosMember.Controller.Until;
 
 namespace belbebex.wpos.App.POS.PosMember.Controller {
