@@ -5,7 +5,7 @@ using System.Linq;
 using belbebex.wpos.App.Common;
 using System.Data;
 using System.Data.Common;
-using belbebex.galvivio;
+using belbebex.wpos;
 
 
 namespace allaZa.FrmOrderMainControl

@@ -26,13 +26,13 @@ namespace belbebex.wpos.App.POS {
             this.pnlPos = new MetroFramework.Controls.MetroPanel();
             this.pnlClient = new MetroFramework.Controls.MetroPanel();
             this.pnlRight = new MetroFramework.Controls.MetroPanel();
-            this.keyCodeSaleView1 = new belbebex.galvivio.App.Components.PosTrade.View.KeyCodeSaleView();
-            this.mychangeStr = new belbebex.galvivio.App.Components.PosTrade.View.ChangeStr();
-            this.myclsProdView = new belbebex.galvivio.App.Components.PosTrade.View.ClsProdView();
+            this.keyCodeSaleView1 = new belbebex.wpos.App.Components.PosTrade.View.KeyCodeSaleView();
+            this.mychangeStr = new belbebex.wpos.App.Components.PosTrade.View.ChangeStr();
+            this.myclsProdView = new belbebex.wpos.App.Components.PosTrade.View.ClsProdView();
             this.pnlLeft = new MetroFramework.Controls.MetroPanel();
             this.labUpdateText = new MetroFramework.Controls.MetroLabel();
-            this.myretailListProdView = new belbebex.galvivio.App.Components.PosTrade.View.RetailListProdView();
-            this.bottomControllView1 = new belbebex.galvivio.App.Components.PosTrade.View.BottomControllView();
+            this.myretailListProdView = new belbebex.wpos.App.Components.PosTrade.View.RetailListProdView();
+            this.bottomControllView1 = new belbebex.wpos.App.Components.PosTrade.View.BottomControllView();
             this.pnlSaleInfo = new MetroFramework.Controls.MetroPanel();
             this.btnVip = new MetroFramework.Controls.MetroButton();
             this.lblVip = new System.Windows.Forms.Label();
@@ -206,7 +206,7 @@ namespace belbebex.wpos.App.POS {
             // btnVip
             // 
             this.btnVip.BackColor = System.Drawing.Color.Transparent;
-            this.btnVip.BackgroundImage = global::belbebex.galvivio.App.POS.Properties.Resources.VipNormal;
+            this.btnVip.BackgroundImage = global::belbebex.wpos.App.POS.Properties.Resources.VipNormal;
             this.btnVip.BackgroundImageDown = null;
             this.btnVip.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnVip.BackgroundImageUp = null;
@@ -241,7 +241,7 @@ namespace belbebex.wpos.App.POS {
             // btntangshi
             // 
             this.btntangshi.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(233)))), ((int)(((byte)(233)))), ((int)(((byte)(233)))));
-            this.btntangshi.BackgroundImage = global::belbebex.galvivio.App.POS.Properties.Resources.WaiMaiDown;
+            this.btntangshi.BackgroundImage = global::belbebex.wpos.App.POS.Properties.Resources.WaiMaiDown;
             this.btntangshi.BackgroundImageDown = null;
             this.btntangshi.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btntangshi.BackgroundImageUp = null;

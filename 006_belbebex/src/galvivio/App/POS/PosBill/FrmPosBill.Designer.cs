@@ -61,10 +61,10 @@ namespace belbebex.wpos.App.POS.PosBill
             this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
             this.metroPnlContext = new MetroFramework.Controls.MetroPanel();
             this.metroPnlGrid = new MetroFramework.Controls.MetroPanel();
-            this.metroGrid1 = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroGrid();
+            this.metroGrid1 = new belbebex.wpos.App.Components.UserDefined.Controls.MetroGrid();
             this.metroPnlPage = new MetroFramework.Controls.MetroPanel();
-            this.paging = new belbebex.galvivio.App.Components.PosMember.View.Paging();
-            this.posBillTopControlView1 = new belbebex.galvivio.App.Components.PosBill.View.PosBillTopControlView();
+            this.paging = new belbebex.wpos.App.Components.PosMember.View.Paging();
+            this.posBillTopControlView1 = new belbebex.wpos.App.Components.PosBill.View.PosBillTopControlView();
             this.colSaleCode = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colRefund = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colSaleAmount = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -398,8 +398,8 @@ namespace belbebex.wpos.App.POS.PosBill
         #endregion
 
         private MetroFramework.Controls.MetroPanel metroPanel1;
-        private belbebex.galvivio.App.Components.PosBill.View.PosBillTopControlView posBillTopControlView1;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroGrid metroGrid1;
+        private belbebex.wpos.App.Components.PosBill.View.PosBillTopControlView posBillTopControlView1;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroGrid metroGrid1;
         private MetroFramework.Controls.MetroPanel metroPnlContext;
         private Paging paging;
         private MetroPanel metroPnlGrid;

@@ -82,7 +82,7 @@ namespace belbebex.wpos.App.POS.PosConfig
             this.PrintPrefixComboBox = new MetroFramework.Controls.MetroComboBox();
             this.PrintNoDigitComboBox = new MetroFramework.Controls.MetroComboBox();
             this.metroLabel13 = new MetroFramework.Controls.MetroLabel();
-            this.PrintPrefix = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.PrintPrefix = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.btnAppOrderNo = new MetroFramework.Controls.MetroButton();
             this.btnAppOrderYes = new MetroFramework.Controls.MetroButton();
             this.metroLabAppOrder = new MetroFramework.Controls.MetroLabel();
@@ -138,7 +138,7 @@ namespace belbebex.wpos.App.POS.PosConfig
             this.metroLabel19 = new MetroFramework.Controls.MetroLabel();
             this.btnPrintLabelYes = new MetroFramework.Controls.MetroButton();
             this.btnPrintLabelNo = new MetroFramework.Controls.MetroButton();
-            this.posTopView1 = new belbebex.galvivio.App.Components.PosMain.PosTopView();
+            this.posTopView1 = new belbebex.wpos.App.Components.PosMain.PosTopView();
             this.metroPanel1.SuspendLayout();
             this.panel_zidingyi.SuspendLayout();
             this.panel_zidingyi02.SuspendLayout();

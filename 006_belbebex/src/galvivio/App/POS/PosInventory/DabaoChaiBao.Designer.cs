@@ -18,12 +18,12 @@ namespace belbebex.wpos.App.POS.PosInventory
         private void InitializeComponent()
         {
             this.metroLabel1 = new MetroFramework.Controls.MetroLabel();
-            this.metroTextBox1 = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
-            this.metroTextBox2 = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.metroTextBox1 = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
+            this.metroTextBox2 = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.metroLabel2 = new MetroFramework.Controls.MetroLabel();
-            this.AfterNum = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.AfterNum = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.metroLabel3 = new MetroFramework.Controls.MetroLabel();
-            this.BeforeNum = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.BeforeNum = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.metroLabel4 = new MetroFramework.Controls.MetroLabel();
             this.metroLabel5 = new MetroFramework.Controls.MetroLabel();
             this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
@@ -289,12 +289,12 @@ namespace belbebex.wpos.App.POS.PosInventory
         #endregion
 
         private MetroFramework.Controls.MetroLabel metroLabel1;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox metroTextBox1;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox metroTextBox2;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox metroTextBox1;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox metroTextBox2;
         private MetroFramework.Controls.MetroLabel metroLabel2;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox AfterNum;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox AfterNum;
         private MetroFramework.Controls.MetroLabel metroLabel3;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox BeforeNum;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox BeforeNum;
         private MetroFramework.Controls.MetroLabel metroLabel4;
         private MetroFramework.Controls.MetroLabel metroLabel5;
         private MetroFramework.Controls.MetroPanel metroPanel1;

@@ -16,9 +16,9 @@ namespace belbebex.wpos.App.POS.PosInventory
         /// 0 means pack, 1 means unpack; it is set once in SetInit.
         /// </summary>
         private int _sign;//打包:0  拆包:1
-        private belbebex.galvivio.App.Components.PosInventory.InventoryBc _inventoryBc;
-        private belbebex.galvivio.App.DAL.CSPos.Goods _beforeGoods;//打包商品
-        private belbebex.galvivio.App.DAL.CSPos.Goods _afterGoods;//打包后商品
+        private belbebex.wpos.App.Components.PosInventory.InventoryBc _inventoryBc;
+        private belbebex.wpos.App.DAL.CSPos.Goods _beforeGoods;//打包商品
+        private belbebex.wpos.App.DAL.CSPos.Goods _afterGoods;//打包后商品
         /// <summary>
         /// The quantity of the source good, parsed only when saving.
         /// </summary>
@@ -39,7 +39,7 @@ namespace belbebex.wpos.App.POS.PosInventory
         {
             btnBeforeGoods.IsShowBorder = true;
             btnAfterGoods.IsShowBorder = true;
-            _inventoryBc = new belbebex.galvivio.App.Components.PosInventory.InventoryBc();
+            _inventoryBc = new belbebex.wpos.App.Components.PosInventory.InventoryBc();
             _sign = sign;
             if (sign == 1)
             {

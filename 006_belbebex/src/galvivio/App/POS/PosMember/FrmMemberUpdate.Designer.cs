@@ -25,21 +25,21 @@ namespace belbebex.wpos.App.POS.PosMember
             this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
             this.btnOK = new MetroFramework.Controls.MetroButton();
             this.btnCancel = new MetroFramework.Controls.MetroButton();
-            this.txtName = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
-            this.txtTel = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
-            this.txtEmail = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.txtName = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
+            this.txtTel = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
+            this.txtEmail = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.dateBirthDay = new MetroFramework.Controls.MetroDateTime();
             this.checkBoxMan = new MetroFramework.Controls.MetroCheckBox();
             this.checkBoxFemale = new MetroFramework.Controls.MetroCheckBox();
             this.txtClass = new MetroFramework.Controls.MetroComboBox();
-            this.txtCode = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.txtCode = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.metroLabel7 = new MetroFramework.Controls.MetroLabel();
             this.metroLabel8 = new MetroFramework.Controls.MetroLabel();
             this.metroLabel9 = new MetroFramework.Controls.MetroLabel();
             this.metroLabel10 = new MetroFramework.Controls.MetroLabel();
             this.metroLabel11 = new MetroFramework.Controls.MetroLabel();
-            this.txtPay = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
-            this.txtgive = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+            this.txtPay = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
+            this.txtgive = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
             this.btnRule = new MetroFramework.Controls.MetroButton();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.txtStore = new MetroFramework.Controls.MetroLabel();
@@ -537,7 +537,7 @@ namespace belbebex.wpos.App.POS.PosMember
             // 
             // metroBtnKey
             // 
-            this.metroBtnKey.BackgroundImage = global::belbebex.galvivio.App.POS.Properties.Resources.启动键盘;
+            this.metroBtnKey.BackgroundImage = global::belbebex.wpos.App.POS.Properties.Resources.启动键盘;
             this.metroBtnKey.BackgroundImageDown = null;
             this.metroBtnKey.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.metroBtnKey.BackgroundImageUp = null;
@@ -723,23 +723,23 @@ namespace belbebex.wpos.App.POS.PosMember
         private MetroFramework.Controls.MetroLabel metroLabel5;
         private MetroFramework.Controls.MetroLabel metroLabel6;
         private MetroFramework.Controls.MetroPanel metroPanel1;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox txtName;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox txtTel;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox txtEmail;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox txtName;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox txtTel;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox txtEmail;
         private MetroFramework.Controls.MetroDateTime dateBirthDay;
         private MetroFramework.Controls.MetroCheckBox checkBoxMan;
         private MetroFramework.Controls.MetroCheckBox checkBoxFemale;
         private MetroFramework.Controls.MetroComboBox txtClass;
         private MetroFramework.Controls.MetroButton btnCancel;
         private MetroFramework.Controls.MetroButton btnOK;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox txtCode;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox txtCode;
         private MetroFramework.Controls.MetroLabel metroLabel7;
         private MetroFramework.Controls.MetroLabel metroLabel8;
         private MetroFramework.Controls.MetroLabel metroLabel9;
         private MetroFramework.Controls.MetroLabel metroLabel10;
         private MetroFramework.Controls.MetroLabel metroLabel11;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox txtPay;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox txtgive;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox txtPay;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox txtgive;
         private MetroFramework.Controls.MetroButton btnRule;
         private System.Windows.Forms.Timer timer1;
         private MetroFramework.Controls.MetroLabel txtStore;

@@ -54,7 +54,7 @@ namespace belbebex.wpos.App.POS.PosReport
         private MetroFramework.Controls.MetroPanel metroPanel1;
         private TopDateTimeView topDateTimeView1;
         private MetroFramework.Controls.MetroPanel metroPanel2;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroGrid metroGrid1;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroGrid metroGrid1;
         private DataGridViewTextBoxColumn ColumnNumber;
         private DataGridViewTextBoxColumn ColumnBar;
         private DataGridViewTextBoxColumn ColumnGoodsCat;
@@ -1668,7 +1668,7 @@ namespace belbebex.wpos.App.POS.PosReport
             DataGridViewCellStyle dataGridViewCellStyle11 = new DataGridViewCellStyle();
             this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
             this.metroPanel2 = new MetroFramework.Controls.MetroPanel();
-            this.metroGrid1 = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroGrid();
+            this.metroGrid1 = new belbebex.wpos.App.Components.UserDefined.Controls.MetroGrid();
             this.topDateTimeView1 = new TopDateTimeView();
             this.posTopView1 = new PosTopView();
             this.ColumnNumber = new DataGridViewTextBoxColumn();

@@ -86,7 +86,7 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
         /// </summary>
         private bool _isAsk = true;
         private readonly MetroButton _btnSearch;
-        private readonly belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox _textSearch;
+        private readonly belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox _textSearch;
 
         private GraphicsPath gpCheckBoxPos = new GraphicsPath();
         /// <summary>
@@ -104,7 +104,7 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
         /// The plan list passed in is kept by reference, not copied, so the caller sees every tick
         /// change.
         /// </summary>
-        public GoodsConfigPrintController(MetroPanel pnlBig, MetroPanel pnlSmall, MetroPanel pnlGoods, PosConfigBC posConfigBc, MetroLabel labBig, MetroLabel labSmall, MetroLabel labGoods, List<PosPrintPlanGoodr> PosPrintPlanGoodrs, MetroButton btnSearch, belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox textSearch)
+        public GoodsConfigPrintController(MetroPanel pnlBig, MetroPanel pnlSmall, MetroPanel pnlGoods, PosConfigBC posConfigBc, MetroLabel labBig, MetroLabel labSmall, MetroLabel labGoods, List<PosPrintPlanGoodr> PosPrintPlanGoodrs, MetroButton btnSearch, belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox textSearch)
         {
             _pnlBig = pnlBig;
             _pnlSmall = pnlSmall;

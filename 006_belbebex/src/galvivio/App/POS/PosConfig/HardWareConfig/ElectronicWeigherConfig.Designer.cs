@@ -45,7 +45,7 @@ namespace belbebex.wpos.App.POS.PosConfig.HardWareConfig
             this.ComBoxType = new MetroFramework.Controls.MetroComboBox();
             this.metroLabel2 = new MetroFramework.Controls.MetroLabel();
             this.metroLabel1 = new MetroFramework.Controls.MetroLabel();
-            this.posTopView1 = new belbebex.galvivio.App.Components.PosMain.PosTopView();
+            this.posTopView1 = new belbebex.wpos.App.Components.PosMain.PosTopView();
             this.metroPanel1.SuspendLayout();
             this.metroPanel3.SuspendLayout();
             this.autoweight_panel.SuspendLayout();

@@ -35,9 +35,9 @@ namespace belbebex.wpos.App.POS.PosConfig.HardWareConfig
             this.Top = (height - this.Height) / 2;
             _posConfigBc = new PosConfigBC();
             posTopView1.toptitle.Text = "直连秤设置";
-            posTopView1.btnReturn.BackgroundImage = belbebex.galvivio.App.POS.Properties.Resources.结账返回normal;
-            posTopView1.btnReturn.BackgroundImageUp = belbebex.galvivio.App.POS.Properties.Resources.结账返回normal;
-            posTopView1.btnReturn.BackgroundImageDown = belbebex.galvivio.App.POS.Properties.Resources.结账返回down;
+            posTopView1.btnReturn.BackgroundImage = belbebex.wpos.App.POS.Properties.Resources.结账返回normal;
+            posTopView1.btnReturn.BackgroundImageUp = belbebex.wpos.App.POS.Properties.Resources.结账返回normal;
+            posTopView1.btnReturn.BackgroundImageDown = belbebex.wpos.App.POS.Properties.Resources.结账返回down;
             posTopView1.btnReturn.Click += ReturnClick;
             // Ports are listed once, so a port plugged in later appears only after reopening.
             var serialPorts = System.IO.Ports.SerialPort.GetPortNames();
