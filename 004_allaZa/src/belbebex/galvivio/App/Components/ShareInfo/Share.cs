@@ -193,7 +193,7 @@ namespace belbebex.wpos.App.Components.ShareInfo
         public static int ReadBranchInfo(ref Data.INITINFO branch, int size)
         {
             // size is only checked against the mapped length. The bytes actually read are the
-            // marshalled size of INITINFO, which is 1150.
+            // marshalled size of INITINFO, which is 1100.
             if (size > m_MemSize)
                 return 2;
             if (m_bInit)
