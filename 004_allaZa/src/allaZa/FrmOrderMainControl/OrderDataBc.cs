@@ -2,13 +2,10 @@ using OrderDal;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using belbebex.galvivio.App.Common;
-using CommunicationDao;
+using belbebex.wpos.App.Common;
 using System.Data;
 using System.Data.Common;
-using belbebex.galvivio;
-using galvivio.Common;
-using Orderdao;
+using belbebex.wpos;
 
 
 namespace allaZa.FrmOrderMainControl

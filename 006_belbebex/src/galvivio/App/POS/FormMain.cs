@@ -1,67 +1,30 @@
 using System;
 using System.Windows.Forms;
-using belbebex.galvivio.App.Components.PosTrade;
-using belbebex.galvivio.App.Components.PosTrade.Function;
-using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.Common.Controller;
-using belbebex.galvivio.Common.Util;
-using belbebex.galvivio.Components.Util;
-using belbebex.galvivio.App.Common;
-using belbebex.galvivio.App.Components.Util;
-using belbebex.galvivio.Common.Log;
-using belbebex.galvivio.App.Components;
-using belbebex.galvivio.App.Components.DownUpData;
-using belbebex.galvivio.App.Components.DownUpData.Controller;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.Util;
+using belbebex.wpos.App.Components;
 using System.Threading;
-using belbebex.galvivio.App.Components.SHCard.Controller;
-using belbebex.galvivio.App.Components.PickCard.Controller;
-using belbebex.galvivio.App.Components.PickCard.View;
-using belbebex.galvivio.App.DAL.CSDAL;
 using System.Collections.Generic;
 using System.Linq;
-using belbebex.galvivio.App.Components.PosTrade.Controller;
-using belbebex.galvivio.Common.Util.Threads.Model;
-using belbebex.galvivio.Common.Util.Threads;
-using belbebex.galvivio.Common.Util.Log;
-using belbebex.galvivio.App.Components.PosTrade.Common;
-using belbebex.galvivio.App.Components.Util.View;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.Components.PosTrade.Controller;
+using belbebex.wpos.App.DAL.CSPos;
 using DbLinq;
-using belbebex.galvivio.App.DAL;
-using belbebex.galvivio.App.Components.Custom;
-using belbebex.galvivio.App.Components.PosWeb.PosApiData.Models;
-using belbebex.galvivio.App.Components.PosTasks;
-using belbebex.galvivio.App.Components.PosTasks.Info;
-using belbebex.galvivio.App.Components.DoubleShow.Screen.View;
-using belbebex.galvivio.App.Components.SendUpPosData.Controller;
-using belbebex.galvivio.App.Components.PosWeb;
-using belbebex.galvivio.App.Components.PosTrade.Info;
-using belbebex.galvivio.App.Components.DoubleScreen.View;
-using belbebex.galvivio.App.Components.Tools.Instack.Controller.Daos;
-using belbebex.galvivio.App.Modal.Pay;
-using belbebex.galvivio.App.Components.PosMember;
-using belbebex.galvivio.App.Components.PosPayOut.View;
-using belbebex.galvivio.App.Components.PosPayOut.Info;
-using PosPrint;
-using belbebex.galvivio.App.Components.PosTrade.MsgControls;
-using belbebex.galvivio.App.Components.PosWaiter.fm;
-using belbebex.galvivio.App.Common.Util.Socket;
-using belbebex.galvivio.App.Components.DAL;
-using belbebex.galvivio.App.POS.PosMember.Controller.Until;
+using belbebex.wpos.App.DAL;
+using belbebex.wpos.App.Components.DoubleShow.Screen.View;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.Components.PosMember;
+using belbebex.wpos.App.Components.PosPayOut.View;
+using belbebex.wpos.App.Components.PosPayOut.Info;
+using belbebex.wpos.App.Common.Util.Socket;
+using belbebex.wpos.App.POS.PosMember.Controller.Until;
 using Newtonsoft.Json.Linq;
-using belbebex.galvivio.App.Components.PosWeb.Util.DownloadData;
-using belbebex.galvivio.App.Modal.PayManager;
-using belbebex.galvivio.App.Components.PosSale.Interface.p;
-using belbebex.galvivio.App.Components.PosTrade.Util;
-using belbebex.galvivio.App.Mobile;
-using belbebex.galvivio.Util.Socket;
-using belbebex.galvivio.App.Common.Util;
-using belbebex.galvivio.App.Components.Socket;
-using belbebex.galvivio.Common.Util.File;
-using QRCodeController = belbebex.galvivio.App.Controller.QRCodeController;
-using belbebex.galvivio.Common.Util.Win32.Model;
+using belbebex.wpos.App.Components.PosWeb.Util.DownloadData;
+using belbebex.wpos.App.Common.Util;
 
-namespace belbebex.galvivio.App.POS
+namespace belbebex.wpos.App.POS
 {
     public partial class FormMain : UserControl
     {
@@ -207,7 +170,7 @@ namespace belbebex.galvivio.App.POS
                     CurrUserLogin.CurrSaleTradeInfo.VipID = Convert.ToInt32(vipInYunIid);
                     // The lookup result also replaces posMemberUtil.posMember, which is handed to
                     // the pay window further down.
-                    belbebex.galvivio.App.DAL.CSPos.PosMember posMember = QryVipInYun(Convert.ToInt32(vipInYunIid).ToString());
+                    belbebex.wpos.App.DAL.CSPos.PosMember posMember = QryVipInYun(Convert.ToInt32(vipInYunIid).ToString());
                     if (posMember != null)
                     {
                         // Code, name and grade are copied only when the service returned a
@@ -452,12 +415,12 @@ namespace belbebex.galvivio.App.POS
             }
         }
 
-        private belbebex.galvivio.App.DAL.CSPos.PosMember QryVipInYun(string vipId)
+        private belbebex.wpos.App.DAL.CSPos.PosMember QryVipInYun(string vipId)
         {
             // posMember is reset on every call. A failed or non-SUCCESS lookup therefore returns
             // an empty member instead of the previous customer, and the return value is never
             // null.
-            this.posMemberUtil.posMember = new belbebex.galvivio.App.DAL.CSPos.PosMember();
+            this.posMemberUtil.posMember = new belbebex.wpos.App.DAL.CSPos.PosMember();
             if (vipId == "0")
             {
                 return this.posMemberUtil.posMember;

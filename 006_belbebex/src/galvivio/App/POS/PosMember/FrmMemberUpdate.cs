@@ -6,37 +6,33 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using belbebex.galvivio.App.Components.PosTrade.Info;
-using belbebex.galvivio.App.Components.UserDefined.Controls;
-using belbebex.galvivio.App.Components.PosTrade;
-using belbebex.galvivio.App.Components.PosTrade.CurrUserLogin;
-using belbebex.galvivio.App.Components.PosMember.View;
-using belbebex.galvivio.App.DAL.PosRead.Models.StaffManage;
-using belbebex.galvivio.App.Components.PosPayOut.Info;
-using belbebex.galvivio.App.Components.PosMember.Until;
-using belbebex.galvivio.App.Components.PosWeb;
-using belbebex.galvivio.App.Components.PosWeb.PosConfig;
+using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.Components.UserDefined.Controls;
+using belbebex.wpos.App.Components.PosTrade;
+using static belbebex.wpos.App.Components.PosTrade.CurrUserLogin;
+using belbebex.wpos.App.Components.PosMember.View;
+using belbebex.wpos.App.Components.PosPayOut.Info;
+using belbebex.wpos.App.Components.PosMember.Until;
+using belbebex.wpos.App.Components.PosWeb;
 using Newtonsoft.Json.Linq;
-using belbebex.galvivio.App.Components.PosPayOut.View;
-using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.DAL.CSPos;
-using belbebex.galvivio.App.Components.PosMember;
-using belbebex.galvivio.App.POS.PosMember.Controller.Until;
-using belbebex.galvivio.App.POS.PosMember.Controller.BaseData;
+using belbebex.wpos.App.Components.PosPayOut.View;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.Components.PosMember;
+using belbebex.wpos.App.POS.PosMember.Controller.Until;
 using System.Threading;
 using System.Threading.Tasks;
-using belbebex.galvivio.App.Common;
-using belbebex.galvivio.App.Components.SystemSetting.Card;
-using Logger = belbebex.galvivio.App.Common.Logger;
+using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.SystemSetting.Card;
+using Logger = belbebex.wpos.App.Common.Logger;
 using System.IO;
-using galvivio.Util.Common.Utility;
 using System.Diagnostics;
-using belbebex.galvivio.App.Configuration;
+using belbebex.wpos.App.Configuration;
 using System.Windows;
-using belbebex.galvivio.App.Components.Util;
-using belbebex.galvivio.App.Components.PosPrintUtil;
+using belbebex.wpos.App.Components.Util;
+using belbebex.wpos.App.Components.PosPrintUtil;
 
-namespace belbebex.galvivio.App.POS.PosMember
+namespace belbebex.wpos.App.POS.PosMember
 {
     public partial class FrmMemberUpdate : MetroFramework.Forms.MetroForm
     {

@@ -7,26 +7,26 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
-using belbebex.galvivio.App.Common;
-using belbebex.galvivio.App.Components.PosMember;
-using belbebex.galvivio.App.Components.PosMember.View;
-using belbebex.galvivio.App.Components.PosPayOut.View;
-using belbebex.galvivio.App.Components.PosPrintUtil;
-using belbebex.galvivio.App.Components.PosTableView.PosTableModel;
-using belbebex.galvivio.App.Components.PosTrade;
-using belbebex.galvivio.App.Components.PosTrade.Controller;
-using belbebex.galvivio.App.Components.PosTrade.Info;
-using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.Components.PosWeb;
-using belbebex.galvivio.App.Components.PosWeb.Util.DownloadData;
-using belbebex.galvivio.App.Components.PosWeb.Util.PosOrder;
-using belbebex.galvivio.App.Components.UserDefined.Controls;
-using belbebex.galvivio.App.DAL.CSPos;
-using belbebex.galvivio.App.Components.PosOrder;
-using LoginInfo = belbebex.galvivio.App.Components.PosTrade.CurrUserLogin;
-using MetroGrid = belbebex.galvivio.App.Components.UserDefined.Controls.MetroGrid;
+using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.PosMember;
+using belbebex.wpos.App.Components.PosMember.View;
+using belbebex.wpos.App.Components.PosPayOut.View;
+using belbebex.wpos.App.Components.PosPrintUtil;
+using belbebex.wpos.App.Components.PosTableView.PosTableModel;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.Controller;
+using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Components.PosWeb.Util.DownloadData;
+using belbebex.wpos.App.Components.PosWeb.Util.PosOrder;
+using belbebex.wpos.App.Components.UserDefined.Controls;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.Components.PosOrder;
+using LoginInfo = belbebex.wpos.App.Components.PosTrade.CurrUserLogin;
+using MetroGrid = belbebex.wpos.App.Components.UserDefined.Controls.MetroGrid;
 using MetroFramework.Controls;
-namespace belbebex.galvivio.App.POS.PosOrder.Controller
+namespace belbebex.wpos.App.POS.PosOrder.Controller
 {
     /// <summary>
     /// Binds an order list grid, a detail grid, three labels and four action buttons to the order
