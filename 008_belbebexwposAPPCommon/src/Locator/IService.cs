@@ -15,7 +15,20 @@ namespace belbebex.wpos.App.Common.Locator
         LiveUpdate,
         Quote,
         Report,
-        Order
+        Order,
+        Default,
+        OrderMonitor,
+        ActiveX,
+        /// <summary>
+        /// The Transition process registers as Tran and serves the configuration, data (NONE)
+        /// and history requests, so these name its ID. NONE is also the value of an ID never
+        /// registered, so a process without a server of its own works locally.
+        /// </summary>
+        Tran = Transition,
+        NONE = Transition,
+        Configuration = Transition,
+        HistOtherLs = Transition,
+        HistLsSendRequest = Transition
     }
 
     /// <summary>
@@ -23,6 +36,7 @@ namespace belbebex.wpos.App.Common.Locator
     /// </summary>
     public enum ServiceID
     {
+        Default,
         ERP,
         SMS,
     }
