@@ -14,7 +14,7 @@ namespace belbebex.wpos.App.Configuration
         /// <summary>
         /// 各种配置文件的路径
         /// </summary>
-        public static string GetFilePath(ConfigureFileType type)
+        private static string GetFilePath(ConfigureFileType type)
         {
             switch (type)
             {
@@ -28,11 +28,11 @@ namespace belbebex.wpos.App.Configuration
         }
 
         /// <summary>
-        /// 配置文件是否存在（可以使用）
+        /// 组件配置（公共配置文件里名为fileType的节，如 Components、Forms）是否已经存在
         /// </summary>
-        public static bool HasInitlized(ConfigureFileType type)
+        public static bool HasInitlized(string fileType)
         {
-            return File.Exists(GetFilePath(type));
+            return File.Exists(SystemFilePath.FilePathCommonConfig) && Load(ConfigureFileType.COMMON).GetElementsByTagName(fileType).Count > 0;
         }
 
         public static string GetRoot(ConfigureFileType type)

@@ -20,6 +20,10 @@ namespace belbebex.wpos.App.Common.LiveUpdate
 		/// <summary>
 		/// 相对路径不复制。
 		/// </summary>
-		DontCopy
+		DontCopy,
+		/// <summary>LiveUpdateController 用的简称：不复制、不覆盖（只在不存在时复制）、只覆盖（只在存在时复制）</summary>
+		NONMode = DontCopy,
+		NOOWMode = OnlyIfDoesntExist,
+		OWMode = OnlyIfExist
 	}
 }

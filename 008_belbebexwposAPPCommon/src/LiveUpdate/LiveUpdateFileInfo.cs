@@ -89,6 +89,9 @@ namespace belbebex.wpos.App.Common.LiveUpdate
             // it.
             switch (TargetFolder)
             {
+                case LiveUpdateFolderType.Root:
+                    filePath = Path.Combine(SystemFilePath.DirRoot, FileName);
+                    break;
                 case LiveUpdateFolderType.Bin:
                     filePath = Path.Combine(SystemFilePath.DirBin, FileName);
                     break;

@@ -29,5 +29,6 @@ namespace belbebex.wpos.App.Common.LiveUpdate
         /// 数据处理的SQL文件夹。
         /// </summary>
         SQL,
+        Root,
     }
 }

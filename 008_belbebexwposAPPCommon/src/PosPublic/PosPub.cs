@@ -17,6 +17,8 @@ namespace belbebex.wpos.App.Common.PosPublic
         //声明键盘事件  
         [DllImport("user32.dll")] //调用动态库user32.dll，其中有多个窗体程序需要使用到的函数  
         public static extern void keybd_event(byte bVk, byte bScan, Int32 dwFlags, Int32 dwExtraInfo);
+        /// <summary>keybd_event 的 dwFlags：松开按键</summary>
+        public const Int32 KEYEVENTF_KEYUP = 0x0002;
 
         /// <summary>
         /// Left-pads with zeros up to len characters and never truncates. For example, 42 with a

@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Common.AccessControl;
+using belbebex.wpos.App.Common.Locator;
+using belbebex.wpos.App.Common.Strategy;
+using Xunit;
+
+namespace Tests
+{
+    public class CommonTests
+    {
+        [Fact]
+        public void ServiceLocatorHandsOutTheRegisteredFacadeThenTheDefaultOne()
+        {
+            Assert.IsType<CommunicationFacade>(ServiceLocator.GetInstance<ICommunicationFacade>());
+            CommunicationFacade registered = new CommunicationFacade();
+            ServiceLocator.GetInstance().SetInstanceToMem<ICommunicationFacade>(registered);
+            Assert.Same(registered, ServiceLocator.GetInstance<ICommunicationFacade>());
+            Assert.NotSame(registered, ServiceLocator.GetInstance<ICommunicationFacade>());
+        }
+
+        [Fact]
+        public void WXMutexRefusesASecondHolderOfTheSameIdUntilTheFirstEnds()
+        {
+            string id = "CommonTests" + System.Guid.NewGuid().ToString("N");
+            WXMutex first = new WXMutex(id);
+            Assert.True(first.Start(false));
+            Assert.False(StartOnOtherThread(new WXMutex(id)));
+            first.End();
+            Assert.True(StartOnOtherThread(new WXMutex(id)));
+        }
+
+        private static bool StartOnOtherThread(WXMutex mutex)
+        {
+            bool started = false;
+            Thread thread = new Thread(() => { started = mutex.Start(false); mutex.End(); });
+            thread.Start();
+            thread.Join();
+            return started;
+        }
+
+        [Fact]
+        public void AccessControllerAllowsAndRefusesByTheRulesOfTheOperation()
+        {
+            Give(OperationType.AllowMergeInterlinearOnManuscript, new Fixed(false).Or(new Fixed(true)));
+            Give(OperationType.AllowEditInterlinearOnManuscript, new Fixed(true).And(new Fixed(false)));
+            ServiceLocator.CurrentTask = new TaskInfo();
+            AuthorizationContext context = new AuthorizationContext(1, 1, false);
+            Assert.True(AccessController.Validate(context, OperationType.AllowMergeInterlinearOnManuscript));
+            Assert.False(AccessController.Validate(context, OperationType.AllowEditInterlinearOnManuscript));
+            Assert.False(AccessController.Validate(context, OperationType.AllowCopyVerseTextToOtherUsers));
+            ServiceLocator.CurrentTask.IsTemp = true;
+            Assert.False(AccessController.Validate(context, OperationType.AllowMergeInterlinearOnManuscript));
+        }
+
+        // The operation table and an operation's rule are internal to Common; they are set the way Common sets them.
+        private static void Give(OperationType type, IRules rule)
+        {
+            OperationInfo operation = new OperationInfo { OperationTag = type.ToString() };
+            typeof(OperationInfo).GetProperty("Rule", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(operation, rule);
+            FieldInfo table = typeof(ServiceLocator).GetField("operationTable", BindingFlags.Instance | BindingFlags.NonPublic);
+            ((Dictionary<OperationType, OperationInfo>)table.GetValue(ServiceLocator.GetInstance()))[type] = operation;
+        }
+
+        private class Fixed : BaseRule
+        {
+            private readonly bool value;
+            public Fixed(bool value) { this.value = value; }
+            public override bool Apply(IRuleContext facts, IVariant result) { result.SetBoolean(value); return value; }
+        }
+    }
+}
