@@ -1,7 +1,6 @@
-using belbebex.galvivio.App.Common.ExceptionUtil;
-using belbebex.galvivio.App.Components.FrameWork.PermissionAuthorize.Bus;
-using belbebex.galvivio.App.DAL.CSPos;
-using belbebex.galvivio.App.POS.Properties;
+using belbebex.wpos.App.Common.ExceptionUtil;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.POS.Properties;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,51 +14,31 @@ using System.Runtime.InteropServices;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using belbebex.galvivio.App.Common;
-using belbebex.galvivio.App.Components.PosMain;
-using belbebex.galvivio.App.Components;
-using belbebex.galvivio.App.Components.PosMember;
+using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.PosMain;
+using belbebex.wpos.App.Components;
+using belbebex.wpos.App.Components.PosMember;
 using DbLinq.Data.Linq;
-using belbebex.galvivio.App.Components.PosPrintUtil.PosPrintModel;
-using belbebex.galvivio.App.Components.PosReport.ReportView;
-using belbebex.galvivio.App.Components.PosReport;
-using belbebex.galvivio.App.Components.PosTrade;
-using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.Components.PosWeb;
-using belbebex.galvivio.App.Components.UserDefined.Controls;
-using belbebex.galvivio.App.Components.PosAccounts;
-using belbebex.galvivio.App.DAL.CR;
-using belbebex.galvivio.App.Components.PosPrintUtil;
+using belbebex.wpos.App.Components.PosPrintUtil.PosPrintModel;
+using belbebex.wpos.App.Components.PosReport.ReportView;
+using belbebex.wpos.App.Components.PosReport;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Components.UserDefined.Controls;
+using belbebex.wpos.App.Components.PosPrintUtil;
 using Newtonsoft.Json.Linq;
 using System.Linq;
-using belbebex.galvivio.App.Components.PosReport.ReportModel;
-using belbebex.galvivio.App.Components.PosPrintUtil.PosPrintModel;
-using belbebex.galvivio.App.Components.PosPrintUtil;
-using belbebex.galvivio.App.DAL.MM;
-using belbebex.galvivio.App.Components.PosReport;
-using belbebex.galvivio.App.Components.PosReport.ReportView;
-using belbebex.galvivio.App.DAL.CSPos;
-using belbebex.galvivio.App.Components.PosReport.ReportModel;
+using belbebex.wpos.App.Components.PosReport.ReportModel;
+using belbebex.wpos.App.Components.PosPrintUtil.PosPrintModel;
+using belbebex.wpos.App.Components.PosPrintUtil;
+using belbebex.wpos.App.Components.PosReport;
+using belbebex.wpos.App.Components.PosReport.ReportView;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.Components.PosReport.ReportModel;
 
 using Newtonsoft.Json.Linq;
-using belbebex.galvivio.App.Component.PosSys.Util.Connection;
-using belbebex.galvivio.App.Components.FrameWork.PermissionAuthorize.Bus.Info;
-using belbebex.galvivio.App.Components.FrameWork.PermissionAuthorize.View;
-using belbebex.galvivio.App.Components.FrameWork.PermissionAuthorize.View.Selecter;
-using belbebex.galvivio.App.Components.FrameWork.Redis;
-using belbebex.galvivio.App.Components.FrameWork.WorkPlaceComponent.Info;
-using belbebex.galvivio.App.Components.PosReport.Bus;
-using belbebex.galvivio.App.Components.UserDefined.Bus;
-using belbebex.galvivio.App.Components.UserDefined.Bus.Commodity;
-using belbebex.galvivio.App.Components.UserDefined.Bus.Constom;
-using belbebex.galvivio.App.Components.UserDefined.Bus.Customer;
-using belbebex.galvivio.App.Components.UserDefined.Bus.Supplier;
-using belbebex.galvivio.App.Components.UserDefined.Bus.SysConfig;
-using belbebex.galvivio.App.Components.UserDefined.Commons.MEFExtends;
-using belbebex.galvivio.App.Components.UserDefined.Commons.Serial;
-using belbebex.galvivio.App.Components.UserDefined.View.View.BaseInfo.MemberManage.Commodity;
-using belbebex.galvivio.App.Components.UserDefined.View.View.BaseInfo.MemberManage.Customer;
-namespace belbebex.galvivio.App.POS.PosReport
+namespace belbebex.wpos.App.POS.PosReport
 {
     /// <summary>
     /// One form serves every report screen. Tag picks the screen, and the same sixteen grid columns
@@ -75,7 +54,7 @@ namespace belbebex.galvivio.App.POS.PosReport
         private MetroFramework.Controls.MetroPanel metroPanel1;
         private TopDateTimeView topDateTimeView1;
         private MetroFramework.Controls.MetroPanel metroPanel2;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroGrid metroGrid1;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroGrid metroGrid1;
         private DataGridViewTextBoxColumn ColumnNumber;
         private DataGridViewTextBoxColumn ColumnBar;
         private DataGridViewTextBoxColumn ColumnGoodsCat;
@@ -1689,7 +1668,7 @@ namespace belbebex.galvivio.App.POS.PosReport
             DataGridViewCellStyle dataGridViewCellStyle11 = new DataGridViewCellStyle();
             this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
             this.metroPanel2 = new MetroFramework.Controls.MetroPanel();
-            this.metroGrid1 = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroGrid();
+            this.metroGrid1 = new belbebex.wpos.App.Components.UserDefined.Controls.MetroGrid();
             this.topDateTimeView1 = new TopDateTimeView();
             this.posTopView1 = new PosTopView();
             this.ColumnNumber = new DataGridViewTextBoxColumn();

@@ -5,16 +5,16 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using belbebex.galvivio.App.Components.PosConfig;
-using belbebex.galvivio.App.Components.PosTrade;
-using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.Configuration;
-using belbebex.galvivio.App.DAL.CSPos;
-using belbebex.galvivio.App.POS.Properties;
+using belbebex.wpos.App.Components.PosConfig;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.Configuration;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.POS.Properties;
 using MetroFramework;
 using MetroFramework.Controls;
 
-namespace belbebex.galvivio.App.POS.PosConfig.Controller
+namespace belbebex.wpos.App.POS.PosConfig.Controller
 {
     /// <summary>
     /// Drives a three-column picker (top categories, subcategories, dishes) that edits the caller's
@@ -86,7 +86,7 @@ namespace belbebex.galvivio.App.POS.PosConfig.Controller
         /// </summary>
         private bool _isAsk = true;
         private readonly MetroButton _btnSearch;
-        private readonly belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox _textSearch;
+        private readonly belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox _textSearch;
 
         private GraphicsPath gpCheckBoxPos = new GraphicsPath();
         /// <summary>
@@ -104,7 +104,7 @@ namespace belbebex.galvivio.App.POS.PosConfig.Controller
         /// The plan list passed in is kept by reference, not copied, so the caller sees every tick
         /// change.
         /// </summary>
-        public GoodsConfigPrintController(MetroPanel pnlBig, MetroPanel pnlSmall, MetroPanel pnlGoods, PosConfigBC posConfigBc, MetroLabel labBig, MetroLabel labSmall, MetroLabel labGoods, List<PosPrintPlanGoodr> PosPrintPlanGoodrs, MetroButton btnSearch, belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox textSearch)
+        public GoodsConfigPrintController(MetroPanel pnlBig, MetroPanel pnlSmall, MetroPanel pnlGoods, PosConfigBC posConfigBc, MetroLabel labBig, MetroLabel labSmall, MetroLabel labGoods, List<PosPrintPlanGoodr> PosPrintPlanGoodrs, MetroButton btnSearch, belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox textSearch)
         {
             _pnlBig = pnlBig;
             _pnlSmall = pnlSmall;
