@@ -6,6 +6,7 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.PosWeb;
 
 namespace allaZa.PosWeb
 {
