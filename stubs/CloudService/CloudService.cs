@@ -150,6 +150,7 @@ namespace CloudService
                 case "version:windows": return Version();
                 case "set:version": pos["version"] = p["version"]; Save(); return Success();
                 case "message:status": return new JObject { ["Result"] = "SUCCESS", ["timestamp"] = Now(), ["isPullLog"] = 0 };
+                case "message:posMessage": return Messages(pos, p["message"]);
                 case "data:check": return Check((string)pos["client_id"], JObject.Parse(p["json"]));
                 case "data:download": return Download((string)pos["client_id"], string.IsNullOrEmpty(p["json"]) ? null : JObject.Parse(p["json"]));
                 case "data:simuDownload": return SimuDownload(JObject.Parse(p["json"]));
@@ -189,6 +190,26 @@ namespace CloudService
             JObject version = (JObject)data["version"].DeepClone();
             version["Result"] = "SUCCESS";
             return version;
+        }
+
+        /// <summary>posMessage: the Message rows this POS has not acknowledged; with message= it acknowledges one (a receipt).</summary>
+        private JObject Messages(JObject pos, string receipt)
+        {
+            JArray read = pos["readMessages"] as JArray;
+            if (read == null) pos["readMessages"] = read = new JArray();
+            if (receipt != null)
+            {
+                read.Add((string)JObject.Parse(receipt)["message"]["id"]);
+                Save();
+                return new JObject { ["result"] = "SUCCESS", ["message"] = "放入消息回执队列成功！" };
+            }
+            IEnumerable<JObject> unread = Tables("Message").Where(x => !read.Values<string>().Contains((string)x["id"]));
+            return new JObject
+            {
+                ["result"] = "SUCCESS",
+                ["message"] = Now(),
+                ["data"] = new JArray(unread.Select(x => new JObject { ["message"] = x.DeepClone() }.ToString(Formatting.None)))
+            };
         }
 
         /// <summary>check: json holds each table's last sync time; the tables with newer rows wait for download.</summary>
