@@ -136,11 +136,15 @@ namespace CloudService
                 reply = Failure(ex.Message);
             }
             byte[] bytes = Encoding.UTF8.GetBytes(reply.ToString(Formatting.None));
-            context.Response.StatusCode = status;
-            context.Response.ContentType = "application/json; charset=utf-8";
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
+            try
+            {
+                context.Response.StatusCode = status;
+                context.Response.ContentType = "application/json; charset=utf-8";
+                context.Response.ContentLength64 = bytes.Length;
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                context.Response.Close();
+            }
+            catch (Exception) { } // the caller has gone: its timeout ran out
         }
 
         private JObject Dispatch(string route, string acn, NameValueCollection p, JObject pos)
