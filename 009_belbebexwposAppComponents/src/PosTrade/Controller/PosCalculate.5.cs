@@ -9,7 +9,6 @@ using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Components.PosPayOut.Info;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosWeb.Util.PosSale;
-using belbebex.wpos.App.Common.Util;
 using DbLinq.Vendor;
 using DbLinq.Util.ExprVisitor;
 using Newtonsoft.Json.Linq;
