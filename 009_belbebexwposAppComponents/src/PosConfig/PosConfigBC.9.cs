@@ -10,8 +10,8 @@ using belbebex.wpos.App.Common.Locator;
 using belbebex.wpos.App.Profile;
 using belbebex.wpos.App.Common.Entity;
 using belbebex.wpos.App.Components.PosTrade;
+using static belbebex.wpos.App.Components.ShareInfo.Data;
 using Newtonsoft.Json.Linq;
-using SeriAndDeSeri;
 
 namespace belbebex.wpos.App.Components.PosConfig
 {

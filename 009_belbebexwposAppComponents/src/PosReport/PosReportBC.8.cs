@@ -5,12 +5,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using wpos.common;
-using wpos.dal;
 
 namespace belbebex.wpos.App.Components.PosReport
 {
-    public class PosReportBC
+    public partial class PosReportBC
     {
         #region 赠送
         /// <summary>

@@ -2,7 +2,6 @@ using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Common.Locator;
 using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
 using belbebex.wpos.App.Components.PosPayOut.Info;
-using belbebex.wpos.App.Components.PosPayOut.InfoSystem;
 using belbebex.wpos.App.Components.PosPayOut.View;
 using belbebex.wpos.App.Components.PosPrintUtil;
 using belbebex.wpos.App.Components.PosTableView.PosTableModel;
@@ -21,6 +20,8 @@ using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
+using PosPublic = belbebex.wpos.App.Common.PosPublic;
+using DoubleScreenModel = belbebex.wpos.App.Components.PosConfig.PosConfigUtil.DoubleScreenModel;
 
 namespace belbebex.wpos.App.Components.PosTrade
 {

@@ -1,14 +1,12 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using belbebex.wpos.App.UserException;
-using belbebex.wpos.configuration;
-using belbebex.wpos.util.communication;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
 using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.PosWeb;
 
 namespace allaZa.PosWeb
 {

@@ -1,28 +1,24 @@
 using MetroFramework.Controls;
 using Newtonsoft.Json.Linq;
-using belbebex.galvivio.App.Common;
-using belbebex.galvivio.App.Components.BasicData;
-using belbebex.galvivio.App.Components.PosConfig;
-using belbebex.galvivio.App.Components.PosConfig.View;
-using belbebex.galvivio.App.Components.PosMember;
-using belbebex.galvivio.App.Components.PosMember.View;
-using belbebex.galvivio.App.Components.PosMessage.Bll;
-using belbebex.galvivio.App.Components.PosPrintUtil;
-using belbebex.galvivio.App.Components.PosPrintUtil.PosPrintModel;
-using belbebex.galvivio.App.Components.PosTrade;
-using belbebex.galvivio.App.Components.PosTrade.Info;
-using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.Components.PosWeb;
-using belbebex.galvivio.App.Components.PosWeb.Model;
-using belbebex.galvivio.App.Components.PosWeb.Util.DownloadData;
-using belbebex.galvivio.App.Components.SystemSetting;
-using belbebex.galvivio.App.Components.SystemSetting.Card;
-using belbebex.galvivio.App.Components.UserDefined.Controls;
-using belbebex.galvivio.App.Components.Util;
-using belbebex.galvivio.App.DAL.CSPos;
-using belbebex.galvivio.App.Entity.POS;
-using belbebex.galvivio.App.POS.PosMember;
-using belbebex.galvivio.App.POS.PosReport;
+using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.PosConfig;
+using belbebex.wpos.App.Components.PosConfig.View;
+using belbebex.wpos.App.Components.PosMember;
+using belbebex.wpos.App.Components.PosMember.View;
+using belbebex.wpos.App.Components.PosPrintUtil;
+using belbebex.wpos.App.Components.PosPrintUtil.PosPrintModel;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Components.PosWeb.Util.DownloadData;
+using belbebex.wpos.App.Components.SystemSetting;
+using belbebex.wpos.App.Components.SystemSetting.Card;
+using belbebex.wpos.App.Components.UserDefined.Controls;
+using belbebex.wpos.App.Components.Util;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.POS.PosMember;
+using belbebex.wpos.App.POS.PosReport;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -31,10 +27,10 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Linq;
 
-namespace belbebex.galvivio.App.POS.PosOrder
+namespace belbebex.wpos.App.POS.PosOrder
 {
-	using PosMember = belbebex.galvivio.App.DAL.CSPos.PosMember;
-	using MetroTextBox = belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox;
+	using PosMember = belbebex.wpos.App.DAL.CSPos.PosMember;
+	using MetroTextBox = belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox;
 
 	public class FrmMemberManage : UserControl
 	{
@@ -1139,9 +1135,9 @@ namespace belbebex.galvivio.App.POS.PosOrder
 			this.bottomPanel = new MetroFramework.Controls.MetroPanel();
 			this.rightPanel = new MetroFramework.Controls.MetroPanel();
 			this.metroPanel2 = new MetroFramework.Controls.MetroPanel();
-			this.printPreview2 = new belbebex.galvivio.App.Components.PosConfig.View.PrintPreview();
+			this.printPreview2 = new belbebex.wpos.App.Components.PosConfig.View.PrintPreview();
 			this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
-			this.printPreview1 = new belbebex.galvivio.App.Components.PosConfig.View.PrintPreview();
+			this.printPreview1 = new belbebex.wpos.App.Components.PosConfig.View.PrintPreview();
 			this.leftParent = new MetroFramework.Controls.MetroPanel();
 			this.leftPanel = new MetroFramework.Controls.MetroPanel();
 			this.metroButton5 = new MetroFramework.Controls.MetroButton();
@@ -1151,21 +1147,21 @@ namespace belbebex.galvivio.App.POS.PosOrder
 			this.metroButton3 = new MetroFramework.Controls.MetroButton();
 			this.metroButton2 = new MetroFramework.Controls.MetroButton();
 			this.btnReadCard = new MetroFramework.Controls.MetroButton();
-			this.txtName = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+			this.txtName = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
 			this.metroLabel9 = new MetroFramework.Controls.MetroLabel();
-			this.txtSex = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+			this.txtSex = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
 			this.metroLabel8 = new MetroFramework.Controls.MetroLabel();
-			this.txtStore = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+			this.txtStore = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
 			this.metroLabel7 = new MetroFramework.Controls.MetroLabel();
-			this.txtDipost = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+			this.txtDipost = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
 			this.metroLabel6 = new MetroFramework.Controls.MetroLabel();
-			this.txtScore = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+			this.txtScore = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
 			this.metroLabel5 = new MetroFramework.Controls.MetroLabel();
-			this.txtState = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+			this.txtState = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
 			this.metroLabel4 = new MetroFramework.Controls.MetroLabel();
-			this.txtStyle = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+			this.txtStyle = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
 			this.metroLabel3 = new MetroFramework.Controls.MetroLabel();
-			this.txtCode = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox();
+			this.txtCode = new belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox();
 			this.metroLabel1 = new MetroFramework.Controls.MetroLabel();
 			this.topPanel = new MetroFramework.Controls.MetroPanel();
 			this.btnNewMember = new MetroFramework.Controls.MetroButton();
