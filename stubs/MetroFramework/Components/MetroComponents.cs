@@ -3,23 +3,15 @@ using System.ComponentModel;
 
 namespace MetroFramework.Components
 {
+	/// <summary>
+	/// Named by the MetroFramework interfaces; no form places one.
+	/// </summary>
 	public class MetroStyleManager : Component
 	{
-		public MetroStyleManager() { }
-
-		public MetroStyleManager(IContainer container) { container?.Add(this); }
-
-		public MetroColorStyle Style { get; set; }
-
-		public MetroThemeStyle Theme { get; set; }
 	}
 
 	public class MetroStyleExtender : Component
 	{
-		public MetroStyleExtender() { }
-
 		public MetroStyleExtender(IContainer container) { container?.Add(this); }
-
-		public MetroThemeStyle Theme { get; set; }
 	}
 }

@@ -20,8 +20,6 @@ namespace MetroFramework.Controls
 			FlatStyle = FlatStyle.Flat;
 		}
 
-		public MetroColorStyle Style { get; set; }
-
 		public MetroThemeStyle Theme { get; set; }
 
 		public MetroButtonSize FontSize { get; set; }
@@ -113,7 +111,7 @@ namespace MetroFramework.Controls
 			Graphics graphics = pevent.Graphics;
 			if (IsMutilColors && mutilColors != null)
 			{
-				graphics.Clear(pressed ? MetroPaint.StyleColor(Style) : hovered ? Color.FromArgb(102, 102, 102) : BackColor);
+				graphics.Clear(pressed ? MetroPaint.StyleColor(MetroColorStyle.Default) : hovered ? Color.FromArgb(102, 102, 102) : BackColor);
 				if (BackgroundImage != null && !pressed && !hovered)
 					graphics.DrawImage(BackgroundImage, ClientRectangle);
 				Rectangle area = Rectangle.Inflate(ClientRectangle, -4, -4);
@@ -134,7 +132,7 @@ namespace MetroFramework.Controls
 			if (isShowPromBottomImage && bottomImage != null)
 				graphics.DrawImage(bottomImage, Width - bottomImage.Width - 2, Height - bottomImage.Height - 2);
 			if (IsShowCheck && isChecked)
-				TextRenderer.DrawText(graphics, "\u2714", Font, new Rectangle(0, 2, Width - 4, Font.Height), MetroPaint.StyleColor(Style), TextFormatFlags.Right);
+				TextRenderer.DrawText(graphics, "\u2714", Font, new Rectangle(0, 2, Width - 4, Font.Height), MetroPaint.StyleColor(MetroColorStyle.Default), TextFormatFlags.Right);
 		}
 	}
 

@@ -6,13 +6,7 @@ namespace MetroFramework.Controls
 {
 	public class MetroCheckBox : CheckBox
 	{
-		public MetroColorStyle Style { get; set; }
-
-		public MetroThemeStyle Theme { get; set; }
-
 		public MetroCheckBoxSize FontSize { get; set; }
-
-		public MetroCheckBoxWeight FontWeight { get; set; }
 
 		public bool UseCustomBackColor { get; set; }
 
@@ -23,10 +17,6 @@ namespace MetroFramework.Controls
 
 	public class MetroComboBox : ComboBox
 	{
-		public MetroColorStyle Style { get; set; }
-
-		public MetroThemeStyle Theme { get; set; }
-
 		public bool UseCustomBackColor { get; set; }
 
 		public bool UseSelectable { get; set; }

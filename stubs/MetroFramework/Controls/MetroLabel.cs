@@ -7,10 +7,6 @@ namespace MetroFramework.Controls
 {
 	public class MetroLabel : Label
 	{
-		public MetroColorStyle Style { get; set; }
-
-		public MetroThemeStyle Theme { get; set; }
-
 		public MetroLabelSize FontSize { get; set; }
 
 		public MetroLabelWeight FontWeight { get; set; }

@@ -13,11 +13,6 @@ namespace MetroFramework.Drawing
 			return theme == MetroThemeStyle.Dark || theme == MetroThemeStyle.UserHoverDark ? Color.FromArgb(17, 17, 17) : Color.White;
 		}
 
-		public static Color ForeColor(MetroThemeStyle theme)
-		{
-			return theme == MetroThemeStyle.Dark || theme == MetroThemeStyle.UserHoverDark ? Color.FromArgb(170, 170, 170) : Color.Black;
-		}
-
 		public static Color StyleColor(MetroColorStyle style)
 		{
 			switch (style)

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using MetroFramework;
 
 namespace belbebex.wpos.App.Components.UserDefined.Controls
 {
@@ -8,10 +7,6 @@ namespace belbebex.wpos.App.Components.UserDefined.Controls
 	/// </summary>
 	public class MetroGrid : DataGridView
 	{
-		public MetroColorStyle Style { get; set; }
-
-		public MetroThemeStyle Theme { get; set; }
-
 		public bool UseCustomBackColor { get; set; }
 
 		public bool UseCustomForeColor { get; set; }
