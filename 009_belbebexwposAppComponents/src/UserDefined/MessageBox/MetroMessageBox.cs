@@ -36,7 +36,7 @@ namespace belbebex.wpos.App.Components.UserDefined.MessageBox
 				box.TopMost = true;
 				box.StartPosition = FormStartPosition.Manual;
 				box.Bounds = new Rectangle(area.Left, area.Top + (area.Height - height) / 2, area.Width, height);
-				box.Controls.Add(new MetroLabel { Text = message, Location = new Point(20, 55), Size = new Size(box.Width - 40, height - 115) });
+				box.Controls.Add(new MetroLabel { Text = message, Font = new Font(box.Font.FontFamily, 16f, GraphicsUnit.Pixel), Location = new Point(20, 55), Size = new Size(box.Width - 40, height - 115) });
 				for (int i = 0; i < answers.Length; i++)
 				{
 					MetroButton button = new MetroButton { Text = Caption(answers[i]), DialogResult = answers[i], Size = new Size(100, 36) };
