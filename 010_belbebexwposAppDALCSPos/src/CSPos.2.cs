@@ -3,7 +3,6 @@ using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using DbLinq.Linq;
 using DbLinq.Sqlite;
-using DbLinq.Util;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace belbebex.galvivio.App.DAL.CSPos {
+namespace belbebex.wpos.App.DAL.CSPos {
 	using System.Data.Linq;
 	using System.Data.Linq.Mapping;
 	using System.Data;

@@ -4,7 +4,7 @@ using System.Data.Linq.Mapping;
 using System.Data;
 using System.Data.Linq;
 
-namespace belbebex.galvivio.App.DAL.CSPos
+namespace belbebex.wpos.App.DAL.CSPos
 {
 	#region RDetail
 	/// <summary>
