@@ -13,7 +13,7 @@ namespace belbebex.wpos.App.DAL.CSPos
     /// queryable Table, and edits to entities read through it are written back when the context
     /// submits changes.
     /// </summary>
-    public class BasicInfor : DbLinq.Data.Linq.DataContext
+    public partial class BasicInfor : DbLinq.Data.Linq.DataContext
     {
         /// <summary>
         /// Only a connection string is given, so the base class decides which vendor and mapping to
@@ -22,6 +22,7 @@ namespace belbebex.wpos.App.DAL.CSPos
         public BasicInfor(string connectionString)
             : base(connectionString)
         {
+            OnCreated();
         }
 
         /// <summary>
@@ -31,6 +32,7 @@ namespace belbebex.wpos.App.DAL.CSPos
         public BasicInfor(string connection, System.Data.Linq.Mapping.MappingSource mappingSource)
             : base(connection, mappingSource)
         {
+            OnCreated();
         }
 
         /// <summary>
@@ -40,6 +42,7 @@ namespace belbebex.wpos.App.DAL.CSPos
         public BasicInfor(System.Data.IDbConnection connection, System.Data.Linq.Mapping.MappingSource mappingSource)
             : base(connection, mappingSource)
         {
+            OnCreated();
         }
 
         /// <summary>
@@ -704,6 +707,7 @@ namespace belbebex.wpos.App.DAL.CSPos
         public BasicInfor(System.Data.IDbConnection connection) :
                 base(connection, new SqliteVendor())
         {
+            OnCreated();
         }
 
         /// <summary>
@@ -713,6 +717,7 @@ namespace belbebex.wpos.App.DAL.CSPos
         public BasicInfor(System.Data.IDbConnection connection, IVendor sqlDialect)
             : base(connection, sqlDialect)
         {
+            OnCreated();
         }
 
         /// <summary>
@@ -722,6 +727,7 @@ namespace belbebex.wpos.App.DAL.CSPos
         public BasicInfor(System.Data.IDbConnection connection, System.Data.Linq.Mapping.MappingSource mappingSource, IVendor sqlDialect)
             : base(connection, mappingSource, sqlDialect)
         {
+            OnCreated();
         }
     }
 }
