@@ -244,7 +244,7 @@ namespace allaZa
                 // program must start in its own folder to find Database\BasicInfor.db.
                 string dbPath = string.Format(@"Data Source =""{0}"";", Directory.GetCurrentDirectory() + "\\Database\\BasicInfor.db");
                 System.Data.IDbConnection connection = new System.Data.SQLite.SQLiteConnection(dbPath);
-                var db = new belbebex.galvivio.App.DAL.CSPos.BasicInfor(connection);
+                var db = new belbebex.wpos.App.DAL.CSPos.BasicInfor(connection);
                 if (db.Connection.State == System.Data.ConnectionState.Closed)
                     db.Connection.Open();
                 try

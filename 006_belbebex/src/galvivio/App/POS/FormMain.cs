@@ -25,9 +25,9 @@ using belbebex.galvivio.Common.Util.Threads;
 using belbebex.galvivio.Common.Util.Log;
 using belbebex.galvivio.App.Components.PosTrade.Common;
 using belbebex.galvivio.App.Components.Util.View;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
 using DbLinq;
-using belbebex.galvivio.App.DAL;
+using belbebex.wpos.App.DAL;
 using belbebex.galvivio.App.Components.Custom;
 using belbebex.galvivio.App.Components.PosWeb.PosApiData.Models;
 using belbebex.galvivio.App.Components.PosTasks;
@@ -207,7 +207,7 @@ namespace belbebex.galvivio.App.POS
                     CurrUserLogin.CurrSaleTradeInfo.VipID = Convert.ToInt32(vipInYunIid);
                     // The lookup result also replaces posMemberUtil.posMember, which is handed to
                     // the pay window further down.
-                    belbebex.galvivio.App.DAL.CSPos.PosMember posMember = QryVipInYun(Convert.ToInt32(vipInYunIid).ToString());
+                    belbebex.wpos.App.DAL.CSPos.PosMember posMember = QryVipInYun(Convert.ToInt32(vipInYunIid).ToString());
                     if (posMember != null)
                     {
                         // Code, name and grade are copied only when the service returned a
@@ -452,12 +452,12 @@ namespace belbebex.galvivio.App.POS
             }
         }
 
-        private belbebex.galvivio.App.DAL.CSPos.PosMember QryVipInYun(string vipId)
+        private belbebex.wpos.App.DAL.CSPos.PosMember QryVipInYun(string vipId)
         {
             // posMember is reset on every call. A failed or non-SUCCESS lookup therefore returns
             // an empty member instead of the previous customer, and the return value is never
             // null.
-            this.posMemberUtil.posMember = new belbebex.galvivio.App.DAL.CSPos.PosMember();
+            this.posMemberUtil.posMember = new belbebex.wpos.App.DAL.CSPos.PosMember();
             if (vipId == "0")
             {
                 return this.posMemberUtil.posMember;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using belbebex.galvivio.App.Common;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
 using belbebex.galvivio.App.Components.PosUtil;
 using belbebex.galvivio.App.Components.PosPrintUtil;
 using MetroFramework.Controls;

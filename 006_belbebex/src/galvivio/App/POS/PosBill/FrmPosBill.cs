@@ -6,7 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using belbebex.galvivio.App.Common;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
 using belbebex.galvivio.App.Components.PosUtil;
 using belbebex.galvivio.App.Components.PosPrintUtil;
 using MetroFramework.Controls;

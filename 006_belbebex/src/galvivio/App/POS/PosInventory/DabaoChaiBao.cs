@@ -17,8 +17,8 @@ namespace belbebex.galvivio.App.POS.PosInventory
         /// </summary>
         private int _sign;//打包:0  拆包:1
         private belbebex.galvivio.App.Components.PosInventory.InventoryBc _inventoryBc;
-        private belbebex.galvivio.App.DAL.CSPos.Goods _beforeGoods;//打包商品
-        private belbebex.galvivio.App.DAL.CSPos.Goods _afterGoods;//打包后商品
+        private belbebex.wpos.App.DAL.CSPos.Goods _beforeGoods;//打包商品
+        private belbebex.wpos.App.DAL.CSPos.Goods _afterGoods;//打包后商品
         /// <summary>
         /// The quantity of the source good, parsed only when saving.
         /// </summary>

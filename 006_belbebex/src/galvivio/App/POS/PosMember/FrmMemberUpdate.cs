@@ -19,7 +19,7 @@ using belbebex.galvivio.App.Components.PosWeb.PosConfig;
 using Newtonsoft.Json.Linq;
 using belbebex.galvivio.App.Components.PosPayOut.View;
 using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
 using belbebex.galvivio.App.Components.PosMember;
 using belbebex.galvivio.App.POS.PosMember.Controller.Until;
 using belbebex.galvivio.App.POS.PosMember.Controller.BaseData;

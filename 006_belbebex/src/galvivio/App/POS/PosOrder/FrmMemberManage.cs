@@ -19,7 +19,7 @@ using belbebex.galvivio.App.Components.SystemSetting;
 using belbebex.galvivio.App.Components.SystemSetting.Card;
 using belbebex.galvivio.App.Components.UserDefined.Controls;
 using belbebex.galvivio.App.Components.Util;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
 using belbebex.galvivio.App.Entity.POS;
 using belbebex.galvivio.App.POS.PosMember;
 using belbebex.galvivio.App.POS.PosReport;
@@ -33,7 +33,7 @@ using System.Linq;
 
 namespace belbebex.galvivio.App.POS.PosOrder
 {
-	using PosMember = belbebex.galvivio.App.DAL.CSPos.PosMember;
+	using PosMember = belbebex.wpos.App.DAL.CSPos.PosMember;
 	using MetroTextBox = belbebex.galvivio.App.Components.UserDefined.Controls.MetroTextBox;
 
 	public class FrmMemberManage : UserControl

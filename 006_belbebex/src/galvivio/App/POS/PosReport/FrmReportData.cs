@@ -1,6 +1,6 @@
 using belbebex.galvivio.App.Common.ExceptionUtil;
 using belbebex.galvivio.App.Components.FrameWork.PermissionAuthorize.Bus;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
 using belbebex.galvivio.App.POS.Properties;
 using System;
 using System.Collections.Generic;
@@ -38,7 +38,7 @@ using belbebex.galvivio.App.Components.PosPrintUtil;
 using belbebex.galvivio.App.DAL.MM;
 using belbebex.galvivio.App.Components.PosReport;
 using belbebex.galvivio.App.Components.PosReport.ReportView;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
 using belbebex.galvivio.App.Components.PosReport.ReportModel;
 
 using Newtonsoft.Json.Linq;

@@ -6,7 +6,7 @@ using belbebex.galvivio.App.Components.PosConfig;
 using System.Windows.Forms;
 using belbebex.galvivio.App.Components.PosTrade;
 using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
 using belbebex.galvivio.App.Components.PosConfig.View;
 using System.Drawing;
 using PosWeb = belbebex.galvivio.App.Components.PosWeb;

@@ -9,7 +9,7 @@ using belbebex.galvivio.App.Components.PosConfig;
 using belbebex.galvivio.App.Components.PosTrade;
 using belbebex.galvivio.App.Components.PosTrade.View;
 using belbebex.galvivio.App.Configuration;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
 using belbebex.galvivio.App.POS.Properties;
 using MetroFramework;
 using MetroFramework.Controls;

@@ -21,7 +21,7 @@ using belbebex.galvivio.App.Components.PosWeb;
 using belbebex.galvivio.App.Components.PosWeb.Util.DownloadData;
 using belbebex.galvivio.App.Components.PosWeb.Util.PosOrder;
 using belbebex.galvivio.App.Components.UserDefined.Controls;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
 using belbebex.galvivio.App.Components.PosOrder;
 using LoginInfo = belbebex.galvivio.App.Components.PosTrade.CurrUserLogin;
 using MetroGrid = belbebex.galvivio.App.Components.UserDefined.Controls.MetroGrid;

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
 using belbebex.galvivio.App.Common;
 using belbebex.galvivio.App.Components.PosWeb;
 using belbebex.galvivio.App.Configuration;
 using belbebex.galvivio.App.Components.PosTrade;
 using belbebex.galvivio.App.Components.PosConfig.PosConfigUtil;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
 using System.Data;
 using belbebex.galvivio.App.Common.Locator;
 using belbebex.galvivio.App.Common.PosPublic;

@@ -1,4 +1,4 @@
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
 
 namespace belbebex.galvivio.App.Components.PosPayOut.View
 {

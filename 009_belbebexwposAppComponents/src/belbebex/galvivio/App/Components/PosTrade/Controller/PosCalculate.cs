@@ -11,7 +11,7 @@ using System.Web;
 using Newtonsoft.Json.Linq;
 using belbebex.galvivio.App.Components.PosPayOut.View;
 using belbebex.galvivio.App.Components.PosPayOut.Info;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
 using System.Threading;
 using System.Linq;
 
@@ -286,7 +286,7 @@ namespace belbebex.galvivio.App.Components.PosTrade.Controller
 
 
                 List<SalesTableS> saleS = new List<SalesTableS>();
-                PosSale saleT = new belbebex.galvivio.App.DAL.CSPos.PosSale();  //belbebex服务器上提供保存的PosSale，此表用于完成交易。
+                PosSale saleT = new belbebex.wpos.App.DAL.CSPos.PosSale();  //belbebex服务器上提供保存的PosSale，此表用于完成交易。
                 saleT.id = IDNew;
                 saleT.salecode = lsno;
                 saleT.tablecode = CurrUserLogin.CurrSaleTradeInfo.DeskNo;

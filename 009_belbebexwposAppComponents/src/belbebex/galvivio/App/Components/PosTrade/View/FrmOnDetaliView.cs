@@ -7,7 +7,7 @@ using belbebex.galvivio.App.Components.PosTrade.Controller;
 using belbebex.galvivio.App.Components.PosTrade.Info;
 using belbebex.galvivio.App.Common;
 using belbebex.galvivio.App.Common.PosPublic;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
 using belbebex.galvivio.App.Components.Util;
 using belbebex.galvivio.App.Components.PosWeb;
 using belbebex.galvivio.App.Components.UserDefined.Controls;

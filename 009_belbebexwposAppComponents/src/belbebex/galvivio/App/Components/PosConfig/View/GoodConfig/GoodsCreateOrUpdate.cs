@@ -9,7 +9,7 @@ using belbebex.galvivio.App.Components.PosTrade.Controller;
 using belbebex.galvivio.App.Components.PosTrade.CreditSettlement;
 using belbebex.galvivio.App.Components.PosTrade.UseCoupon;
 using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.DAL.CSPos;
+using belbebex.wpos.App.DAL.CSPos;
 using MetroFramework.Controls;
 using System;
 using System.ComponentModel;
