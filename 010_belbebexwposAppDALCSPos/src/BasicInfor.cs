@@ -6,7 +6,6 @@ namespace belbebex.wpos.App.DAL.CSPos
     using DbLinq.Sqlite;
     using DbLinq.Data.Linq;
     using DbLinq.Vendor;
-    using belbebex.wpos.App.DAL.GalnoDex;
 
     /// <summary>
     /// Data context over the store's local database. Each property exposes one mapped table as a

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using System.ComponentModel;
-namespace belbebex.wpos.App.DAL.GalnoDex
+namespace belbebex.wpos.App.DAL.CSPos
 {
 	/// <summary>
 	/// "main" is SQLite's name for the primary database of the connection.
