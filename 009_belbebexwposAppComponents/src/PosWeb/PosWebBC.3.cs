@@ -1,4 +1,3 @@
-using DbLinq.Data.Linq.Sqlite;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,4 @@
 using DbLinq.Linq;
-using DbLinq.Util;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Common.Locator;
 using belbebex.wpos.App.Components.PosTrade;

@@ -11,9 +11,7 @@ using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosWeb.Util.PosSale;
 using belbebex.wpos.App.Common.Util;
 using belbebex.wpos.App.CSPosWeb.Util;
-using belbebex.wpos.App.DAL.CSPos.DbLinqAPI;
 using DbLinq.Vendor;
-using DbLinq.Util.ExprVisitor;
 using Newtonsoft.Json.Linq;
 using System.Threading;
 using belbebex.wpos.App.Components.PosPayOut.View;
@@ -25,7 +23,6 @@ using SeriAndDeSeriControl.NoEncryAndDecryControl.Objects;
 using SeriAndDeSeriControl.NeedEncryAndDecryControl.Objects;
 using System.Linq.Expressions;
 using belbebex.wpos.App.CSPosWeb.Controller;
-using DbLinq.Schema.Dbml;
 
 namespace belbebex.wpos.App.Components.PosTrade.Controller
 {

@@ -9,7 +9,6 @@ using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Components.PosWeb;
 using DbLinq.Vendor;
 using System.Management;
-using DbLinq.Oracle.Schema;
 using System.Diagnostics;
 using belbebex.wpos.App.Components.UserDefined.MessageBox;
 using System.Linq.Expressions;
