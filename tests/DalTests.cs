@@ -29,12 +29,14 @@ namespace Tests
                 new PosMember { localid = "b", id = 2, vipcode = "V002", phone1 = "13800000002", isdeleted = false },
                 new PosMember { localid = "c", id = 3, vipcode = "V003", phone1 = "13800000003", isdeleted = true },
             });
+            db.ClsItem.InsertOnSubmit(new belbebex.wpos.App.DAL.Authorization.ClsItem { ClsCode = "01", ClsName = "Drinks", ID = 5 });
             db.SubmitChanges();
 
             var rectionCRM = new BasicInfor(new SQLiteConnection(file));
             string num = "0000";
             var qy = from oo in rectionCRM.PosMember where oo.isdeleted == false && ((oo.vipcode != null && oo.vipcode.Contains(num)) || (oo.phone1 != null && oo.phone1.Contains(num))) orderby oo.vipcode descending select oo.vipcode;
             Assert.Equal(new[] { "V002", "V001" }, qy.ToList());
+            Assert.Equal("Drinks", (from k in rectionCRM.ClsItem where k.ID == 5 select k.ClsName).FirstOrDefault());
             var member = rectionCRM.PosMember.Where(o => o.id == 1).FirstOrDefault();
             member.phone1 = "13900000001";
             rectionCRM.PosMember.DeleteOnSubmit(rectionCRM.PosMember.First(o => o.vipcode == "V002"));

@@ -39,7 +39,7 @@ CREATE TABLE IF NOT EXISTS [Category] (
   [order_id] int,
   [parent_id] int
 );
-CREATE TABLE IF NOT EXISTS [dbo.ClsItem] (
+CREATE TABLE IF NOT EXISTS [ClsItem] (
   [ClsCode] Char(12) PRIMARY KEY,
   [ClsName] VarChar(50),
   [AidCode] VarChar(20),
@@ -51,7 +51,8 @@ CREATE TABLE IF NOT EXISTS [dbo.ClsItem] (
   [CreatedUser] Char(7),
   [CreatedTime] DateTime,
   [ModifiedUser] Char(7),
-  [ModifiedTime] DateTime
+  [ModifiedTime] DateTime,
+  [ID] INT
 );
 CREATE TABLE IF NOT EXISTS [ColorSizeGT] (
   [GrpID] INT,

@@ -28,7 +28,8 @@ namespace DbLinq.Sqlite
         {
             if (sql == null) return null;
             sql = Regex.Replace(sql, @"\n\s*\n(?=SELECT )", ";\n"); // INSERT ... then SELECT of the new key
-            sql = sql.Replace("SCOPE_IDENTITY()", "last_insert_rowid()").Replace("COUNT_BIG(", "COUNT(").Replace("LEN(", "length(");
+            sql = sql.Replace("SCOPE_IDENTITY()", "last_insert_rowid()").Replace("COUNT_BIG(", "COUNT(").Replace("LEN(", "length(")
+                .Replace("[dbo].", ""); // SQL Server's default schema: SQLite has none
             for (int i; (i = sql.IndexOf("CONVERT(")) >= 0; )
             {   // CONVERT(type, expression) -> CAST(expression AS type)
                 int comma = Find(sql, i + 8, ','), close = Find(sql, comma + 1, ')');

@@ -236,6 +236,26 @@ namespace belbebex.wpos.App.DAL.Authorization {
 			}
 		}
 		
+		private int _ID;
+		
+		/// <summary>
+		/// Merged from belbebex.wpos.App.DAL.CSPos.ClsItem, the same table under its other name: callers
+		/// find a category's row by its ID.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", DbType="INT")]
+		public int ID {
+			get {
+				return this._ID;
+			}
+			set {
+				if ((this._ID != value)) {
+					this.SendPropertyChanging();
+					this._ID = value;
+					this.SendPropertyChanged("ID");
+				}
+			}
+		}
+		
 		public event PropertyChangingEventHandler PropertyChanging;
 		
 		public event PropertyChangedEventHandler PropertyChanged;
