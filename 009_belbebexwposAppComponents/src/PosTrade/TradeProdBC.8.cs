@@ -7,13 +7,13 @@ using belbebex.wpos.App.Common.AppOperateSdk;
 using belbebex.wpos.App.Common.ExceptionModel;
 using belbebex.wpos.App.Common.PosPublic;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.Components.PeripheralDevice.CustomerDisplay;
 using belbebex.wpos.App.Components.PosTrade.Controller;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosWeb;
 
 namespace belbebex.wpos.App.Components.PosTrade
 {
+    using PosMember = belbebex.wpos.App.DAL.CSPos.PosMember;
     public partial class TradeProdBC
     {
         /// <summary>

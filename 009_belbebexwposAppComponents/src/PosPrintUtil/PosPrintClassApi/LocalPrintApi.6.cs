@@ -3,7 +3,6 @@ using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Common.Locator;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.Util.Log;
 using belbebex.wpos.App.Util.Utility;
 using System;
 using System.Collections.Generic;
@@ -13,7 +12,7 @@ using System.Web;
 
 namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
 {
-    internal class LocalPrintApi
+    internal partial class LocalPrintApi
     {
         /// <summary>
         /// 获取下载的本地打印列表
