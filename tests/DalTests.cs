@@ -27,24 +27,24 @@ namespace Tests
             {
                 new PosMember { localid = "a", id = 1, vipcode = "V001", phone1 = "13800000001", isdeleted = false },
                 new PosMember { localid = "b", id = 2, vipcode = "V002", phone1 = "13800000002", isdeleted = false },
-                new PosMember { localid = "c", id = 3, vipcode = "V003", phone1 = "13800000003", isdeleted = true },
             });
             db.ClsItem.InsertOnSubmit(new belbebex.wpos.App.DAL.Authorization.ClsItem { ClsCode = "01", ClsName = "Drinks", ID = 5 });
             db.SubmitChanges();
+            db.ExecuteCommand("INSERT INTO Pos_Member (local_id, id, vip_code, phone1, is_deleted, create_at, grade_id, status) VALUES ('c', 3, 'V003', '13800000003', 1, '2024-05-01T12:00:00', 0, 0)");
 
             var rectionCRM = new BasicInfor(new SQLiteConnection(file));
             string num = "0000";
             var qy = from oo in rectionCRM.PosMember where oo.isdeleted == false && ((oo.vipcode != null && oo.vipcode.Contains(num)) || (oo.phone1 != null && oo.phone1.Contains(num))) orderby oo.vipcode descending select oo.vipcode;
             Assert.Equal(new[] { "V002", "V001" }, qy.ToList());
             Assert.Equal("Drinks", (from k in rectionCRM.ClsItem where k.ID == 5 select k.ClsName).FirstOrDefault());
-            var member = rectionCRM.PosMember.Where(o => o.id == 1).FirstOrDefault();
-            member.phone1 = "13900000001";
+            var member = rectionCRM.PosMember.Where(o => o.id == 3).FirstOrDefault();
+            member.phone1 = "13900000003";
             rectionCRM.PosMember.DeleteOnSubmit(rectionCRM.PosMember.First(o => o.vipcode == "V002"));
             rectionCRM.SubmitChanges();
 
             var check = new BasicInfor(new SQLiteConnection(file));
-            Assert.Equal(new[] { "V001 13900000001", "V003 13800000003" }, check.PosMember.OrderBy(o => o.id).Select(o => new { o.vipcode, o.phone1 }).ToList().Select(o => o.vipcode + " " + o.phone1));
-            Assert.Equal(1, check.PosMember.Count(o => o.isdeleted == true));
+            Assert.Equal(new[] { "V001 13800000001", "V003 13900000003" }, check.PosMember.OrderBy(o => o.id).Select(o => new { o.vipcode, o.phone1 }).ToList().Select(o => o.vipcode + " " + o.phone1));
+            Assert.Equal("V003", (from good in check.PosMember where check.PosMember.Where(g => g.isdeleted == true).Select(g => g.id).Contains(good.id) select good.vipcode).Single());
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 // Stand-in part of DbLinq (served by no registry): the mapping of a DbLinq DataContext. It is read from the
 // [Table]/[Column] attributes of the context's tables like Mono's attribute mapping, but the attributes' DbType
 // (written for the vendor's database, e.g. TINYINT(1), integer) is left out, so the column types follow the members.
+// As in DbLinq, a row is updated and deleted by its primary key alone (no check of the other columns).
 using System;
 using System.Data.Linq.Mapping;
 using System.Linq;
@@ -35,7 +36,7 @@ namespace DbLinq.Data.Linq.Mapping
                                   column.Storage == null ? null : new XAttribute("Storage", column.Storage),
                                   new XAttribute("IsPrimaryKey", column.IsPrimaryKey), new XAttribute("IsDbGenerated", generated && column.IsDbGenerated),
                                   new XAttribute("CanBeNull", column.CanBeNull), generated && column.IsDbGenerated ? null : new XAttribute("AutoSync", column.AutoSync),
-                                  new XAttribute("UpdateCheck", column.UpdateCheck), new XAttribute("IsVersion", column.IsVersion));
+                                  new XAttribute("UpdateCheck", UpdateCheck.Never), new XAttribute("IsVersion", column.IsVersion));
                 database.Add(new XElement(ns + "Table", new XAttribute("Name", table == null || table.Name == null ? entity.Name : table.Name),
                     new XAttribute("Member", property.Name), new XElement(ns + "Type", new XAttribute("Name", entity.AssemblyQualifiedName), columns)));
             }
