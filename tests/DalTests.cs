@@ -30,7 +30,8 @@ namespace Tests
             });
             db.ClsItem.InsertOnSubmit(new belbebex.wpos.App.DAL.Authorization.ClsItem { ClsCode = "01", ClsName = "Drinks", ID = 5 });
             db.SubmitChanges();
-            db.ExecuteCommand("INSERT INTO Pos_Member (local_id, id, vip_code, phone1, is_deleted, create_at, grade_id, status) VALUES ('c', 3, 'V003', '13800000003', 1, '2024-05-01T12:00:00', 0, 0)");
+            db.ExecuteCommand("INSERT INTO Pos_Member (local_id, id, vip_code, phone1, is_deleted, create_at, grade_id, status) VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {6})",
+                "c", 3, "V003", "13800000003", true, "2024-05-01T12:00:00", 0);
 
             var rectionCRM = new BasicInfor(new SQLiteConnection(file));
             string num = "0000";
