@@ -27,7 +27,7 @@ namespace DbLinq.Sqlite
         public string Translate(string sql)
         {
             if (sql == null) return null;
-            sql = Regex.Replace(sql, @"\n\s*\n(?=SELECT )", ";\n"); // INSERT ... then SELECT of the new key
+            sql = Regex.Replace(sql, @"(?<=[^;\s])\s*\n\s*\n(?=SELECT )", ";\n"); // INSERT ... then SELECT of the new key
             sql = sql.Replace("SCOPE_IDENTITY()", "last_insert_rowid()").Replace("COUNT_BIG(", "COUNT(").Replace("LEN(", "length(")
                 .Replace("[dbo].", ""); // SQL Server's default schema: SQLite has none
             for (int i; (i = sql.IndexOf("CONVERT(")) >= 0; )
