@@ -10,11 +10,17 @@ namespace Tests
     /// <summary>The data contexts of 010 (POS basic database) and 002 (order database) on new SQLite files.</summary>
     public class DalTests
     {
-        /// <summary>A new database file as the code names one, opened once first (so SQLite has made it empty).</summary>
+        /// <summary>A new database file as the code names one, where a start-up upgrade step (StartingUtil.CheckDbVersion) has made one table first.</summary>
         static string NewDatabase()
         {
             var connectionString = string.Format("Data Source =\"{0}\";", Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db"));
-            using (var connection = new SQLiteConnection(connectionString)) connection.Open();
+            using (var connection = new SQLiteConnection(connectionString))
+            {
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "CREATE TABLE Pos_PrintPlan (local_id varchar(36) primary key,plan_name varchar(50),  plan_type int,print_id int,  paper_type int)";
+                command.ExecuteNonQuery();
+            }
             return connectionString;
         }
 

@@ -1,4 +1,4 @@
--- Schema of the third-party order database (Database\BasicInforForOrder.db, used by the POS and the order monitor), derived from the [Table]/[Column] mapping of OrderDal.BasicInfor's tables. A database without tables is given these by BasicInfor.OnCreated.
+-- Schema of the third-party order database (Database\BasicInforForOrder.db, used by the POS and the order monitor), derived from the [Table]/[Column] mapping of OrderDal.BasicInfor's tables. The tables a database lacks are made from these by BasicInfor.OnCreated.
 CREATE TABLE IF NOT EXISTS [PosOpt] (
   [Ftype] char(1),
   [OptName] varchar(20),

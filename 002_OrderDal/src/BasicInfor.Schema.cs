@@ -1,27 +1,30 @@
-using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 
 namespace OrderDal
 {
 	/// <summary>
-	/// A database without tables (a file SQLite has only just made) is given the schema that ships with this
-	/// part, Schema/BasicInforForOrder.sql, when a context is made on it.
+	/// The tables a database lacks (a file SQLite has only just made, or one an upgrade step has begun) are made
+	/// from the schema that ships with this part, Schema/BasicInforForOrder.sql, when the first context of a run is
+	/// made on that database.
 	/// </summary>
 	public partial class BasicInfor
 	{
+		static readonly HashSet<string> schemaMade = new HashSet<string>();
+
 		partial void OnCreated()
 		{
+			lock (schemaMade) if (schemaMade.Contains(Connection.ConnectionString)) return;
 			bool closed = Connection.State == ConnectionState.Closed;
 			if (closed) Connection.Open();
 			try
 			{
 				var command = Connection.CreateCommand();
-				command.CommandText = "SELECT count(*) FROM sqlite_master WHERE type = 'table'";
-				if (Convert.ToInt64(command.ExecuteScalar()) > 0) return;
 				using (var schema = new StreamReader(typeof(BasicInfor).Assembly.GetManifestResourceStream("OrderDal.Schema.BasicInforForOrder.sql")))
 					command.CommandText = schema.ReadToEnd();
 				command.ExecuteNonQuery();
+				lock (schemaMade) schemaMade.Add(Connection.ConnectionString);
 			}
 			finally
 			{

@@ -1,4 +1,4 @@
--- Schema of the POS basic database (Database\BasicInfor.db), derived from the [Table]/[Column] mapping of BasicInfor's tables. A database without tables is given these by BasicInfor.OnCreated.
+-- Schema of the POS basic database (Database\BasicInfor.db), derived from the [Table]/[Column] mapping of BasicInfor's tables. The tables a database lacks are made from these by BasicInfor.OnCreated.
 CREATE TABLE IF NOT EXISTS [Branch] (
   [address] VARCHAR(50),
   [branch_code] VARCHAR(20),
