@@ -5,6 +5,7 @@ using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Common.AccessControl;
 using belbebex.wpos.App.Common.Locator;
 using belbebex.wpos.App.Common.Strategy;
+using belbebex.wpos.App.Configuration;
 using Xunit;
 
 namespace Tests
@@ -19,6 +20,25 @@ namespace Tests
             ServiceLocator.GetInstance().SetInstanceToMem<ICommunicationFacade>(registered);
             Assert.Same(registered, ServiceLocator.GetInstance<ICommunicationFacade>());
             Assert.NotSame(registered, ServiceLocator.GetInstance<ICommunicationFacade>());
+        }
+
+        [Fact]
+        public void ConfigurationNodesAreSavedToTheFileAndReadBack()
+        {
+            Assert.StartsWith("http://127.0.0.1:", ConfigureFile.GetUniqueNodeValue(ConfigureFileType.SystemXML, "HostName"));
+            string before = ConfigureFile.GetUniqueNodeValue(ConfigureFileType.Request, "LoginRequest");
+            ConfigureFile.SaveUniqueNodeValue(ConfigureFileType.Request, "LoginRequest", "0");
+            try { Assert.Equal("0", ConfigureFile.GetUniqueNodeValue(ConfigureFileType.Request, "LoginRequest")); }
+            finally { ConfigureFile.SaveUniqueNodeValue(ConfigureFileType.Request, "LoginRequest", before); }
+        }
+
+        [Fact]
+        public void WXLogWritesToTheLogFileOfTheProgram()
+        {
+            Log.SetLogger("CommonTests");
+            string message = "CommonTests " + System.Guid.NewGuid();
+            WXLog.Error(message, new CommonException("cause"));
+            Assert.Contains(message, System.IO.File.ReadAllText(System.IO.Path.Combine(SystemFilePath.DirLog, "CommonTests.log")));
         }
 
         [Fact]

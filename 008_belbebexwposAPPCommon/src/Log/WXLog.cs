@@ -24,7 +24,7 @@ namespace belbebex.wpos.App.Common
         /// </summary>
         public static void SetLogger(string name)
         {
-            if (!LogManager.GetRepository().Configured)
+            if (!LogManager.GetRepository().Configured && System.Configuration.ConfigurationManager.GetSection("log4net") != null)
             {
                 log4net.Config.XmlConfigurator.Configure();
             }
