@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 
 namespace belbebex.wpos.App.Common
@@ -22,6 +23,12 @@ namespace belbebex.wpos.App.Common
 		/// 进程互斥体。
 		/// </summary>
 		private Mutex mutexObject;
+
+		/// <summary>
+		/// Under Mono a named Mutex is seen only inside its own process, so on Unix the name is also
+		/// held as a locked file in the temp folder, which other processes see; the lock ends with the process.
+		/// </summary>
+		private FileStream lockFile;
 
 		/// <summary>
 		/// 进程名属性。
@@ -69,6 +76,10 @@ namespace belbebex.wpos.App.Common
             {
                 mutexObject.Close();
             }
+            if (lockFile != null)
+            {
+                lockFile.Close();
+            }
 			GC.SuppressFinalize(this);
 		}
 
@@ -95,6 +106,13 @@ namespace belbebex.wpos.App.Common
 				// Zero timeout polls without blocking; true means this instance now owns the
 				// mutex.
 				bool retValue = mutexObject.WaitOne(0, false);
+
+				if (retValue && Environment.OSVersion.Platform == PlatformID.Unix)
+				{
+					lockFile = new FileStream(Path.Combine(Path.GetTempPath(), mutexName + ".lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+					try { lockFile.Lock(0, 1); }
+					catch (IOException) { End(); return false; }
+				}
 
 				if (!retValue)
 				{
@@ -149,6 +167,11 @@ namespace belbebex.wpos.App.Common
                 }
 
                 mutexObject = null;
+			}
+			if (lockFile != null)
+			{
+				lockFile.Close();
+				lockFile = null;
 			}
 		}
 		#endregion
