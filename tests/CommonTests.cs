@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Threading;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Common.AccessControl;
+using belbebex.wpos.App.Common.AppManagement;
 using belbebex.wpos.App.Common.Locator;
 using belbebex.wpos.App.Common.Strategy;
 using belbebex.wpos.App.Configuration;
@@ -13,9 +14,12 @@ namespace Tests
     public class CommonTests
     {
         [Fact]
-        public void ServiceLocatorHandsOutTheRegisteredFacadeThenTheDefaultOne()
+        public void ServiceLocatorHandsOutTheRegisteredFacadeThenTheDefaultOneAndKeepsWhatWasSetBefore()
         {
+            typeof(ServiceLocator).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            ServiceLocator.CurrentApplication = new ApplicationInfo { CurrentProcessInstanceID = "POS" };
             Assert.IsType<CommunicationFacade>(ServiceLocator.GetInstance<ICommunicationFacade>());
+            Assert.Equal("POS", ServiceLocator.CurrentApplication.CurrentProcessInstanceID);
             CommunicationFacade registered = new CommunicationFacade();
             ServiceLocator.GetInstance().SetInstanceToMem<ICommunicationFacade>(registered);
             Assert.Same(registered, ServiceLocator.GetInstance<ICommunicationFacade>());

@@ -141,11 +141,11 @@ namespace belbebex.wpos.App.Common.Locator
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public static T GetInstance<T>()
         {
-            // A null objectTable means the instance came from the non-generic GetInstance, so the
-            // whole instance is replaced and any state stored on the earlier one is dropped.
+            // A null objectTable means the instance came from the non-generic GetInstance; it is
+            // kept with what was stored on it (application, user, settings) and its tables are set up.
             if (instance == null || instance.objectTable == null)
             {
-                instance = new ServiceLocator();
+                if (instance == null) instance = new ServiceLocator();
                 instance.Init<T>();
             }
 
@@ -543,9 +543,9 @@ namespace belbebex.wpos.App.Common.Locator
             defaultTable.Add(typeof(IController), typeof(FormController));
             defaultTable.Add(typeof(ICommunicationFacade), typeof(CommunicationFacade));
             objectTable = new Dictionary<Type, Queue>();
-            this.operationTable = new Dictionary<OperationType, OperationInfo>(20);
+            this.operationTable = this.operationTable ?? new Dictionary<OperationType, OperationInfo>(20);
             this.lockTableForInterlinearColumn = new Dictionary<int, WXMutex>();
-            this.transactionTable = new Dictionary<Guid, DbTransaction>();
+            this.transactionTable = this.transactionTable ?? new Dictionary<Guid, DbTransaction>();
         }
 
         /// <summary>取出一个T类型的对象
