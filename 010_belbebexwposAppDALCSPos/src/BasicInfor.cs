@@ -12,7 +12,7 @@ namespace belbebex.wpos.App.DAL.CSPos
     /// queryable Table, and edits to entities read through it are written back when the context
     /// submits changes.
     /// </summary>
-    public class BasicInfor : DbLinq.Data.Linq.DataContext
+    public partial class BasicInfor : DbLinq.Data.Linq.DataContext
     {
         /// <summary>
         /// Only a connection string is given, so the base class decides which vendor and mapping to
@@ -21,6 +21,7 @@ namespace belbebex.wpos.App.DAL.CSPos
         public BasicInfor(string connectionString)
             : base(connectionString)
         {
+            OnCreated();
         }
 
         /// <summary>
@@ -30,6 +31,7 @@ namespace belbebex.wpos.App.DAL.CSPos
         public BasicInfor(string connection, System.Data.Linq.Mapping.MappingSource mappingSource)
             : base(connection, mappingSource)
         {
+            OnCreated();
         }
 
         /// <summary>
@@ -39,6 +41,7 @@ namespace belbebex.wpos.App.DAL.CSPos
         public BasicInfor(System.Data.IDbConnection connection, System.Data.Linq.Mapping.MappingSource mappingSource)
             : base(connection, mappingSource)
         {
+            OnCreated();
         }
 
         /// <summary>
@@ -703,6 +706,7 @@ namespace belbebex.wpos.App.DAL.CSPos
         public BasicInfor(System.Data.IDbConnection connection) :
                 base(connection, new SqliteVendor())
         {
+            OnCreated();
         }
 
         /// <summary>
@@ -712,6 +716,7 @@ namespace belbebex.wpos.App.DAL.CSPos
         public BasicInfor(System.Data.IDbConnection connection, IVendor sqlDialect)
             : base(connection, sqlDialect)
         {
+            OnCreated();
         }
 
         /// <summary>
@@ -721,6 +726,7 @@ namespace belbebex.wpos.App.DAL.CSPos
         public BasicInfor(System.Data.IDbConnection connection, System.Data.Linq.Mapping.MappingSource mappingSource, IVendor sqlDialect)
             : base(connection, mappingSource, sqlDialect)
         {
+            OnCreated();
         }
     }
 }

@@ -10,14 +10,12 @@ using belbebex.wpos.App.Components.PosPayOut.Info;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosWeb.Util.PosSale;
 using DbLinq.Vendor;
-using DbLinq.Util.ExprVisitor;
 using Newtonsoft.Json.Linq;
 using System.Threading;
 using belbebex.wpos.App.Components.PosPayOut.View;
 using belbebex.wpos.App.Components.PosWeb.Util.PosMemberPay;
 using System.Windows.Forms;
 using System.Linq.Expressions;
-using DbLinq.Schema.Dbml;
 
 namespace belbebex.wpos.App.Components.PosTrade.Controller
 {
