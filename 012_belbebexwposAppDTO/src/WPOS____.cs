@@ -96,7 +96,7 @@ namespace belbebex.wpos.App.DTO
     /// </summary>
     public enum IRestRequestOperationType
     {
-        Get, Put, Post, Delete
+        Get, Put, Post, Delete, GetList
     }
 
     public interface IRestResponse

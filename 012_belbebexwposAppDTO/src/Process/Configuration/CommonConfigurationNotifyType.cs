@@ -8,8 +8,8 @@ namespace belbebex.wpos.App.DTO.Process.Configuration
     public enum CommonConfigurationNotifyType
     {
         /// <summary>
-        /// Numeric values follow declaration order: GetNode is 0 and SetNode is 1.
+        /// Numeric values follow declaration order: Load is 0 and Save is 1.
         /// </summary>
-        GetNode, SetNode
+        Load, Save
     }
 }

@@ -10,6 +10,6 @@ namespace belbebex.wpos.App.DTO.Process.Configuration
         /// <summary>
         /// Numeric values follow declaration order, so new members belong at the end.
         /// </summary>
-        GetRoot, SaveRoot, PersistConfiguration, RemoveTempFile, GetUniqueNode, SaveUniqueNode, GetUniqueNodeValue, SaveUniqueNodeValue, GetVersification
+        LoadRoot, SaveRoot, SaveProfile, RemoteTempFileOperate, NodeElementLoad, NodeElementSave, NodeValueLoad, NodeValueSave, GetVersification
     }
 }

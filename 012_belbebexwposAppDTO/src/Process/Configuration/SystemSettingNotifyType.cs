@@ -8,8 +8,8 @@ namespace belbebex.wpos.App.DTO.Process.Configuration
     public enum SystemSettingNotifyType
     {
         /// <summary>
-        /// Numeric values follow declaration order: GetRoot is 0 and SaveRoot is 1.
+        /// Numeric values follow declaration order: GetXML is 0 and Save is 1.
         /// </summary>
-        GetRoot, SaveRoot
+        GetXML, Save
     }
 }
