@@ -1,32 +1,19 @@
 using System.Threading;
 using System.Windows.Forms;
 using MetroFramework.Forms;
-using galvivio.App.dal;
-using galvivio.util;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
-using galvivio.configuration;
-using belbebex.galvivio.App.Components;
+using belbebex.wpos.App.Components;
 using MetroFramework.Controls;
-using belbebex.galvivio.App.Base;
 using DbLinq.Linq;
-using galvivio.App.OrderDal;
-using belbebex.galvivio.App.DAL.CSPos;
-using belbebex.galvivio.App.OrderDal.Model;
-using belbebex.galvivio.Ixrotix.Data;
-using belbebex.galvivio.App.DAL;
-using belbebex.galvivio.App.CenterProxy;
-using galvivio.App.remote;
-using belbebex.galvivio.App.controls;
-using belbebex.galvivio.Components;
-using belbebex.galvivio.App.Components.PosTrade.View;
-using belbebex.galvivio.App.Components.PosTrade.View.pos;
-using belbebex.galvivio.App.Components.PosTrade;
-using belbebex.galvivio.App.Components.PosTrade.Info;
-using belbebex.galvivio.App.Util;
-using belbebex.galvivio.App.Components.SingleForm;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.DAL;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.Util;
 
-namespace belbebex.galvivio.App.POS {
+namespace belbebex.wpos.App.POS {
     public partial class FormMain : UserControl {
         /// <summary>
         /// 
@@ -39,13 +26,13 @@ namespace belbebex.galvivio.App.POS {
             this.pnlPos = new MetroFramework.Controls.MetroPanel();
             this.pnlClient = new MetroFramework.Controls.MetroPanel();
             this.pnlRight = new MetroFramework.Controls.MetroPanel();
-            this.keyCodeSaleView1 = new belbebex.galvivio.App.Components.PosTrade.View.KeyCodeSaleView();
-            this.mychangeStr = new belbebex.galvivio.App.Components.PosTrade.View.ChangeStr();
-            this.myclsProdView = new belbebex.galvivio.App.Components.PosTrade.View.ClsProdView();
+            this.keyCodeSaleView1 = new belbebex.wpos.App.Components.PosTrade.View.KeyCodeSaleView();
+            this.mychangeStr = new belbebex.wpos.App.Components.PosTrade.View.ChangeStr();
+            this.myclsProdView = new belbebex.wpos.App.Components.PosTrade.View.ClsProdView();
             this.pnlLeft = new MetroFramework.Controls.MetroPanel();
             this.labUpdateText = new MetroFramework.Controls.MetroLabel();
-            this.myretailListProdView = new belbebex.galvivio.App.Components.PosTrade.View.RetailListProdView();
-            this.bottomControllView1 = new belbebex.galvivio.App.Components.PosTrade.View.BottomControllView();
+            this.myretailListProdView = new belbebex.wpos.App.Components.PosTrade.View.RetailListProdView();
+            this.bottomControllView1 = new belbebex.wpos.App.Components.PosTrade.View.BottomControllView();
             this.pnlSaleInfo = new MetroFramework.Controls.MetroPanel();
             this.btnVip = new MetroFramework.Controls.MetroButton();
             this.lblVip = new System.Windows.Forms.Label();
@@ -219,7 +206,7 @@ namespace belbebex.galvivio.App.POS {
             // btnVip
             // 
             this.btnVip.BackColor = System.Drawing.Color.Transparent;
-            this.btnVip.BackgroundImage = global::belbebex.galvivio.App.POS.Properties.Resources.VipNormal;
+            this.btnVip.BackgroundImage = global::belbebex.wpos.App.POS.Properties.Resources.VipNormal;
             this.btnVip.BackgroundImageDown = null;
             this.btnVip.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnVip.BackgroundImageUp = null;
@@ -254,7 +241,7 @@ namespace belbebex.galvivio.App.POS {
             // btntangshi
             // 
             this.btntangshi.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(233)))), ((int)(((byte)(233)))), ((int)(((byte)(233)))));
-            this.btntangshi.BackgroundImage = global::belbebex.galvivio.App.POS.Properties.Resources.WaiMaiDown;
+            this.btntangshi.BackgroundImage = global::belbebex.wpos.App.POS.Properties.Resources.WaiMaiDown;
             this.btntangshi.BackgroundImageDown = null;
             this.btntangshi.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btntangshi.BackgroundImageUp = null;

@@ -2,19 +2,17 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using belbebex.galvivio.App.Common;
-using belbebex.galvivio.App.DAL.CSPos;
-using belbebex.galvivio.App.Components.PosUtil;
-using belbebex.galvivio.App.Components.PosPrintUtil;
+using belbebex.wpos.App.Common;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.Components.PosPrintUtil;
 using MetroFramework.Controls;
-using belbebex.galvivio.App.Components.PosSale.View;
-using belbebex.galvivio.App.Components.PosReport;
-using belbebex.galvivio.App.Components.PosMember.View;
-using belbebex.galvivio.App.Components.PosReport.ReportView;
-using belbebex.galvivio.App.Components.PosWeb;
-using belbebex.galvivio.App.Components.PosWeb.Util.PosSale;
+using belbebex.wpos.App.Components.PosReport;
+using belbebex.wpos.App.Components.PosMember.View;
+using belbebex.wpos.App.Components.PosReport.ReportView;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Components.PosWeb.Util.PosSale;
 
-namespace belbebex.galvivio.App.POS.PosBill
+namespace belbebex.wpos.App.POS.PosBill
 {
     partial class FrmPosBill
     {
@@ -63,10 +61,10 @@ namespace belbebex.galvivio.App.POS.PosBill
             this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
             this.metroPnlContext = new MetroFramework.Controls.MetroPanel();
             this.metroPnlGrid = new MetroFramework.Controls.MetroPanel();
-            this.metroGrid1 = new belbebex.galvivio.App.Components.UserDefined.Controls.MetroGrid();
+            this.metroGrid1 = new belbebex.wpos.App.Components.UserDefined.Controls.MetroGrid();
             this.metroPnlPage = new MetroFramework.Controls.MetroPanel();
-            this.paging = new belbebex.galvivio.App.Components.PosMember.View.Paging();
-            this.posBillTopControlView1 = new belbebex.galvivio.App.Components.PosBill.View.PosBillTopControlView();
+            this.paging = new belbebex.wpos.App.Components.PosMember.View.Paging();
+            this.posBillTopControlView1 = new belbebex.wpos.App.Components.PosBill.View.PosBillTopControlView();
             this.colSaleCode = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colRefund = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colSaleAmount = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -400,8 +398,8 @@ namespace belbebex.galvivio.App.POS.PosBill
         #endregion
 
         private MetroFramework.Controls.MetroPanel metroPanel1;
-        private belbebex.galvivio.App.Components.PosBill.View.PosBillTopControlView posBillTopControlView1;
-        private belbebex.galvivio.App.Components.UserDefined.Controls.MetroGrid metroGrid1;
+        private belbebex.wpos.App.Components.PosBill.View.PosBillTopControlView posBillTopControlView1;
+        private belbebex.wpos.App.Components.UserDefined.Controls.MetroGrid metroGrid1;
         private MetroFramework.Controls.MetroPanel metroPnlContext;
         private Paging paging;
         private MetroPanel metroPnlGrid;
