@@ -297,10 +297,7 @@ namespace belbebex.wpos.App.Profile
                     // Only the children of the matched element are replaced. Its Name attribute
                     // and tag are kept, so saveNode must be inner content, not a full element.
                     theNode.InnerXml = saveNode;
-                    // The string saved is root, the text loaded earlier. The edited doc is never
-                    // serialized back, so this call writes the content that was read, not the
-                    // modified node.
-                    Configuration.ConfigureFile.SaveRoot(Configuration.ConfigureFileType.COMMON, root);
+                    Configuration.ConfigureFile.SaveRoot(Configuration.ConfigureFileType.COMMON, doc.OuterXml);
                 }
             }
             catch (Exception ex)
