@@ -136,7 +136,7 @@ namespace belbebex.wpos.App.DTO
         /// Values follow declaration order from 0; the summary says this table matches
         /// SYS_WSERRMSG, so inserting or reordering members shifts every code after it.
         /// </summary>
-        Def,                //error.NONE,
+        NONE,               //error.NONE,
         OpenFaild,			//error.OPEN_失败,
 		Empty,			    //error.EMPTY_,
         EnterpriseFlagEmpty,//error.ENTERPRISEFLAG_为空,
@@ -164,6 +164,7 @@ namespace belbebex.wpos.App.DTO
         MSG_RUNTIME_COMMON,
         MSG_AUTH_ERROR_PASSWORD,   //密码错误
         MSG_RUNTIME_TRANSACTION_ERROR,   //数据保存失败
+        ZW03,             //进程间通讯失败（DataAccess：应答为空或失败）
     }
 
 }
