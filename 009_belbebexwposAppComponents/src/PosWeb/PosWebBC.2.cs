@@ -7,13 +7,14 @@ using System.Data;
 using belbebex.wpos.App.Common;
 using System.Data.Common;
 using belbebex.wpos.App.Util;
-using belbebex.wpos.App.SeriAndDeSeri;
 using System.Xml.Serialization;
 using System.Linq.Expressions;
 using Newtonsoft.Json;
 
 namespace belbebex.wpos.App.Components.PosWeb
 {
+    using PosConfig = belbebex.wpos.App.DAL.CSPos.PosConfig;
+    using PosMember = belbebex.wpos.App.DAL.CSPos.PosMember;
     public partial class PosWebBC
     {
         /// <summary>
