@@ -138,6 +138,10 @@ namespace belbebex.wpos.App.Components.PosTrade
     public string ProdName { get; set; }
     public decimal SalePrice { get; set; }
     public int From { get; set; }
+    /// <summary>
+    /// Values of From: PackageProd marks a bundle line.
+    /// </summary>
+    public enum LACTATE { PackageProd = 1 }
     public string UnitName { get; set; }
 
     public string GoodScode { get; set; }

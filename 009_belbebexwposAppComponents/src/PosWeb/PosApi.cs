@@ -868,7 +868,7 @@ namespace belbebex.wpos.App.Components.PosWeb
         /// <param name="obj"></param>
         /// <param name="newobj"></param>
         /// <returns></returns>
-        public static T CopyToT<T>(object obj, object newobj)
+        public static T CopyToT<T>(object obj, T newobj)
         {
             T t = default(T);
             if (newobj == null)
@@ -909,7 +909,7 @@ namespace belbebex.wpos.App.Components.PosWeb
         /// <param name="obj"></param>
         /// <param name="newobj"></param>
         /// <returns></returns>
-        public static T CopyToT<T>(JObject obj, object newobj)
+        public static T CopyToT<T>(JObject obj, T newobj)
         {
             T t = default(T);
             if (newobj == null)

@@ -273,34 +273,34 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                                 // Quantities already on Status 1 lines are
                                                 // subtracted so only the new portion is written, and
                                                 // refunded amounts on those lines are added back.
-                                                f.Quantity = Convert.ToInt32(Math.Ceiling(ActuaQuantity)) - list.FindAll(p => p.Status == 1 && !p.IsFree && !p.IsRefund && p.FreeGoodsId == 0 && p.GoodsId == nCurrentProId).Sum(p => p.Quantity) + list.FindAll(p => p.Status == 1 && !p.IsFree && !p.IsRefund && p.FreeGoodsId == 0 && p.GoodsId == nCurrentProId).Sum(p => p.ReFundAmount);
+                                                firstSale.Quantity = Convert.ToInt32(Math.Ceiling(ActuaQuantity)) - list.FindAll(p => p.Status == 1 && !p.IsFree && !p.IsRefund && p.FreeGoodsId == 0 && p.GoodsId == nCurrentProId).Sum(p => p.Quantity) + list.FindAll(p => p.Status == 1 && !p.IsFree && !p.IsRefund && p.FreeGoodsId == 0 && p.GoodsId == nCurrentProId).Sum(p => p.ReFundAmount);
                                                 goodTemp.Amount = Convert.ToInt32(Math.Floor(ActuaQuantity)) - list.FindAll(p => p.Status == 1 && !p.IsFree && !p.IsRefund && p.FreeGoodsId > 0 && p.GoodsId == nCurrentProId).Sum(p => p.Quantity) + list.FindAll(p => p.Status == 1 && !p.IsFree && !p.IsRefund && p.FreeGoodsId > 0 && p.GoodsId == nCurrentProId).Sum(p => p.ReFundAmount);
                                             }
                                             else
                                             {
-                                                f.Quantity = Convert.ToInt32(Math.Ceiling(ActuaQuantity));
+                                                firstSale.Quantity = Convert.ToInt32(Math.Ceiling(ActuaQuantity));
                                                 goodTemp.Amount = Convert.ToInt32(Math.Floor(ActuaQuantity));
                                             }
-                                            decimal realprice = f.Quantity * f.SalePriceActual;
-                                            decimal dscPrice = Math.Abs(realprice) * f.DscRate / 100;
+                                            decimal realprice = firstSale.Quantity * firstSale.SalePriceActual;
+                                            decimal dscPrice = Math.Abs(realprice) * firstSale.DscRate / 100;
                                             // This reads Total before it is recomputed two lines
                                             // below, so the order matters.
-                                            f.DscTotal = f.Total - dscPrice;
+                                            firstSale.DscTotal = firstSale.Total - dscPrice;
 
-                                            decimal price = GetSalePrice(f);
+                                            decimal price = GetSalePrice(firstSale);
                                             // A zero quantity gives 0 here instead of dividing.
-                                            f.SalePriceActual = f.Quantity == 0 ? 0 : (f.Quantity * price * f.DscRate / 100 - f.MljTotal - f.DscZhengDan) / f.Quantity;
-                                            f.Total = f.SalePriceActual * f.Quantity;
+                                            firstSale.SalePriceActual = firstSale.Quantity == 0 ? 0 : (firstSale.Quantity * price * firstSale.DscRate / 100 - firstSale.MljTotal - firstSale.DscZhengDan) / firstSale.Quantity;
+                                            firstSale.Total = firstSale.SalePriceActual * firstSale.Quantity;
 
                                             RetailProdInfo retail = _tradeProdBc.AddEntity(addNumber, goodTemp, "", isLaunchTableNull, false, "", "", "0", 0, 0, goodTemp.Amount, ref reNumber);
                                             retail.IsDscOpen = false;
                                             retail.IsPriceOpen = false;
                                             retail.Quantity = goodTemp.Amount;
-                                            retail.ParentRetailLocalId = f.RetailLocalId;
+                                            retail.ParentRetailLocalId = firstSale.RetailLocalId;
                                             retail.PromotionType = 6;
                                             // A VipDscPrice on the paid line is spread per unit of
-                                            // f.Quantity and taken off the extra line's price.
-                                            retail.SalePrice = f.VipDscPrice > 0 ? retail.SalePrice - f.VipDscPrice / f.Quantity : retail.SalePrice;
+                                            // firstSale.Quantity and taken off the extra line's price.
+                                            retail.SalePrice = firstSale.VipDscPrice > 0 ? retail.SalePrice - firstSale.VipDscPrice / firstSale.Quantity : retail.SalePrice;
                                             // The discounted part of the extra line goes into
                                             // MljTotal, so the next line subtracts the same
                                             // expression from itself. With price 20, DscRate 50

@@ -13,7 +13,6 @@ using belbebex.wpos.App.Components.PosTrade.Controller;
 using System.Linq;
 using System.Text;
 using belbebex.wpos.App.Common.PosPublic;
-using belbebex.wpos.App.Common.Public;
 using ThoughtWorks.QRCode.Codec;
 using ThoughtWorks.QRCode.Codec.Data;
 using ThoughtWorks.QRCode.Codec.Util;
@@ -139,7 +138,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
             // The customer-display text is built here but not sent anywhere within this method.
             if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.bPlayStart)
             {
-                string curShow = curInfo.GoodsName.StrByLeftFormat(40) + Environment.NewLine;
+                string curShow = PosPub.StrByLeftFormat(curInfo.GoodsName, 40) + Environment.NewLine;
                 curShow += "数  量:" + curInfo.Quantity.ToString("0.##") + Environment.NewLine;
                 curShow += "原  价:" + curInfo.SalePrice.ToString("0.00") + Environment.NewLine;
                 curShow += "优惠额:" + curInfo.DscTotal.ToString("0.00") + Environment.NewLine;
@@ -188,7 +187,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                 UpdatePlu(goodTemp.Id, false, CurRow, false);
                 if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.bPlayStart)
                 {
-                    string curShow = rpi.GoodsName.StrByLeftFormat(40) + Environment.NewLine;
+                    string curShow = PosPub.StrByLeftFormat(rpi.GoodsName, 40) + Environment.NewLine;
                     curShow += "数  量:" + rpi.Quantity.ToString("0.##") + Environment.NewLine;
                     curShow += "原  价:" + rpi.SalePrice.ToString("0.00") + Environment.NewLine;
                     curShow += "优惠额:" + rpi.DscTotal.ToString("0.00") + Environment.NewLine;
@@ -224,7 +223,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                 UpdateOrderPlu(goodTemp.Id, false, CurRow);
                 if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.bPlayStart)
                 {
-                    string curShow = rpi.GoodsName.StrByLeftFormat(40) + Environment.NewLine;
+                    string curShow = PosPub.StrByLeftFormat(rpi.GoodsName, 40) + Environment.NewLine;
                     curShow += "数  量:" + rpi.Quantity.ToString("0.##") + Environment.NewLine;
                     curShow += "原  价:" + rpi.SalePrice.ToString("0.00") + Environment.NewLine;
                     curShow += "优惠额:" + rpi.DscTotal.ToString("0.00") + Environment.NewLine;
@@ -277,7 +276,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
             UpdatePlu(curInfo.GoodsId, true, CurRow, false);
             if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.bPlayStart)
             {
-                string curShow = curInfo.GoodsName.StrByLeftFormat(40) + Environment.NewLine;
+                string curShow = PosPub.StrByLeftFormat(curInfo.GoodsName, 40) + Environment.NewLine;
                 curShow += "数  量:" + curInfo.Quantity.ToString("0.##") + Environment.NewLine;
                 curShow += "原  价:" + curInfo.SalePrice.ToString("0.00") + Environment.NewLine;
                 curShow += "优惠额:" + curInfo.DscTotal.ToString("0.00") + Environment.NewLine;

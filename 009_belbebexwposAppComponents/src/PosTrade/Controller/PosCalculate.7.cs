@@ -4,8 +4,6 @@ using System.Linq;
 using DbLinq.Data.Linq;
 using System.Data;
 using System.Windows.Forms;
-using belbebex.wpos.Framework;
-using utility;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.DAL;
 using belbebex.wpos.App.Components.PosTrade.Info;

@@ -155,7 +155,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Info
         public bool IsPrintGift { get; set; }
 
 
-        public CashierRightInfo currCash { get; set; }
+        public CashierRight currCash { get; set; }
         public PosAuthority currPer { get; set; }
 
         public string authbrance { get; set; }
