@@ -129,7 +129,11 @@ CREATE TABLE IF NOT EXISTS [Goods] (
   [takeout_price] DECIMAL(11,3),
   [to_weigh] INT,
   [webimagename] varchar(225),
-  [weigh_plu] VARCHAR
+  [weigh_plu] VARCHAR,
+  [tpluu] varchar(50),
+  [parent_tpluu] varchar(50),
+  [goods_type_id] int,
+  [goods_spec_type] varchar(20)
 );
 CREATE TABLE IF NOT EXISTS [Goods_Goods_Spec_r] (
   [goods_id] integer,
@@ -1197,6 +1201,7 @@ CREATE TABLE IF NOT EXISTS [Pos_Sale_Payment] (
 );
 CREATE TABLE IF NOT EXISTS [Pos_Stack_Sell] (
   [created] varchar(10),
+  [goods_code] CHAR(20),
   [goods_id] int,
   [local_id] VARCHAR(36) PRIMARY KEY,
   [lockquantity] DECIMAL(11, 3),

@@ -567,7 +567,7 @@ namespace belbebex.wpos.App.DAL.CSPos
 	}
 	
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="main.Pos_Stack_Sell")]
-	public class PosStackSell : INotifyPropertyChanging, INotifyPropertyChanged
+	public partial class PosStackSell : INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs("");

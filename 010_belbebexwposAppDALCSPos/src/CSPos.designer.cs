@@ -7,7 +7,7 @@ using System.Diagnostics;
 
 namespace belbebex.wpos.App.DAL.CSPos {
     [Table(Name="main.Goods")]
-    public class Goods : INotifyPropertyChanging, INotifyPropertyChanged
+    public partial class Goods : INotifyPropertyChanging, INotifyPropertyChanged
     {
         private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs("");
         

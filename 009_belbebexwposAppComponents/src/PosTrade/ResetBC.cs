@@ -5,7 +5,6 @@ using DbLinq.Data.Linq;
 using belbebex.wpos.App.Common;
 using System.Windows.Forms;
 using belbebex.wpos.App.Components.PosTrade.View;
-using belbebex.wpos.App.Common.Utils;
 using System.Data;
 
 

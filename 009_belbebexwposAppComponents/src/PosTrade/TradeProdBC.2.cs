@@ -6,8 +6,6 @@ using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.DAL.CSPos;
 using System.Xml.Serialization;
 using System.Management;
-using BarcodeLib;
-using ThoughtWorks.QRCode;
 using System.Drawing.Imaging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

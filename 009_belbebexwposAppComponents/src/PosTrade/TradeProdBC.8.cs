@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Common.AppOperateSdk;
-using belbebex.wpos.App.Common.ExceptionModel;
 using belbebex.wpos.App.Common.PosPublic;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Components.PosTrade.Controller;

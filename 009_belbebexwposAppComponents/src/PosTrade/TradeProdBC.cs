@@ -4,7 +4,6 @@ using belbebex.wpos.App.Components.PosTrade.Info;
 using System.Data.OracleClient;
 using System.Web.Security;
 using RoleEntity = belbebex.wpos.App.DAL.Authorization.Role;
-using UserEntity = belbebex.wpos.App.DAL.CSPos.User;
 using System.Windows.Forms;
 using System.ComponentModel;
 

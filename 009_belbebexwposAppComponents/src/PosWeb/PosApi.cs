@@ -1062,7 +1062,7 @@ namespace belbebex.wpos.App.Components.PosWeb
         /// </summary>
         /// <param name="obj"></param>
         /// <returns></returns>
-        public static string ObjectToJson(object obj)
+        public static string ObjectToJson(this object obj)
         {
             return JsonConvert.SerializeObject(obj);
         }

@@ -21,7 +21,7 @@ namespace belbebex.wpos.App.Components.PosWeb
     {
         private static Int64 timeStamp;
 
-        public static SaleDetailTableS NewSaleDetial(PosSaleDetail posSaleDetail, int i, bool isExistZd = false, bool isHandDsc = false)
+        public static SaleDetailTableS NewSaleDetial(this PosSaleDetail posSaleDetail, int i, bool isExistZd = false, bool isHandDsc = false)
         {
             #region 转换赋值
 
@@ -98,7 +98,7 @@ namespace belbebex.wpos.App.Components.PosWeb
             return retval = Int64.Parse((toNow.Ticks.ToString()).Substring(0, (toNow.Ticks.ToString()).Length - 7));
         }
 
-        public static SalesTableS NewSalesTableS(PosSale posSale)
+        public static SalesTableS NewSalesTableS(this PosSale posSale)
         {
             SalesTableS salesTableS = new SalesTableS();
             salesTableS.serviceAttendant = Convert.ToString(posSale.serviceattendant);
@@ -140,7 +140,7 @@ namespace belbebex.wpos.App.Components.PosWeb
         /// </summary>
         /// <param name="posSalePayment"></param>
         /// <returns></returns>
-        public static SalesAndPaymentTableS NewSalesAndPaymentTableS(PosSalePayment posSalePayment)
+        public static SalesAndPaymentTableS NewSalesAndPaymentTableS(this PosSalePayment posSalePayment)
         {
             SalesAndPaymentTableS salesAndPayTableS = new SalesAndPaymentTableS();
             salesAndPayTableS.amount = (Decimal)posSalePayment.amount;
@@ -163,7 +163,7 @@ namespace belbebex.wpos.App.Components.PosWeb
             return salesAndPayTableS;
         }
 
-        public static PaymentTableS NewPaymentTableS(PosSalePayment posSalePayment, int id)
+        public static PaymentTableS NewPaymentTableS(this PosSalePayment posSalePayment, int id)
         {
             PaymentTableS paymentTableS = new PaymentTableS();
             paymentTableS.id = id.ToString();

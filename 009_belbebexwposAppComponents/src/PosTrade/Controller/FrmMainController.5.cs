@@ -13,11 +13,6 @@ using belbebex.wpos.App.Components.PosTrade.Controller;
 using System.Linq;
 using System.Text;
 using belbebex.wpos.App.Common.PosPublic;
-using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
-using ThoughtWorks.QRCode.Codec.Util;
-using Vlc.DotNet.Core;
-using Vlc.DotNet.Core.Interops;
 using belbebex.wpos.App.Common.DataDictionary;
 namespace belbebex.wpos.App.Components.PosTrade.Controller
 {

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.UserDefined;
-using belbebex.wpos.App.Common.Message;
 using belbebex.wpos.App.Components.UserDefined.Controls;
 using belbebex.wpos.App.Common;
 using System.Web;

@@ -6,7 +6,6 @@ using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.DAL;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.Common.PosPay;
 using System;
 using System.Collections.Generic;
 using System.Linq;

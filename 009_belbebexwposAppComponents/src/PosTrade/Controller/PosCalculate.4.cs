@@ -1031,5 +1031,13 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                 conn.Dispose();
             }
         }
+
+        /// <summary>
+        /// 上传尚未上传的销售流水（交易写入提交后在单独线程中运行）
+        /// </summary>
+        private static void UploadRequest()
+        {
+            new HistLsBC().UploadSale();
+        }
     }
 }

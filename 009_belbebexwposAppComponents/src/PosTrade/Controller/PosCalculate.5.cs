@@ -503,7 +503,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
 
                     }
                     //条码商品(修改对应库存 ）
-                    var fin = CurrUserLogin.CurrReadAllOpt.PosStackList.FindAll(a => a.goodscode == p.Barcode);
+                    var fin = CurrUserLogin.CurrReadAllOpt.PosStackList.FindAll(a => a.goodscode == p.BarCode);
                     var fin1 = fin.FirstOrDefault();
                     if (null != fin1)
                     {

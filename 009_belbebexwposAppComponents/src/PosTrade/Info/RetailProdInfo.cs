@@ -448,6 +448,14 @@ namespace belbebex.wpos.App.Components.PosTrade.Info
         [DefaultValue(false)]
         public bool IsPackageRetail { get; set; }
         /// <summary>
+        /// 组合商品明细所属套餐的商品ID
+        /// </summary>
+        public int PackageId { get; set; }
+        /// <summary>
+        /// 是否是退货的套餐明细
+        /// </summary>
+        public bool IsRefundPackageDetail { get; set; }
+        /// <summary>
         /// 父商品的RetailLocalId
         /// </summary>
         public string ParentRetailLocalId { get; set; }

@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
-using belbebex.wpos.App.Common.FrmPublic;
 using belbebex.wpos.App.Common.PosPublic;
 using belbebex.wpos.App.Components.PosKeyBoard;
-using belbebex.wpos.App.Components.UserDefined.BarCode;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Common.Users.UserPost.View;
 
 namespace belbebex.wpos.App.Components.PosTrade.View
 {

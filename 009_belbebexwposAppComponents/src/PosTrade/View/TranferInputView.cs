@@ -12,7 +12,6 @@ using belbebex.wpos.App.Components.Properties;
 using belbebex.wpos.App.Components.PosTrade.Controller;
 using belbebex.wpos.App.Components.UserDefined.Controls;
 using belbebex.wpos.App.DAL.CSPos;
-using belbebex.wpos.App.Common.PosCommun;
 using belbebex.wpos.App.Common.PosPublic;
 using MetroTextBox = belbebex.wpos.App.Components.UserDefined.Controls.MetroTextBox;
 

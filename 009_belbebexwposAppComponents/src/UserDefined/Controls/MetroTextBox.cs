@@ -28,7 +28,7 @@ namespace belbebex.wpos.App.Components.UserDefined.Controls
 
 		public bool IsNumonly { get; set; }
 
-		public Image IconRight { get; set; }
+		public bool IconRight { get; set; }
 
 		public bool IsShowBorder
 		{

@@ -679,9 +679,9 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                 {
                                     // A set meal's total includes the flavour surcharges of its
                                     // members, counted per member quantity.
-                                    if (retailProdInfos.FindAll(ss => (ss.parent_package_id == p.GoodsId)).FirstOrDefault() != null)
+                                    if (retailProdInfos.FindAll(ss => (ss.PackageId == p.GoodsId)).FirstOrDefault() != null)
                                     {
-                                        d = Convert.ToDecimal(retailProdInfos.FindAll(ss => (ss.parent_package_id == p.GoodsId)).Sum<RetailProdInfo>(p2 => p2.flavor_price * p2.Quantity));
+                                        d = Convert.ToDecimal(retailProdInfos.FindAll(ss => (ss.PackageId == p.GoodsId)).Sum<RetailProdInfo>(p2 => p2.flavor_price * p2.Quantity));
                                     }
                                 }
                                 else
@@ -777,7 +777,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                 detail.salePrice = psaled.primeSaleprice;
                                 detail.saleCode = copySaleT.saleCode;
                                 detail.discountAmount = Convert.ToDecimal(psaled.discountamount);
-                                detail.specAmount = Convert.ToDecimal(psaled.ispackage == true && psaled.parentpackagid == null ? (retailProdInfos.FindAll(ss => (ss.IsRefundPackageDetail == true)).FirstOrDefault() != null ? retailProdInfos.FindAll(ss => (ss.parent_package_id == p.GoodsId)).Sum<RetailProdInfo>(p2 => p2.flavor_price) : 0) : psaled.flavorprice);
+                                detail.specAmount = Convert.ToDecimal(psaled.ispackage == true && psaled.parentpackagid == null ? (retailProdInfos.FindAll(ss => (ss.IsRefundPackageDetail == true)).FirstOrDefault() != null ? retailProdInfos.FindAll(ss => (ss.PackageId == p.GoodsId)).Sum<RetailProdInfo>(p2 => p2.flavor_price) : 0) : psaled.flavorprice);
                                 detail.totalAmount = psaled.primeSaleprice * psaled.quantity + detail.specAmount;
                                 detail.receivedAmount = Convert.ToDecimal(psaled.receivedamount);
                                 detail.vip_id = psaled.vipid == null ? 0 : (int)psaled.vipid;
@@ -948,7 +948,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                         seaD.saleCode = copySaleT.saleCode;
                                         totalSalePrice += seaD.salePrice * seaD.quantity;
                                         totalSalePriceActual += seaD.salePriceActual * seaD.quantity;
-                                        seaD.specAmount = Convert.ToDecimal(psaled.ispackage == true && psaled.parentpackagid == null ? (retailProdInfos.FindAll(ss => (ss.IsRefundPackageDetail == true)).FirstOrDefault() != null ? retailProdInfos.FindAll(ss => (ss.parent_package_id == p.GoodsId)).Sum<RetailProdInfo>(p2 => p2.flavor_price * p2.Quantity) : 0) : psaled.flavorprice);
+                                        seaD.specAmount = Convert.ToDecimal(psaled.ispackage == true && psaled.parentpackagid == null ? (retailProdInfos.FindAll(ss => (ss.IsRefundPackageDetail == true)).FirstOrDefault() != null ? retailProdInfos.FindAll(ss => (ss.PackageId == p.GoodsId)).Sum<RetailProdInfo>(p2 => p2.flavor_price * p2.Quantity) : 0) : psaled.flavorprice);
                                         seaD.receivedAmount = Convert.ToDecimal(saleDetail.receivedamount);
                                         seaD.discountAmount = Convert.ToDecimal(saleDetail.discountamount);
                                         seaD.totalAmount = Convert.ToDecimal(saleDetail.totalamount);
@@ -1174,7 +1174,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                 detail.discountAmount = Convert.ToDecimal(psaled.discountamount);
                                 detail.salePrice = psaled.primeSaleprice;
                                 detail.saleCode = copySaleT.saleCode;
-                                detail.specAmount = Convert.ToDecimal(psaled.ispackage == true && psaled.parentpackagid == null ? (retailProdInfos.FindAll(ss => (ss.IsRefundPackageDetail == true)).FirstOrDefault() != null ? retailProdInfos.FindAll(ss => (ss.parent_package_id == p.GoodsId)).Sum<RetailProdInfo>(p2 => p2.flavor_price) : 0) : psaled.flavorprice);
+                                detail.specAmount = Convert.ToDecimal(psaled.ispackage == true && psaled.parentpackagid == null ? (retailProdInfos.FindAll(ss => (ss.IsRefundPackageDetail == true)).FirstOrDefault() != null ? retailProdInfos.FindAll(ss => (ss.PackageId == p.GoodsId)).Sum<RetailProdInfo>(p2 => p2.flavor_price) : 0) : psaled.flavorprice);
                                 detail.totalAmount = psaled.primeSaleprice * psaled.quantity + detail.specAmount;
                                 detail.localId = Guid.NewGuid().ToString();
 
@@ -1517,7 +1517,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                     // errors do not undo the save.
                     new Thread(() =>
                     {
-                        PosSaleUploadService();
+                        UploadRequest();
                     }).Start();
                 }
                 catch (Exception e)
