@@ -69,7 +69,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                     PosSaleOrder sale = sales.FirstOrDefault();
                     if (sale != null)
                     {
-                        int saleId = sale.id; 
+                        string saleId = sale.id; 
                         if (guideid > 0)
                         {
                             sale.guideId = guideid;
@@ -112,7 +112,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                     var sale = saleorder.FirstOrDefault();
                     if (sale != null)
                     {
-                        int saleId = sale.id;
+                        string saleId = sale.id;
                         guideid = sale.guideId == null ? 0 : Convert.ToInt32(sale.guideId);
                         saleOrder = PosApi.CopyToT(sale, new PosSaleOrder());
                         CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrders.Remove(sale);
