@@ -612,34 +612,34 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                     // row's price, total, discount and received amount are
                                     // recomputed from the adjusted unit prices.
                                     var maxId = saleDetailTableSList.FindAll(v => v.goodsId == p.GoodsId).ToList().Select(v => v.goodsId).Max();
-                                    var quantityS = saleDetailTableSList.FindAll(a => a.id == maxId.ToString()).FirstOrDefault().quantity;
+                                    var quantityS = saleDetailTableSList.FindAll(a => a.goodsId == maxId).FirstOrDefault().quantity;
                                     // A zero quantity is treated as 1 so the per-unit spreading of
                                     // the gap cannot divide by zero.
                                     if (quantityS == 0)
                                     {
                                         quantityS = 1;
                                     }
-                                    var specAmount = saleDetailTableSList.FindAll(a => a.id == maxId.ToString()).FirstOrDefault().specAmount;
+                                    var specAmount = saleDetailTableSList.FindAll(a => a.goodsId == maxId).FirstOrDefault().specAmount;
                                     WXLog.Info("saleprice+quantity" + quantityS + "行数1226");
-                                    saleDetailTableSList.FindAll(a => a.id == maxId.ToString()).FirstOrDefault().salePrice = saleDetailTableSList.FindAll(a => a.id == maxId.ToString()).FirstOrDefault().salePrice + endRe / quantityS;
-                                    var saleprice = saleDetailTableSList.FindAll(a => a.id == maxId.ToString()).FirstOrDefault().salePrice;
-                                    saleDetailTableSList.FindAll(a => a.id == maxId.ToString()).FirstOrDefault().salePriceActual = saleDetailTableSList.FindAll(a => a.id == maxId.ToString()).FirstOrDefault().salePriceActual + endMoney / quantityS;
-                                    var salepriceAc = saleDetailTableSList.FindAll(a => a.id == maxId.ToString()).FirstOrDefault().salePriceActual;
-                                    saleDetailTableSList.FindAll(a => a.id == maxId.ToString()).FirstOrDefault().totalAmount =
+                                    saleDetailTableSList.FindAll(a => a.goodsId == maxId).FirstOrDefault().salePrice = saleDetailTableSList.FindAll(a => a.goodsId == maxId).FirstOrDefault().salePrice + endRe / quantityS;
+                                    var saleprice = saleDetailTableSList.FindAll(a => a.goodsId == maxId).FirstOrDefault().salePrice;
+                                    saleDetailTableSList.FindAll(a => a.goodsId == maxId).FirstOrDefault().salePriceActual = saleDetailTableSList.FindAll(a => a.goodsId == maxId).FirstOrDefault().salePriceActual + endMoney / quantityS;
+                                    var salepriceAc = saleDetailTableSList.FindAll(a => a.goodsId == maxId).FirstOrDefault().salePriceActual;
+                                    saleDetailTableSList.FindAll(a => a.goodsId == maxId).FirstOrDefault().totalAmount =
                                         saleprice * quantityS + specAmount;
                                     var totalAmount = saleprice * quantityS + specAmount;
                                     decimal receiveA = 0;
                                     decimal discountA = 0;
-                                    if (saleDetailTableSList.FindAll(a => a.id == maxId.ToString()).FirstOrDefault().isFreeOfCharge == 1)
+                                    if (saleDetailTableSList.FindAll(a => a.goodsId == maxId).FirstOrDefault().isFreeOfCharge == 1)
                                     {
-                                        saleDetailTableSList.FindAll(a => a.id == maxId.ToString()).FirstOrDefault().discountAmount = discountA = 0;
-                                        saleDetailTableSList.FindAll(a => a.id == maxId.ToString()).FirstOrDefault().receivedAmount = receiveA = 0;
+                                        saleDetailTableSList.FindAll(a => a.goodsId == maxId).FirstOrDefault().discountAmount = discountA = 0;
+                                        saleDetailTableSList.FindAll(a => a.goodsId == maxId).FirstOrDefault().receivedAmount = receiveA = 0;
                                     }
                                     else
                                     {
                                         WXLog.Info("discountamount+quantity" + quantityS + "行数1239");
-                                        saleDetailTableSList.FindAll(a => a.id == maxId.ToString()).FirstOrDefault().discountAmount = discountA = (saleprice + specAmount / quantityS - salepriceAc) * quantityS;
-                                        saleDetailTableSList.FindAll(a => a.id == maxId.ToString()).FirstOrDefault().receivedAmount = receiveA = salepriceAc * quantityS;
+                                        saleDetailTableSList.FindAll(a => a.goodsId == maxId).FirstOrDefault().discountAmount = discountA = (saleprice + specAmount / quantityS - salepriceAc) * quantityS;
+                                        saleDetailTableSList.FindAll(a => a.goodsId == maxId).FirstOrDefault().receivedAmount = receiveA = salepriceAc * quantityS;
                                     }
                                     //最后一条添加
                                     var lastDetail = clip.PosSaleDetail.Where(
