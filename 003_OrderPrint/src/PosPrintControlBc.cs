@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using OrderPrint.PosPrintModel;
+using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
 using Newtonsoft.Json;
 using belbebex.wpos.App.Common.PosPublic;
 using System.Data.SQLite;

@@ -1,5 +1,7 @@
 using OrderDal;
 using OrderPrint.PosPrintModel;
+using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
+using belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.DAL.CSPos;
 using PosOrderInfo = OrderDal.PosOrderInfo;

@@ -7,7 +7,9 @@ using OrderDal;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Common.PosPublic;
 using OrderPrint.PosPrintModel;
-using OrderPrint.PosPrinterController;
+using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
+using belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi;
+using belbebex.wpos.App.Components.PosPrintUtil;
 
 namespace OrderPrint.PosPrintClassApi
 {
@@ -33,7 +35,7 @@ namespace OrderPrint.PosPrintClassApi
         private string _printName; //打印机名称
         private PosPrintControlBc _printControlBc = new PosPrintControlBc();
 
-        private  PosPublic.PosOptStruc _posOpt = new  PosPublic.PosOptStruc();//订单打印设置
+        private  PosOptStruc _posOpt = new  PosOptStruc();//订单打印设置
         private PosWebPrint _poswebprint;
 
         public PrintFormatController(PrintType printType,  PrintKind printKind,
@@ -1553,8 +1555,8 @@ namespace OrderPrint.PosPrintClassApi
             {
                 try
                 {
-                    if (isBig) _poswebprint.Wirte(str, true);
-                    else _poswebprint.Wirte(str, false);
+                    if (isBig) _poswebprint.Wirte2(str, true);
+                    else _poswebprint.Wirte2(str, false);
                 }
                 catch(Exception ex)
                 {

@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using System.Drawing.Text;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using ThoughtWorks.QRCode.Codec;
 using System.Net.NetworkInformation;
 using BarcodeLib;
 

@@ -303,6 +303,14 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
 
 
         /// <summary>
+        /// 打印标签: the label paper size comes from the paper type given at construction.
+        /// </summary>
+        public void printLab(string printerName, int leftMargin)
+        {
+            print(printerName, leftMargin);
+        }
+
+        /// <summary>
         /// 打印POS小票
         /// </summary>
         /// <param name="_printName"></param>

@@ -1,4 +1,4 @@
-namespace OrderPrint.PosPrintModel
+namespace belbebex.wpos.App.Components.PosConfig.PosConfigUtil
 {
     public class TakeFoodPrintS
     {

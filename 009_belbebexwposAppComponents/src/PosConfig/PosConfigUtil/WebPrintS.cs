@@ -1,4 +1,4 @@
-namespace OrderPrint.PosPrintModel
+namespace belbebex.wpos.App.Components.PosConfig.PosConfigUtil
 {
     /// <summary>
     /// Every member, ID and type included, is a string stored as given. The type member is not the

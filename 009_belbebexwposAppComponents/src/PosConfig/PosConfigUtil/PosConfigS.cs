@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace OrderPrint.PosPrintModel
+namespace belbebex.wpos.App.Components.PosConfig.PosConfigUtil
 {
     /// <summary>
     /// Holds the bill, Chuda and take-food settings plus three printer lists. Every member starts
