@@ -1347,11 +1347,11 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
            // missing id gives null.
            switch (printType)
            {
-               case (int)PrintType.Local:
+               case (int)PrintKind.Local:
                    return CurrUserLogin.CurrReadAllOpt.PosConfig.DriverPrint.FindAll
                     (p => p.PrintID == printId)
                     .FirstOrDefault();
-               case (int)PrintType.Com:
+               case (int)PrintKind.Com:
                    return CurrUserLogin.CurrReadAllOpt.PosConfig.ComPrint.FindAll
                     (p => p.ID == printId)
                     .FirstOrDefault();
@@ -1384,7 +1384,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
            // The kind starts as Local. A printtype that is not Local, Com or Web keeps Local, and
            // it also keeps the _papertype left by an earlier call.
            _printKind = PrintKind.Local;
-           if (p.printtype == (int)PrintType.Local)
+           if (p.printtype == (int)PrintKind.Local)
            {
                _printKind = PrintKind.Local;
                DriverPrint dr = _print as DriverPrint;
@@ -1393,7 +1393,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                    _papertype = dr.PaperType;
                }
            }
-           else if (p.printtype == (int)PrintType.Com)
+           else if (p.printtype == (int)PrintKind.Com)
            {
                _printKind = PrintKind.Com;
                ComPrints com = _print as ComPrints;
@@ -1402,7 +1402,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                    _papertype = Convert.ToInt32(com.type);
                }
            }
-           else if (p.printtype == (int)PrintType.Web)
+           else if (p.printtype == (int)PrintKind.Web)
            {
                _printKind = PrintKind.Web;
                WebPrintS web = _print as WebPrintS;
@@ -1424,7 +1424,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
        {
            if (p == null) return 0;
            if ((_print = GetPrint(Convert.ToInt32(p.printtype), p.posprintid)) == null) return 0;
-           if (p.printtype == (int)PrintType.Local)
+           if (p.printtype == (int)PrintKind.Local)
            {
                _printKind = PrintKind.Local;
                DriverPrint dr = _print as DriverPrint;
@@ -1433,7 +1433,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                    return dr.PaperType;
                }
            }
-           else if (p.printtype == (int)PrintType.Com)
+           else if (p.printtype == (int)PrintKind.Com)
            {
                _printKind = PrintKind.Com;
                ComPrints com = _print as ComPrints;
@@ -1442,7 +1442,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                    return Convert.ToInt32(com.type);
                }
            }
-           else if (p.printtype == (int)PrintType.Web)
+           else if (p.printtype == (int)PrintKind.Web)
            {
                _printKind = PrintKind.Web;
                WebPrintS web = _print as WebPrintS;

@@ -27,7 +27,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             // The left margin is the class-wide _leftMargin field, not a parameter, so every
             // report printed through this instance shares the same margin; the report type is
             // fixed to BestSelling here.
-            PrintFormatController p = new PrintFormatController(belbebex.wpos.App.Components.PosPrintUtil.PrintType.BestSelling, printKind, paperType, _leftMargin, bottomBlankNum, print);
+            PrintFormatController p = new PrintFormatController(belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi.PrintType.BestSelling, printKind, paperType, _leftMargin, bottomBlankNum, print);
             // The time span is passed only now, after construction, so one formatter carries the
             // printer settings while start and end go with the sales rows to the formatter's own
             // BestSell.
