@@ -156,7 +156,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                         }
                         if (PosTrade.CurrUserLogin.CurrReadAllOpt.PosOptPrm.VipSysType == 1)
                         {
-                            Dal.OhsPos.OracleHelper Prm = new Dal.OhsPos.OracleHelper(1);
+                            OracleHelper Prm = new OracleHelper(1);
                             string temp2 = this.metrotbNum.Text.Trim();
                
                             int Index = temp2.IndexOf(";");
@@ -175,7 +175,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                             DataTable Prm1 = Prm.findcust(temp3);
                             string s2 = Prm.ISO8859_GB2312(Prm1.Rows[0][0].ToString());
                             string s3 = Prm.ISO8859_GB2312(Prm1.Rows[0][1].ToString());
-                            Prm = new Dal.OhsPos.OracleHelper(2);
+                            Prm = new OracleHelper(2);
 
                             temp2 = this.metrotbNum.Text.Trim();
 
@@ -329,7 +329,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
             }
             if (PosTrade.CurrUserLogin.CurrReadAllOpt.PosOptPrm.VipSysType == 1)
             {
-                Dal.OhsPos.OracleHelper Prm = new Dal.OhsPos.OracleHelper(1);
+                OracleHelper Prm = new OracleHelper(1);
                 string temp = this.metrotbNum.Text.Trim();
 
                 int Index = temp.IndexOf(";");
@@ -348,7 +348,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                 DataTable Prm1 = Prm.findcust(temp1);
                 string s2 = Prm.ISO8859_GB2312(Prm1.Rows[0][0].ToString());
                 string s3 = Prm.ISO8859_GB2312(Prm1.Rows[0][1].ToString());
-                Prm = new Dal.OhsPos.OracleHelper(2);
+                Prm = new OracleHelper(2);
 
                 temp = this.metrotbNum.Text.Trim();
 
@@ -529,7 +529,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                         }
                         if (PosTrade.CurrUserLogin.CurrReadAllOpt.PosOptPrm.VipSysType == 1)
                         {
-                            Dal.OhsPos.OracleHelper Prm = new Dal.OhsPos.OracleHelper(1);
+                            OracleHelper Prm = new OracleHelper(1);
                             string temp2 = this.metrotbNum.Text.Trim();
 
                             int Index = temp2.IndexOf(";");
@@ -548,7 +548,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                             DataTable Prm1 = Prm.findcust(temp3);
                             string s2 = Prm.ISO8859_GB2312(Prm1.Rows[0][0].ToString());
                             string s3 = Prm.ISO8859_GB2312(Prm1.Rows[0][1].ToString());
-                            Prm = new Dal.OhsPos.OracleHelper(2);
+                            Prm = new OracleHelper(2);
 
                             temp2 = this.metrotbNum.Text.Trim();
 
