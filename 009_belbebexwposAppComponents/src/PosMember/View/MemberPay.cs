@@ -699,7 +699,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                 CardFactory ladybirdFactory = new CardFactory();
                 ICard card = ladybirdFactory.GetInstance("Urf_R330");
                 string cardno = "";
-                bool flag = card.ReadCard("", out cardno);
+                bool flag = card.ReadCard("", ref cardno);
 
 
 

@@ -689,18 +689,18 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                 if (CurrUserLogin.CurrHistLsPayDetailEntityInfo.Count > 0)
                 {
                     string info = "本次销售已经付了一部分款，不能进行整单优惠！";
-                    FrmConfirmDialog frm = new FrmConfirmDialog();
-                    frm.SetInit(info, false);
-                    frm.ShowDialog();
+                    FrmConfirmDialog frmConfirm = new FrmConfirmDialog();
+                    frmConfirm.SetInit(info, false);
+                    frmConfirm.ShowDialog();
                     return;
                 }
                 //排除掉  满减   扣率的商品
                 if (tmpRetailInfos.FindAll(p => p.IsRefund == false && (p.Quantity - p.ReFundAmount) > 0).Count == 0 && aFtype == 0)
                 {
                     string info = "当前交易商品均不参与折扣！";
-                    FrmConfirmDialog frm = new FrmConfirmDialog();
-                    frm.SetInit(info, false);
-                    frm.ShowDialog();
+                    FrmConfirmDialog frmConfirm = new FrmConfirmDialog();
+                    frmConfirm.SetInit(info, false);
+                    frmConfirm.ShowDialog();
                     return;
                 }
                 decimal dscPer = new Decimal(-1);
