@@ -14,7 +14,7 @@ namespace belbebex.wpos.App.DAL.CSPos
 	/// loaded row.
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="main.Pos_Sale_Detail")]
-	public class PosSaleDetail : INotifyPropertyChanging, INotifyPropertyChanged
+	public partial class PosSaleDetail : INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		
 		/// <summary>

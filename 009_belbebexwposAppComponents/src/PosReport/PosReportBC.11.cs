@@ -13,9 +13,6 @@ using belbebex.wpos.App.Common.PosPublic;
 using Newtonsoft.Json;
 using belbebex.wpos.App.Util.Communication;
 using DbLinq.Vendor;
-using BarcodeLib;
-using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 using System.Windows.Forms.VisualStyles;
 
 namespace belbebex.wpos.App.Components.PosReport

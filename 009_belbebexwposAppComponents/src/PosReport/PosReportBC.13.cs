@@ -1,11 +1,9 @@
 #region
-using belbebex.wpos.App.DAO;
 using belbebex.wpos.App.DTO;
 using belbebex.wpos.App.DAL;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Components.PosReport.ReportModel;
-using belbebex.wpos.App.Components.PosMember;
 
 #endregion
 

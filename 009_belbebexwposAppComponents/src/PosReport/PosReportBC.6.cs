@@ -1,5 +1,4 @@
 using System;
-using Vlc.DotNet.Forms;
 using System.Windows.Forms;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.DAL.CSPos;
@@ -146,11 +145,11 @@ namespace belbebex.wpos.App.Components.PosReport
                     bb.goodsname = employee.name;
                     // Sales with status 4 or 3 count as received and status 2 counts as refund.
                     // Other statuses are left out of all three totals.
-                    bb.recivedtotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cc && (poss.status ==4 || poss.status ==3)).Sum(poss => poss.grandtotal));
+                    bb.recivedtotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cc && (poss.orderstatus ==4 || poss.orderstatus ==3)).Sum(poss => poss.totalamount));
                     // The discount total is the sum of discount, give and truncation amounts over
                     // the same status 3 and 4 sales as the received total.
-                    bb.dsctotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cc && (poss.status ==4 || poss.status ==3)).Sum(poss => poss.discountamount + poss.giveamount + poss.truncamount));
-                    bb.refundtotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cc && poss.status == 2).Sum(poss => poss.grandtotal));
+                    bb.dsctotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cc && (poss.orderstatus ==4 || poss.orderstatus ==3)).Sum(poss => poss.discountamount + poss.giveamount + poss.truncamount));
+                    bb.refundtotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cc && poss.orderstatus == 2).Sum(poss => poss.totalamount));
                     // The net total is received minus refunds. Discounts are reported separately
                     // and not subtracted again. For example, 500 received and 80 refunded gives
                     // 420.
