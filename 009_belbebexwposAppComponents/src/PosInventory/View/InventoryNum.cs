@@ -2,12 +2,11 @@ using System;
 using System.Windows.Forms;
 using MetroFramework.Forms;
 using MetroFramework;
-using belbebex.wpos.App.Common.ControlsDefined.Button;
+using MetroFramework.Controls;
 
 using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.View;
-using belbebex.wpos.App.Common.ControlsDefined;
 
 namespace belbebex.wpos.App.Components.PosInventory.View
 {
@@ -218,8 +217,8 @@ namespace belbebex.wpos.App.Components.PosInventory.View
                     return;
                 }
                 // The quantity is kept to three places and the price to two.
-                _goodTemp.Amount = num.ToFixed(3);
-                _goodTemp.Takeoutprice = code.ToFixed(2);
+                _goodTemp.Amount = PosConvert.ToFixed(num, 3);
+                _goodTemp.Takeoutprice = PosConvert.ToFixed(code, 2);
                 // Setting DialogResult on a modal form closes it.
                 DialogResult = DialogResult.OK;
                 return;
