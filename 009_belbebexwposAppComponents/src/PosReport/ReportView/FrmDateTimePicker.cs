@@ -31,14 +31,14 @@ namespace belbebex.wpos.App.Components.PosReport.ReportView
         {
             Text = "选择日期";
             StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(260, 300);
-            _calendar = new MonthCalendar { Location = new Point(20, 20), MaxSelectionCount = 1 };
-            _pnlFrom = new MetroPanel { Location = new Point(20, 200), Size = new Size(220, 36) };
+            ClientSize = new Size(260, 340);
+            _calendar = new MonthCalendar { Location = new Point(20, 60), MaxSelectionCount = 1 };
+            _pnlFrom = new MetroPanel { Location = new Point(20, 240), Size = new Size(220, 36) };
             _pnlFrom.Controls.Add(Button("今天", new Point(0, 4), (s, e) => Choose("day")));
             _pnlFrom.Controls.Add(Button("本周", new Point(75, 4), (s, e) => Choose("week")));
             _pnlFrom.Controls.Add(Button("本月", new Point(150, 4), (s, e) => Choose("month")));
-            MetroButton btnOk = Button("确定", new Point(20, 250), (s, e) => Choose(null));
-            MetroButton btnCancel = Button("取消", new Point(170, 250), (s, e) => { DialogResult = DialogResult.Cancel; });
+            MetroButton btnOk = Button("确定", new Point(20, 290), (s, e) => Choose(null));
+            MetroButton btnCancel = Button("取消", new Point(170, 290), (s, e) => { DialogResult = DialogResult.Cancel; });
             Controls.AddRange(new Control[] { _calendar, _pnlFrom, btnOk, btnCancel });
         }
 
