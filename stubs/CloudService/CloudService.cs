@@ -416,6 +416,18 @@ namespace CloudService
                 Save();
                 return new JObject { ["isSuccess"] = true, ["Message"] = "", ["data"] = new JObject { ["id"] = para["id"] } };
             }
+            if (action == "storeWS/queryStorePager")
+            {
+                List<JObject> stock = Tables("GoodsStore").Select(x =>
+                {
+                    JObject goods = Row("Goods", (string)x["goodsId"]) ?? new JObject();
+                    decimal avg = Decimal(goods["purchasingPrice"]);
+                    return new JObject { ["barCode"] = goods["barCode"], ["goodsName"] = goods["goodsName"], ["unitName"] = goods["goodsUnitName"], ["avgAmount"] = avg, ["quantity"] = x["quantity"], ["storeAmount"] = avg * Decimal(x["quantity"]) };
+                }).Where(x => string.IsNullOrEmpty((string)para["barCode"]) || (string)x["barCode"] == (string)para["barCode"]).ToList();
+                int rows = (int)para["rows"];
+                JObject footer = new JObject { ["quantity"] = stock.Sum(x => Decimal(x["quantity"])), ["storeAmount"] = stock.Sum(x => Decimal(x["storeAmount"])) };
+                return new JObject { ["result"] = "SUCCESS", ["data"] = new JObject { ["total"] = stock.Count, ["footer"] = footer, ["rows"] = new JArray(stock.Skip(((int)para["page"] - 1) * rows).Take(rows)) } };
+            }
             string platform = action.Substring(0, action.IndexOf('/'));
             if (action.EndsWith("/checkIsBind") && data["platforms"][platform] != null)
             {
