@@ -218,6 +218,14 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
             }
 
         }
+
+        /// <summary>
+        /// The inventory screen refreshes without naming a row: the row selected in the list stays selected.
+        /// </summary>
+        public void UpdatePlu(RetailProdInfo retailProdInfo, bool IsAdjuct)
+        {
+            UpdatePlu(retailProdInfo, IsAdjuct, _retailListProdView.GetCurrRow());
+        }
         private void UpdatePlu(int ProdID, bool IsAdjuct, int CurrRow)
         {
             // Only an adjustment recalculates the discount for this product; a plain add just
