@@ -24,7 +24,6 @@ using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.POS.PosLogin;
-using belbebex.wpos.App.Components.Services;
 using belbebex.wpos.App.Components.PosWeb.Util;
 using belbebex.wpos.App.Components.PosPayOut.Info;
 using belbebex.wpos.APP.Common;

@@ -1,0 +1,34 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace belbebex.wpos.App.POS.POSMain
+{
+    /// <summary>
+    /// 主控窗体：SingletonEnvironment.Monitor，由 Program 以 Application.Run 运行。自身不显示，
+    /// 打开主选择界面 FrmMainChoose；主选择界面关闭时随之关闭，结束消息循环。
+    /// </summary>
+    public class FrmParentControl : Form
+    {
+        private FrmMainChoose frmMainChoose;
+
+        public FrmParentControl()
+        {
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.Name = "FrmParentControl";
+            this.Opacity = 0;
+            this.ShowInTaskbar = false;
+            this.Size = new Size(1, 1);
+            this.StartPosition = FormStartPosition.Manual;
+            this.Text = "示例云收银";
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            frmMainChoose = new FrmMainChoose();
+            frmMainChoose.FormClosed += (sender, args) => Close();
+            frmMainChoose.Show();
+        }
+    }
+}
