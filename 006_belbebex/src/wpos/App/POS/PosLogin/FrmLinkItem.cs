@@ -116,7 +116,7 @@ namespace belbebex.wpos.App.POS.PosLogin
         private MetroTextBox AddField(string caption, int top)
         {
             MetroLabel label = new MetroLabel();
-            label.Location = new Point(23, top + 8);
+            label.Location = new Point(23, top + 2);
             label.Size = new Size(110, 25);
             label.Text = caption;
             MetroTextBox box = new MetroTextBox();
@@ -171,6 +171,7 @@ namespace belbebex.wpos.App.POS.PosLogin
             // FrmLinkItem
             // 
             this.AcceptButton = this.btnOk;
+            this.CancelButton = this.btnCancel;
             this.ClientSize = new Size(420, 400);
             this.Controls.Add(this.labMessage);
             this.Controls.Add(this.btnOk);

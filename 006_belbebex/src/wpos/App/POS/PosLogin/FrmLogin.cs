@@ -95,7 +95,7 @@ namespace belbebex.wpos.App.POS.PosLogin
             // 
             // labUserCode
             // 
-            this.labUserCode.Location = new Point(23, 78);
+            this.labUserCode.Location = new Point(23, 72);
             this.labUserCode.Name = "labUserCode";
             this.labUserCode.Size = new Size(70, 25);
             this.labUserCode.Text = "工号";
@@ -111,7 +111,7 @@ namespace belbebex.wpos.App.POS.PosLogin
             // 
             // labPassword
             // 
-            this.labPassword.Location = new Point(23, 128);
+            this.labPassword.Location = new Point(23, 122);
             this.labPassword.Name = "labPassword";
             this.labPassword.Size = new Size(70, 25);
             this.labPassword.Text = "密码";
@@ -158,6 +158,7 @@ namespace belbebex.wpos.App.POS.PosLogin
             // FrmLogin
             // 
             this.AcceptButton = this.btnLogin;
+            this.CancelButton = this.btnCancel;
             this.ClientSize = new Size(380, 260);
             this.Controls.Add(this.labUserCode);
             this.Controls.Add(this.txtUserCode);
