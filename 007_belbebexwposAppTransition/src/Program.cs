@@ -1,6 +1,7 @@
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Components.Util;
 using belbebex.wpos.App.Transition.Management;
+using Locator = belbebex.wpos.App.Common.Locator;
 using System;
 using System.Threading;
 using System.Windows.Forms;

@@ -50,6 +50,13 @@ namespace belbebex.wpos.App.Util.Communication
         }
 
         /// <summary>
+        /// 构造函数：无数据、不成功的应答（Transition 处理失败时返回）
+        /// </summary>
+        public CommunicationData()
+        {
+        }
+
+        /// <summary>
         /// 构造函数
         /// </summary>
         /// <param name="dto"></param>

@@ -523,6 +523,19 @@ namespace belbebex.wpos.App.LiveUpdate.Business
 
                         so.Close();
                         st.Close();
+
+                        // 解压升级包，把其中的文件复制到程序目录
+                        bw.ReportProgress(100, new UpgradeProgressInfo { File = finfo, ProgressPercentage = 100, ActionState = EXTRACT });
+                        unZipFile(SystemFilePath.UpdateFileName, SystemFilePath.DirBackUp);
+                        LiveUpdateFileInfoList = new LiveUpdateFileInfoList();
+                        GetAllFile(SystemFilePath.DirBackUp, LiveUpdateFileInfoList.LiveUpdateFileInfos);
+                        int copied = 0;
+                        foreach (LiveUpdateFileInfo file in LiveUpdateFileInfoList.LiveUpdateFileInfos)
+                        {
+                            file.Updated = CopyFile(file.File.FullName, file.LocalFilePath, file.CopyMode);
+                            fPercentage = (float)++copied / LiveUpdateFileInfoList.LiveUpdateFileInfos.Count * 100;
+                            bw.ReportProgress((int)fPercentage, new UpgradeProgressInfo { File = file, ProgressPercentage = (int)fPercentage, ActionState = COPYING });
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -710,7 +723,7 @@ namespace belbebex.wpos.App.LiveUpdate.Business
                 }
                 else
                 {                    
-                    File.Delete(versionFilePath);
+                    if (versionFilePath != null) File.Delete(versionFilePath);
                     belbebex.wpos.App.Common.Util.StartProcess(GetFilePath(processSymbol), "False");
                 }
 

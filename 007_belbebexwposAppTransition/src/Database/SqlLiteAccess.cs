@@ -65,6 +65,24 @@ namespace belbebex.wpos.App.Transition.Database
             }
         }
 
+        internal static CommunicationData BeginTransaction(CommunicationData receivedData)
+        {
+            try
+            {
+                BeginTransactionNotify data = (BeginTransactionNotify)receivedData.TransferData;
+                // DataAccessTransaction opens its own connection and transaction; its constructor
+                // is internal to DataAccess, so it is reached by reflection like the calls above.
+                data.DataAccessTransaction = Activator.CreateInstance(typeof(DataAccessTransaction),
+                    BindingFlags.Instance | BindingFlags.NonPublic, null, new object[] { data.IsolationLevel }, null);
+                return new CommunicationData(true, data);
+            }
+            catch (Exception ex)
+            {
+                WXLog.Error("SqlLiteAccess.BeginTransaction failed", ex);
+                return new CommunicationData();
+            }
+        }
+
         internal static CommunicationData QueryDictionary(CommunicationData receivedData)
         {
             try
@@ -107,11 +125,11 @@ namespace belbebex.wpos.App.Transition.Database
                 int result;
                 // Only the two listed command kinds are handled. Any other value throws and is
                 // answered as a failure.
-                if (data.Type == ExecuteNonQueryNotify.ExecuteNonQueryType.SqlCommand)
+                if (data.Type == ExecuteNonQueryNotify.ExecuteNonQueryType.Text)
                 {
                     result = DataAccess.ExecuteNonQuery(data.CmdText);
                 }
-                else if (data.Type == ExecuteNonQueryNotify.ExecuteNonQueryType.SqlCommandWithParameters)
+                else if (data.Type == ExecuteNonQueryNotify.ExecuteNonQueryType.Param)
                 {
                     result = DataAccess.ExecuteNonQuery(data.CmdText, data.Parameters as DataAccessParameter[]);
                 }
