@@ -104,6 +104,11 @@ namespace CloudService
                         p.Add(HttpUtility.ParseQueryString(reader.ReadToEnd(), Encoding.UTF8));
                     }
                 }
+                if (context.Request.Url.AbsolutePath.StartsWith("/files/"))
+                {
+                    ServeFile(context);
+                    return;
+                }
                 string route = context.Request.Url.AbsolutePath.TrimEnd('/');
                 route = route.Substring(route.LastIndexOf('/') + 1);
                 lock (data)
@@ -145,6 +150,18 @@ namespace CloudService
                 context.Response.Close();
             }
             catch (Exception) { } // the caller has gone: its timeout ran out
+        }
+
+        /// <summary>GET /files/name: a file from the "files" folder beside the data file (the live-update package the version action names).</summary>
+        private void ServeFile(HttpListenerContext context)
+        {
+            string file = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(dataFile)), "files", Path.GetFileName(context.Request.Url.AbsolutePath));
+            context.Response.StatusCode = File.Exists(file) ? 200 : 404;
+            byte[] bytes = File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
+            context.Response.ContentType = "application/octet-stream";
+            context.Response.ContentLength64 = bytes.Length;
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
         }
 
         private JObject Dispatch(string route, string acn, NameValueCollection p, JObject pos)
