@@ -28,6 +28,11 @@ namespace belbebex.wpos.App.Components.PosTrade
     /// </summary>
     public enum PROMOTION_TYPE { ACTIVITY = 6 }
 
+    /// <summary>
+    /// 结账时分摊折扣用到的促销类型：LP 买赠（赠品价值记在 MljTotal）、MJ 满减、MLYX 尝鲜（第二件优惠，优惠额记在 MljTotal）
+    /// </summary>
+    public enum eFuturePromotionType { LP = 4, MLYX = 6, MJ = 7 }
+
     public enum ForScopeType { 自取 = 2 }
 
     public enum PromotionScopeTypeEnums { G4Scope = 2 }
