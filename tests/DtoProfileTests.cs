@@ -1,4 +1,6 @@
+using belbebex.wpos.App.Configuration;
 using belbebex.wpos.App.DTO;
+using belbebex.wpos.App.Profile;
 using belbebex.wpos.App.DTO.Server;
 using belbebex.wpos.App.DTO.Server.PosLogin;
 using Newtonsoft.Json;
@@ -35,6 +37,18 @@ namespace Tests
             Assert.Equal("/bas/warehouseInfo/A01S02", request.RequestURI);
             request.RequestType = IRestRequestOperationType.Post;
             Assert.Equal("/bas/warehouseInfo", request.RequestURI);
+        }
+
+        [Fact]
+        public void ProfileNodeSavedThroughCommonConfigIsReadBackWithItsNewValue()
+        {
+            WXXMLFile.SaveRoot(ConfigureFileType.COMMON, "<Settings><System ApplicationName=\"POS\" UserID=\"Common\"><Forms>"
+                + "<Item Name=\"FrmMain\"><Width>640</Width></Item><Item Name=\"FrmLogin\"><Width>800</Width></Item></Forms></System></Settings>");
+
+            CommonConfig.SetNode("POS", CommonConfigType.Forms, "FrmLogin", "<Width>1024</Width>");
+
+            Assert.Equal("<Item Name=\"FrmLogin\"><Width>1024</Width></Item>", CommonConfig.GetNode("POS", CommonConfigType.Forms, "FrmLogin"));
+            Assert.Contains("<Width>640</Width>", WXXMLFile.GetRoot(ConfigureFileType.COMMON));
         }
     }
 }
