@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
+using belbebex.wpos.App.DAL.CSPos;
+using Newtonsoft.Json;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Printing through the order monitor's print classes (003) onto a serial printer, whose stand-in writes the job file.</summary>
+    public class ConfigPrintTests
+    {
+        [Fact]
+        public void OrderBillIsFormattedOnThePrinterOfTheBillPlan()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), before = Directory.GetCurrentDirectory();
+            Directory.CreateDirectory(folder);
+            string port = "COM" + Guid.NewGuid().ToString("N"), job = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintJobs", port + ".txt");
+            Directory.SetCurrentDirectory(folder);
+            try
+            {
+                // The database where PosPrintControlBc opens it: the program folder's Database\BasicInfor.db.
+                var db = new BasicInfor(new SQLiteConnection(string.Format("Data Source =\"{0}\";", folder + "\\Database\\BasicInfor.db")));
+                var config = new PosConfigS { BillPrint = new BillPrintS { PrintCount = 1, IsPrintHead = true, Head = "Demo Shop", FirstRow = "Thank you" }, ComPrint = new List<ComPrints> { new ComPrints { ID = "p1", Port = port, type = "1" } } };
+                db.PosConfig.InsertOnSubmit(new PosConfig { localid = "c", id = 1, packagename = "printconfig.pos", config = JsonConvert.SerializeObject(config), isdeleted = false });
+                db.PosPrintPlan.InsertOnSubmit(new PosPrintPlan { localid = "b", planname = "bill", plantype = 0, isPrintBill = 1, printtype = 1, posprintid = "p1", iscancle = false, bottomblank = 0, leftmargin = 0 });
+                db.PosPrintPlan.InsertOnSubmit(new PosPrintPlan { localid = "k", planname = "kitchen", plantype = 1, isPrintBill = 1, printtype = 1, posprintid = "p1", iscancle = false });
+                db.SubmitChanges();
+
+                var order = new OrderDal.PosOrderInfo { ordercode = "WM20240501001", createat = new DateTime(2024, 5, 1, 12, 0, 0), ordermode = 6, totalamount = 43m, deliverFee = 5m, receivedamount = 40m, paystatus = 1, consignee = "Li", mobilephone = "13800000001", address = "1 Road" };
+                var details = new List<OrderDal.PosOrderDetail> { new OrderDal.PosOrderDetail { goodsinfoname = "Noodles", salepriceactual = 19m, quantity = 2m, tasteName = "spicy" } };
+                new OrderPrint.PosPrintController.PosPrintController().OrderPrint(order, details, "");
+
+                var lines = File.ReadAllLines(job);
+                Assert.Contains(lines, l => l.Contains("Demo Shop"));
+                Assert.Contains(lines, l => l.Contains("WM20240501001"));
+                Assert.Contains(lines, l => l.Contains("Noodles") && l.Contains("38"));
+                Assert.Contains(lines, l => l.Contains("spicy"));
+                Assert.Contains(lines, l => l.Contains("40"));
+                Assert.Single(lines, l => l.Contains("Thank you"));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(before);
+            }
+        }
+    }
+}
