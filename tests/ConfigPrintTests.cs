@@ -16,7 +16,7 @@ namespace Tests
         public void OrderBillIsFormattedOnThePrinterOfTheBillPlan()
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), before = Directory.GetCurrentDirectory();
-            Directory.CreateDirectory(folder);
+            Directory.CreateDirectory(Path.Combine(folder, "Database"));
             string port = "COM" + Guid.NewGuid().ToString("N"), job = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintJobs", port + ".txt");
             Directory.SetCurrentDirectory(folder);
             try

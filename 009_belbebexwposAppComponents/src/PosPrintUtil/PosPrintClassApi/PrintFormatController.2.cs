@@ -5,6 +5,8 @@ using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Common.PosPublic;
 using belbebex.wpos.App.Components.PosBill.View;
 using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
+using belbebex.wpos.App.Components.PosMember.Until;
+using belbebex.wpos.App.Components.PosMember.View.MemberEntity;
 using belbebex.wpos.App.Components.PosPrintUtil.PosPrintModel;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.DAL.CSPos;
@@ -109,6 +111,78 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
         }
 
         /// <summary>
+        /// 会员充值/消费小票: card, payment and the balance before and after; a times card adds its goods and times.
+        /// With isPreview the receipt is shown in the print preview instead of being printed.
+        /// </summary>
+        public void VipBillPrint(decimal payChange, string code, decimal payed, decimal pretotal, decimal total, string payWayName, bool isTimerCard, TimesCardInfo timesCardInfo, bool isPreview, string payTime, decimal giftAmount, string title, string correctStr)
+        {
+            PrintStr(PosPub.StrByCenterFormat((title ?? "会员充值") + (string.IsNullOrEmpty(correctStr) ? "" : "(" + correctStr + ")"), _lineNum), true, 1);
+            PrintDivideLine();
+            PrintStr("会员卡号:" + code);
+            PrintStr("时间:" + (string.IsNullOrEmpty(payTime) ? CurrentDateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") : payTime));
+            if (!string.IsNullOrEmpty(payWayName)) PrintStr("支付方式:" + payWayName);
+            if (isTimerCard && timesCardInfo != null)
+            {
+                PrintStr("次卡:" + timesCardInfo.typeName);
+                PrintStr("商品:" + timesCardInfo.tmGoodsName);
+                PrintStr("次数:" + timesCardInfo.tmTotalTimes);
+                PrintAmount("单价:", timesCardInfo.tmPrice);
+            }
+            PrintAmount("支付金额:", payed);
+            if (giftAmount != 0) PrintAmount("赠送金额:", giftAmount);
+            PrintAmount("变动金额:", payChange);
+            PrintAmount("原余额:", pretotal);
+            PrintAmount("现余额:", total);
+            PrintDivideLine();
+            if (isPreview && _posWinDriver != null) _posWinDriver.print_view(null);
+            else EndPrint();
+        }
+
+        /// <summary>
+        /// 会员积分调整/退卡小票
+        /// </summary>
+        public void PrintPointAdjust(string title, MemberPointAdjustEntity entity, bool isrefundCard)
+        {
+            PrintStr(PosPub.StrByCenterFormat(title, _lineNum), true, 1);
+            PrintDivideLine();
+            PrintStr("会员卡号:" + entity.memberCode);
+            PrintStr("时间:" + CurrentDateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            if (isrefundCard)
+            {
+                PrintAmount("累计充值:", entity.memAllRecharge);
+                PrintAmount("累计赠送:", entity.memAllGive);
+                PrintAmount("当前余额:", entity.memCurrentBalance);
+                PrintStr(PosPub.StrByLeftFormat("当前积分:", 12) + PosPub.StrByRightFormat(entity.memUserPoint, _lineNum - 12));
+                PrintAmount("退卡金额:", entity.memRefundAmount);
+            }
+            else
+            {
+                PrintStr(PosPub.StrByLeftFormat("原积分:", 12) + PosPub.StrByRightFormat(entity.oldPoint, _lineNum - 12));
+                PrintStr(PosPub.StrByLeftFormat("调整积分:", 12) + PosPub.StrByRightFormat(entity.adjustPoint, _lineNum - 12));
+                PrintStr(PosPub.StrByLeftFormat("调整后积分:", 12) + PosPub.StrByRightFormat(entity.adjustAllPoint, _lineNum - 12));
+            }
+            if (!string.IsNullOrEmpty(entity.remark)) PrintStr("备注:" + entity.remark);
+            PrintDivideLine();
+            EndPrint();
+        }
+
+        /// <summary>
+        /// 标签（杯贴）: number with its place among the labels (index/total), table, goods, note and, with isprice, the price.
+        /// Labels go to the driver printer.
+        /// </summary>
+        public void LabelBillPrint(string code, string name, decimal price, string des, int leftMargin, int topLine, decimal total, decimal index, bool isprice, object print, string tablecode)
+        {
+            for (var i = 0; i < topLine; i++) PrintBlankLine();
+            PrintStr(code + "  " + FormatNum(index).Replace(".00", "") + "/" + FormatNum(total).Replace(".00", ""), false, 1, "Bold");
+            if (!string.IsNullOrEmpty(tablecode)) PrintStr("台号:" + tablecode);
+            PrintStr(name, false, 2, "Bold");
+            if (!string.IsNullOrEmpty(des)) PrintStr(des);
+            if (isprice) PrintStr("￥" + FormatNum(price));
+            if (_posWinDriver != null)
+                _posWinDriver.printLab(_printName, leftMargin * 10 + (_paperType == PaperType.X30x40 ? 60 : _paperType == PaperType.X30x50 ? 20 : 55));
+        }
+
+        /// <summary>
         /// 重打交班对账单: each saved block of text is printed as it was.
         /// </summary>
         public void CommonPrint(List<string> contents)
@@ -135,7 +209,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
 
         private void PrintAmount(string caption, object amount)
         {
-            PrintStr(PosPub.StrByLeftFormat(caption, 12) + PosPub.StrByRightFormat(FormatNum(amount ?? 0m), _lineNum - 12));
+            PrintStr(PosPub.StrByLeftFormat(caption, 12) + PosPub.StrByRightFormat(FormatNum(string.IsNullOrEmpty(amount as string) && amount is string ? 0m : amount ?? 0m), _lineNum - 12));
         }
 
         /// <summary>
