@@ -11,6 +11,7 @@ using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.POS.Properties;
+using TopControlView = belbebex.wpos.App.Components.PosInventory.View.TopControlView;
 
 namespace belbebex.wpos.App.POS.PosInventory
 {
