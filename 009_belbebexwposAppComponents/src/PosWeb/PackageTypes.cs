@@ -60,4 +60,13 @@ namespace belbebex.wpos.App.Components.PosWeb
 	{
 		public string isMain;
 	}
+
+	/// <summary>
+	/// 套餐上传数据：套餐商品和它的分组（主组 PackageGroupMainInfo，其他组 PackageGroupInfo）
+	/// </summary>
+	public struct PackageInfos
+	{
+		public InterPackage packageGoods;
+		public List<object> groups;
+	}
 }
