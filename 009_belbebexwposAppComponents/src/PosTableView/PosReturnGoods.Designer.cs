@@ -1,3 +1,5 @@
+using belbebex.wpos.App.Components.PosKeyBoard;
+
 namespace belbebex.wpos.App.Components.PosTableView
 {
     partial class PosReturnGoods
