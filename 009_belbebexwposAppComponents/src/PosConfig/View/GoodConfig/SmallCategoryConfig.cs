@@ -3,7 +3,6 @@ using Newtonsoft.Json.Linq;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Components.PosConfig.View;
 using belbebex.wpos.App.Components.UserDefined.Controls;
-using belbebex.wpos.App.Components.UserDefined.View;
 using belbebex.wpos.App.Components.PosConfig.View.GoodConfig;
 using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.Components.PosWeb;
