@@ -868,7 +868,7 @@ namespace belbebex.wpos.App.Components.PosWeb
         /// <param name="obj"></param>
         /// <param name="newobj"></param>
         /// <returns></returns>
-        public static T CopyToT<T>(object obj, T newobj)
+        public static T CopyToT<T>(this object obj, T newobj)
         {
             T t = default(T);
             if (newobj == null)
@@ -1073,7 +1073,7 @@ namespace belbebex.wpos.App.Components.PosWeb
         /// <typeparam name="T"></typeparam>
         /// <param name="jsonstring"></param>
         /// <returns></returns>
-        public static T JsonToObject<T>(string jsonstring)
+        public static T JsonToObject<T>(this string jsonstring)
         {
             return JsonConvert.DeserializeObject<T>(jsonstring);
         }
