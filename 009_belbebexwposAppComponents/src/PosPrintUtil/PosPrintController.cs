@@ -14,6 +14,7 @@ using System.Web.UI;
 using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Components.PosMember.View.MemberEntity;
+using belbebex.wpos.App.Components.PosMember.Until;
 using belbebex.wpos.App.Components.PosReport.ReportModel;
 using belbebex.wpos.App.Components.PosBill.View;
 

@@ -1,4 +1,5 @@
 using belbebex.wpos.App.Components.PosMember.View.MemberEntity;
+using belbebex.wpos.App.Components.PosMember.Until;
 using belbebex.wpos.App.Components.PosPayOut.Info;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.Info;
