@@ -14,6 +14,7 @@ using belbebex.wpos.App.POS.PosMember;
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using belbebex.wpos.App.POS.PosMember.Controller.Until;
 
 namespace belbebex.wpos.App.POS
 {
