@@ -14,7 +14,7 @@ namespace Tests
             byte[] bytes = { 1, 2, 3, 250, 0, 7 };
             File.WriteAllBytes(Path.Combine(dir, "day.log"), bytes);
 
-            string zip = CreateZipFile.ZipFile(dir, "day.log", Path.Combine(dir, "out"));
+            string zip = CreateZipFile.ZipFile(dir, "day.log", null);
 
             using (var archive = new ZipFile(zip))
             {
