@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using belbebex.wpos.App.Common;
@@ -8,8 +9,10 @@ using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
 using belbebex.wpos.App.Components.PosMember.Until;
 using belbebex.wpos.App.Components.PosMember.View.MemberEntity;
 using belbebex.wpos.App.Components.PosPrintUtil.PosPrintModel;
+using belbebex.wpos.App.Components.PosReport.ReportModel;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.DAL.CSPos;
+using Newtonsoft.Json;
 
 namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
 {
@@ -180,6 +183,186 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             if (isprice) PrintStr("￥" + FormatNum(price));
             if (_posWinDriver != null)
                 _posWinDriver.printLab(_printName, leftMargin * 10 + (_paperType == PaperType.X30x40 ? 60 : _paperType == PaperType.X30x50 ? 20 : 55));
+        }
+
+        /// <summary>
+        /// 厨打单: head and title, table, number, time, then each dish with its quantity (and price when the kitchen
+        /// settings show it) and its specs.
+        /// </summary>
+        public void ChudaPrint(PosSale posSale, List<PosSaleDetail> details, List<PosSaleGoodsSpec> specs, object print, int sign, string tableName, string ordermode, ChudaPrintS ksPrint, string title)
+        {
+            ChudaPrintS chuda = ksPrint ?? CurrUserLogin.CurrReadAllOpt.PosConfig.ChudaPrint ?? new ChudaPrintS();
+            PrintStr(PosPub.StrByCenterFormat(string.IsNullOrEmpty(title) ? "厨打单" : title, _lineNum), true, chuda.HeadFontSize > 0 ? chuda.HeadFontSize : 1);
+            if (sign == 1) PrintStr(PosPub.StrByCenterFormat("(加菜)", _lineNum), true, 1);
+            if (ordermode == "6") PrintStr(PosPub.StrByCenterFormat("（美团）", _lineNum));
+            if (ordermode == "7") PrintStr(PosPub.StrByCenterFormat("（饿了么）", _lineNum));
+            if (!string.IsNullOrEmpty(tableName)) PrintStr("台号:" + tableName, true, 1);
+            PrintStr("单号:" + posSale.salecode);
+            PrintStr("时间:" + CurrentDateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            PrintDivideLine();
+            foreach (PosSaleDetail detail in details)
+            {
+                PrintStr(PosPub.StrByLeftFormat(detail.datailname, _lineNum - 12) + PosPub.StrByRightFormat("x" + FormatNum(detail.quantity).Replace(".00", ""), 6)
+                    + (chuda.isShowPriceCBox ? PosPub.StrByRightFormat(FormatNum(detail.salepriceactual), 6) : ""), true, chuda.DetailFontSize > 0 ? chuda.DetailFontSize : 1);
+                foreach (PosSaleGoodsSpec spec in (specs ?? new List<PosSaleGoodsSpec>()).FindAll(g => g.saledetailid == detail.id))
+                    PrintStr("  " + spec.goodsspecdescription, false, chuda.SqecFontSize > 0 ? chuda.SqecFontSize : 1);
+                if (!string.IsNullOrEmpty(detail.remark)) PrintStr("  注:" + detail.remark);
+            }
+            if (chuda.isNumSum) PrintStr("合计数量:" + FormatNum(details.Sum(d => d.quantity)).Replace(".00", ""));
+            PrintDivideLine();
+            EndPrint();
+        }
+
+        /// <summary>
+        /// 取货单/划菜单: number, desk, the dishes and their quantities.
+        /// </summary>
+        public void TakeGoodPrint(PosSale posSale, List<PosSaleDetail> details, bool isWaiDai, string deskNo, string title)
+        {
+            TakeFoodPrintS takeFood = CurrUserLogin.CurrReadAllOpt.PosConfig.TakeFood ?? new TakeFoodPrintS();
+            if (takeFood.IsPrintHead && !string.IsNullOrEmpty(takeFood.Head)) PrintStr(PosPub.StrByCenterFormat(takeFood.Head, _lineNum), true, 1);
+            PrintStr(PosPub.StrByCenterFormat((string.IsNullOrEmpty(title) ? "取货单" : title) + (isWaiDai ? "(外带)" : ""), _lineNum), true, 1);
+            if (takeFood.IsPrintCode) PrintStr("单号:" + posSale.salecode);
+            if (!string.IsNullOrEmpty(deskNo)) PrintStr("台号:" + deskNo, true, 1);
+            PrintStr("时间:" + CurrentDateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            PrintDivideLine();
+            foreach (PosSaleDetail detail in details)
+                PrintStr(PosPub.StrByLeftFormat(detail.datailname, _lineNum - 8) + PosPub.StrByRightFormat("x" + FormatNum(detail.quantity).Replace(".00", ""), 8));
+            PrintDivideLine();
+            EndPrint();
+        }
+
+        /// <summary>
+        /// 转台单: the sale moves from one table to the other.
+        /// </summary>
+        public void TurnGoods(string oldTable, string newTable, PosSale posSale)
+        {
+            PrintStr(PosPub.StrByCenterFormat("转台单", _lineNum), true, 1);
+            PrintStr("单号:" + posSale.salecode);
+            PrintStr("原台号:" + oldTable, true, 1);
+            PrintStr("新台号:" + newTable, true, 1);
+            PrintStr("时间:" + CurrentDateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            PrintDivideLine();
+            EndPrint();
+        }
+
+        /// <summary>
+        /// 外卖订单小票: the order, its lines with their specs, delivery and amounts, the customer (Distribution set: 配送单).
+        /// </summary>
+        public void OrderPrint(PosOrderInfo posOrder, List<PosOrderDetail> details, BillPrintS billPrintS, List<PosSaleGoodsSpec> specs, int distribution)
+        {
+            billPrintS = billPrintS ?? new BillPrintS();
+            if (billPrintS.IsPrintHead) PrintStr(PosPub.StrByCenterFormat(string.IsNullOrEmpty(billPrintS.Head) ? CurrUserLogin.BranchName : billPrintS.Head, _lineNum), true, 1);
+            PrintStr(PosPub.StrByCenterFormat(distribution == 0 ? "外卖单" : "配送单", _lineNum), true, 1);
+            PrintStr("账单号:" + posOrder.ordercode);
+            PrintStr("下单时间:" + Convert.ToDateTime(posOrder.createat).ToString("yyyy-MM-dd HH:mm:ss"));
+            PrintDivideLine();
+            foreach (PosOrderDetail detail in details)
+            {
+                PrintStr(PosPub.StrByLeftFormat(detail.goodsinfoname, _lineNum - 20) + PosPub.StrByRightFormat(FormatNum(detail.quantity ?? 0m).Replace(".00", ""), 6) + PosPub.StrByRightFormat(FormatNum((detail.salepriceactual ?? 0m) * (detail.quantity ?? 0m)), 14));
+                foreach (PosSaleGoodsSpec spec in (specs ?? new List<PosSaleGoodsSpec>()).FindAll(g => g.saledetailid == detail.id))
+                    PrintStr("  " + spec.goodsspecdescription);
+            }
+            PrintDivideLine();
+            PrintAmount("合计:", posOrder.totalamount);
+            PrintAmount("实收:", posOrder.receivedamount);
+            PrintDivideLine();
+            PrintStr("姓名:" + posOrder.consignee);
+            PrintStr("联系电话:" + posOrder.mobilephone);
+            PrintStr("地址:" + posOrder.address);
+            if (!string.IsNullOrEmpty(posOrder.remark)) PrintStr("备注:" + posOrder.remark);
+            foreach (string row in new[] { billPrintS.FirstRow, billPrintS.SencondRow, billPrintS.ThirdRow }.Where(r => !string.IsNullOrEmpty(r)))
+                PrintStr(PosPub.StrByCenterFormat(row, _lineNum));
+            EndPrint();
+        }
+
+        /// <summary>
+        /// 挂单（备货单）: the lines of the parked sale, as RemainProdBC keeps them.
+        /// </summary>
+        public void PrintRemainProd(string orderNo)
+        {
+            PrintStr(PosPub.StrByCenterFormat("备货单", _lineNum), true, 1);
+            PrintStr("单号:" + orderNo);
+            PrintStr("时间:" + CurrentDateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            PrintDivideLine();
+            string message;
+            List<RDetail> lines = new RemainProdBC().RemainProdReadRDetail(orderNo, out message) ?? new List<RDetail>();
+            foreach (RDetail detail in lines.FindAll(d => d.IsDel != "1"))
+                PrintStr(PosPub.StrByLeftFormat(detail.ProdName, _lineNum - 20) + PosPub.StrByRightFormat("x" + FormatNum(detail.Amount).Replace(".00", ""), 8) + PosPub.StrByRightFormat(FormatNum(detail.Total), 12));
+            PrintAmount("合计:", lines.FindAll(d => d.IsDel != "1").Sum(d => d.Total));
+            PrintDivideLine();
+            EndPrint();
+        }
+
+        /// <summary>
+        /// 畅销商品: goods, quantity and amount between two times, with their totals.
+        /// </summary>
+        public void BestSell(List<ChangXiao> bestSelling, DateTime start, DateTime end)
+        {
+            PrintStr(PosPub.StrByCenterFormat("畅销商品", _lineNum), true, 1);
+            PrintStr("开始:" + start.ToString("yyyy-MM-dd HH:mm"));
+            PrintStr("结束:" + end.ToString("yyyy-MM-dd HH:mm"));
+            PrintDivideLine();
+            foreach (ChangXiao item in bestSelling)
+                PrintStr(PosPub.StrByLeftFormat(item.goodsname, _lineNum - 20) + PosPub.StrByRightFormat(FormatNum(item.mount).Replace(".00", ""), 8) + PosPub.StrByRightFormat(FormatNum(item.total), 12));
+            PrintDivideLine();
+            PrintAmount("数量:", bestSelling.Sum(i => i.mount));
+            PrintAmount("金额:", bestSelling.Sum(i => i.total));
+            EndPrint();
+        }
+
+        /// <summary>
+        /// 交班对账单: cashier and times, sales, payments, refunds, member top-ups, the payments handed over and the
+        /// reserve; every line is kept and returned as JSON for a reprint (ReTransferPrint).
+        /// </summary>
+        public string TransferPrint(List<PosSale> posSales, List<PosSaleDetail> details, List<PosPrintPayment> payments, List<PosPrintPayment> refundPayments, List<VipTradeHistory> vipTrades,
+            List<TransferPaymentPrintRecord> tePrintRecords, List<LogoutCardHistory> cardList, PosCashierWork cashierinfo, Hashtable storeDetailInfos, Hashtable storeDetailCode,
+            string reserveAmount, string startdate, string enddate, string cashiername)
+        {
+            var records = new List<TransferPrintRecord>();
+            PrintStr(PosPub.StrByCenterFormat("交班对账单", _lineNum), records);
+            PrintStr("收款员:" + (string.IsNullOrEmpty(cashiername) ? CurrUserLogin.CurrentUserRight.CashierName : cashiername), records);
+            PrintStr("上班时间:" + (string.IsNullOrEmpty(startdate) ? cashierinfo.loginat.ToString() : startdate), records);
+            PrintStr("下班时间:" + (string.IsNullOrEmpty(enddate) ? CurrentDateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") : enddate), records);
+            PrintDivideLine(records);
+            PrintStr(PosPub.StrByLeftFormat("交易笔数:", 12) + PosPub.StrByRightFormat(posSales.Count.ToString(), _lineNum - 12), records);
+            PrintStr(PosPub.StrByLeftFormat("商品数量:", 12) + PosPub.StrByRightFormat(FormatNum(details.Sum(d => d.quantity)), _lineNum - 12), records);
+            PrintStr(PosPub.StrByLeftFormat("销售金额:", 12) + PosPub.StrByRightFormat(FormatNum(posSales.Sum(p => p.receivedamount)), _lineNum - 12), records);
+            PrintDivideLine(records);
+            foreach (PosPrintPayment payment in payments ?? new List<PosPrintPayment>())
+                PrintStr(PosPub.StrByLeftFormat(payment.Paymentname + "(" + payment.Count + ")", 16) + PosPub.StrByRightFormat(FormatNum(payment.Value), _lineNum - 16), records);
+            if (refundPayments != null && refundPayments.Count > 0)
+            {
+                PrintStr("退款", records);
+                foreach (PosPrintPayment payment in refundPayments)
+                    PrintStr(PosPub.StrByLeftFormat(payment.Paymentname + "(" + payment.Count + ")", 16) + PosPub.StrByRightFormat(FormatNum(payment.Value), _lineNum - 16), records);
+            }
+            if (vipTrades != null && vipTrades.Count > 0)
+            {
+                PrintStr(PosPub.StrByLeftFormat("会员充值:", 12) + PosPub.StrByRightFormat(FormatNum(vipTrades.Sum(v => v.payamount ?? 0m)), _lineNum - 12), records);
+                PrintStr(PosPub.StrByLeftFormat("充值赠送:", 12) + PosPub.StrByRightFormat(FormatNum(vipTrades.Sum(v => v.giftamount ?? 0m)), _lineNum - 12), records);
+            }
+            if (cardList != null && cardList.Count > 0) PrintStr(PosPub.StrByLeftFormat("退卡张数:", 12) + PosPub.StrByRightFormat(cardList.Count.ToString(), _lineNum - 12), records);
+            PrintDivideLine(records);
+            PrintRepaly(tePrintRecords, records, tePrintRecords == null || tePrintRecords.Count == 0);
+            if (!string.IsNullOrEmpty(reserveAmount)) PrintStr(PosPub.StrByLeftFormat("备用金:", 12) + PosPub.StrByRightFormat(reserveAmount, _lineNum - 12), records);
+            PrintStr("打印时间:" + CurrentDateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), records);
+            EndPrint();
+            return JsonConvert.SerializeObject(records);
+        }
+
+        /// <summary>
+        /// 交班对账明细: every goods line of the shift with quantity, price and amount.
+        /// </summary>
+        public void TransferDetailPrint(List<PosSaleDetail> details, string startdate, string enddate, string cashiername)
+        {
+            PrintTransferDetailHead();
+            PrintTransferDetailTitle(startdate, enddate, cashiername);
+            int name = _paperType == PaperType.X58 ? 12 : 22;
+            foreach (PosSaleDetail detail in details)
+                PrintStr(PosPub.StrByLeftFormat(detail.datailname, name) + PosPub.StrByRightFormat(FormatNum(detail.quantity).Replace(".00", ""), 4) + PosPub.StrByRightFormat(FormatNum(detail.salepriceactual), 7) + PosPub.StrByRightFormat(FormatNum(detail.totalamount), _lineNum - name - 11));
+            PrintDivideLine();
+            PrintAmount("合计:", details.Sum(d => d.totalamount));
+            EndPrint();
         }
 
         /// <summary>
