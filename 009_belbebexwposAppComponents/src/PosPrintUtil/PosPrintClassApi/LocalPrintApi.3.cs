@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing.Printing;
-using belbebex.wpos.App.Common.POSInterface;
 
 namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
 {

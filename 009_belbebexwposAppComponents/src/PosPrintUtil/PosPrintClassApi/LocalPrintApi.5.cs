@@ -10,7 +10,6 @@ using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.Common.Locator;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Common.Repository.PosConfig;
 using System.Collections;
 
 namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
@@ -211,6 +210,14 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
         }
 
         /// <summary>
+        /// 按收款员排列销售明细
+        /// </summary>
+        private static int SortUserByName(PosSaleDetail a, PosSaleDetail b)
+        {
+            return Nullable.Compare(a.cashier, b.cashier);
+        }
+
+        /// <summary>
         /// 打印订单
         /// </summary>
         /// <param name="posorder"></param>
@@ -304,7 +311,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                         if (p.storetype == "1")
                         {
                             string cardname = "";
-                            var payment = CurrUserLogin.CurrReadAllOpt.PayInfoList.FindAll(n => n.paywaycode == p.paywaycode).FirstOrDefault();
+                            var payment = CurrUserLogin.CurrReadAllOpt.PayInfoList.FindAll(n => n.paymentcode == p.paywaycode).FirstOrDefault();
                             if (payment != null)
                             {
                                 cardname = payment.paymentname;
