@@ -2,16 +2,38 @@ using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
+using belbebex.wpos.App.Components.PosConfig;
 using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
+using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.DAL.CSPos;
 using Newtonsoft.Json;
 using Xunit;
 
 namespace Tests
 {
-    /// <summary>Printing through the order monitor's print classes (003) onto a serial printer, whose stand-in writes the job file.</summary>
+    /// <summary>Configuration saved by PosConfigBC, and printing through the order monitor's print classes (003) onto a serial
+    /// printer, whose stand-in writes the job file.</summary>
     public class ConfigPrintTests
     {
+        [Fact]
+        public void GoodsCategoriesAndPaymentsSavedAreReadBack()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (var table in new[] { "Goods", "Category", "Pos_Payment" }) db.ExecuteCommand("DELETE FROM " + table);
+            var bc = new PosConfigBC();
+            bc.SaveCategory(new Category { id = 11, catname = "Noodles", catcode = "01", parentid = -1, isdeleted = false });
+            bc.SaveGoods(new Goods { id = 21, goodsname = "Beef noodles", catid = 11, isdeleted = false });
+            bc.SavePosPayment(new PosPayment { id = 31, paymentname = "Cash", paymentcode = "CSH" });
+            string localid = new BasicInfor(ReadAllOpt.GetConnectionNew()).Goods.Single(g => g.id == 21).localid;
+            bc.SaveGoods(new Goods { id = 21, goodsname = "Beef noodles L", catid = 11, isdeleted = false, localid = "other" });
+
+            var read = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            Assert.Equal(new[] { "Beef noodles L " + localid }, read.Goods.Where(g => g.id == 21).ToList().Select(g => g.goodsname + " " + g.localid));
+            Assert.Equal("Noodles", read.Category.Single(c => c.id == 11).catname);
+            Assert.Equal("CSH", bc.Payments().Single().paymentcode);
+        }
+
         [Fact]
         public void OrderBillIsFormattedOnThePrinterOfTheBillPlan()
         {
