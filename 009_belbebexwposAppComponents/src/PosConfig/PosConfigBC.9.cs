@@ -8,7 +8,6 @@ using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Common.Locator;
 using belbebex.wpos.App.Profile;
-using belbebex.wpos.App.Common.Entity;
 using belbebex.wpos.App.Components.PosTrade;
 using static belbebex.wpos.App.Components.ShareInfo.Data;
 using Newtonsoft.Json.Linq;
