@@ -5,6 +5,7 @@ using System.Linq;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Common.PosPublic;
 using belbebex.wpos.App.Components.PosBill.View;
+using belbebex.wpos.App.Components.PosConfig;
 using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
 using belbebex.wpos.App.Components.PosMember.Until;
 using belbebex.wpos.App.Components.PosMember.View.MemberEntity;
@@ -363,6 +364,32 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             PrintDivideLine();
             PrintAmount("合计:", details.Sum(d => d.totalamount));
             EndPrint();
+        }
+
+        /// <summary>
+        /// 价签打印: each goods gets printCount tags laid out as the plan's tag cells say; a cell named after a goods
+        /// column shows that column's value, other cells their own text, barcode cells the goods' barcode.
+        /// </summary>
+        public void tagPrintInfo(object print, PosPrintPlan printPlan, List<rowInfo> gridInfos)
+        {
+            List<PosPrintTagConfig> cells = new PosConfigBC().checkTagConfig(printPlan.localid) ?? new List<PosPrintTagConfig>();
+            foreach (rowInfo row in gridInfos)
+            {
+                Goods goods = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.Find(g => g.id.ToString() == row.goodsId);
+                if (goods == null) continue;
+                for (int i = 0; i < row.printCount; i++)
+                {
+                    var printer = new PosPrinter(_paperType) { isTag = true };
+                    printer.prinytags = cells.Select(c => new PosPrintTagSize
+                    {
+                        rowId = c.localid, name = c.name, topDistance = c.topDistance ?? 0, leftDistance = c.leftDistance ?? 0,
+                        heightM = c.heightM ?? 0, widthM = c.widthM ?? 0, fontsize = c.size ?? 0, isBold = c.isBold ?? false, isBargraph = c.isBargraph ?? false,
+                        barCode = c.isBargraph == true ? goods.barcode : c.barCode,
+                        str = Convert.ToString(typeof(Goods).GetProperty(c.name ?? "", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase)?.GetValue(goods) ?? c.autoTxt)
+                    }).ToList();
+                    printer.print(_printName, _leftMargin, printPlan.lableWidth ?? 0, printPlan.lableHeight ?? 0);
+                }
+            }
         }
 
         /// <summary>
