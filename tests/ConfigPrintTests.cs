@@ -45,7 +45,7 @@ namespace Tests
             {
                 // The database where PosPrintControlBc opens it: the program folder's Database\BasicInfor.db.
                 var db = new BasicInfor(new SQLiteConnection(string.Format("Data Source =\"{0}\";", folder + "\\Database\\BasicInfor.db")));
-                var config = new PosConfigS { BillPrint = new BillPrintS { PrintCount = 1, IsPrintHead = true, Head = "Demo Shop", FirstRow = "Thank you" }, ComPrint = new List<ComPrints> { new ComPrints { ID = "p1", Port = port, type = "1" } } };
+                var config = new PosConfigS { BillPrint = new BillPrintS { PrintCount = 1, IsPrintHead = true, Head = "Demo Shop", FirstRow = "Thank you" }, ChudaPrint = new ChudaPrintS { PrintCount = 1, PrintType = 1, IsPrintHead = true }, ComPrint = new List<ComPrints> { new ComPrints { ID = "p1", Port = port, type = "1" } } };
                 db.PosConfig.InsertOnSubmit(new PosConfig { localid = "c", id = 1, packagename = "printconfig.pos", config = JsonConvert.SerializeObject(config), isdeleted = false });
                 db.PosPrintPlan.InsertOnSubmit(new PosPrintPlan { localid = "b", planname = "bill", plantype = 0, isPrintBill = 1, printtype = 1, posprintid = "p1", iscancle = false, bottomblank = 0, leftmargin = 0 });
                 db.PosPrintPlan.InsertOnSubmit(new PosPrintPlan { localid = "k", planname = "kitchen", plantype = 1, isPrintBill = 1, printtype = 1, posprintid = "p1", iscancle = false });
@@ -54,6 +54,7 @@ namespace Tests
                 var order = new OrderDal.PosOrderInfo { ordercode = "WM20240501001", createat = new DateTime(2024, 5, 1, 12, 0, 0), ordermode = 6, totalamount = 43m, deliverFee = 5m, receivedamount = 40m, paystatus = 1, consignee = "Li", mobilephone = "13800000001", address = "1 Road" };
                 var details = new List<OrderDal.PosOrderDetail> { new OrderDal.PosOrderDetail { goodsinfoname = "Noodles", salepriceactual = 19m, quantity = 2m, tasteName = "spicy" } };
                 new OrderPrint.PosPrintController.PosPrintController().OrderPrint(order, details, "");
+                new OrderPrint.PosPrintController.PosPrintController().ChudaOrder(order, details, 1, "厨打单");
 
                 var lines = File.ReadAllLines(job);
                 Assert.Contains(lines, l => l.Contains("Demo Shop"));
@@ -62,6 +63,8 @@ namespace Tests
                 Assert.Contains(lines, l => l.Contains("spicy"));
                 Assert.Contains(lines, l => l.Contains("40"));
                 Assert.Single(lines, l => l.Contains("Thank you"));
+                Assert.Equal(2, lines.Count(l => l.Contains("Noodles")));
+                Assert.Contains(lines, l => l.Contains("厨打单-美团"));
             }
             finally
             {

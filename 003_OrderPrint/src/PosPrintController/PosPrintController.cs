@@ -12,7 +12,8 @@ using PosOrderDetail = OrderDal.PosOrderDetail;
 namespace OrderPrint.PosPrintController
 {
     /// <summary>
-    /// 外卖订单打印: prints an order's bill on the printer of each active bill plan, as often as the bill settings say.
+    /// 外卖订单打印: an order's bill on the printer of each active bill plan, its kitchen tickets or labels on the printers
+    /// of the kitchen plans, each as often as its settings say.
     /// </summary>
     public class PosPrintController
     {
@@ -38,6 +39,37 @@ namespace OrderPrint.PosPrintController
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// 厨打单
+        /// </summary>
+        public void ChudaOrder(PosOrderInfo posOrder, List<PosOrderDetail> posOrderDetails, int sign, string title)
+        {
+            ChudaPrintS ss = _printControlBc.GetChudaPrintSInfo();
+            ForChudaPlans(ss, p => new LocalPrintApi(_leftmargin).ChudaPrint(posOrder, posOrderDetails, _printKind, _papertype, p, _print, sign, ss, title));
+        }
+
+        /// <summary>
+        /// 标签（杯贴）: one label per unit of each line, in place of the kitchen ticket when IsPrintLabel is set.
+        /// </summary>
+        public void LabelOrder(PosOrderInfo posOrder, List<PosOrderDetail> posOrderDetails, int sign, bool IsPrintLabel, string title = "")
+        {
+            ForChudaPlans(_printControlBc.GetChudaPrintSInfo(), p => new LocalPrintApi(_leftmargin).LabelPrint(posOrder, posOrderDetails, _printKind, _papertype, p, _print, sign, IsPrintLabel, title));
+        }
+
+        public string ReadPosOptValue(string sKey, string sValue)
+        {
+            return _printControlBc.ReadPosOptValue(sKey, sValue);
+        }
+
+        private void ForChudaPlans(ChudaPrintS ss, Action<PosPrintPlan> print)
+        {
+            if (ss == null || ss.PrintCount <= 0) return;
+            List<PosPrintPlan> planList = _printControlBc.GetPrintPlanList();
+            for (int i = 0; i < ss.PrintCount; i++)
+                foreach (PosPrintPlan p in planList.FindAll(p => p.plantype == (int)PlanType.Chuda))
+                    if (GetDate(p)) print(p);
         }
 
         /// <summary>
