@@ -105,4 +105,22 @@ namespace belbebex.wpos.App.Components
         public string sale_code;       //订单号
         public List<PosSaleOrderDetail> Pos_Sale_Order_DetailList;      //订单商品列表
     }
+
+    /// <summary>
+    /// 按表请求新数据：该表的更新时间起点和取的行的范围（startcount 到 endcount）
+    /// </summary>
+    public class RequestTableClass
+    {
+        public DateTime updatetime;
+        public int startcount;
+        public int endcount;
+    }
+
+    /// <summary>
+    /// 获取taken的请求：isnew 为 true 时先向云端重新获取
+    /// </summary>
+    public class TakenClass
+    {
+        public bool isnew;
+    }
 }
