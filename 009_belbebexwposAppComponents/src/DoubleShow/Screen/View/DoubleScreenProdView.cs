@@ -11,6 +11,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using PayOutInforShow = belbebex.wpos.App.Components.PosTrade.View.PayOutInforView;
 
 namespace belbebex.wpos.App.Components.DoubleShow.Screen.View
 {
