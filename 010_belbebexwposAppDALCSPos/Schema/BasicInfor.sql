@@ -80,6 +80,7 @@ CREATE TABLE IF NOT EXISTS [Device] (
 );
 CREATE TABLE IF NOT EXISTS [Give_Back_Reason] (
   [id] int PRIMARY KEY,
+  [local_id] varchar(36),
   [type] int,
   [reason] varchar(100),
   [memo] varchar(255),

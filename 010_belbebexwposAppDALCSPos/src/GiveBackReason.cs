@@ -10,6 +10,7 @@ namespace belbebex.wpos.App.DAL.CSPos
 	public class GiveBackReason
 	{
 		[Column(Name="id", DbType="int", IsPrimaryKey=true, CanBeNull=false)] public int id { get; set; }
+		[Column(Name="local_id", DbType="varchar(36)")] public string localid { get; set; }
 		[Column(Name="type", DbType="int")] public int type { get; set; }
 		[Column(Name="reason", DbType="varchar(100)")] public string reason { get; set; }
 		[Column(Name="memo", DbType="varchar(255)")] public string memo { get; set; }
