@@ -14,8 +14,6 @@ using Newtonsoft.Json;
 using System.Data.OracleClient;
 using System.Security.Cryptography;
 using System.Security.Policy;
-using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 
 namespace belbebex.wpos.App.Components.PosWeb
 {
