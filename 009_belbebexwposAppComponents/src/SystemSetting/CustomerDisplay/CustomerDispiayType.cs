@@ -9,6 +9,12 @@ namespace belbebex.wpos.App.Components.SystemSetting.CustomerDisplay
 		Price,
 		Total,
 		Recive,
-		Change
+		Change,
+		// 以下没有对应的指示灯（客显只显示数字）
+		InsertGoods,
+		Idle,
+		放音乐,
+		Amount,
+		Page
 	}
 }
