@@ -26,6 +26,11 @@ namespace belbebex.wpos.App.Components.Util
 
 		public static DoubleScreen DoubleMain;
 
+		/// <summary>
+		/// 当前用户打开的数据库（ReadAllOpt.GetConnectionNew 的类型：0 正式库）
+		/// </summary>
+		public static int UserConnectString;
+
 		public static void ShowTextWindows(string message)
 		{
 			ShowTextWindows(Main, message);
