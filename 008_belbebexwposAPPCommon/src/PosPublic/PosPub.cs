@@ -1,5 +1,6 @@
 using System;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -15,8 +16,21 @@ namespace belbebex.wpos.App.Common.PosPublic
     public  class PosPub
     {
         //声明键盘事件  
-        [DllImport("user32.dll")] //调用动态库user32.dll，其中有多个窗体程序需要使用到的函数  
-        public static extern void keybd_event(byte bVk, byte bScan, Int32 dwFlags, Int32 dwExtraInfo);
+        /// <summary>
+        /// 模拟按键（user32 的 keybd_event 在 Mono 下没有）：按下时把 bVk 的 WM_KEYDOWN 和对应字符的 WM_CHAR（数字、小数点、退格、回车）
+        /// 交给当前窗体里获得焦点的控件，松开（KEYEVENTF_KEYUP）时交 WM_KEYUP，屏幕键盘由此输入到获得焦点的输入框。
+        /// </summary>
+        public static void keybd_event(byte bVk, byte bScan, Int32 dwFlags, Int32 dwExtraInfo)
+        {
+            Control focused = Form.ActiveForm ?? (Application.OpenForms.Count > 0 ? Application.OpenForms[Application.OpenForms.Count - 1] : null);
+            while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null) focused = ((ContainerControl)focused).ActiveControl;
+            if (focused == null) return;
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            bool up = (dwFlags & KEYEVENTF_KEYUP) != 0;
+            wndProc.Invoke(focused, new object[] { Message.Create(focused.Handle, up ? 0x101 : 0x100, (IntPtr)bVk, IntPtr.Zero) });
+            char ch = bVk >= 0x30 && bVk <= 0x39 ? (char)bVk : bVk == 0x6E || bVk == 0xBE ? '.' : bVk == 8 ? '\b' : bVk == 13 ? '\r' : '\0';
+            if (!up && ch != '\0') wndProc.Invoke(focused, new object[] { Message.Create(focused.Handle, 0x102, (IntPtr)ch, IntPtr.Zero) });
+        }
         /// <summary>keybd_event 的 dwFlags：松开按键</summary>
         public const Int32 KEYEVENTF_KEYUP = 0x0002;
 

@@ -1,0 +1,73 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using belbebex.wpos.App.Common.PosPublic;
+using belbebex.wpos.App.Components.PosKeyBoard;
+using belbebex.wpos.App.Components.PosPayOut.View;
+using MetroFramework.Controls;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The on-screen keyboards type into the box that has the focus (on a display of their own when the run has none).</summary>
+    public class KeyBoardTests
+    {
+        static KeyBoardTests()
+        {
+            if (Environment.GetEnvironmentVariable("DISPLAY") != null) return;
+            string display = ":" + (100 + Process.GetCurrentProcess().Id % 400);
+            Process xvfb = Process.Start(new ProcessStartInfo("Xvfb", display + " -nolisten tcp -terminate") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => xvfb.Kill();
+            Thread.Sleep(1500);
+            Environment.SetEnvironmentVariable("DISPLAY", display);
+        }
+
+        static void Press(Control keyboard, params string[] keys)
+        {
+            foreach (string key in keys)
+            {
+                keyboard.Controls.Cast<Control>().SelectMany(p => p.Controls.Cast<Control>()).OfType<MetroButton>().First(b => b.Text == key).PerformClick();
+                Application.DoEvents();
+            }
+        }
+
+        [Fact]
+        public void KeyCodeKeyboardTypesIntoTheFocusedBoxAsItsHostsSendTheKeys()
+        {
+            var form = new Form();
+            var box = new TextBox();
+            var keyboard = new KeyCodeSaleNewView { Dock = DockStyle.Bottom, Height = 240 };
+            bool entered = false;
+            box.KeyDown += (s, e) => entered |= e.KeyCode == Keys.Enter;
+            keyboard.Btn0Click += obj =>
+            {
+                box.Focus();
+                int key = Convert.ToInt32((obj as MetroButton).Tag.ToString());
+                PosPub.keybd_event((byte)key, 0, 0, 0);
+                PosPub.keybd_event((byte)key, 0, 2, 0);
+            };
+            form.Controls.Add(box);
+            form.Controls.Add(keyboard);
+            form.Show();
+            Press(keyboard, "1", "2", "←", "5", "0", "确定");
+            form.Close();
+            Assert.Equal("150", box.Text);
+            Assert.True(entered);
+        }
+
+        [Fact]
+        public void PayOutKeypadTypesTheAmountPaid()
+        {
+            var form = new Form();
+            var view = new PayOutKeyView { Dock = DockStyle.Fill };
+            form.Controls.Add(view);
+            form.Show();
+            view.txtPayOut.Text = "";
+            Press(view.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<NumKeyBoardView>()).First(), "1", "2", ".", "5", "←", "8");
+            form.Close();
+            Assert.Equal("12.8", view.txtPayOut.Text);
+        }
+    }
+}
