@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using belbebex.wpos.App.Common.PosPublic;
@@ -14,12 +15,15 @@ namespace Tests
     /// <summary>The on-screen keyboards type into the box that has the focus (on a display of their own when the run has none).</summary>
     public class KeyBoardTests
     {
-        static KeyBoardTests()
+        /// <summary>Runs when the test assembly loads, before any test touches Windows Forms.</summary>
+        [ModuleInitializer]
+        internal static void StartDisplay()
         {
             if (Environment.GetEnvironmentVariable("DISPLAY") != null) return;
-            string display = ":" + (100 + Process.GetCurrentProcess().Id % 400);
-            Process xvfb = Process.Start(new ProcessStartInfo("Xvfb", display + " -nolisten tcp -terminate") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-            AppDomain.CurrentDomain.DomainUnload += (s, e) => xvfb.Kill();
+            int id = Process.GetCurrentProcess().Id;
+            string display = ":" + (100 + id % 400);
+            // The X server stops once this process has ended (the test run loads this assembly in more than one domain).
+            Process.Start(new ProcessStartInfo("sh", "-c \"Xvfb " + display + " -nolisten tcp & x=$!; while kill -0 " + id + "; do sleep 1; done; kill $x\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             Thread.Sleep(1500);
             Environment.SetEnvironmentVariable("DISPLAY", display);
         }
@@ -70,4 +74,11 @@ namespace Tests
             Assert.Equal("12.8", view.txtPayOut.Text);
         }
     }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>The compiler's module initializer mark, which .NET Framework 4.8 does not define.</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    sealed class ModuleInitializerAttribute : Attribute { }
 }
