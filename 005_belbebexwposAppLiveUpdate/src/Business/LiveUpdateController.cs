@@ -977,10 +977,10 @@ namespace belbebex.wpos.App.LiveUpdate.Business
 
         private static bool IsInsideFolder(string baseDir, string target)
         {
-            string root = Path.GetFullPath(baseDir + "\\").TrimEnd('\\') + "\\";
+            string root = Path.GetFullPath(baseDir + "\\").TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             string full = Path.GetFullPath(target);
             return full.StartsWith(root, StringComparison.OrdinalIgnoreCase)
-                || string.Equals(full.TrimEnd('\\') + "\\", root, StringComparison.OrdinalIgnoreCase);
+                || string.Equals(full.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, root, StringComparison.OrdinalIgnoreCase);
         }
 
 

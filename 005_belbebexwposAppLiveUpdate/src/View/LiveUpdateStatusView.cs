@@ -200,7 +200,7 @@ namespace belbebex.wpos.App.LiveUpdate.View
           {
             text = "正在解压安装包";
           }
-          UIThreadUtil.UpdateProgressInThread(this.pgbProgress, this.lblPercentage, this.lblCurrentUpdate, info.ProgressPercentage, text);
+          UIThreadUtil.UpdateProgressInThread(this.pgbProgress, this.lblCurrentUpdate, this.lblPercentage, info.ProgressPercentage, text);
         }
       }
       catch (Exception exception)

@@ -1,0 +1,104 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Threading;
+using System.Windows.Forms;
+using CloudService;
+using ICSharpCode.SharpZipLib.Zip;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The live updater (005) and the transition service (007), each started as the POS starts it.
+    /// </summary>
+    public class TransitionLiveUpdateTests
+    {
+        private static int FreePort()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// Runs the updater in its own application domain (its logger and server registration stay there), presses
+        /// its "update now" button and answers the status view's two lines once it reports the last file copied.
+        /// </summary>
+        public class LiveUpdateDriver : MarshalByRefObject
+        {
+            private static object Field(object o, string name)
+            {
+                return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+            }
+
+            public string[] Run(string[] args, string lastFile)
+            {
+                Thread ui = new Thread(() => Assembly.Load("belbebex.wpos.App.LiveUpdate").EntryPoint.Invoke(null, new object[] { args }));
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.Start();
+                Form form = null;
+                for (int i = 0; i < 300 && (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "LiveUpdateStatusForm")) == null; i++) Thread.Sleep(100);
+                form.Invoke(new Action(() => ((Button)Field(form, "buttonOk")).PerformClick()));
+                object view = Field(form, "statusView");
+                Func<string, string> text = name => (string)form.Invoke(new Func<string>(() => ((Control)Field(view, name)).Text));
+                for (int i = 0; i < 300 && text("lblCurrentUpdate") != "正在更新文件：" + lastFile; i++) Thread.Sleep(100);
+                string[] shown = { text("lblCurrentUpdate"), text("lblPercentage") };
+                // the outcome boxes that follow (the POS it restarts is not beside the tests) are closed as they open
+                for (int i = 0; i < 100 && !ui.Join(100); i++)
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated).ToList())
+                        open.BeginInvoke(new Action(open.Close));
+                return shown;
+            }
+        }
+
+        [Fact]
+        public void LiveUpdaterFetchesThePackageFromTheCloudCopiesItsFilesAndReportsDone()
+        {
+            if (Environment.GetEnvironmentVariable("DISPLAY") == null)
+            {
+                // a display for the updater's window on a free number; -terminate ends it when this process disconnects
+                Process xvfb = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -nolisten tcp -terminate") { UseShellExecute = false, RedirectStandardOutput = true });
+                Environment.SetEnvironmentVariable("DISPLAY", ":" + xvfb.StandardOutput.ReadLine());
+            }
+            string root = AppDomain.CurrentDomain.BaseDirectory, work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(work, "package", "pkg"));
+            Directory.CreateDirectory(Path.Combine(work, "files"));
+            File.WriteAllText(Path.Combine(work, "package", "pkg", "LiveUpdateTests.txt"), "version 2");
+            string zip = Path.Combine(work, "files", "Update.zip"), target = Path.Combine(root, "LiveUpdateTests.txt");
+            new FastZip().CreateZip(zip, Path.Combine(work, "package"), true, null);
+            string md5 = string.Concat(MD5.Create().ComputeHash(File.ReadAllBytes(zip)).Select(b => b.ToString("x2")));
+            // the package already downloaded once (Update.zip with the server's MD5) opens the updater's window
+            Directory.CreateDirectory(Path.Combine(root, "Download"));
+            File.Copy(zip, Path.Combine(root, "Download", "Update.zip"), true);
+            int port = FreePort();
+            AppDomain domain = AppDomain.CreateDomain("LiveUpdate", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                using (CloudServer cloud = new CloudServer(port, Path.Combine(work, "cloud.json"), Path.Combine(root, "demo-shop.json")))
+                {
+                    cloud.Start();
+                    LiveUpdateDriver driver = (LiveUpdateDriver)domain.CreateInstanceAndUnwrap(typeof(LiveUpdateDriver).Assembly.FullName, typeof(LiveUpdateDriver).FullName);
+                    string[] shown = driver.Run(new[] { "POS", "SUCCESS", md5, "1.0.0", "1.0.1", "http://127.0.0.1:" + port + "/files/Update.zip", "False" }, "LiveUpdateTests.txt");
+                    Assert.Equal(new[] { "正在更新文件：LiveUpdateTests.txt", "100%" }, shown);
+                    Assert.Equal("version 2", File.ReadAllText(target));
+                }
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                File.Delete(target);
+                Directory.Delete(Path.Combine(root, "Download"), true);
+                if (Directory.Exists(Path.Combine(root, "BackUp"))) Directory.Delete(Path.Combine(root, "BackUp"), true);
+                Directory.Delete(work, true);
+            }
+        }
+    }
+}
