@@ -8,6 +8,10 @@ using System.Reflection;
 using System.Security.Cryptography;
 using System.Threading;
 using System.Windows.Forms;
+using belbebex.wpos.App.Common.Locator;
+using belbebex.wpos.App.DAO;
+using belbebex.wpos.App.DTO.Process.SQLAccess;
+using belbebex.wpos.App.Util.Communication;
 using CloudService;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
@@ -98,6 +102,28 @@ namespace Tests
                 Directory.Delete(Path.Combine(root, "Download"), true);
                 if (Directory.Exists(Path.Combine(root, "BackUp"))) Directory.Delete(Path.Combine(root, "BackUp"), true);
                 Directory.Delete(work, true);
+            }
+        }
+
+        [Fact]
+        public void SqlRequestSentAsThePosSendsItIsAnsweredByTheTransitionService()
+        {
+            // TranProgram.Main registers TranMI's server so (Main itself waits for 009's StartingUtil, README)
+            MethodInfo serverReceived = Assembly.Load("belbebex.wpos.App.Transition").GetType("belbebex.wpos.App.Transition.TranMI")
+                .GetMethod("ServerReceived", BindingFlags.Static | BindingFlags.NonPublic);
+            ICommunicationFacade facade = ServiceLocator.GetInstance<ICommunicationFacade>();
+            Assert.True(facade.RegisterServer(CommunicationID.Tran, (ServerReceivedDelegate)Delegate.CreateDelegate(typeof(ServerReceivedDelegate), serverReceived)));
+            try
+            {
+                // as DataAccess.QueryForSingleValue sends it from the POS (CommunicationID.NONE is Transition)
+                QueryObjectNotify notify = new QueryObjectNotify("SELECT @a * 7", new[] { new DataAccessParameter("@a", 6) });
+                CommunicationData answer = facade.Send(CommunicationID.NONE, new CommunicationData(notify));
+                Assert.True(answer.Status);
+                Assert.Equal(42L, Convert.ToInt64(((QueryObjectNotify)answer.TransferData).Results));
+            }
+            finally
+            {
+                Communication.UnregisterServer();
             }
         }
     }
