@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using belbebex.wpos.App.Components.PosPayOut.Info;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.Controller;
+using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.DAL.CSPos;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The till: goods added to the current trade through TradeProdBC, totalled by PosCalculate, paid and written to the sale history.</summary>
+    public class TradeTests
+    {
+        static TradeProdBC NewTrade()
+        {
+            Directory.CreateDirectory(Path.Combine(belbebex.wpos.App.Configuration.SystemFilePath.DirBin, "Database"));
+            CurrUserLogin.GetInstance();
+            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+            CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo { LsNo = "T0001" };
+            CurrUserLogin.CurrRetailProdInfo = new List<RetailProdInfo>();
+            CurrUserLogin.CurrHistLsPayDetailEntityInfo = new List<HistLsPayDetailEntityInfo>();
+            CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
+            return new TradeProdBC();
+        }
+
+        static RetailProdInfo Add(TradeProdBC trade, int id)
+        {
+            int row = 0;
+            return trade.AddEntity(1, new GoodTemp(CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.Single(g => g.id == id)), "", false, false, "", "", "0", 0, 0, 1, ref row);
+        }
+
+        /// <summary>A member whose grade takes 20% off discountable goods buys two teas (discountable, 12.00) and a cake (not, 20.00).</summary>
+        static TradeProdBC MemberTrade()
+        {
+            TradeProdBC trade = NewTrade();
+            CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses = new List<Goods>
+            {
+                new Goods { id = 1, goodsname = "Tea", goodscode = "G1", saleprice = 12m, isdsc = true },
+                new Goods { id = 2, goodsname = "Cake", goodscode = "G2", saleprice = 20m, isdsc = false },
+            };
+            CurrUserLogin.CurrSaleTradeInfo.VipCode = "V1001";
+            CurrUserLogin.CurrSaleTradeInfo.VipType = new PosMemberGrade { preferentialpolicy = 3, discountrate = 80m };
+            Add(trade, 1);
+            Add(trade, 1);
+            Add(trade, 2);
+            return trade;
+        }
+
+        [Fact]
+        public void GoodsAddedArePricedDiscountedAndTotalled()
+        {
+            MemberTrade();
+            PosCalculate.CalTotal(false, CurrUserLogin.CurrRetailProdInfo);
+            Assert.Equal(new[] { "Tea 2 9.60", "Cake 1 20.00" }, CurrUserLogin.CurrRetailProdInfo.Select(p => p.GoodsName + " " + p.Quantity + " " + p.SalePrice.ToString("0.00")));
+            Assert.Equal(39.2m, CurrUserLogin.CurrSaleTradeInfo.Total);
+        }
+
+        [Fact]
+        public void PaymentCompletesTheTradeAndWritesItsHistory()
+        {
+            MemberTrade();
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in new[] { "Pos_Sale", "Pos_Sale_Detail", "Pos_Sale_Payment" }) db.ExecuteCommand("DELETE FROM " + table);
+            PosCalculate.CalTotal(false, CurrUserLogin.CurrRetailProdInfo);
+            CurrUserLogin.CurrHistLsPayDetailEntityInfo.Add(new HistLsPayDetailEntityInfo { PayType = "CSH", PayName = "现金", PayTotal = 39.2m, ExchgRate = 1, IsNeedInsert = true });
+            Assert.True(PosCalculate.SaveSaleInfo(0, CurrUserLogin.CurrRetailProdInfo));
+            PosSale sale = db.PosSale.Single(s => s.salecode == "T0001");
+            Assert.Equal(2, db.PosSaleDetail.Count(d => d.saleid == sale.id));
+            Assert.Equal(39.2m, db.PosSalePayment.Where(p => p.possaleid == sale.id).ToList().Sum(p => p.amount));
+        }
+    }
+}
