@@ -93,10 +93,10 @@ namespace belbebex.wpos.App.Components.PosLogin.Controller
 
                 string sy_name = userCode;
 
-                List<belbebex.wpos.App.DAL.CSPos.PosEmployee> someUsers = _loginBC.CheckUser(sy_name, userPass, _mybasicMsg);
+                string pass = PosWeb.UseMD5.UserMd5(userPass);
+                List<belbebex.wpos.App.DAL.CSPos.PosEmployee> someUsers = _loginBC.CheckUser(sy_name, pass, _mybasicMsg);
                 if (someUsers != null && someUsers.Count > 0)
                 {
-                    string pass = PosWeb.UseMD5.UserMd5(userPass);
                     ku = someUsers.FindAll(p => p.passwordforlocal.Equals(pass)).ToList<DAL.CSPos.PosEmployee>().FirstOrDefault<DAL.CSPos.PosEmployee>();
                     if (ku != null && ku.loginname != "")
                     {
