@@ -135,8 +135,9 @@ namespace belbebex.wpos.App.Components.PosWeb.Util.DownloadData
                         tmpPosEmployee.loginname = (string)tmpObj["loginName"];
                         tmpPosEmployee.userid = (int)tmpObj["userId"];
                         var tmpTestState = PosConvert.GetValueByObj(tmpObj, "state");
-                        // Only state 2 maps to an enabled employee. Every other value, including a
-                        // missing one, maps to false.
+                        // Only state 2 maps to true, which the login refuses (loginController.crBack:
+                        // a true state is "login staff error"). Every other value, including a
+                        // missing one, maps to false, an employee who may log in.
                         if (tmpTestState == 2)
                         {
                             tmpPosEmployee.state = true;
