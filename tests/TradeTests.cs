@@ -5,6 +5,7 @@ using belbebex.wpos.App.Components.PosPayOut.Info;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.Controller;
 using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.DAL.CSPos;
 using Xunit;
 
@@ -69,6 +70,22 @@ namespace Tests
             PosSale sale = db.PosSale.Single(s => s.salecode == "T0001");
             Assert.Equal(2, db.PosSaleDetail.Count(d => d.saleid == sale.id));
             Assert.Equal(39.2m, db.PosSalePayment.Where(p => p.possaleid == sale.id).ToList().Sum(p => p.amount));
+        }
+
+        [Fact]
+        public void TheSaleListShowsTheLinesItIsGivenWithTheirTotals()
+        {
+            MemberTrade();
+            var view = new RetailListProdView();
+            view.SetBindingSource(CurrUserLogin.CurrRetailProdInfo, -999);
+            Assert.Equal(new[] { "2.0*9.60 19.20", "1.0*20.00 20.00" }, view.ProdGridView.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => r.Cells[2].Value + " " + r.Cells[3].Value));
+            decimal count = 0, total = 0, discount = 0;
+            view.GetCurrTotal(ref count, ref total, ref discount);
+            Assert.Equal(3m, count);
+            Assert.Equal("39.20", view.labTotal.Text);
+            Assert.Equal(1, view.GetCurrRow());
+            view.UpProdGridView();
+            Assert.Equal(0, view.GetCurrRow());
         }
     }
 }
