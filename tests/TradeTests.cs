@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using belbebex.wpos.App.Components.PosPayOut;
 using belbebex.wpos.App.Components.PosPayOut.Info;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.Controller;
@@ -11,7 +12,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The till: goods added to the current trade through TradeProdBC, totalled by PosCalculate, paid and written to the sale history.</summary>
+    /// <summary>The till: goods added to the current trade through TradeProdBC, totalled by PosCalculate, settled by the pay-out BC and written to the sale history.</summary>
     public class TradeTests
     {
         static TradeProdBC NewTrade()
@@ -66,7 +67,7 @@ namespace Tests
             foreach (string table in new[] { "Pos_Sale", "Pos_Sale_Detail", "Pos_Sale_Payment" }) db.ExecuteCommand("DELETE FROM " + table);
             PosCalculate.CalTotal(false, CurrUserLogin.CurrRetailProdInfo);
             CurrUserLogin.CurrHistLsPayDetailEntityInfo.Add(new HistLsPayDetailEntityInfo { PayType = "CSH", PayName = "现金", PayTotal = 39.2m, ExchgRate = 1, IsNeedInsert = true });
-            Assert.True(PosCalculate.SaveSaleInfo(0, CurrUserLogin.CurrRetailProdInfo));
+            Assert.True(new PosPayOutNewBC().SaveSaleInfo(0, CurrUserLogin.CurrRetailProdInfo));
             PosSale sale = db.PosSale.Single(s => s.salecode == "T0001");
             Assert.Equal(2, db.PosSaleDetail.Count(d => d.saleid == sale.id));
             Assert.Equal(39.2m, db.PosSalePayment.Where(p => p.possaleid == sale.id).ToList().Sum(p => p.amount));
