@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using belbebex.wpos.App.Components.PosMember;
 using belbebex.wpos.App.Components.PosTrade;
@@ -13,6 +14,8 @@ namespace Tests
         [Fact]
         public void MemberCreatedIsFoundAndCharged()
         {
+            // The folder the installed POS keeps its databases in, beside the program.
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database"));
             var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
             db.ExecuteCommand("DELETE FROM Pos_Member");
             db.ExecuteCommand("DELETE FROM Vip_Trade_History");
