@@ -10,6 +10,7 @@ using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.Components.PosWeb.Util;
+using belbebex.wpos.App.Configuration;
 using belbebex.wpos.App.DAL.CSPos;
 using CloudService;
 using Newtonsoft.Json.Linq;
@@ -20,6 +21,12 @@ namespace Tests
     /// <summary>The report BC over the POS database and the stock count through the cloud service stand-in.</summary>
     public class ReportInventoryTests
     {
+        /// <summary>The program's Database folder, where ReadAllOpt opens the basic database.</summary>
+        public ReportInventoryTests()
+        {
+            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
+        }
+
         [Fact]
         public void CashierReportSumsTheTradesOfTheDay()
         {
@@ -50,6 +57,8 @@ namespace Tests
                 PosServiceConfig.PosHome = "http://127.0.0.1:";
                 PosServiceConfig.PosServicePort = port.ToString();
                 TakenInfo.PosRegisterEd = new PosRegister { client_id = "demo-pos-001", client_secret = "demo-secret-001" };
+                CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+                CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo();
                 CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
                 var lines = new List<RetailProdInfo>();
                 int row = 0;
