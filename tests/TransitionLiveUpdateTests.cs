@@ -66,12 +66,7 @@ namespace Tests
         [Fact]
         public void LiveUpdaterFetchesThePackageFromTheCloudCopiesItsFilesAndReportsDone()
         {
-            if (Environment.GetEnvironmentVariable("DISPLAY") == null)
-            {
-                // a display for the updater's window on a free number; -terminate ends it when this process disconnects
-                Process xvfb = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -nolisten tcp -terminate") { UseShellExecute = false, RedirectStandardOutput = true });
-                Environment.SetEnvironmentVariable("DISPLAY", ":" + xvfb.StandardOutput.ReadLine());
-            }
+            Display();
             string root = AppDomain.CurrentDomain.BaseDirectory, work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(Path.Combine(work, "package", "pkg"));
             Directory.CreateDirectory(Path.Combine(work, "files"));
@@ -105,16 +100,28 @@ namespace Tests
             }
         }
 
+        /// <summary>Gives this process and the programs it starts a display (Xvfb on a free number when there is none).</summary>
+        private static void Display()
+        {
+            if (Environment.GetEnvironmentVariable("DISPLAY") == null)
+            {
+                // -terminate ends it when its last client disconnects
+                Process xvfb = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -nolisten tcp -terminate") { UseShellExecute = false, RedirectStandardOutput = true });
+                Environment.SetEnvironmentVariable("DISPLAY", ":" + xvfb.StandardOutput.ReadLine());
+            }
+        }
+
         [Fact]
         public void SqlRequestSentAsThePosSendsItIsAnsweredByTheTransitionService()
         {
-            // TranProgram.Main registers TranMI's server so (Main itself waits for 009's StartingUtil, README)
-            MethodInfo serverReceived = Assembly.Load("belbebex.wpos.App.Transition").GetType("belbebex.wpos.App.Transition.TranMI")
-                .GetMethod("ServerReceived", BindingFlags.Static | BindingFlags.NonPublic);
-            ICommunicationFacade facade = ServiceLocator.GetInstance<ICommunicationFacade>();
-            Assert.True(facade.RegisterServer(CommunicationID.Tran, (ServerReceivedDelegate)Delegate.CreateDelegate(typeof(ServerReceivedDelegate), serverReceived)));
+            Display();
+            // started as StartingUtil.AccessTransition starts it
+            Process transition = belbebex.wpos.App.Common.Util.StartProcess(belbebex.wpos.App.Configuration.SystemFilePath.FilePathExeTransition);
             try
             {
+                ICommunicationFacade facade = ServiceLocator.GetInstance<ICommunicationFacade>();
+                // the check fails at once while nothing listens yet, so it is repeated until the service has started
+                for (int i = 0; i < 100 && !facade.CheckServerStandby(CommunicationID.Transition, 0); i++) Thread.Sleep(100);
                 // as DataAccess.QueryForSingleValue sends it from the POS (CommunicationID.NONE is Transition)
                 QueryObjectNotify notify = new QueryObjectNotify("SELECT @a * 7", new[] { new DataAccessParameter("@a", 6) });
                 CommunicationData answer = facade.Send(CommunicationID.NONE, new CommunicationData(notify));
@@ -123,7 +130,7 @@ namespace Tests
             }
             finally
             {
-                Communication.UnregisterServer();
+                transition.Kill();
             }
         }
     }
