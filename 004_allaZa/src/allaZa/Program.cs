@@ -3,7 +3,7 @@ using allaZa.PosWeb;
 using allaZa.FrmOrderMainControl;
 using System.Threading;
 using belbebex.wpos.App.Util.Communication;
-using belbebex.wpos.App.Common.Tools.Util;
+using belbebex.wpos.App.Components.Util;
 using belbebex.wpos.App.Common.Locator;
 using belbebex.wpos.App.DAO;
 using allaZa.Management;

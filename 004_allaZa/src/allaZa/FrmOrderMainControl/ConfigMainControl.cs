@@ -3,17 +3,15 @@ using System.Threading;
 using System.Windows.Forms;
 using MetroFramework.Forms;
 using MetroFramework.Controls;
-using belbebex.wpos.App.Common.LocalData;
 using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.PosTrade.View;
 using allaZa.PosWeb;
 using allaZa.View;
 using Newtonsoft.Json.Linq;
 using System.Diagnostics;
-using belbebex.wpos.App.Common.Tools.Util;
+using belbebex.wpos.App.Components.Util;
 using Newtonsoft.Json;
 using System.Drawing.Drawing2D;
-using belbebex.wpos.App.Common.LocalModel;
-using belbebex.wpos.App.Common.Printer;
 using allaZa.FrmOrderMainControl;
 namespace allaZa.FrmOrderMainControl
 {

@@ -1,8 +1,6 @@
 using DbLinq;
 using OrderDal;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Common.Tools;
-using belbebex.wpos.App.Common.Tools.Data;
 using belbebex.wpos.App.Components.UserDefined.Controls;
 using System;
 using System.Collections.Generic;
@@ -11,10 +9,9 @@ using System.Windows.Forms;
 using allaZa.GridData;
 using allaZa.View;
 using MetroFramework.Controls;
-using belbebex.wpos.App.Common.Tools.PosWeb.Model;
 using OrderPrint.PosPrintController;
 using Newtonsoft.Json.Linq;
-using belbebex.wpos.App.Common.Tools.PosWeb.Util;
+using belbebex.wpos.App.Components.PosWeb.Util;
 using allaZa.PosWeb;
 
 namespace allaZa.FrmOrderMainControl
@@ -133,7 +130,7 @@ namespace allaZa.FrmOrderMainControl
                 NoticeDetailInfo noticeDetailInfo = new NoticeDetailInfo();
                 noticeDetailInfo.No = index;
                 // Every row carries the parent order's id, not an id of its own line.
-                noticeDetailInfo.nOrderId =Convert.ToInt32( orderInfo.id);
+                noticeDetailInfo.nOrderId = orderInfo.id;
                 noticeDetailInfo.sDetailName = item.goodsinfoname;
                 // A null quantity throws here, so every detail line must have one. A quantity of 2
                 // shows as "X2.00".

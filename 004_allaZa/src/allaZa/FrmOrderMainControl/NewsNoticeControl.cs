@@ -5,6 +5,7 @@ using Newtonsoft.Json.Linq;
 using OrderDal;
 using OrderPrint.PosPrintController;
 using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.Components.UserDefined.Controls;
 using System;
 using System.Collections.Generic;

@@ -2,11 +2,9 @@ namespace allaZa.FrmOrderMainControl
 {
     using System.Windows.Forms;
     using System.Media;
-    using belbebex.wpos.App.Common.Tools.PosWeb.PosApiInvoke;
     using belbebex.wpos.App.Common;
-    using belbebex.wpos.App.Common.Tools.PosWeb.Util;
+    using belbebex.wpos.App.Components.PosWeb.Util;
     using belbebex.wpos.App.Configuration;
-    using belbebex.wpos.App.Common.Tools;
     using allaZa;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;

@@ -10,11 +10,8 @@ using System.Data;
 using DbLinq.Data.Linq;
 using allaZa.PosWeb;
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Common.Tools.PosWeb.PosApiInvoke;
-using belbebex.wpos.App.Common.Tools.PosWeb.ResData;
-using belbebex.wpos.App.Common.Tools.PosWeb.Util;
+using belbebex.wpos.App.Components.PosWeb.Util;
 using belbebex.wpos.App.Configuration;
-using belbebex.wpos.App.Common.Tools;
 using allaZa;
 using System.Media;
 

@@ -7,8 +7,8 @@ using System.Windows.Forms;
 using MetroFramework.Controls;
 
 using belbebex.wpos.App.Common;
-using belbebex.wpos.App.Common.JsonObjs;
-using belbebex.wpos.App.Common.Tools.Util;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.Components.Util;
 
 using OrderDal;
 

@@ -10,6 +10,7 @@ using Newtonsoft.Json.Linq;
 using MetroFramework.Controls;
 using belbebex.wpos.App.Components.UserDefined.Controls;
 using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.PosTrade.View;
 using allaZa.PosWeb;
 using allaZa.Properties;
 using allaZa.View;

@@ -473,7 +473,7 @@ namespace allaZa.PosWeb
         {
             return JObject.Parse(jsonStr);
         }
-        public static T CopyToT<T>(object obj, object newobj)
+        public static T CopyToT<T>(this object obj, object newobj)
         {
             T t = default(T);
             if (newobj == null)
