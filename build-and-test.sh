@@ -4,8 +4,18 @@ set -uo pipefail
 cd "$(dirname "$0")"
 dotnet build Suite.slnx -c Release -nologo -clp:ErrorsOnly || exit 1
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-MONO_IOMAP=all mono "$runner" tests/bin/Release/Tests.dll -parallel none | tee /tmp/suite-tests.log
-rc=${PIPESTATUS[0]}
-sed -nE 's/.*Total: ([0-9]+), Errors: ([0-9]+), Failed: ([0-9]+), Skipped: ([0-9]+).*/\1 \2 \3 \4/p' /tmp/suite-tests.log |
+log=$(mktemp)
+run() { MONO_IOMAP=all mono "$runner" tests/bin/Release/Tests.dll -parallel none "$@" | tee -a "$log"; return ${PIPESTATUS[0]}; }
+run -noclass Tests.TransitionLiveUpdateTests
+rc=$?
+# The live updater runs its forms on a second thread of the test process; Mono's runtime aborts now and then
+# there (an assertion in mono-error.c, exit 134), so that class runs in a process of its own, again after such an abort.
+for try in 1 2 3; do
+  run -class Tests.TransitionLiveUpdateTests
+  rc2=$?
+  [ $rc2 -ne 134 ] && break
+done
+sed -nE 's/.*Total: ([0-9]+), Errors: ([0-9]+), Failed: ([0-9]+), Skipped: ([0-9]+).*/\1 \2 \3 \4/p' "$log" |
   awk '{ t+=$1; e+=$2; f+=$3; s+=$4 } END { printf "%d passed, %d failed, %d skipped\n", t-e-f-s, e+f, s }'
-exit $rc
+rm -f "$log"
+[ $rc -eq 0 ] && [ $rc2 -eq 0 ]
