@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using belbebex.wpos.App.Components.PosConfig;
 using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
+using belbebex.wpos.App.Components.PosPrintUtil;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.DAL.CSPos;
 using Newtonsoft.Json;
@@ -32,6 +33,36 @@ namespace Tests
             Assert.Equal(new[] { "Beef noodles L " + localid }, read.Goods.Where(g => g.id == 21).ToList().Select(g => g.goodsname + " " + g.localid));
             Assert.Equal("Noodles", read.Category.Single(c => c.id == 11).catname);
             Assert.Equal("CSH", bc.Payments().Single().paymentcode);
+        }
+
+        [Fact]
+        public void ReceiptOfAFinishedTradeIsFormattedOnTheBillPlansPrinter()
+        {
+            string port = "COM" + Guid.NewGuid().ToString("N"), job = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintJobs", port + ".txt");
+            var config = new PosConfigS { BillPrint = new BillPrintS { PrintCount = 1, IsPrintHead = true, Head = "Demo Shop", FirstRow = "Thank you" }, ComPrint = new List<ComPrints> { new ComPrints { ID = "p1", Port = port, type = "0" } } };
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            db.ExecuteCommand("DELETE FROM Pos_Config");
+            db.PosConfig.InsertOnSubmit(new PosConfig { localid = "c", id = 1, packagename = "printconfig.pos", config = JsonConvert.SerializeObject(config), isdeleted = false });
+            db.SubmitChanges();
+            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt { PosConfig = config };
+            CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlans = new List<PosPrintPlan> { new PosPrintPlan { plantype = 0, isPrintBill = 1, printtype = 1, posprintid = "p1", iscancle = false } };
+
+            var sale = new PosSale { id = "s1", salecode = "T0002", cashier = 1, totalamount = 44m, discountamount = 4.8m, receivedamount = 39.2m, checkoutat = new DateTime(2024, 5, 3, 12, 0, 0) };
+            var details = new List<PosSaleDetail>
+            {
+                new PosSaleDetail { id = 1, saleid = "s1", goodsid = 1, datailname = "Tea", quantity = 2m, saleprice = 12m, salepriceactual = 9.6m, totalamount = 19.2m },
+                new PosSaleDetail { id = 2, saleid = "s1", goodsid = 2, datailname = "Cake", quantity = 1m, saleprice = 20m, salepriceactual = 20m, totalamount = 20m },
+            };
+            var specs = new List<PosSaleGoodsSpec> { new PosSaleGoodsSpec { saledetailid = 1, goodsspecdescription = "less sugar" } };
+            new PosPrintController().PayOutPrint(sale, details, new List<PosSalePayment> { new PosSalePayment { pospaymentname = "Cash", paymentcode = "CSH", amount = 39.2m } }, specs);
+
+            var lines = File.ReadAllLines(job);
+            Assert.Contains(lines, l => l.Contains("Demo Shop"));
+            Assert.Contains(lines, l => l.Contains("T0002"));
+            Assert.Contains(lines, l => l.Contains("Tea") && l.Contains("2.00") && l.Contains("9.60") && l.Contains("19.20"));
+            Assert.Contains("  less sugar", lines);
+            Assert.Contains(lines, l => l.Contains("Cash") && l.Contains("39.20"));
+            Assert.Contains(lines, l => l.Contains("Thank you"));
         }
 
         [Fact]

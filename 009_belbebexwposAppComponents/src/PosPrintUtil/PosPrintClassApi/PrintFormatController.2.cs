@@ -83,7 +83,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                 PrintStr("单号:" + posSale.salecode);
                 if (!string.IsNullOrEmpty(posSale.tablecode)) PrintStr("台号:" + posSale.tablecode);
                 PrintStr("时间:" + posSale.checkoutat.ToString("yyyy-MM-dd HH:mm:ss"));
-                PrintStr("收银员:" + posSale.cashier);
+                PrintStr("收银员:" + (CurrUserLogin.CurrentUserRight != null ? CurrUserLogin.CurrentUserRight.CashierName : Convert.ToString(posSale.cashier)));
                 PrintDivideLine();
                 PrintStr(_paperType == PaperType.X58 ? "商品名称    数量  单价   总额" : "商品名称              数量  单价       总额");
                 PrintDivideLine();
@@ -93,7 +93,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                     PrintStr(PosPub.StrByLeftFormat(detail.datailname, name) + PosPub.StrByRightFormat(FormatNum(detail.quantity), num) + PosPub.StrByRightFormat(FormatNum(detail.salepriceactual), price) + PosPub.StrByRightFormat(FormatNum(detail.totalamount), _lineNum - name - num - price));
                     if (specs != null)
                         foreach (PosSaleGoodsSpec spec in specs.FindAll(s => s.saledetailid == detail.id))
-                            PrintStr("  " + spec.goodsspecdescription + (spec.price != 0 ? " " + FormatNum(spec.price) : ""));
+                            PrintStr("  " + spec.goodsspecdescription + ((spec.price ?? 0) != 0 ? " " + FormatNum(spec.price) : ""));
                 }
                 PrintDivideLine();
                 PrintAmount("合计:", posSale.totalamount);
