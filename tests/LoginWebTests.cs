@@ -25,6 +25,7 @@ namespace Tests
         public void AnEmployeeIsLetInWithHisPasswordAndRefusedWithAnother()
         {
             string code = "E" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database"));
             BasicInfor db = new BasicInfor(ReadAllOpt.GetConnectionNew(0));
             db.PosEmployee.InsertOnSubmit(new PosEmployee { localid = code, id = 77, code = code, loginname = code, name = "收银员", branchid = 1, passwordforlocal = UseMD5.UserMd5("123456"), state = false, isdeleted = false, OrgLoginType = "1" });
             db.SubmitChanges();
