@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -20,11 +21,12 @@ namespace Tests
         internal static void StartDisplay()
         {
             if (Environment.GetEnvironmentVariable("DISPLAY") != null) return;
-            int id = Process.GetCurrentProcess().Id;
-            string display = ":" + (100 + id % 400);
+            int id = Process.GetCurrentProcess().Id, number = 100 + id % 400;
+            while (File.Exists("/tmp/.X" + number + "-lock")) number++;
+            string display = ":" + number;
             // The X server stops once this process has ended (the test run loads this assembly in more than one domain).
             Process.Start(new ProcessStartInfo("sh", "-c \"Xvfb " + display + " -nolisten tcp & x=$!; while kill -0 " + id + "; do sleep 1; done; kill $x\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-            Thread.Sleep(1500);
+            for (int wait = 0; wait < 100 && !File.Exists("/tmp/.X11-unix/X" + number); wait++) Thread.Sleep(100);
             Environment.SetEnvironmentVariable("DISPLAY", display);
         }
 
