@@ -319,7 +319,7 @@ namespace CloudService
             return new JObject { ["success"] = true, ["object"] = new JObject { ["id"] = order["id"] } };
         }
 
-        /// <summary>Orders created between startDate and endDate (page/rows), or changed after lastUpdateAt.</summary>
+        /// <summary>Orders created between startDate and endDate (page/rows), or changed after lastUpdateAt. The order replies say success as the text "true", as their callers compare it.</summary>
         private JObject ListOrders(NameValueCollection p)
         {
             IEnumerable<JObject> orders = Tables("OrderInfo");
@@ -329,7 +329,7 @@ namespace CloudService
             int rows = int.Parse(p["rows"] ?? "100"), page = Math.Max(1, int.Parse(p["page"] ?? "1"));
             return new JObject
             {
-                ["success"] = true,
+                ["success"] = "true",
                 ["jsonMap"] = new JObject { ["total"] = list.Count, ["rows"] = new JArray(list.Skip((page - 1) * rows).Take(rows)) }
             };
         }
@@ -344,7 +344,7 @@ namespace CloudService
                 ["taste"] = x["tasteName"], ["tasteName"] = x["tasteName"], ["totalPrice"] = x["totalAmount"], ["remark"] = x["remark"] ?? "",
                 ["status"] = x["status"] ?? 0, ["packageCode"] = x["retailLocalId"]
             }));
-            return new JObject { ["success"] = true, ["object"] = new JObject { ["dietOrderDetailShowVoList"] = list } };
+            return new JObject { ["success"] = "true", ["object"] = new JObject { ["dietOrderDetailShowVoList"] = list } };
         }
 
         /// <summary>order_status names a state (ORDERSTATUS_* sets orderStatus, PAYSTATUS_* payStatus) that the data file's orderStates numbers.</summary>
@@ -358,7 +358,7 @@ namespace CloudService
                 foreach (JObject detail in Tables("OrderDetail").Where(x => (string)x["orderInfoId"] == (string)order["id"])) detail["status"] = int.Parse(p["detailStatus"]);
             }
             Save();
-            return new JObject { ["success"] = true, ["object"] = order.DeepClone() };
+            return new JObject { ["success"] = "true", ["object"] = order.DeepClone() };
         }
 
         private JObject SetState(string id, string name)

@@ -255,8 +255,7 @@ namespace allaZa.FrmOrderMainControl
         public void ReadParam()
         {
             // An empty sBranchId means nothing is loaded yet, so the settings are read from the
-            // database; otherwise the values already in memory are written back to it. The read
-            // branch does not load "url", although the write branch saves it.
+            // database; otherwise the values already in memory are written back to it.
             if (string.IsNullOrEmpty(CurrUserLogin.CurrReadAllOpt.sBranchId))
             {
                 CurrUserLogin.CurrReadAllOpt.sTenantId = GetPosOptInfoByKey(basicinfor, "tenantId");
@@ -274,6 +273,7 @@ namespace allaZa.FrmOrderMainControl
 
                 CurrUserLogin.CurrReadAllOpt.sClientId = GetPosOptInfoByKey(basicinfor, "clientId");
                 CurrUserLogin.CurrReadAllOpt.sClientSecret = GetPosOptInfoByKey(basicinfor, "clientSecret");
+                CurrUserLogin.CurrReadAllOpt.PosUrl = GetPosOptInfoByKey(basicinfor, "url");
 
                 string _IsAutoSend = GetPosOptInfoByKey(basicinfor, "isAutoSend");
                 CurrUserLogin.CurrReadAllOpt.IsAutoSend = !string.IsNullOrEmpty(_IsAutoSend) && _IsAutoSend.Equals("true") ? true : false;

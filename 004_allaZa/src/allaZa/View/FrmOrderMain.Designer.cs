@@ -19,9 +19,9 @@ namespace allaZa.View
         {
             this.components = new System.ComponentModel.Container();
             this.orderGridBs = new BindingSource(this.components);
-            this.reflushTimer = new Timer(this.components) { Interval = 10000, Enabled = true };
-            this.checkWebTimer = new Timer(this.components) { Interval = 1000, Enabled = true };
-            this.setTimer = new Timer(this.components) { Interval = 1000, Enabled = true };
+            this.reflushTimer = new Timer(this.components) { Interval = 10000 };
+            this.checkWebTimer = new Timer(this.components) { Interval = 1000 };
+            this.setTimer = new Timer(this.components) { Interval = 1000 };
             this.metroBtnWjd = Tab("未接单", 20);
             this.metroBtnKps = Tab("可配送", 140);
             this.metroBtnYps = Tab("已配送", 260);

@@ -22,6 +22,15 @@ namespace allaZa.View
                 metroLblWeb, metroLblTime, orderGridBs, reflushTimer, checkWebTimer, setTimer, btnIsSendOrder, metroBtnSetting, this);
         }
 
+        /// <summary>The list refresh, cloud check and clock start once the panel is on screen (the check reports through Invoke).</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            reflushTimer.Start();
+            checkWebTimer.Start();
+            setTimer.Start();
+        }
+
         public FrmOrderMain(FrmMain frmMain) : this()
         {
             FrmMain = frmMain;

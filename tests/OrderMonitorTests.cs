@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using allaZa;
+using allaZa.FrmOrderMainControl;
+using allaZa.View;
+using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
+using belbebex.wpos.App.DAL.CSPos;
+using CloudService;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The order monitor (004) in a program folder of its own, against the cloud stand-in holding three take-out orders of
+    /// today: MT001 (Meituan, new), ELM002 (Ele.me, new), MT003 (Meituan, cancelled); its kitchen tickets go to the
+    /// serial printer stand-in's job file.
+    /// </summary>
+    public class OrderMonitorTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), before = Directory.GetCurrentDirectory();
+        private readonly string job;
+        private readonly CloudServer server;
+        private readonly OrderDataBc orderDataBc;
+
+        public OrderMonitorTests()
+        {
+            Directory.CreateDirectory(Path.Combine(folder, "Database"));
+            Directory.SetCurrentDirectory(folder);
+            string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), seed = Path.Combine(folder, "seed.json");
+            JObject data = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo-shop.json")));
+            var orders = new[] { "MT001", "ELM002", "MT003" };
+            data["tables"]["OrderInfo"] = new JArray(orders.Select((code, i) => new JObject
+            {
+                ["id"] = i + 1, ["orderCode"] = code, ["orderMode"] = code.StartsWith("MT") ? 6 : 7, ["orderStatus"] = i == 2 ? 9 : 1, ["payStatus"] = 1,
+                ["createAt"] = now, ["lastUpdateAt"] = now, ["allocationDate"] = now, ["totalAmount"] = 38m, ["receivedAmount"] = 38m, ["consignee"] = "Li", ["mobilePhone"] = "13800000001",
+                ["isDeleted"] = false, ["isFreeOfCharge"] = false, ["isRefund"] = false, ["isUsePrivilege"] = false
+            }));
+            data["tables"]["OrderDetail"] = new JArray(orders.Select((code, i) => new JObject
+            {
+                ["id"] = i + 1, ["orderInfoId"] = (i + 1).ToString(), ["goodsId"] = 1, ["goodsName"] = "Noodles " + code, ["isPackage"] = false,
+                ["salePrice"] = 19m, ["quantity"] = 2m, ["totalAmount"] = 38m
+            }));
+            File.WriteAllText(seed, data.ToString());
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            server = new CloudServer(port, Path.Combine(folder, "cloud.json"), seed);
+            server.Start();
+            // The POS hands the monitor its cloud address (PosHome + PosServicePort), where PosService also takes its token.
+            belbebex.wpos.App.Components.PosWeb.PosServiceConfig.PosHome = "http://127.0.0.1:";
+            belbebex.wpos.App.Components.PosWeb.PosServiceConfig.PosServicePort = port.ToString();
+
+            // The monitor's own options, as ReadParam reads them when the POS's shared block is not there.
+            ReadAllOpt.SystemFilePathDirBin = folder;
+            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+            orderDataBc = new OrderDataBc();
+            foreach (var option in new Dictionary<string, string> { ["url"] = "http://127.0.0.1:" + port, ["clientId"] = "demo-pos-001", ["clientSecret"] = "demo-secret-001", ["isSendOrder"] = "1", ["sendIsByHand"] = "true", ["tenantId"] = "1", ["branchId"] = "1", ["branchCode"] = "001" })
+                orderDataBc.SavePosOptInfo(option.Key, option.Value);
+            CurrUserLogin.CurrReadAllOpt.ReadParam();
+            CurrUserLogin.CurrReadAllOpt.IsYunConnect = true;
+
+            // The POS's print configuration: the kitchen plan on a serial printer (PosPrintControlBc reads Database\BasicInfor.db).
+            string printer = "COM" + Guid.NewGuid().ToString("N");
+            job = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintJobs", printer + ".txt");
+            var db = new BasicInfor(new System.Data.SQLite.SQLiteConnection(string.Format("Data Source =\"{0}\";", folder + "\\Database\\BasicInfor.db")));
+            var config = new PosConfigS { BillPrint = new BillPrintS { PrintCount = 1 }, ChudaPrint = new ChudaPrintS { PrintCount = 1, PrintType = 1 }, ComPrint = new List<ComPrints> { new ComPrints { ID = "p1", Port = printer, type = "1" } } };
+            db.PosConfig.InsertOnSubmit(new PosConfig { localid = "c", id = 1, packagename = "printconfig.pos", config = JsonConvert.SerializeObject(config), isdeleted = false });
+            db.PosPrintPlan.InsertOnSubmit(new PosPrintPlan { localid = "k", planname = "kitchen", plantype = 1, isPrintBill = 1, printtype = 1, posprintid = "p1", iscancle = false });
+            db.SubmitChanges();
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+            server.Dispose();
+            Directory.SetCurrentDirectory(before);
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>One poll of the round widget (FrmMain's order timer): today's orders are fetched from the cloud and saved.</summary>
+        private FrmMain Poll()
+        {
+            var widget = new FrmMain();
+            widget.Show();
+            typeof(FrmMain).GetMethod("LoadOrderInfo", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(widget, null);
+            return widget;
+        }
+
+        private int CloudStatus(string id)
+        {
+            return (int)JObject.Parse(File.ReadAllText(Path.Combine(folder, "cloud.json")))["tables"]["OrderInfo"].Single(o => (string)o["id"] == id)["orderStatus"];
+        }
+
+        private FrmNewsNotice Notice(string id)
+        {
+            var notice = new FrmNewsNotice();
+            notice.SetInit(true, false, orderDataBc.GetOrderInfosByOrderId(id), orderDataBc.GetOrderDetailByOrderId(id));
+            notice.Show();
+            return notice;
+        }
+
+        [Fact]
+        public void NewOrdersFromTheCloudShowInTheOrderList()
+        {
+            Poll();
+            using (var list = new FrmOrderMain())
+            {
+                var grid = (DataGridView)list.Controls.Find("metroGridOrderInfos", true)[0];
+                Assert.Equal(new[] { "ELM002", "MT001", "MT003" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["ColOrderCode"].Value).OrderBy(c => c));
+            }
+            Assert.Equal(new[] { "1", "2" }, CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.Select(u => u.order.id).OrderBy(c => c));
+        }
+
+        [Fact]
+        public void AnAcceptedOrderIsConfirmedInTheCloudAndItsKitchenTicketPrinted()
+        {
+            Poll();
+            var notice = Notice("1");
+            ((Button)notice.Controls.Find("metroBtnReceive", true)[0]).PerformClick();
+            Assert.Equal(2, CloudStatus("1"));
+            for (int i = 0; i < 100 && !File.Exists(job); i++) Thread.Sleep(100);
+            Thread.Sleep(300);
+            var lines = File.ReadAllLines(job);
+            Assert.Contains(lines, l => l.Contains("MT001"));
+            Assert.Contains(lines, l => l.Contains("Noodles MT001"));
+        }
+
+        [Fact]
+        public void ARefusedOrderIsCancelledWithTheReasonTyped()
+        {
+            Poll();
+            var notice = Notice("2");
+            var answer = new System.Windows.Forms.Timer { Interval = 200 };
+            answer.Tick += (s, e) =>
+            {
+                var reason = Application.OpenForms.OfType<FrmRefusalReason>().FirstOrDefault();
+                if (reason == null) return;
+                answer.Stop();
+                reason.Controls.Find("metroTbReason", true)[0].Text = "sold out";
+                ((Button)reason.Controls.Find("metroBtnCommit", true)[0]).PerformClick();
+            };
+            answer.Start();
+            ((Button)notice.Controls.Find("metroBtnReject", true)[0]).PerformClick();
+            Assert.Equal(9, CloudStatus("2"));
+            Assert.Equal((int)OrderStatusMode.YiQuxiao, orderDataBc.GetOrderInfosByOrderId("2").orderstatus);
+        }
+
+        [Fact]
+        public void ACancelledOrderShowsTheRefundNotice()
+        {
+            Poll();
+            var refund = Application.OpenForms.OfType<FrmNewsNoticeRefund>().Single();
+            Assert.True(refund.Visible);
+            Assert.Equal("MT003", refund.order.ordercode);
+        }
+    }
+}
