@@ -333,7 +333,7 @@ namespace allaZa
                         {
                             Thread work = new Thread(delegate ()
                             {
-                                frmOrderMain.Invoke(new ThreadStart(delegate ()
+                                this.Invoke(new ThreadStart(delegate ()
                                 {
                                     var fistBeep = SystemFilePath.DirBin + "\\eleme.mp3";
                                     PlayBeepSound.PlaySoundOrder(fistBeep);
