@@ -1,9 +1,7 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Threading;
 using System.Windows.Forms;
 using belbebex.wpos.App.Common.PosPublic;
 using belbebex.wpos.App.Components.PosKeyBoard;
@@ -21,12 +19,11 @@ namespace Tests
         internal static void StartDisplay()
         {
             if (Environment.GetEnvironmentVariable("DISPLAY") != null) return;
-            int id = Process.GetCurrentProcess().Id, number = 100 + id % 400;
-            while (File.Exists("/tmp/.X" + number + "-lock")) number++;
-            string display = ":" + number;
-            // The X server stops once this process has ended (the test run loads this assembly in more than one domain).
-            Process.Start(new ProcessStartInfo("sh", "-c \"Xvfb " + display + " -nolisten tcp & x=$!; while kill -0 " + id + "; do sleep 1; done; kill $x\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-            for (int wait = 0; wait < 100 && !File.Exists("/tmp/.X11-unix/X" + number); wait++) Thread.Sleep(100);
+            int id = Process.GetCurrentProcess().Id;
+            // Xvfb picks a free display and writes its number once it is ready; it stops once this process has ended
+            // (the test run loads this assembly in more than one domain).
+            Process xvfb = Process.Start(new ProcessStartInfo("sh", "-c \"Xvfb -displayfd 1 -nolisten tcp & x=$!; while kill -0 " + id + "; do sleep 1; done; kill $x\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            string display = ":" + xvfb.StandardOutput.ReadLine();
             Environment.SetEnvironmentVariable("DISPLAY", display);
         }
 

@@ -21,7 +21,8 @@ namespace Tests
             db.ExecuteCommand("DELETE FROM Vip_Trade_History");
             db.ExecuteCommand("DELETE FROM Pos_CashierWork");
             var login = new DateTime(2024, 5, 3, 8, 0, 0);
-            db.PosCashierWork.InsertOnSubmit(new PosCashierWork { empcode = "1007", loginat = login, chuzhitotal = 10m });
+            // A shift already handed over, so it keeps no other cashier from logging in.
+            db.PosCashierWork.InsertOnSubmit(new PosCashierWork { empcode = "1007", loginat = login, logoutat = login.AddHours(8), chuzhitotal = 10m });
             db.SubmitChanges();
             var bc = new PosMemberBC();
             bc.InsertMember(new PosMember { localid = "m1", id = 1, vipcode = "V1001", phone1 = "13800000001", vipname = "Ann", vipstore = 100m, isdeleted = false });

@@ -24,6 +24,7 @@ namespace Tests
             db.ExecuteCommand("DELETE FROM Goods");
             db.Goods.InsertAllOnSubmit(new[] { new Goods { localid = "g1", id = 1, goodsname = "Noodles" }, new Goods { localid = "g2", id = 2, goodsname = "Tea" }, new Goods { localid = "g3", id = 3, goodsname = "Rice" } });
             db.SubmitChanges();
+            CurrUserLogin.CurrentUserRight = null;
             CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
             ReadAllOpt.InitParam();
             CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable = true;
