@@ -50,7 +50,10 @@ namespace Tests
                 ui.Start();
                 Form form = null;
                 for (int i = 0; i < 300 && (form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "LiveUpdateStatusForm")) == null; i++) Thread.Sleep(100);
-                form.Invoke(new Action(() => ((Button)Field(form, "buttonOk")).PerformClick()));
+                // PerformClick does nothing until the button can be selected, i.e. the form is shown
+                Button ok = (Button)Field(form, "buttonOk");
+                for (int i = 0; i < 300 && !(form.IsHandleCreated && (bool)form.Invoke(new Func<bool>(() => ok.CanSelect))); i++) Thread.Sleep(100);
+                form.Invoke(new Action(ok.PerformClick));
                 object view = Field(form, "statusView");
                 Func<string, string> text = name => (string)form.Invoke(new Func<string>(() => ((Control)Field(view, name)).Text));
                 for (int i = 0; i < 300 && text("lblCurrentUpdate") != "正在更新文件：" + lastFile; i++) Thread.Sleep(100);
