@@ -21,7 +21,7 @@ namespace Tests
 {
     /// <summary>
     /// The order monitor (004) in a program folder of its own, against the cloud stand-in holding three take-out orders of
-    /// today: MT001 (Meituan, new), ELM002 (Ele.me, new), MT003 (Meituan, cancelled); its kitchen tickets go to the
+    /// today: MT001 (Meituan, new), ELM002 (Ele.me, new), MT003 (Meituan, cancelled), MT004 (Meituan, refund asked); its kitchen tickets go to the
     /// serial printer stand-in's job file.
     /// </summary>
     public class OrderMonitorTests : IDisposable
@@ -37,10 +37,10 @@ namespace Tests
             Directory.SetCurrentDirectory(folder);
             string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), seed = Path.Combine(folder, "seed.json");
             JObject data = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo-shop.json")));
-            var orders = new[] { "MT001", "ELM002", "MT003" };
+            var orders = new[] { "MT001", "ELM002", "MT003", "MT004" };
             data["tables"]["OrderInfo"] = new JArray(orders.Select((code, i) => new JObject
             {
-                ["id"] = i + 1, ["orderCode"] = code, ["orderMode"] = code.StartsWith("MT") ? 6 : 7, ["orderStatus"] = i == 2 ? 9 : 1, ["payStatus"] = 1,
+                ["id"] = i + 1, ["orderCode"] = code, ["orderMode"] = code.StartsWith("MT") ? 6 : 7, ["orderStatus"] = new[] { 1, 1, 9, 10 }[i], ["payStatus"] = i == 3 ? 2 : 1,
                 ["createAt"] = now, ["lastUpdateAt"] = now, ["allocationDate"] = now, ["totalAmount"] = 38m, ["receivedAmount"] = 38m, ["consignee"] = "Li", ["mobilePhone"] = "13800000001",
                 ["isDeleted"] = false, ["isFreeOfCharge"] = false, ["isRefund"] = false, ["isUsePrivilege"] = false
             }));
@@ -96,9 +96,9 @@ namespace Tests
             return widget;
         }
 
-        private int CloudStatus(string id)
+        private int CloudStatus(string id, string status = "orderStatus")
         {
-            return (int)JObject.Parse(File.ReadAllText(Path.Combine(folder, "cloud.json")))["tables"]["OrderInfo"].Single(o => (string)o["id"] == id)["orderStatus"];
+            return (int)JObject.Parse(File.ReadAllText(Path.Combine(folder, "cloud.json")))["tables"]["OrderInfo"].Single(o => (string)o["id"] == id)[status];
         }
 
         private FrmNewsNotice Notice(string id)
@@ -118,7 +118,7 @@ namespace Tests
                 var grid = (DataGridView)list.Controls.Find("metroGridOrderInfos", true)[0];
                 Assert.Equal(new[] { "ELM002", "MT001", "MT003" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["ColOrderCode"].Value).OrderBy(c => c));
             }
-            Assert.Equal(new[] { "1", "2" }, CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.Select(u => u.order.id).OrderBy(c => c));
+            Assert.Equal(new[] { "1", "2", "4" }, CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.Select(u => u.order.id).OrderBy(c => c));
         }
 
         [Fact]
@@ -153,6 +153,18 @@ namespace Tests
             ((Button)notice.Controls.Find("metroBtnReject", true)[0]).PerformClick();
             Assert.Equal(9, CloudStatus("2"));
             Assert.Equal((int)OrderStatusMode.YiQuxiao, orderDataBc.GetOrderInfosByOrderId("2").orderstatus);
+        }
+
+        [Fact]
+        public void AnAskedRefundIsAgreedInTheCloudAndLocally()
+        {
+            Poll();
+            var refund = new FrmRefundOrder();
+            refund.SetInit(true, false, orderDataBc.GetOrderInfosByOrderId("4"), orderDataBc.GetOrderDetailByOrderId("4"));
+            refund.Show();
+            ((Button)refund.Controls.Find("metroBtnReceive", true)[0]).PerformClick();
+            Assert.Equal(3, CloudStatus("4", "payStatus"));
+            Assert.Equal(3, orderDataBc.GetOrderInfosByOrderId("4").paystatus);
         }
 
         [Fact]
