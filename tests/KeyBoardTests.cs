@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Threading;
 using System.Windows.Forms;
 using belbebex.wpos.App.Common.PosPublic;
 using belbebex.wpos.App.Components.PosKeyBoard;
@@ -21,10 +20,10 @@ namespace Tests
         {
             if (Environment.GetEnvironmentVariable("DISPLAY") != null) return;
             int id = Process.GetCurrentProcess().Id;
-            string display = ":" + (100 + id % 400);
-            // The X server stops once this process has ended (the test run loads this assembly in more than one domain).
-            Process.Start(new ProcessStartInfo("sh", "-c \"Xvfb " + display + " -nolisten tcp & x=$!; while kill -0 " + id + "; do sleep 1; done; kill $x\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-            Thread.Sleep(1500);
+            // Xvfb picks a free display and writes its number once it is ready; it stops once this process has ended
+            // (the test run loads this assembly in more than one domain).
+            Process xvfb = Process.Start(new ProcessStartInfo("sh", "-c \"Xvfb -displayfd 1 -nolisten tcp & x=$!; while kill -0 " + id + "; do sleep 1; done; kill $x\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            string display = ":" + xvfb.StandardOutput.ReadLine();
             Environment.SetEnvironmentVariable("DISPLAY", display);
         }
 
