@@ -112,9 +112,9 @@ namespace Tests
         [Fact]
         public void NewOrdersFromTheCloudShowInTheOrderList()
         {
-            Poll();
-            using (var list = new FrmOrderMain())
+            using (var list = new FrmOrderMain(Poll()))
             {
+                list.Show();
                 var grid = (DataGridView)list.Controls.Find("metroGridOrderInfos", true)[0];
                 Assert.Equal(new[] { "ELM002", "MT001", "MT003" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["ColOrderCode"].Value).OrderBy(c => c));
             }
