@@ -317,6 +317,10 @@ namespace belbebex.wpos.App.Common.PosPublic
         /// 支付确认
         /// </summary>
         public bool PaymenConfirmation { get; set; }
+        /// <summary>
+        /// 是否启用预下单（数据更新时拉取预下单订单）
+        /// </summary>
+        public bool IsStartPrePostingOrder { get; set; }
         #endregion
     }
 

@@ -38,6 +38,12 @@ namespace belbebex.wpos.App.Components.PosTableView
             return order == null ? new List<PosSaleOrderDetail>() : FindDetailListById(order.id);
         }
 
+        /// <summary>Settles the current table bill (CurrRetailProdInfo) as a normal checkout; bDirectBill prints the bill at once.</summary>
+        public bool SaveSaleInfo(bool bDirectBill)
+        {
+            return PosTrade.Controller.PosCalculate.SaveSaleInfo(0, CurrUserLogin.CurrRetailProdInfo, bDirectBill);
+        }
+
         private static T Query<T>(Func<BasicInfor, T> query)
         {
             BasicInfor db = new BasicInfor(ReadAllOpt.GetConnectionNew());

@@ -1844,6 +1844,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                 try
                 {
                     // Only "1" turns manual billing on.
+                    PosOptPrm.IsStartPrePostingOrder = ReadAllOpt.FindValue("IsStartPrePostingOrder", "0", optRsLs) == "1";
                     var myBillByHand = ReadAllOpt.FindValue("BillByHand", "0", optRsLs);
                     if (myBillByHand == "1")
                     {

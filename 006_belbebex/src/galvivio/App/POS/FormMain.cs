@@ -18,11 +18,11 @@ using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosMember;
 using belbebex.wpos.App.Components.PosPayOut.View;
 using belbebex.wpos.App.Components.PosPayOut.Info;
-using belbebex.wpos.App.Common.Util.Socket;
+using System.Net.Sockets;
 using belbebex.wpos.App.POS.PosMember.Controller.Until;
 using Newtonsoft.Json.Linq;
 using belbebex.wpos.App.Components.PosWeb.Util.DownloadData;
-using belbebex.wpos.App.Common.Util;
+using static belbebex.wpos.App.Common.Util;
 
 namespace belbebex.wpos.App.POS
 {

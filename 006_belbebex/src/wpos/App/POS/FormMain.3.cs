@@ -507,7 +507,7 @@ namespace belbebex.wpos.App.POS
                     // Outside table mode the button needs the guadan right. It holds the order
                     // when RowIndex is above 0. When RowIndex is not above 0, it cancels an order
                     // that has lines, or recalls a held order when there are no lines.
-                    if (!CurrUserLogin.CurrentUserRight.GetCashierRight((int)AuthorityRight.guadan, true))
+                    if (!CurrUserLogin.CurrentUserRight.GetCashierRight(AuthorityRight.guadan, true))
                     {
                         var okMsg = "无此权限，不能进行此操作！";
                         var confirmDialog = new FrmConfirmDialog();

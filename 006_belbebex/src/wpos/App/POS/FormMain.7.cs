@@ -11,6 +11,7 @@ using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosWeb.Util;
 using belbebex.wpos.App.Components.PosWeb.Util.DownloadData;
 using belbebex.wpos.App.Components.Util;
+using belbebex.wpos.App.Common;
 
 
 namespace belbebex.wpos.App.POS
@@ -250,7 +251,7 @@ namespace belbebex.wpos.App.POS
                     {
                         this.labUpdateText.Text = "正在获取基础配置信息   ";
                     }));
-                    DowloadBaseDate.GetNewData(typeof(PosConfig).Name, _isfirstLoad);
+                    DowloadBaseDate.GetNewData(typeof(DAL.CSPos.PosConfig).Name, _isfirstLoad);
                     DowloadBaseDate.GetNewData(typeof(Payment).Name, _isfirstLoad);
                     if (objects == null)
                     {
@@ -362,7 +363,7 @@ namespace belbebex.wpos.App.POS
             }
             catch (Exception e)
             {
-                LogPos.WriteException(e.ToString());
+                WXLog.Error(e.ToString());
             }
         }
 
