@@ -28,6 +28,7 @@ using MetroGrid = belbebex.wpos.App.Components.UserDefined.Controls.MetroGrid;
 using MetroFramework.Controls;
 namespace belbebex.wpos.App.POS.PosOrder.Controller
 {
+    using PosMember = belbebex.wpos.App.DAL.CSPos.PosMember;
     /// <summary>
     /// Binds an order list grid, a detail grid, three labels and four action buttons to the order
     /// service. The same buttons are relabelled per order in ShowDetailLink, so each click handler
