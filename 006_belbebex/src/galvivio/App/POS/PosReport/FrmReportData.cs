@@ -1,4 +1,4 @@
-using belbebex.wpos.App.Common.ExceptionUtil;
+using belbebex.wpos.App.Common;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.POS.Properties;
 using System;

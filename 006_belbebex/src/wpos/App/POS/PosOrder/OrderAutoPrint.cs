@@ -23,6 +23,7 @@ using DbLinq.Data.Linq;
 
 namespace belbebex.wpos.App.POS.PosOrder
 {
+    using PosMember = belbebex.wpos.App.DAL.CSPos.PosMember;
     public class OrderAutoPrint
     {
         PosOrderBc _posOrderBc;
@@ -526,7 +527,7 @@ namespace belbebex.wpos.App.POS.PosOrder
                                         retailProdInfo.GoodsName = items.goodspackagename;
                                         retailProdInfo.IsPackage = true;
                                         retailProdInfo.Quantity =Convert.ToDecimal (items.quantity);
-                                        retailProdInfo.RetailLocalId =Convert.ToInt32 (items.retailLocalId);
+                                        retailProdInfo.RetailLocalId =Convert.ToString (items.retailLocalId);
                                         // The package header collects its parts as GoodTemps. Each
                                         // part has zero member prices and a quantity cut to Int16.
                                         var tmp = posOrderdetailsBefor.FindAll(v => v.retailLocalId == items.retailLocalId && v.goodsinfoid != 0).ToList();
@@ -556,8 +557,8 @@ namespace belbebex.wpos.App.POS.PosOrder
                                         retailProdInfo.Quantity = Convert.ToDecimal(items.quantity);
                                         retailProdInfo.GoodsName = items.goodsinfoname;
                                         retailProdInfo.IsPackageRetail = true;
-                                        retailProdInfo.RetailLocalId = Convert.ToInt32(items.localid);
-                                        retailProdInfo.ParentRetailLocalId = Convert.ToInt32(items.retailLocalId);
+                                        retailProdInfo.RetailLocalId = Convert.ToString(items.localid);
+                                        retailProdInfo.ParentRetailLocalId = Convert.ToString(items.retailLocalId);
                                         retailProdInfo.IsPackage = false;
                                        
                                         
