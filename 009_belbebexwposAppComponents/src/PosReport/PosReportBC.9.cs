@@ -219,17 +219,16 @@ namespace belbebex.wpos.App.Components.PosReport
                 }
                 if (string.IsNullOrEmpty(startdatestr))
                 {
-                    // The count is taken from the value ExecuteCommand returns for the select
-                    // statement.
-                    int allcount1 = db.ExecuteCommand(" select count(id) from Pos_Sale ");
+                    // The count is the value the select statement returns.
+                    int allcount1 = db.ExecuteQuery<int>(" select count(id) from Pos_Sale ").First();
                     return allcount1;
                 }
                 else
                 {
-                    // The {0} and {1} placeholders are filled by ExecuteCommand with the date
+                    // The {0} and {1} placeholders are filled by ExecuteQuery with the date
                     // strings, compared against create_at.
                     string sql = " select count(id) from Pos_Sale where create_at>={0} and create_at<={1} ";
-                    int allcount2 = db.ExecuteCommand(sql, startdatestr, enddatestr);
+                    int allcount2 = db.ExecuteQuery<int>(sql, startdatestr, enddatestr).First();
                     return allcount2;
                 }
             }
