@@ -23,11 +23,11 @@ namespace belbebex.wpos.App.Components.PosMember.View
             var flow = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, Padding = new Padding(4) };
             foreach (Control c in new Control[] { btnFirstPage, btnPrePage, tbCurrPageNum, btnNextPage, btnEndPage, cobCurrPageCount, LabInfo })
             {
-                c.Size = new Size(c is Label ? 300 : 80, 30);
+                c.Size = new Size(c is Label ? 300 : 66, 30);
                 c.Margin = new Padding(3, 3, 3, 3);
                 flow.Controls.Add(c);
             }
-            tbCurrPageNum.Width = 50;
+            tbCurrPageNum.Width = 40;
             LabInfo.Padding = new Padding(0, 8, 0, 0);
             Controls.Add(flow);
             Size = new Size(800, 42);

@@ -37,7 +37,7 @@ namespace belbebex.wpos.App.POS.PosOrder
             detailGridView.Columns["id"].Visible = false;
             paging.cobCurrPageCount.Items.AddRange(new object[] { 50, 100, 200 });
             paging.cobCurrPageCount.Text = "100";
-            var left = new Panel { Dock = DockStyle.Left, Width = 560 };
+            var left = new Panel { Dock = DockStyle.Left, Width = 600 };
             left.Controls.Add(dataGridView1);
             left.Controls.Add(paging);
             left.Controls.Add(txtSearch);
