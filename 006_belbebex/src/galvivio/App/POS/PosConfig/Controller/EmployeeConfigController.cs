@@ -207,7 +207,7 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
             }
 
             FrmConfirmDialog frmm = new FrmConfirmDialog(); //确认是否重置？
-            frmm.SetInit("是否将选中工号的POS登录密码重置为默认密码？", "POS默认登录密码为：888888", "密码重置", "确定","取消");
+            frmm.SetInit("是否将选中工号的POS登录密码重置为默认密码？" + Environment.NewLine + "POS默认登录密码为：888888", "密码重置", "确定","取消");
             DialogResult dirr = frmm.ShowDialog();
             if (dirr == DialogResult.OK)
             {

@@ -3,6 +3,7 @@ using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Components.PosConfig;
 using belbebex.wpos.App.Components.PosConfig.View;
 using belbebex.wpos.App.Components.PosConfig.View.GoodConfig;
+using belbebex.wpos.App.Components.PosConfig.View.TablesConfig;
 using belbebex.wpos.App.Components.PosTableView.PosTableModel;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.View;

@@ -1,4 +1,5 @@
 using MetroFramework.Controls;
+using MetroFramework;
 using Newtonsoft.Json.Linq;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Components.PosConfig;

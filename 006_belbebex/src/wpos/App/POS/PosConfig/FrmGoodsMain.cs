@@ -1,0 +1,14 @@
+namespace belbebex.wpos.App.POS.PosConfig
+{
+    /// <summary>
+    /// Goods records page (商品档案): the category, subcategory and goods columns of
+    /// FrmGoodsConfig, with its controller built when the page is made.
+    /// </summary>
+    public class FrmGoodsMain : FrmGoodsConfig
+    {
+        public FrmGoodsMain()
+        {
+            setpostion();
+        }
+    }
+}
