@@ -33,7 +33,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
         /// <summary>
         /// 文本集合
         /// </summary>
-        private List<PosPrintSize> ps = new List<PosPrintSize>();
+        internal List<PosPrintSize> ps = new List<PosPrintSize>();
 
         /// <summary>
         /// Tag cells are drawn after the receipt lines, at absolute positions given in millimetres.

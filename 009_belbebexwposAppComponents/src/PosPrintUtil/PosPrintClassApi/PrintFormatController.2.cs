@@ -116,7 +116,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
 
         /// <summary>
         /// 会员充值/消费小票: card, payment and the balance before and after; a times card adds its goods and times.
-        /// With isPreview the receipt is shown in the print preview instead of being printed.
+        /// With isPreview the receipt's lines go to PosPreviewPrint.ps instead of the printer.
         /// </summary>
         public void VipBillPrint(decimal payChange, string code, decimal payed, decimal pretotal, decimal total, string payWayName, bool isTimerCard, TimesCardInfo timesCardInfo, bool isPreview, string payTime, decimal giftAmount, string title, string correctStr)
         {
@@ -138,7 +138,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             PrintAmount("原余额:", pretotal);
             PrintAmount("现余额:", total);
             PrintDivideLine();
-            if (isPreview && _posWinDriver != null) _posWinDriver.print_view(null);
+            if (isPreview && _posWinDriver != null) PosPreviewPrint.ps = _posWinDriver.ps;
             else EndPrint();
         }
 
@@ -433,6 +433,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                 for (var i = 0; i < _tailBlankCount; i++) PrintBlankLine();
                 _posWinDriver.print(_printName, _leftMargin);
             }
+            if (_printKind == PrintKind.Preview) PosPreviewPrint.ps = _posWinDriver.ps;
             if (_printKind == PrintKind.Com)
             {
                 for (var i = 0; i < 4 + _tailBlankCount; i++) PrintBlankLine();

@@ -24,7 +24,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Components.SystemSetting.Card;
-using Logger = belbebex.wpos.App.Common.Logger;
+using Logger = belbebex.wpos.App.Common.Log;
 using System.IO;
 using System.Diagnostics;
 using belbebex.wpos.App.Configuration;
@@ -68,7 +68,7 @@ namespace belbebex.wpos.App.POS.PosMember
         List<string> labelNameList = new List<string>();
         List<string> labeIDList = new List<string>();
         string orderNumber = "";
-        List<global::Label> lableInfo = new List<global::Label>();
+        List<Label> lableInfo = new List<Label>();
         public FrmMemberUpdate(bool isshow)
         {
             InitializeComponent();
@@ -1647,7 +1647,7 @@ namespace belbebex.wpos.App.POS.PosMember
                             lableInfo.Clear();
                             foreach (var jtoken in jaLabelList)
                             {
-                                global::Label label = new global::Label();
+                                Label label = new Label();
                                 label.labelID = ((object)jtoken["labelId"]) == null ? 0 : Convert.ToInt16(((object)jtoken["labelId"]).ToString());
                                 label.labelName = ((object)jtoken["labelName"]).ToString();
                                 lableInfo.Add(label);

@@ -345,7 +345,7 @@ namespace belbebex.wpos.App.POS.PosOrder
 									// The third argument is vipOperStore minus payAmount minus
 									// giftAmount, floored at 0. For example 150 - 100 - 20 gives
 									// 30, while 100 - 100 - 20 gives 0 rather than -20.
-									vipPrint2.VipPrintTotalNew(cardno, num2, (d - num2 - num3 < 0m) ? 0m : (d - num2 - num3), related_tag_factor, text3, isEft: false, null, isHY: true, str, num3, memberShowString);
+									vipPrint2.VipPrintTotalNew(cardno, num2, (d - num2 - num3 < 0m) ? 0m : (d - num2 - num3), related_tag_factor, text3, isTimerCard: false, null, isPreview: true, str, num3, memberShowString);
 									// PosPreviewPrint.ps is read straight after each
 									// VipPrintTotalNew call. This assignment must stay before the
 									// next row's call.
@@ -523,7 +523,7 @@ namespace belbebex.wpos.App.POS.PosOrder
 										}
 									}
 									string memberShowString = "(会员" + text2 + "凭据)";
-									vipPrint2.VipPrintTotalNew(cardno, num, (d - num - num2 < 0m) ? 0m : (d - num - num2), related_tag_factor, text3, isEft: false, null, isHY: true, str, num2, memberShowString);
+									vipPrint2.VipPrintTotalNew(cardno, num, (d - num - num2 < 0m) ? 0m : (d - num - num2), related_tag_factor, text3, isTimerCard: false, null, isPreview: true, str, num2, memberShowString);
 									if (i == 0)
 									{
 										printPreview1.ps = PosPreviewPrint.ps;
@@ -694,7 +694,7 @@ namespace belbebex.wpos.App.POS.PosOrder
 				// dialog cannot see a stale result.
 				CurrUserLogin.CurrReadAllOpt.CurVipCardNum.vipcardNum = txtScore.Text;
 				CurrUserLogin.CurrReadAllOpt.CurVipCardNum.isSuccess = false;
-				FrmMemberUpdate frmMemberUpdate = new FrmMemberUpdate(isICCard: false);
+				FrmMemberUpdate frmMemberUpdate = new FrmMemberUpdate(isshow: false);
 				if (_posMember != null && !string.IsNullOrEmpty(_posMember.idcode))
 				{
 					frmMemberUpdate.SetInit(txtCode.Text, _posMember.idcode);
