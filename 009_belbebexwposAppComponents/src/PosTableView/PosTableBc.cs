@@ -38,6 +38,11 @@ namespace belbebex.wpos.App.Components.PosTableView
             return order == null ? new List<PosSaleOrderDetail>() : FindDetailListById(order.id);
         }
 
+        public PosSale GetPosSaleBySaleCode(string saleCode)
+        {
+            return Query(db => db.PosSale.Where(o => o.salecode == saleCode).ToList().FirstOrDefault());
+        }
+
         /// <summary>Settles the current table bill (CurrRetailProdInfo) as a normal checkout; bDirectBill prints the bill at once.</summary>
         public bool SaveSaleInfo(bool bDirectBill)
         {

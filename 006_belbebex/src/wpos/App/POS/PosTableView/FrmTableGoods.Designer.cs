@@ -18,7 +18,7 @@ namespace belbebex.wpos.App.POS.PosTableView
         private void InitializeComponent()
         {
             this.posTopView1 = new belbebex.wpos.App.Components.PosMain.PosTopView();
-            this.formMain1 = new belbebex.wpos.App.POS.PosTableView.FormMain();
+            this.formMain1 = new belbebex.wpos.App.POS.FormMain();
             this.SuspendLayout();
             // 
             // posTopView1

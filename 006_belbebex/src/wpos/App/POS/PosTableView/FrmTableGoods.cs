@@ -15,6 +15,7 @@ using belbebex.wpos.App.DAL.CSPos;
 
 namespace belbebex.wpos.App.POS.PosTableView
 {
+    using PosMember = belbebex.wpos.App.DAL.CSPos.PosMember;
     public partial class FrmTableGoods : Form
     {
         private PosMemberBC _posMemberBc = new PosMemberBC();

@@ -26,6 +26,7 @@ using belbebex.wpos.App.Components.UserDefined.Drawing;
 
 namespace belbebex.wpos.App.POS.PosTableView
 {
+    using DownloadData = belbebex.wpos.App.Components.PosWeb.Util.DownloadData;
     /// <summary>
     /// 桌台主界面
     /// </summary>

@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using MetroFramework.Controls;
+using MetroFramework.Forms;
+using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components.PosPrintUtil;
+using belbebex.wpos.App.Components.PosTableView;
+using belbebex.wpos.App.Components.PosTableView.PosTableModel;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.Controller;
+using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.DAL.CSPos;
+
+namespace belbebex.wpos.App.POS.PosTableView
+{
+    /// <summary>
+    /// One table of the table screen: its open order and lines. 点菜 opens a free table (people count)
+    /// or binds the open order into the till and shows the ordering screen, where the order is placed or
+    /// settled (直接结账); 预打 prints the bill preview. Yes when the table was settled, with the sale's
+    /// total, received and change amounts for the change panel.
+    /// </summary>
+    public class TableDetail : MetroForm
+    {
+        public PosTableControl PosTable;
+        public decimal total;
+        public decimal payTotal;
+        public decimal changeTotal;
+        private PosSaleOrder _order;
+        private readonly Label _info = new Label { Dock = DockStyle.Top, Height = 70, Font = new Font("宋体", 11F) };
+        private readonly ListBox _lines = new ListBox { Dock = DockStyle.Fill, Font = new Font("宋体", 11F) };
+        private readonly FlowLayoutPanel _buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 50 };
+
+        public TableDetail()
+        {
+            Size = new Size(420, 480);
+            StartPosition = FormStartPosition.CenterScreen;
+            Controls.Add(_lines);
+            Controls.Add(_info);
+            Controls.Add(_buttons);
+            AddButton("点菜", (s, e) => Order());
+            AddButton("预打", (s, e) => excutePreprint(_order == null ? null : _order.salecode));
+            AddButton("关闭", (s, e) => Close());
+        }
+
+        public void SetInit()
+        {
+            _order = OpenOrder();
+            List<PosSaleOrderDetail> details = Details();
+            Text = PosTable.Name;
+            _info.Text = "桌台：" + PosTable.Code + "  " + PosTable.Name + Environment.NewLine
+                + (_order == null ? "空闲" : "人数：" + _order.tableamount + "  开台：" + _order.tableopenat.ToString("HH:mm")
+                + Environment.NewLine + "金额：" + _order.totalamount.ToString("0.00"));
+            _lines.Items.Clear();
+            foreach (PosSaleOrderDetail d in details.Where(d => d.packageid == 0 || d.goodsid == 0))
+                _lines.Items.Add(d.datailname + "  x" + d.quantity.ToString("0.##") + "  " + d.totalamount.ToString("0.00"));
+        }
+
+        /// <summary>Binds the order of this sale code (or the table's open one) into the till and prints its bill preview.</summary>
+        public void excutePreprint(string saleCode)
+        {
+            PosSaleOrder order = CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrders.FindAll(o => o.salecode == saleCode).LastOrDefault() ?? OpenOrder();
+            if (order == null) return;
+            _order = order;
+            Bind();
+            CurrUserLogin.CurrReadAllOpt.SetCurrPrintTradeInfo();
+            List<RetailProdInfo> prints = CurrUserLogin.CurrReadAllOpt._printRetails;
+            PosSale sale = PosConvert.ConvertToPrintSale(CurrUserLogin.CurrReadAllOpt._printTradeInfo, prints.Where(p => !p.IsDel).Sum(p => p.flavor_price * p.Quantity));
+            List<PosSaleGoodsSpec> specs;
+            List<PosSaleDetail> saleDetails = PosConvert.ConverToPrintSaleDetail(prints, out specs);
+            new PosPrintController().PrePrint(sale, saleDetails, PosConvert.ConverToPrintSalePayments(CurrUserLogin.CurrReadAllOpt._printTradeInfo.LsNo, CurrUserLogin.CurrReadAllOpt._printPayments), specs);
+        }
+
+        private void Order()
+        {
+            try
+            {
+                if (_order == null)
+                {
+                    var open = new PosTableInfoChange(0) { Code = PosTable.Code, TableName = PosTable.Name, nNum = "1" };
+                    open.SetInit();
+                    if (open.ShowDialog() != DialogResult.OK) return;
+                    int people;
+                    int.TryParse(open.txtTableAmount.Text, out people);
+                    CurrUserLogin.CurrRetailProdInfo.Clear();
+                    PosCalculate.GetSaleCode();
+                    CurrUserLogin.CurrSaleTradeInfo.PeopleAmount = people;
+                    CurrUserLogin.CurrSaleTradeInfo.TableopenAt = CurrentDateTime.Now;
+                }
+                else
+                {
+                    CurrUserLogin.CurrSaleTradeInfo.PeopleAmount = Convert.ToInt32(_order.tableamount);
+                    Bind();
+                }
+                CurrUserLogin.CurrSaleTradeInfo.TableId = PosTable.Id;
+                CurrUserLogin.CurrSaleTradeInfo.DeskNo = PosTable.Name;
+                string saleCode = CurrUserLogin.CurrSaleTradeInfo.LsNo;
+                using (var goods = new FrmTableGoods())
+                {
+                    goods.SetInit(1);
+                    goods.ShowDialog();
+                }
+                PosSale settled = new PosTableBc().GetPosSaleBySaleCode(saleCode);
+                if (settled != null && OpenOrder() == null)
+                {
+                    total = settled.totalamount;
+                    payTotal = settled.receivedamount;
+                    changeTotal = settled.changeamount;
+                    DialogResult = DialogResult.Yes;
+                    return;
+                }
+                SetInit();
+            }
+            catch (Exception ex)
+            {
+                WXLog.Error("桌台详情点菜时发生异常", ex);
+            }
+        }
+
+        private PosSaleOrder OpenOrder()
+        {
+            return CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrders.FindAll(o => o.tableid == PosTable.Id && o.status == 0).LastOrDefault();
+        }
+
+        private List<PosSaleOrderDetail> Details()
+        {
+            return _order == null ? new List<PosSaleOrderDetail>() : CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrderDetails.FindAll(d => d.saleid == _order.id);
+        }
+
+        private void Bind()
+        {
+            CurrUserLogin.CurrSaleTradeInfo.TableId = PosTable == null ? _order.tableid : PosTable.Id;
+            PosCalculate.BindingData(_order, Details());
+            PosCalculate.CalTotal(true, CurrUserLogin.CurrRetailProdInfo, true, true);
+        }
+
+        private void AddButton(string text, EventHandler click)
+        {
+            var button = new MetroButton { Text = text, Size = new Size(120, 40) };
+            button.Click += click;
+            _buttons.Controls.Add(button);
+        }
+    }
+}

@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using belbebex.wpos.App.Components.PosPayOut.Info;
+using belbebex.wpos.App.Components.PosPayOut.View;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.Configuration;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.POS;
+using MetroFramework.Controls;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The POS sale screen (FormMain): goods keyed in by code are totalled, and the checkout button takes a cash payment and writes the sale.</summary>
+    public class SaleScreenTests
+    {
+        [Fact]
+        public void GoodsKeyedOnTheSaleScreenAreTotalledAndPaidInCash()
+        {
+            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in new[] { "Goods", "Pos_Payment", "Pos_Sale", "Pos_Sale_Detail", "Pos_Sale_Payment" }) db.ExecuteCommand("DELETE FROM " + table);
+            db.Goods.InsertAllOnSubmit(new[]
+            {
+                new Goods { localid = "g1", id = 1, goodsname = "Tea", goodscode = "G1", barcode = "6900001", mnemonic = "CHA", saleprice = 12m, memprice = 12m, memprice2 = 12m, isdsc = true },
+                new Goods { localid = "g2", id = 2, goodsname = "Cake", goodscode = "G2", barcode = "6900002", mnemonic = "DG", saleprice = 20m, memprice = 20m, memprice2 = 20m, isdsc = false },
+            });
+            db.PosPayment.InsertOnSubmit(new PosPayment { id = 31, paymentname = "现金", paymentcode = "CSH", paymentstatus = 0, currencyrate = 100, tochange = true });
+            db.SubmitChanges();
+            CurrUserLogin.GetInstance();
+            CurrUserLogin.CurrentUserRight = null;
+            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+            ReadAllOpt.InitParam();
+            CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable = false;
+            CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo { LsNo = "T0009" };
+            CurrUserLogin.CurrRetailProdInfo = new List<RetailProdInfo>();
+            CurrUserLogin.CurrHistLsPayDetailEntityInfo = new List<HistLsPayDetailEntityInfo>();
+            CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
+            CurrUserLogin.CurrentUserRight.Authority.Add(AuthorityRight.jiesuan);
+            using (var host = new Form { Width = 1024, Height = 768 })
+            {
+                var main = new FormMain { Dock = DockStyle.Fill };
+                host.Controls.Add(main);
+                main.SetInit(0);
+                main.BindEvent();
+                host.Show();
+                foreach (string code in new[] { "G1", "G1", "G2" })
+                {
+                    main.keyCodeSaleView1.metroTextBox1.Text = code;
+                    main._frmMainController.CodeSaleClick();
+                }
+                Assert.Equal(new[] { "Tea 2", "Cake 1" }, CurrUserLogin.CurrRetailProdInfo.Select(p => p.GoodsName + " " + p.Quantity));
+                Assert.Equal("44.00", main.myretailListProdView.labTotal.Text);
+
+                // The pay window and its confirmation are modal: once the window is up, 50.00 is paid in cash, then the change confirmed.
+                string due = null, confirmed = null;
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var confirm = Application.OpenForms.OfType<FrmConfirmDialog>().FirstOrDefault(f => f.Visible);
+                    var pay = Application.OpenForms.OfType<FrmPayOutNew>().FirstOrDefault(f => f.Visible);
+                    if (confirm != null && confirmed == null)
+                    {
+                        confirmed = string.Join("|", Texts(confirm));
+                        confirm.BeginInvoke(new Action(() => Find<Button>(confirm, "确认").PerformClick()));
+                    }
+                    else if (pay != null && due == null)
+                    {
+                        due = pay.payOutKeyView1.labWF.Text;
+                        pay.payOutKeyView1.txtPayOut.Text = "50.00";
+                        pay.BeginInvoke(new Action(() => pay.payOutKeyView1.paymentPanel.Controls.OfType<MetroButton>().Single(b => (string)b.Tag == "CSH").PerformClick()));
+                    }
+                };
+                timer.Start();
+                main.bottomControllView1.btnjiezhang.PerformClick();
+                timer.Stop();
+
+                Assert.Equal("44.00", due);
+                Assert.Contains("找零：6.00元", confirmed);
+                PosSale sale = new BasicInfor(ReadAllOpt.GetConnectionNew()).PosSale.ToList().Single();
+                Assert.Equal(new[] { 44m, 50m, 6m }, new[] { sale.totalamount, sale.receivedamount, sale.changeamount });
+                Assert.Empty(CurrUserLogin.CurrRetailProdInfo);
+                Assert.Equal("0.00", main.myretailListProdView.labTotal.Text);
+            }
+        }
+
+        static T Find<T>(Control c, string text) where T : Control
+        {
+            return c is T && c.Text == text ? (T)c : c.Controls.Cast<Control>().Select(k => Find<T>(k, text)).FirstOrDefault(k => k != null);
+        }
+
+        static IEnumerable<string> Texts(Control c)
+        {
+            if (!string.IsNullOrEmpty(c.Text) && c.Visible) yield return c.Text;
+            foreach (Control k in c.Controls)
+                foreach (string t in Texts(k)) yield return t;
+        }
+    }
+}
