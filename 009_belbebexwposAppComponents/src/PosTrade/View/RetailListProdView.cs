@@ -129,7 +129,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
             ProdGridView.Columns[1].Visible = showActual;
             int parts = showActual ? 400 : 320;
             ProdGridView.Columns[0].Width = 140 * width / parts;
-            ProdGridView.Columns[1].Width = showActual ? 80 * width / parts : 0;
+            ProdGridView.Columns[1].Width = showActual ? 80 * width / parts : ProdGridView.Columns[1].MinimumWidth;
             ProdGridView.Columns[2].Width = 87 * width / parts;
             ProdGridView.Columns[3].Width = 93 * width / parts;
             payOutInforView1.Visible = isPayOut;

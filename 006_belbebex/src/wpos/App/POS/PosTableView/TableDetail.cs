@@ -78,29 +78,33 @@ namespace belbebex.wpos.App.POS.PosTableView
         {
             try
             {
+                int people = 0;
                 if (_order == null)
                 {
                     var open = new PosTableInfoChange(0) { Code = PosTable.Code, TableName = PosTable.Name, nNum = "1" };
                     open.SetInit();
                     if (open.ShowDialog() != DialogResult.OK) return;
-                    int people;
                     int.TryParse(open.txtTableAmount.Text, out people);
-                    CurrUserLogin.CurrRetailProdInfo.Clear();
-                    PosCalculate.GetSaleCode();
-                    CurrUserLogin.CurrSaleTradeInfo.PeopleAmount = people;
-                    CurrUserLogin.CurrSaleTradeInfo.TableopenAt = CurrentDateTime.Now;
                 }
-                else
-                {
-                    CurrUserLogin.CurrSaleTradeInfo.PeopleAmount = Convert.ToInt32(_order.tableamount);
-                    Bind();
-                }
-                CurrUserLogin.CurrSaleTradeInfo.TableId = PosTable.Id;
-                CurrUserLogin.CurrSaleTradeInfo.DeskNo = PosTable.Name;
-                string saleCode = CurrUserLogin.CurrSaleTradeInfo.LsNo;
+                string saleCode;
                 using (var goods = new FrmTableGoods())
                 {
+                    // The ordering screen starts a clean trade; the table's order is bound into it afterwards.
                     goods.SetInit(1);
+                    CurrUserLogin.CurrSaleTradeInfo.TableId = PosTable.Id;
+                    CurrUserLogin.CurrSaleTradeInfo.DeskNo = PosTable.Name;
+                    if (_order == null)
+                    {
+                        CurrUserLogin.CurrSaleTradeInfo.PeopleAmount = people;
+                        CurrUserLogin.CurrSaleTradeInfo.TableopenAt = CurrentDateTime.Now;
+                    }
+                    else
+                    {
+                        CurrUserLogin.CurrSaleTradeInfo.PeopleAmount = Convert.ToInt32(_order.tableamount);
+                        Bind();
+                        CurrUserLogin.CurrRetailListProdView.SetBindingSource(CurrUserLogin.CurrRetailProdInfo, -999);
+                    }
+                    saleCode = CurrUserLogin.CurrSaleTradeInfo.LsNo;
                     goods.ShowDialog();
                 }
                 PosSale settled = new PosTableBc().GetPosSaleBySaleCode(saleCode);
