@@ -31,12 +31,16 @@ namespace Tests
                 new Goods { localid = "g2", id = 2, goodsname = "Cake", goodscode = "G2", barcode = "6900002", mnemonic = "DG", saleprice = 20m, memprice = 20m, memprice2 = 20m, isdsc = false },
             });
             db.PosPayment.InsertOnSubmit(new PosPayment { id = 31, paymentname = "现金", paymentcode = "CSH", paymentstatus = 0, currencyrate = 100, tochange = true });
+            // The day's receipts so far end at 0007, so the sale made here is numbered 0008.
+            string today = "009" + DateTime.Now.ToString("yyMMdd");
+            db.PosSale.InsertOnSubmit(new PosSale { id = "s7", salecode = today + "0007", totalamount = 5m, receivedamount = 5m, changeamount = 0m, discountamount = 0m, giveamount = 0m, truncamount = 0m, createat = DateTime.Now, payat = DateTime.Now, salemode = 0 });
             db.SubmitChanges();
             CurrUserLogin.GetInstance();
             CurrUserLogin.CurrentUserRight = null;
             CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
             ReadAllOpt.InitParam();
             CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable = false;
+            CurrUserLogin.PosCode = "009";
             CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo { LsNo = "T0009" };
             CurrUserLogin.CurrRetailProdInfo = new List<RetailProdInfo>();
             CurrUserLogin.CurrHistLsPayDetailEntityInfo = new List<HistLsPayDetailEntityInfo>();
@@ -82,7 +86,7 @@ namespace Tests
 
                 Assert.Equal("44.00", due);
                 Assert.Contains("找零：6.00元", confirmed);
-                PosSale sale = new BasicInfor(ReadAllOpt.GetConnectionNew()).PosSale.ToList().Single();
+                PosSale sale = new BasicInfor(ReadAllOpt.GetConnectionNew()).PosSale.Single(x => x.salecode == today + "0008");
                 Assert.Equal(new[] { 44m, 50m, 6m }, new[] { sale.totalamount, sale.receivedamount, sale.changeamount });
                 Assert.Empty(CurrUserLogin.CurrRetailProdInfo);
                 Assert.Equal("0.00", main.myretailListProdView.labTotal.Text);
