@@ -46,8 +46,10 @@ namespace belbebex.wpos.App.POS.PosTableView
             AddButton("关闭", (s, e) => Close());
         }
 
+        /// <summary>Shows the table's open order; without a table (one outside the shown list) there is nothing to show.</summary>
         public void SetInit()
         {
+            if (PosTable == null) return;
             _order = OpenOrder();
             List<PosSaleOrderDetail> details = Details();
             Text = PosTable.Name;
@@ -126,7 +128,7 @@ namespace belbebex.wpos.App.POS.PosTableView
 
         private PosSaleOrder OpenOrder()
         {
-            return CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrders.FindAll(o => o.tableid == PosTable.Id && o.status == 0).LastOrDefault();
+            return PosTable == null ? null : CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrders.FindAll(o => o.tableid == PosTable.Id && o.status == 0).LastOrDefault();
         }
 
         private List<PosSaleOrderDetail> Details()
