@@ -696,7 +696,7 @@ namespace belbebex.wpos.App.POS.POSMain
             #region 外部程序共享内存初始化
             // Shared block of 3000 * 4 = 12000 bytes for the catering process. It is created here,
             // before SendPosInfoToOutsideCaterExe writes INITINFO into it further down.
-            int a = share.Init("BRANCHINFO", 3000 * 4);
+            int a = Share.Init("BRANCHINFO", 3000 * 4);
             WXLog.Debug("外部程序初始化BRANCHINFO结果为：" + a);
             #endregion
 
@@ -801,7 +801,7 @@ namespace belbebex.wpos.App.POS.POSMain
             #region 外部程序共享内存初始化
             // Shared block of 8 * 1024 * 3 = 24576 bytes named "ORDER". The result code is only
             // logged.
-            int b = shareOrder.Init("ORDER", 8 * 1024 * 3);
+            int b = Share.Init("ORDER", 8 * 1024 * 3);
             WXLog.Debug("主程序初始化ORDER结果为：" + b);
             #endregion
         }
@@ -827,7 +827,7 @@ namespace belbebex.wpos.App.POS.POSMain
             initInfo.clientSecret = CodeBytes(TakenInfo.PosRegisterEd.client_secret, 50);
             // The service address gets 500 bytes; every other field gets 50.
             initInfo.url = CodeBytes((PosServiceConfig.PosHome + PosServiceConfig.PosServicePort), 500);
-            share.Write(initInfo, Marshal.SizeOf(initInfo));
+            Share.Write(initInfo, Marshal.SizeOf(initInfo));
 
             try
             {
@@ -1018,7 +1018,7 @@ namespace belbebex.wpos.App.POS.POSMain
                 if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsReplay == 0)
                 {
                     FrmConfirmDialog frmconfiregBut = new FrmConfirmDialog();
-                    frmconfiregBut.SetInit(posErrMsg, "交班");
+                    frmconfiregBut.SetInit(posErrMsg, "交班", "确定", "取消");
                     DialogResult conBut = frmconfiregBut.ShowDialog();
                     if (DialogResult.OK != conBut)
                     {
@@ -2249,7 +2249,7 @@ namespace belbebex.wpos.App.POS.POSMain
                     {
                         CurrUserLogin.CurrRetailProdInfo.Add(retail);//小键盘前购商品的值 追加订单明细中 待入库数据添加
                     }
-                    PosCalculate.CalTotal(true, CurrUserLogin.CurrRetailProdInfo, bIsRecurcive:true,isSaveOrder:true);
+                    PosCalculate.CalTotal(true, CurrUserLogin.CurrRetailProdInfo, IsAllow:true,IsPayed:true);
                     //外卖
                     CurrUserLogin.IsLaunchWaiMai = false;
                     CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsTakeAway = false;

@@ -6,7 +6,7 @@ namespace belbebex.wpos.App.POS.POSMain
 {
     /// <summary>
     /// 主控窗体：SingletonEnvironment.Monitor，由 Program 以 Application.Run 运行。自身不显示，
-    /// 打开主选择界面 FrmMainChoose；主选择界面关闭时随之关闭，结束消息循环。
+    /// 打开主选择界面 FrmMainChoose (先 SetInit 建好其界面)；主选择界面关闭时随之关闭，结束消息循环。
     /// </summary>
     public class FrmParentControl : Form
     {
@@ -28,6 +28,7 @@ namespace belbebex.wpos.App.POS.POSMain
             base.OnShown(e);
             frmMainChoose = new FrmMainChoose();
             frmMainChoose.FormClosed += (sender, args) => Close();
+            frmMainChoose.SetInit();
             frmMainChoose.Show();
         }
     }
