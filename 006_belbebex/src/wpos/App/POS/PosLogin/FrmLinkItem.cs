@@ -77,6 +77,7 @@ namespace belbebex.wpos.App.POS.PosLogin
                     return;
                 }
                 DowloadBaseDate.DoCheckData(register);
+                DowloadBaseDate.CommitData();
                 Branch shop = new loginController().GetBranchByCode(branch);
                 if (shop == null)
                 {
