@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using belbebex.wpos.App.Components.PosLogin;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Components.Util;
+using belbebex.wpos.App.Configuration;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.POS.PosLogin;
+using belbebex.wpos.App.Components.UserDefined.Controls;
+using CloudService;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The POS's first start: FrmLinkItem links it to the cloud and brings the shop's data, then FrmLogin lets an employee of that shop in.</summary>
+    public class PosStartTests
+    {
+        [Fact]
+        public void ANewPosIsLinkedToTheCloudAndItsEmployeeLogsIn()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            string dataFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
+            using (CloudServer server = new CloudServer(port, dataFile, Path.Combine(SystemFilePath.DirBin, "demo-shop.json")))
+            {
+                server.Start();
+                PosServiceConfig.PosHome = "http://127.0.0.1:";
+                PosServiceConfig.PosServicePort = port.ToString();
+                StartingUtil.InitSystemSettings();
+                CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+
+                using (FrmLinkItem link = new FrmLinkItem(false))
+                {
+                    link.Show();
+                    string[] typed = { "demo", "001", "001", "demo-pos-001", "demo-secret-001" };
+                    MetroTextBox[] boxes = link.Controls.OfType<MetroTextBox>().ToArray();
+                    for (int i = 0; i < typed.Length; i++) boxes[i].Text = typed[i];
+                    ((Button)link.Controls.Find("btnOk", false)[0]).PerformClick();
+                    Assert.True(link.HaveSet);
+                }
+                string message;
+                Assert.True(new LinkItemBC().FindLink(out message));
+
+                using (FrmLogin login = new FrmLogin())
+                {
+                    login.Show();
+                    login.Controls.Find("txtUserCode", false)[0].Text = "1001";
+                    login.Controls.Find("txtPassword", false)[0].Text = "123456";
+                    ((Button)login.Controls.Find("btnLogin", false)[0]).PerformClick();
+                    // The shift the login opened is handed over (as 交班 does), so the next login of the run starts its own.
+                    BasicInfor db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+                    foreach (PosCashierWork work in db.PosCashierWork.Where(w => w.logoutat == null)) work.logoutat = DateTime.Now;
+                    db.SubmitChanges();
+                    Assert.Equal("1001", login.cr.CashierCode);
+                    Assert.Equal(DialogResult.OK, login.DialogResult);
+                }
+            }
+            File.Delete(dataFile);
+        }
+    }
+}
