@@ -445,6 +445,25 @@ namespace CloudService
                 JObject footer = new JObject { ["quantity"] = stock.Sum(x => Decimal(x["quantity"])), ["storeAmount"] = stock.Sum(x => Decimal(x["storeAmount"])) };
                 return new JObject { ["result"] = "SUCCESS", ["data"] = new JObject { ["total"] = stock.Count, ["footer"] = footer, ["rows"] = new JArray(stock.Skip(((int)para["page"] - 1) * rows).Take(rows)) } };
             }
+            if (action == "settingWebService/addOrUpdatePayment" || action == "settingWebService/addOrUpdateTable")
+            {
+                // The back office's payment and table settings: a row added (next id) or the row of the id sent changed.
+                bool payment = action.EndsWith("Payment");
+                string table = payment ? "Payment" : "Table";
+                JObject row = para["id"] == null ? null : Row(table, (string)para["id"]);
+                if (row == null)
+                {
+                    int id = NextId(table);
+                    row = payment ? new JObject { ["id"] = id, ["paymentCode"] = "P" + id, ["currencyId"] = 1, ["isOpenCashbox"] = 0, ["isStore"] = 1, ["isVoucher"] = 0, ["fixValue"] = 0, ["fixNum"] = 0, ["isDeleted"] = false }
+                        : new JObject { ["id"] = id, ["branchAreaId"] = para["areaId"], ["memo"] = "", ["type"] = 0, ["isDeleted"] = false };
+                    row["createAt"] = Now();
+                    Put(table, row, null);
+                }
+                foreach (var field in para) if (field.Key != "areaId") row[field.Key] = field.Value;
+                row["lastUpdateAt"] = Now();
+                Save();
+                return new JObject { ["isSuccess"] = true, ["result"] = "SUCCESS", ["Message"] = "", ["data"] = row };
+            }
             string platform = action.Substring(0, action.IndexOf('/'));
             if (action.EndsWith("/checkIsBind") && data["platforms"][platform] != null)
             {

@@ -59,6 +59,8 @@ namespace belbebex.wpos.App.POS.PosConfig
             posTopView1.toptitle.Text = _title;
             posTopView1.btnReturn.Click += (s, e) => Close();
             _posConfigBc = new PosConfigBC();
+            // The controllers add their tiles through Invoke, which needs the window handle.
+            if (!IsHandleCreated) CreateHandle();
             CreateController();
         }
 

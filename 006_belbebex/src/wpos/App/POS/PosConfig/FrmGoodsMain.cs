@@ -8,6 +8,8 @@ namespace belbebex.wpos.App.POS.PosConfig
     {
         public FrmGoodsMain()
         {
+            // GoodsConfigController adds its tiles through Invoke, which needs the window handle.
+            CreateHandle();
             setpostion();
         }
     }
