@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using belbebex.wpos.App.Components.PosConfig;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Components.PosWeb.Util;
+using belbebex.wpos.App.Configuration;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.POS.PosConfig;
+using CloudService;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The POS payment settings page (FrmPayInfoConfig and its PayInfoConfigController) over the cloud stand-in.</summary>
+    public class PayInfoConfigTests
+    {
+        [Fact]
+        public void PaymentAddedOnThePaymentPageIsSavedInTheCloudAndLocally()
+        {
+            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            db.ExecuteCommand("DELETE FROM Pos_Payment");
+            db.PosPayment.InsertOnSubmit(new PosPayment { id = 1, localid = "p1", paymentcode = "CSH", paymentname = "现金", paymentstatus = 1, isdeleted = false });
+            db.SubmitChanges();
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            string dataFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            using (var server = new CloudServer(port, dataFile, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo-shop.json")))
+            {
+                server.Start();
+                PosServiceConfig.PosHome = "http://127.0.0.1:";
+                PosServiceConfig.PosServicePort = port.ToString();
+                TakenInfo.PosRegisterEd = new PosRegister { client_id = "demo-pos-001", client_secret = "demo-secret-001" };
+                CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+                CurrUserLogin.CurrReadAllOpt.PayInfoList = new PosConfigBC().Payments();
+                CurrUserLogin.CurrReadAllOpt.ConnectConfig.IsYunConnect = true;
+                CurrUserLogin.BranchCode = "000";
+                var page = new FrmPayInfoConfig();
+                page.setpostion();
+                page.Show();
+                // The add dialog gets a name and is saved; the dialog telling the result is confirmed.
+                var answer = new Timer { Interval = 300 };
+                answer.Tick += (s, e) =>
+                {
+                    Form top = Application.OpenForms.Cast<Form>().Last();
+                    Control[] name = top.Controls.Find("metrotbPayName", true), save = top.Controls.Find("metrobtnSave", true), ok = top.Controls.Find("btnOk", true);
+                    if (name.Length > 0 && save[0].Enabled) { name[0].Text = "微信"; ((Button)save[0]).PerformClick(); }
+                    else if (ok.Length > 0) ((Button)ok[0]).PerformClick();
+                };
+                answer.Start();
+                ((Button)page.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).First(c => c.Text == "新增")).PerformClick();
+                answer.Stop();
+                page.Close();
+
+                PosPayment added = new BasicInfor(ReadAllOpt.GetConnectionNew()).PosPayment.ToList().Single(p => p.paymentname == "微信");
+                Assert.Equal(5, added.id);
+                Assert.Contains(CurrUserLogin.CurrReadAllOpt.PayInfoList, p => p.paymentname == "微信");
+            }
+            File.Delete(dataFile);
+        }
+    }
+}
