@@ -464,6 +464,16 @@ namespace CloudService
                 Save();
                 return new JObject { ["isSuccess"] = true, ["result"] = "SUCCESS", ["Message"] = "", ["data"] = row };
             }
+            if (action == "baseWebService/updatePackage" || action == "baseWebService/delPackage")
+            {
+                // A set meal's header, groups and goods as the POS sends them (package.package: their JSON), kept by id; a deleted one is marked so.
+                JObject row = Row("Package", (string)para["id"]) ?? Put("Package", new JObject { ["id"] = (int)para["id"], ["createAt"] = Now() }, null);
+                if (para["package"] != null) row["package"] = JObject.Parse((string)para["package"]["package"]);
+                row["isDeleted"] = action.EndsWith("delPackage");
+                row["lastUpdateAt"] = Now();
+                Save();
+                return Result(true, null, row);
+            }
             string platform = action.Substring(0, action.IndexOf('/'));
             if (action.EndsWith("/checkIsBind") && data["platforms"][platform] != null)
             {
