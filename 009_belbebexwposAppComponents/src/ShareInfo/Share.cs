@@ -119,6 +119,11 @@ namespace belbebex.wpos.App.Components.ShareInfo
             {
                 return -1;
             }
+            // Mono off Windows has no file mappings (Kernel32): the block cannot be created there.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                return 2;
+            }
             System.IO.FileInfo file = new System.IO.FileInfo(strName);
             // Sizes are clamped to 8 MiB. For example, 0 or 10000000 both become 8388608.
             if (lngSize <= 0 || lngSize > 8388608)

@@ -1742,6 +1742,8 @@ namespace belbebex.wpos.App.POS.POSMain
         {
             // True only when WinINet reports a connection through a modem or LAN. Any other flag
             // combination, or a failed call, counts as offline.
+            // Mono off Windows has no WinINet; there the system's own view of the network answers.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT) return NetworkInterface.GetIsNetworkAvailable();
             int connectDescription = 0;
             if (InternetGetConnectedState(ref connectDescription, 0))
             {
