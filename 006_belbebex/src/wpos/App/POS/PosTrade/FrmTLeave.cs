@@ -91,8 +91,9 @@ namespace belbebex.wpos.App.POS.PosTrade
             this.ShowInTaskbar = false;
             this.Text = "暂离";
             this.TopMost = true;
-            this.WindowState = FormWindowState.Maximized;
+            this.StartPosition = FormStartPosition.Manual;
             this.Resize += (s, e) => CenterControls();
+            this.Bounds = Screen.PrimaryScreen.Bounds;
             this.ResumeLayout(false);
         }
 
