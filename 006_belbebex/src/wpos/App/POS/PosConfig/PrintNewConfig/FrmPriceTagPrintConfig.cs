@@ -44,6 +44,9 @@ namespace belbebex.wpos.App.POS.PosConfig.PrintNewConfig
         public FrmPriceTagPrintConfig()
         {
             InitializeComponent();
+            // SetInit fills the printer list through Invoke, which needs the window handle; the print
+            // settings hub calls SetInit before it shows the form.
+            CreateHandle();
         }
         /// <summary>
         /// 初始化信息
