@@ -20,9 +20,11 @@ namespace Tests
             Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
             new BasicInfor(ReadAllOpt.GetConnectionNew()).ExecuteCommand("DELETE FROM Pos_Config");
             CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+            string business = CurrUserLogin.Bussiness;
             CurrUserLogin.Bussiness = "1";
-            using (var hub = new FrmPrintConfigNew())
+            try
             {
+                var hub = new FrmPrintConfigNew();
                 hub.SetInit();
                 hub.Show();
                 ((Button)hub.Controls.Find("localPrintConfig", true)[0]).PerformClick();
@@ -34,6 +36,11 @@ namespace Tests
                 ok.Start();
                 bill.Controls.OfType<Button>().Single(b => b.Text == "保存").PerformClick();
                 bill.Close();
+                hub.Close();
+            }
+            finally
+            {
+                CurrUserLogin.Bussiness = business;
             }
 
             CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
