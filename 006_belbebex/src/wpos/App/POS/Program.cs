@@ -78,6 +78,8 @@ namespace belbebex.wpos.App.POS
 
                 StartingUtil.InitConfig();//初始化配置
 
+                StartingUtil.AccessTransition();
+
                 StartingUtil.InitDatabase();
 
                 StartingUtil.InitializeSystemInfo(true);
