@@ -184,6 +184,7 @@ namespace CloudService
                 case "changePayStatusByTelPOS:change": return ChangeOrder(p);
                 case "qryVipById:": JObject vip = Row("Vip", p["id"]); return vip == null ? Result(false, "会员不存在") : Result(true, null, vip);
                 case "uploadVipGlide:": return VipGlide(p["token"], JArray.Parse(p["jsonData"]));
+                case "vip:save": return SaveVip(pos, p);
                 case "proxy:": return Proxy(p["controllerName"] + "/" + p["actionName"], JObject.Parse(p["paramsJson"] ?? "{}"), pos);
             }
             return null;
@@ -396,7 +397,30 @@ namespace CloudService
             return Result(true, null);
         }
 
-        /// <summary>The appName/controllerName/actionName routed calls: member top-up, inventory orders, takeout platform order actions.</summary>
+        /// <summary>save: a member made from the POS's form fields; with id= the member of that id is changed (createBy then names the editor).</summary>
+        private JObject SaveVip(JObject pos, NameValueCollection p)
+        {
+            JObject vip = p["id"] == null ? null : Row("Vip", p["id"]);
+            if (p["id"] != null && vip == null) return Result(false, "会员不存在");
+            if (vip == null)
+            {
+                int id = NextId("Vip");
+                vip = Put("Vip", new JObject
+                {
+                    ["id"] = id, ["vipCode"] = "V" + id.ToString("D4"), ["regDate"] = Now(), ["regSource"] = pos["posCode"], ["buyTimes"] = 0, ["sumConsume"] = 0m,
+                    ["sumScore"] = 0m, ["remainingScore"] = 0m, ["vipStore"] = 0m, ["vipStoreTotal"] = 0m, ["sumFeed"] = 0m, ["memo"] = "", ["labelId"] = "", ["labelName"] = "",
+                    ["createBy"] = p["createBy"], ["createAt"] = Now(), ["isDeleted"] = false
+                }, null);
+            }
+            foreach (string key in new[] { "typeId", "sex", "status" }) if (p[key] != null) vip[key] = int.Parse(p[key]);
+            foreach (string key in new[] { "vipName", "birthday", "phone", "email", "passwordForTrading", "labelId" }) if (p[key] != null) vip[key] = p[key];
+            vip["lastUpdateBy"] = p["createBy"];
+            vip["lastUpdateAt"] = Now();
+            Save();
+            return Result(true, null, vip);
+        }
+
+        /// <summary>The appName/controllerName/actionName routed calls: member look-up and list, member types, member top-up, inventory orders, takeout platform order actions.</summary>
         private JObject Proxy(string action, JObject para, JObject pos)
         {
             if (action == "vipInterface/vipStoreV2")
@@ -415,6 +439,30 @@ namespace CloudService
                 }
                 return Result(true, null, vip);
             }
+            if (action == "vipInterface/findVipByCondition")
+            {
+                JObject found = Result(true, null);
+                found["data"] = new JArray(Tables("Vip").Where(x => new[] { "vipCode", "phone", "cardCode" }.Any(k => (string)x[k] == (string)para["code"])));
+                return found;
+            }
+            if (action == "vip/qryVipList")
+            {
+                // A page (page/rows) of the members whose code, name or phone holds queryStr, of typeId and status when given; each with its type's name.
+                string query = (string)para["queryStr"] ?? "";
+                List<JObject> vips = Tables("Vip").Where(x => new[] { "vipCode", "vipName", "phone" }.Any(k => ((string)x[k] ?? "").Contains(query))
+                    && new[] { "typeId", "status" }.All(k => string.IsNullOrEmpty((string)para[k]) || (string)x[k] == (string)para[k])).ToList();
+                int rows = int.Parse((string)para["rows"]);
+                JArray page = new JArray(vips.Skip((int.Parse((string)para["page"]) - 1) * rows).Take(rows));
+                foreach (JObject vip in page) vip["typeName"] = (Row("VipType", (string)vip["typeId"]) ?? new JObject())["typeName"];
+                return new JObject { ["isSuccess"] = true, ["jsonMap"] = new JObject { ["total"] = vips.Count, ["rows"] = page } };
+            }
+            if (action == "vipSettingWS/queryVipTypeList")
+            {
+                JObject types = Result(true, null);
+                types["data"] = new JArray(Tables("VipType"));
+                return types;
+            }
+            if (action == "vipGrade/eidtVipType") return new JObject { ["success"] = "0", ["object"] = Row("VipType", (string)para["id"]) };
             if (action == "storeWS/saveCheckOrder" || action == "storeWS/saveStoreOrder")
             {
                 bool check = action.EndsWith("CheckOrder");

@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using belbebex.wpos.App.Components.PosMain;
+using belbebex.wpos.App.Components.PosMember;
+using belbebex.wpos.App.POS.PosMember.Controller.Until;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Components.PosWeb.Util;
+using belbebex.wpos.App.Configuration;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.POS.PosMember;
+using CloudService;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The POS's member screens over the cloud stand-in: a member made on FrmMemberCreate is listed and found by phone on the member list.</summary>
+    public class MemberScreenTests
+    {
+        [Fact]
+        public void MemberCreatedOnItsScreenIsFoundOnTheMemberList()
+        {
+            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            string dataFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            using (var server = new CloudServer(port, dataFile, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo-shop.json")))
+            {
+                server.Start();
+                PosServiceConfig.PosHome = "http://127.0.0.1:";
+                PosServiceConfig.PosServicePort = port.ToString();
+                TakenInfo.PosRegisterEd = new PosRegister { client_id = "demo-pos-001", client_secret = "demo-secret-001" };
+                CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+                CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
+                CurrUserLogin.CurrentUserRight.Authority.Add(AuthorityRight.chuzhi);
+                CurrUserLogin.CurrReadAllOpt.PayInfoList.Add(new PosPayment { id = 1, paymentcode = "CSH", paymentname = "现金", isStore = 1 });
+                // The member types as the grade list screen reads them from the cloud.
+                CurrUserLogin.CurrReadAllOpt.PosMemberGrades = new PosMemberBC().GetPosMemberGrades();
+
+                var create = new FrmMemberCreate();
+                create.SetInit();
+                create.Show();
+                create.Controls.Find("txtName", true)[0].Text = "李雷";
+                create.Controls.Find("txtTel", true)[0].Text = "13912345678";
+                ((Button)create.Controls.Find("btnOK", true)[0]).PerformClick();
+                Assert.Equal(DialogResult.OK, create.DialogResult);
+                Assert.Equal("普通会员", ((PosMemberUtil)create.Tag).posMemberGrade.gradename);
+
+                var list = new MemberListView();
+                Type controller = typeof(FrmMemberCreate).Assembly.GetType("belbebex.wpos.App.POS.PosMember.Controller.FrmMemberListViewController");
+                controller.GetMethod("SetOnClick").Invoke(Activator.CreateInstance(controller, list, new PosTopView(), new PosMemberBC()), null);
+                Assert.Contains(list.metroGrid1.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["name"].Value == "李雷" && (string)r.Cells["grade"].Value == "普通会员");
+                list.txtnum.Text = "13912345678";
+                list.btnSearch.PerformClick();
+                Assert.Equal("李雷", list.metroGrid1.Rows.Cast<DataGridViewRow>().Single().Cells["name"].Value);
+            }
+            File.Delete(dataFile);
+        }
+    }
+}
