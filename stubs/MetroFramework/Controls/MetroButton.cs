@@ -111,7 +111,9 @@ namespace MetroFramework.Controls
 			Graphics graphics = pevent.Graphics;
 			if (IsMutilColors && mutilColors != null)
 			{
-				graphics.Clear(pressed ? MetroPaint.StyleColor(MetroColorStyle.Default) : hovered ? Color.FromArgb(102, 102, 102) : BackColor);
+				// A picture tile (isShowImage) draws its light text on its pictures; the hover grey stands behind them, so the text
+				// shows where a picture is blank or missing.
+				graphics.Clear(pressed ? MetroPaint.StyleColor(MetroColorStyle.Default) : hovered || showImage ? Color.FromArgb(102, 102, 102) : BackColor);
 				if (BackgroundImage != null && !pressed && !hovered)
 					graphics.DrawImage(BackgroundImage, ClientRectangle);
 				Rectangle area = Rectangle.Inflate(ClientRectangle, -4, -4);
