@@ -671,6 +671,7 @@ namespace belbebex.wpos.App.POS.POSMain
             //基础数据，以备后用
             Rectangle r = new Rectangle();
             r = System.Windows.Forms.Screen.GetBounds(this);
+            this.Bounds = r; // the whole screen also where nothing maximises the form (Mono without a window manager)
             int Width = r.Width;
             int Height = r.Height;
 
