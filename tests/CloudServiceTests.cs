@@ -87,8 +87,8 @@ namespace Tests
             server.Dispose();
             Start();
             JObject sales = JObject.Parse(PosService.WebGet("?acn=" + PosServiceConfig.PosSimuDownload + "&json={\"Sale\":\"1900-01-01 00:00:00\"}", PosServiceConfig.PosApiDataUrl));
-            JObject sale = (JObject)sales["Data"].Single();
-            Assert.Equal("0010001", (string)sale["saleCode"]);
+            // the POS's own upload after a payment in another test may have sent its sales here too
+            JObject sale = (JObject)sales["Data"].Single(s => (string)s["saleCode"] == "0010001");
             Assert.Equal(22m, (decimal)sale["totalAmount"]);
             Assert.Equal("001", (string)sale["posCode"]);
         }
