@@ -66,6 +66,7 @@ namespace Tests
                     HandOverOpenShifts();
                     Assert.True(login.cr != null, login.Controls.Find("labMessage", false)[0].Text);
                     Assert.Equal("1001", login.cr.CashierCode);
+                    Assert.Contains(AuthorityRight.baobiao, login.cr.Authority);
                     Assert.Equal(DialogResult.OK, login.DialogResult);
                 }
                 PosServiceConfig.PosHome = home;
