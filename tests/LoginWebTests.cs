@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using belbebex.wpos.App.Components.PosLogin.Controller;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosWeb;
@@ -42,18 +40,9 @@ namespace Tests
         [Fact]
         public void PosApiDownloadsTheShopDataAndUploadsAJournal()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            string dataFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            using (CloudServer server = new CloudServer(port, dataFile, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo-shop.json")))
+            string dataFile;
+            using (var server = TestCloud.Start(out dataFile))
             {
-                server.Start();
-                PosServiceConfig.PosHome = "http://127.0.0.1:";
-                PosServiceConfig.PosServicePort = port.ToString();
-                TakenInfo.PosRegisterEd = new PosRegister { client_id = "demo-pos-001", client_secret = "demo-secret-001" };
-
                 Assert.Equal("true", (string)JObject.Parse(PosApi.CheckData(PosApi.ObjectToJson(new CheckDataS())))["NewData"]);
                 var tables = new Dictionary<string, JArray>();
                 JObject page = JObject.Parse(PosApi.DownloadData(""));
@@ -69,7 +58,7 @@ namespace Tests
                 };
                 Assert.Equal("SUCCESS", (string)JObject.Parse(PosApi.SaveJournalAccount(JsonConvert.SerializeObject(journal)))["Result"]);
                 JObject sales = JObject.Parse(PosApi.SimuDownloadData("{\"Sale\":\"1900-01-01 00:00:00\"}"));
-                Assert.Equal(18m, (decimal)sales["Data"].Single()["totalAmount"]);
+                Assert.Equal(18m, (decimal)sales["Data"].Single(x => (string)x["saleCode"] == "0010009")["totalAmount"]);
             }
             File.Delete(dataFile);
         }

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using belbebex.wpos.App.Components.PosConfig;
 using belbebex.wpos.App.Components.PosTrade;
@@ -27,17 +25,9 @@ namespace Tests
             db.ExecuteCommand("DELETE FROM Pos_Payment");
             db.PosPayment.InsertOnSubmit(new PosPayment { id = 1, localid = "p1", paymentcode = "CSH", paymentname = "现金", paymentstatus = 1, isdeleted = false });
             db.SubmitChanges();
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            string dataFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            using (var server = new CloudServer(port, dataFile, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo-shop.json")))
+            string dataFile;
+            using (var server = TestCloud.Start(out dataFile))
             {
-                server.Start();
-                PosServiceConfig.PosHome = "http://127.0.0.1:";
-                PosServiceConfig.PosServicePort = port.ToString();
-                TakenInfo.PosRegisterEd = new PosRegister { client_id = "demo-pos-001", client_secret = "demo-secret-001" };
                 CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
                 CurrUserLogin.CurrReadAllOpt.PayInfoList = new PosConfigBC().Payments();
                 CurrUserLogin.CurrReadAllOpt.ConnectConfig.IsYunConnect = true;

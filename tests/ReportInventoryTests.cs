@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using belbebex.wpos.App.Components.PosInventory;
 using belbebex.wpos.App.Components.PosReport;
 using belbebex.wpos.App.Components.PosTrade;
@@ -46,17 +44,9 @@ namespace Tests
         [Fact]
         public void StockCountSetsTheStockTheStoreQueryReads()
         {
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            string dataFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            using (var server = new CloudServer(port, dataFile, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo-shop.json")))
+            string dataFile;
+            using (var server = TestCloud.Start(out dataFile))
             {
-                server.Start();
-                PosServiceConfig.PosHome = "http://127.0.0.1:";
-                PosServiceConfig.PosServicePort = port.ToString();
-                TakenInfo.PosRegisterEd = new PosRegister { client_id = "demo-pos-001", client_secret = "demo-secret-001" };
                 CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
                 CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo();
                 CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
