@@ -128,9 +128,10 @@ namespace Tests
             var notice = Notice("1");
             ((Button)notice.Controls.Find("metroBtnReceive", true)[0]).PerformClick();
             Assert.Equal(2, CloudStatus("1"));
-            for (int i = 0; i < 100 && !File.Exists(job); i++) Thread.Sleep(100);
-            Thread.Sleep(300);
-            var lines = File.ReadAllLines(job);
+            // the ticket is written line by line on the print thread
+            string[] lines = new string[0];
+            for (int i = 0; i < 100 && !lines.Any(l => l.Contains("Noodles MT001")); i++, Thread.Sleep(100))
+                if (File.Exists(job)) lines = File.ReadAllLines(job);
             Assert.Contains(lines, l => l.Contains("MT001"));
             Assert.Contains(lines, l => l.Contains("Noodles MT001"));
         }

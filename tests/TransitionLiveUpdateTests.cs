@@ -23,6 +23,14 @@ namespace Tests
     /// </summary>
     public class TransitionLiveUpdateTests
     {
+        /// <summary>Ends the programs started from the tests' folder by another program.</summary>
+        private static void EndStarted(string exe)
+        {
+            foreach (Process process in Process.GetProcesses())
+                try { if (File.ReadAllText("/proc/" + process.Id + "/cmdline").Contains(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe))) process.Kill(); }
+                catch (IOException) { }
+        }
+
         private static int FreePort()
         {
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
@@ -96,6 +104,10 @@ namespace Tests
             finally
             {
                 AppDomain.Unload(domain);
+                // the updater has started the POS again (belbebex.exe beside the tests), which starts the transition service
+                EndStarted("belbebex.exe");
+                Thread.Sleep(500);
+                EndStarted("belbebex.wpos.App.Transition.exe");
                 File.Delete(target);
                 Directory.Delete(Path.Combine(root, "Download"), true);
                 if (Directory.Exists(Path.Combine(root, "BackUp"))) Directory.Delete(Path.Combine(root, "BackUp"), true);
