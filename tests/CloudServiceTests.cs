@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.Components.PosWeb.Util;
 using belbebex.wpos.App.Components.PosWeb.Util.PosSale;
@@ -32,10 +30,7 @@ namespace Tests
 
         private void Start()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = TestCloud.FreePort();
             server = new CloudServer(port, dataFile, seed);
             server.Start();
             PosServiceConfig.PosHome = "http://127.0.0.1:";

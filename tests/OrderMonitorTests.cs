@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -50,10 +48,7 @@ namespace Tests
                 ["salePrice"] = 19m, ["quantity"] = 2m, ["totalAmount"] = 38m
             }));
             File.WriteAllText(seed, data.ToString());
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = TestCloud.FreePort();
             server = new CloudServer(port, Path.Combine(folder, "cloud.json"), seed);
             server.Start();
             // The POS hands the monitor its cloud address (PosHome + PosServicePort), where PosService also takes its token.

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using belbebex.wpos.App.Components.PosLogin;
 using belbebex.wpos.App.Components.PosTrade;
@@ -24,10 +22,7 @@ namespace Tests
         [Fact]
         public void ANewPosIsLinkedToTheCloudAndItsEmployeeLogsIn()
         {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = TestCloud.FreePort();
             string dataFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
             // A new POS has downloaded nothing yet.

@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Threading;
@@ -29,15 +27,6 @@ namespace Tests
             foreach (Process process in Process.GetProcesses())
                 try { if (File.ReadAllText("/proc/" + process.Id + "/cmdline").Contains(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe))) process.Kill(); }
                 catch (IOException) { }
-        }
-
-        private static int FreePort()
-        {
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            int port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            return port;
         }
 
         /// <summary>
@@ -88,7 +77,7 @@ namespace Tests
             // the package already downloaded once (Update.zip with the server's MD5) opens the updater's window
             Directory.CreateDirectory(Path.Combine(root, "Download"));
             File.Copy(zip, Path.Combine(root, "Download", "Update.zip"), true);
-            int port = FreePort();
+            int port = TestCloud.FreePort();
             AppDomain domain = AppDomain.CreateDomain("LiveUpdate", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
