@@ -18,7 +18,6 @@ namespace Tests
         [Fact]
         public void TheBillListPagesThroughTheTradesOfItsDays()
         {
-            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
             var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
             db.ExecuteCommand("DELETE FROM Pos_Sale");
             DateTime now = DateTime.Now;

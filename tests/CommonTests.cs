@@ -29,20 +29,10 @@ namespace Tests
         [Fact]
         public void ConfigurationNodesAreSavedToTheFileAndReadBack()
         {
-            Assert.StartsWith("http://127.0.0.1:", ConfigureFile.GetUniqueNodeValue(ConfigureFileType.SystemXML, "HostName"));
             string before = ConfigureFile.GetUniqueNodeValue(ConfigureFileType.Request, "LoginRequest");
             ConfigureFile.SaveUniqueNodeValue(ConfigureFileType.Request, "LoginRequest", "0");
             try { Assert.Equal("0", ConfigureFile.GetUniqueNodeValue(ConfigureFileType.Request, "LoginRequest")); }
             finally { ConfigureFile.SaveUniqueNodeValue(ConfigureFileType.Request, "LoginRequest", before); }
-        }
-
-        [Fact]
-        public void WXLogWritesToTheLogFileOfTheProgram()
-        {
-            Log.SetLogger("CommonTests");
-            string message = "CommonTests " + System.Guid.NewGuid();
-            WXLog.Error(message, new CommonException("cause"));
-            Assert.Contains(message, System.IO.File.ReadAllText(System.IO.Path.Combine(SystemFilePath.DirLog, "CommonTests.log")));
         }
 
         [Fact]

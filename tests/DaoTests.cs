@@ -23,7 +23,7 @@ namespace Tests
             List<PosOpt> rows = DataAccess.Query<PosOpt>("select * from PosOpt where OptName like @m order by OptName desc", new DataAccessParameter("@m", mark + "%"));
             Assert.Equal(new[] { mark + "B:C", mark + "A:A" }, rows.ConvertAll(r => r.OptName + ":" + r.OptValue));
             Assert.Equal("A", DataAccess.Query("select OptValue from PosOpt where OptName=@n", new DataAccessParameter("@n", mark + "A"))[0]["OptValue"]);
-            Assert.Equal(1, DataAccess.ExecuteNonQuery("delete from PosOpt where OptName='" + mark + "B'"));
+            Assert.Equal(1, DataAccess.ExecuteNonQuery("delete from PosOpt where OptName=@n", new[] { new DataAccessParameter("@n", mark + "B") }));
             Assert.Equal(1L, DataAccess.QueryForSingleValue("select count(1) from PosOpt where OptName like @m", new DataAccessParameter("@m", mark + "%")));
         }
 

@@ -22,7 +22,6 @@ namespace Tests
         [Fact]
         public void StockQueryScreenListsThePurchasedGoods()
         {
-            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
             string dataFile;
             using (var server = TestCloud.Start(out dataFile))
             {

@@ -3,9 +3,9 @@ using System.Diagnostics;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using belbebex.wpos.App.Common.PosPublic;
 using belbebex.wpos.App.Components.PosKeyBoard;
 using belbebex.wpos.App.Components.PosPayOut.View;
+using belbebex.wpos.App.Components.PosTrade.View;
 using MetroFramework.Controls;
 using Xunit;
 
@@ -37,26 +37,18 @@ namespace Tests
         }
 
         [Fact]
-        public void KeyCodeKeyboardTypesIntoTheFocusedBoxAsItsHostsSendTheKeys()
+        public void CodeEntryKeyboardTypesIntoItsCodeBoxAndSendsEnter()
         {
-            var form = new Form();
-            var box = new TextBox();
-            var keyboard = new KeyCodeSaleNewView { Dock = DockStyle.Bottom, Height = 240 };
+            // the code entry of the sale screen (FormMain's keyCodeSaleView1) and of the stock screens
+            var form = new Form { Height = 400 };
+            var view = new KeyCodeSaleView { Dock = DockStyle.Fill };
             bool entered = false;
-            box.KeyDown += (s, e) => entered |= e.KeyCode == Keys.Enter;
-            keyboard.Btn0Click += obj =>
-            {
-                box.Focus();
-                int key = Convert.ToInt32((obj as MetroButton).Tag.ToString());
-                PosPub.keybd_event((byte)key, 0, 0, 0);
-                PosPub.keybd_event((byte)key, 0, 2, 0);
-            };
-            form.Controls.Add(box);
-            form.Controls.Add(keyboard);
+            view.metroTextBox1.KeyDown += (s, e) => entered |= e.KeyCode == Keys.Enter;
+            form.Controls.Add(view);
             form.Show();
-            Press(keyboard, "1", "2", "←", "5", "0", "确定");
+            Press(view.Controls.OfType<KeyCodeSaleNewView>().Single(), "1", "2", "←", "5", "0", "确定");
             form.Close();
-            Assert.Equal("150", box.Text);
+            Assert.Equal("150", view.metroTextBox1.Text);
             Assert.True(entered);
         }
 

@@ -14,8 +14,6 @@ namespace Tests
         [Fact]
         public void MemberCreatedIsFoundAndCharged()
         {
-            // The folder the installed POS keeps its databases in, beside the program.
-            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database"));
             var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
             db.ExecuteCommand("DELETE FROM Pos_Member");
             db.ExecuteCommand("DELETE FROM Vip_Trade_History");

@@ -22,7 +22,6 @@ namespace Tests
         [Fact]
         public void MemberCreatedOnItsScreenIsFoundOnTheMemberList()
         {
-            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
             string dataFile;
             using (var server = TestCloud.Start(out dataFile))
             {

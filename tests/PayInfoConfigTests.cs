@@ -20,7 +20,6 @@ namespace Tests
         [Fact]
         public void PaymentAddedOnThePaymentPageIsSavedInTheCloudAndLocally()
         {
-            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
             var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
             db.ExecuteCommand("DELETE FROM Pos_Payment");
             db.PosPayment.InsertOnSubmit(new PosPayment { id = 1, localid = "p1", paymentcode = "CSH", paymentname = "现金", paymentstatus = 1, isdeleted = false });

@@ -24,7 +24,6 @@ namespace Tests
         {
             int port = TestCloud.FreePort();
             string dataFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
             // A new POS has downloaded nothing yet.
             new BasicInfor(ReadAllOpt.GetConnectionNew()).ExecuteCommand("DELETE FROM Pos_Download");
             using (CloudServer server = new CloudServer(port, dataFile, Path.Combine(SystemFilePath.DirBin, "demo-shop.json")))

@@ -22,7 +22,6 @@ namespace Tests
         [Fact]
         public void GoodsKeyedOnTheSaleScreenAreTotalledAndPaidInCash()
         {
-            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
             var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
             foreach (string table in new[] { "Goods", "Pos_Payment", "Pos_Sale", "Pos_Sale_Detail", "Pos_Sale_Payment" }) db.ExecuteCommand("DELETE FROM " + table);
             db.Goods.InsertAllOnSubmit(new[]

@@ -1,13 +1,9 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using belbebex.wpos.App.Components.PosConfig;
 using belbebex.wpos.App.Components.PosTrade;
-using belbebex.wpos.App.Components.PosWeb;
-using belbebex.wpos.App.Components.PosWeb.Util.CheckData;
 using belbebex.wpos.App.Components.PosWeb.Util.DownloadData;
-using belbebex.wpos.App.Configuration;
-using Newtonsoft.Json.Linq;
+using belbebex.wpos.App.DAL.CSPos;
 using Xunit;
 
 namespace Tests
@@ -18,18 +14,16 @@ namespace Tests
         [Fact]
         public void DownloadedCategoriesAndGoodsCanBeMarkedSoldOut()
         {
-            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
+            // A POS that has downloaded nothing yet brings the shop's data as the link step does, then reads it as a login does.
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in new[] { "Pos_Download", "Category", "Goods" }) db.ExecuteCommand("DELETE FROM " + table);
             string dataFile;
             using (var server = TestCloud.Start(out dataFile))
             {
-                PosApi.CheckData(PosApi.ObjectToJson(new CheckDataS()));
-                var tables = new Dictionary<string, JArray>();
-                JObject page = JObject.Parse(PosApi.DownloadData(""));
-                for (; (string)page["TableName"] != null; page = JObject.Parse(PosApi.DownloadData("{\"LastTableName\":\"" + page["TableName"] + "\",\"EndIndex\":\"" + page["EndIndex"] + "\"}")))
-                    tables[(string)page["TableName"]] = (JArray)page["Data"];
+                DowloadBaseDate.DoCheckData();
+                DowloadBaseDate.CommitData();
                 CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
-                CurrUserLogin.CurrReadAllOpt.GoodsInfo.Categories = tables["Category"].Select(x => DowloadBaseDate.JsonToCategory((JObject)x)).ToList();
-                CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses = tables["Goods"].Select(x => DowloadBaseDate.JsonToGoods((JObject)x)).ToList();
+                ReadAllOpt.InitParam();
                 var bc = new PosConfigBC();
                 Assert.Equal(new[] { "主食", "饮品" }, bc.GetCategoriesList().Select(c => c.catname).ToArray());
                 Assert.Equal(new[] { "牛肉面", "炒饭" }, bc.GetGoodsesList(1).Select(g => g.goodsname).ToArray());

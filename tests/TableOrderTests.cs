@@ -17,7 +17,6 @@ namespace Tests
         [Fact]
         public void TableOpenedAndOrderedOnKeepsItsLines()
         {
-            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database"));
             var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
             db.ExecuteCommand("DELETE FROM Pos_Sale_Order");
             db.ExecuteCommand("DELETE FROM Pos_Sale__Order_Detail");

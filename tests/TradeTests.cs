@@ -17,7 +17,6 @@ namespace Tests
     {
         static TradeProdBC NewTrade()
         {
-            Directory.CreateDirectory(Path.Combine(belbebex.wpos.App.Configuration.SystemFilePath.DirBin, "Database"));
             CurrUserLogin.GetInstance();
             CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
             CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo { LsNo = "T0001" };

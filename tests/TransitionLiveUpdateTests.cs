@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -21,12 +22,37 @@ namespace Tests
     /// </summary>
     public class TransitionLiveUpdateTests
     {
-        /// <summary>Ends the programs started from the tests' folder by another program.</summary>
-        private static void EndStarted(string exe)
+        /// <summary>The processes descended from this one (the programs it started and those they started), by id.</summary>
+        private static List<int> Started()
         {
-            foreach (Process process in Process.GetProcesses())
-                try { if (File.ReadAllText("/proc/" + process.Id + "/cmdline").Contains(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe))) process.Kill(); }
-                catch (IOException) { }
+            var parents = new Dictionary<int, int>();
+            int id;
+            foreach (string dir in Directory.GetDirectories("/proc"))
+                if (int.TryParse(Path.GetFileName(dir), out id))
+                    try
+                    {
+                        string stat = File.ReadAllText(Path.Combine(dir, "stat"));
+                        parents[id] = int.Parse(stat.Substring(stat.LastIndexOf(')') + 2).Split(' ')[1]);
+                    }
+                    catch (IOException) { }
+            var found = new List<int> { Process.GetCurrentProcess().Id };
+            for (int i = 0; i < found.Count; i++) found.AddRange(parents.Where(p => p.Value == found[i]).Select(p => p.Key));
+            found.RemoveAt(0);
+            return found;
+        }
+
+        /// <summary>Ends the processes started since <paramref name="before"/>: each is stopped first, so none starts another meanwhile, then ended by its id.</summary>
+        private static void EndStartedSince(List<int> before)
+        {
+            var started = new List<int>();
+            var stops = new List<int>();
+            for (List<int> more; (more = Started().Except(before).Except(started).Except(stops).ToList()).Count > 0; started.AddRange(more))
+                using (Process stop = Process.Start("kill", "-STOP " + string.Join(" ", more)))
+                {
+                    stops.Add(stop.Id);
+                    stop.WaitForExit();
+                }
+            if (started.Count > 0) Process.Start("kill", "-KILL " + string.Join(" ", started)).WaitForExit();
         }
 
         /// <summary>
@@ -78,6 +104,7 @@ namespace Tests
             Directory.CreateDirectory(Path.Combine(root, "Download"));
             File.Copy(zip, Path.Combine(root, "Download", "Update.zip"), true);
             int port = TestCloud.FreePort();
+            List<int> before = Started();
             AppDomain domain = AppDomain.CreateDomain("LiveUpdate", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
@@ -94,9 +121,7 @@ namespace Tests
             {
                 AppDomain.Unload(domain);
                 // the updater has started the POS again (belbebex.exe beside the tests), which starts the transition service
-                EndStarted("belbebex.exe");
-                Thread.Sleep(500);
-                EndStarted("belbebex.wpos.App.Transition.exe");
+                EndStartedSince(before);
                 File.Delete(target);
                 Directory.Delete(Path.Combine(root, "Download"), true);
                 if (Directory.Exists(Path.Combine(root, "BackUp"))) Directory.Delete(Path.Combine(root, "BackUp"), true);

@@ -1,3 +1,4 @@
+using System.Linq;
 using belbebex.wpos.App.Util.Communication;
 using belbebex.wpos.App.Util.Query;
 using belbebex.wpos.App.Util.Query.Configure;
@@ -38,20 +39,15 @@ namespace Tests
             return Dialect.buildDialect("Data Source=127.0.0.1", "System.Data.SqlClient").getParseor(key.name, new IQueryCondition[] { key }, key.column);
         }
 
-        [Fact]
-        public void ConfiguredQueryKeyBecomesTheSqlServerWhereClauseWithParameters()
-        {
-            ParseSQL where = Parse(OPCode.Types.INCLUDE, "milk");
-            Assert.Equal(" AND (PRICE LIKE @price)", where.WhereCondition);
-            Assert.Equal("%milk%", where.Parameters["@price"]);
-        }
-
         [Theory]
-        [InlineData(OPCode.Types.NOTBETWEEN, " AND (PRICE  NOT BETWEEN  @price_1 AND @price_2)")]
-        [InlineData(OPCode.Types.EXIST, " AND (PRICE is not null )")]
-        public void OperatorsGiveValidSql(OPCode.Types op, string expected)
+        [InlineData(OPCode.Types.INCLUDE, "milk", " AND (PRICE LIKE @price)", "@price=%milk%")]
+        [InlineData(OPCode.Types.NOTBETWEEN, "1,5", " AND (PRICE  NOT BETWEEN  @price_1 AND @price_2)", "@price_1=1 @price_2=5")]
+        [InlineData(OPCode.Types.EXIST, "1,5", " AND (PRICE is not null )", "")]
+        public void ConfiguredQueryKeyBecomesTheSqlServerWhereClauseWithParameters(OPCode.Types op, string values, string expected, string parameters)
         {
-            Assert.Equal(expected, Parse(op, "1", "5").WhereCondition);
+            ParseSQL where = Parse(op, values.Split(','));
+            Assert.Equal(expected, where.WhereCondition);
+            Assert.Equal(parameters, string.Join(" ", where.Parameters.Select(p => p.Key + "=" + p.Value)));
         }
     }
 }

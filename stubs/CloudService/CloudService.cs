@@ -317,7 +317,7 @@ namespace CloudService
                 Put("OrderDetail", detail, "id");
             }
             Save();
-            return new JObject { ["success"] = true, ["object"] = new JObject { ["id"] = order["id"] } };
+            return new JObject { ["success"] = "true", ["object"] = new JObject { ["id"] = order["id"] } };
         }
 
         /// <summary>Orders created between startDate and endDate (page/rows), or changed after lastUpdateAt. The order replies say success as the text "true", as their callers compare it.</summary>
