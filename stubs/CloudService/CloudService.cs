@@ -35,7 +35,7 @@ namespace CloudService
         }
     }
 
-    public class CloudServer : IDisposable
+    public partial class CloudServer : IDisposable
     {
         private const string TimeFormat = "yyyy-MM-dd HH:mm:ss";
         private readonly HttpListener listener = new HttpListener();
@@ -94,6 +94,11 @@ namespace CloudService
             JObject reply;
             try
             {
+                if (context.Request.Url.AbsolutePath == "/gateway/log/console")
+                {
+                    ReceiveLog(context);
+                    return;
+                }
                 string raw = context.Request.RawUrl;
                 int q = raw.IndexOf('?');
                 NameValueCollection p = HttpUtility.ParseQueryString(q < 0 ? "" : raw.Substring(q + 1), Encoding.UTF8);

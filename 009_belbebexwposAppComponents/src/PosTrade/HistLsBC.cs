@@ -1274,7 +1274,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                             if (File.Exists(apath))
                             {
 
-                                byte[] bytes = wc.UploadFile("http://test.pos-log.example/gateway/log/console" + uploadpath, apath);
+                                byte[] bytes = wc.UploadFile(PosServiceConfig.PosLogUrl + uploadpath, apath);
                                 string revinf = System.Text.Encoding.UTF8.GetString(bytes);
                                 WXLog.Debug("上传日志文件：" + file.FullName + "返回信息" + revinf);
                                 var tem = PosApi.JsonToJobject(revinf);
@@ -1321,7 +1321,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                     {
                         try
                         {
-                            byte[] bytes = wc.UploadFile("http://test.pos-log.example/gateway/log/console" + uploadpath, file.FullName);
+                            byte[] bytes = wc.UploadFile(PosServiceConfig.PosLogUrl + uploadpath, file.FullName);
                             string revinf = System.Text.Encoding.UTF8.GetString(bytes);
                             WXLog.Debug("上传日志文件：" + file.FullName + "返回信息" + revinf);
                             var tem = PosApi.JsonToJobject(revinf);
@@ -1363,7 +1363,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                 try
                 {
 
-                    byte[] bytes = wc.UploadFile("http://test.pos-log.example/gateway/log/console" + uploadpath,
+                    byte[] bytes = wc.UploadFile(PosServiceConfig.PosLogUrl + uploadpath,
                     pathTempDB);
 
                     string revinf = System.Text.Encoding.UTF8.GetString(bytes);
@@ -1389,7 +1389,7 @@ namespace belbebex.wpos.App.Components.PosTrade
 
                 try
                 {
-                    byte[] bytesOrd = wc.UploadFile("http://test.pos-log.example/gateway/log/console" + uploadpath,
+                    byte[] bytesOrd = wc.UploadFile(PosServiceConfig.PosLogUrl + uploadpath,
                     OrdpathTempDB);
 
                     string revordinf = System.Text.Encoding.UTF8.GetString(bytesOrd);

@@ -40,6 +40,8 @@ namespace belbebex.wpos.App.Components.PosWeb
         public static string ShowOrderDetailByTelPosUrl { get { return Url("ShowOrderDetailByTelPosUrl", "/o2o/showOrderDetailByTelPOS"); } }
         public static string ChangeOrderStatusByTelPosUrl { get { return Url("ChangeOrderStatusByTelPosUrl", "/o2o/changeOrderStatusByTelPOS"); } }
         public static string ChangePayStatusByTelPosUrl { get { return Url("ChangePayStatusByTelPosUrl", "/o2o/changePayStatusByTelPOS"); } }
+        /// <summary>日志与数据库文件的上传 (HistLsBC.UploadFile)</summary>
+        public static string PosLogUrl { get { return Url("PosLogUrl", "/gateway/log/console"); } }
 
         private static string Url(string name, string path)
         {

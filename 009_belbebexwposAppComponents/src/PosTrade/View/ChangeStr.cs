@@ -16,7 +16,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
 
         public ChangeStr()
         {
-            TableLayoutPanel table = new TableLayoutPanel { ColumnCount = 2, RowCount = 3, Dock = DockStyle.Fill };
+            TableLayoutPanel table = new TableLayoutPanel { ColumnCount = 1, RowCount = 3, Dock = DockStyle.Fill };
             labZongji = AddRow(table, 0, "总计：", "labZongji");
             labYiShou = AddRow(table, 1, "已收：", "labYiShou");
             labZhaoling = AddRow(table, 2, "找零：", "labZhaoling");
@@ -28,11 +28,11 @@ namespace belbebex.wpos.App.Components.PosTrade.View
             Size = new Size(350, 268);
         }
 
+        /// <summary>One line; the callers write its caption with the amount (总计：51.00元).</summary>
         private static MetroLabel AddRow(TableLayoutPanel table, int row, string title, string name)
         {
-            table.Controls.Add(new MetroLabel { Text = title, AutoSize = true }, 0, row);
-            MetroLabel value = new MetroLabel { Name = name, Text = "0.00", AutoSize = true };
-            table.Controls.Add(value, 1, row);
+            MetroLabel value = new MetroLabel { Name = name, Text = title, AutoSize = true };
+            table.Controls.Add(value, 0, row);
             return value;
         }
     }

@@ -243,7 +243,7 @@ namespace belbebex.wpos.App.Components.DoubleShow.Screen.View
 			// The visible widths are 140, 87 and 93 parts out of 320. A width of 322 gives 320, so
 			// the first column is 140.
 			this.ProdGridView.Columns[0].Width = 140 * base.Width / 320;
-			this.ProdGridView.Columns[1].Width = 0;
+			this.ProdGridView.Columns[1].Width = this.ProdGridView.Columns[1].MinimumWidth;
 			this.ProdGridView.Columns[1].Visible = false;
 			this.ProdGridView.Columns[2].Width = 87 * base.Width / 320;
 			this.ProdGridView.Columns[3].Width = 93 * base.Width / 320;

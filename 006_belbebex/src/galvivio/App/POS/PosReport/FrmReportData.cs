@@ -217,11 +217,11 @@ namespace belbebex.wpos.App.POS.PosReport
                 this.ColumnAmount.Visible = false;
                 this.ColumnDiscount.Visible = false;
                 this.ColumnTotal.Visible = false;
-                this.ColumnGoodsPrice.Width = 0;
-                this.ColumnJiaHou.Width = 0;
-                this.ColumnAmount.Width = 0;
-                this.ColumnDiscount.Width = 0;
-                this.ColumnTotal.Width = 0;
+                this.ColumnGoodsPrice.Width = this.ColumnGoodsPrice.MinimumWidth;
+                this.ColumnJiaHou.Width = this.ColumnJiaHou.MinimumWidth;
+                this.ColumnAmount.Width = this.ColumnAmount.MinimumWidth;
+                this.ColumnDiscount.Width = this.ColumnDiscount.MinimumWidth;
+                this.ColumnTotal.Width = this.ColumnTotal.MinimumWidth;
             }
             //退菜查询
             else if ("tuicai".Equals(this.Tag as string))
@@ -232,7 +232,7 @@ namespace belbebex.wpos.App.POS.PosReport
                 this.ColumnNumber.Width = this.metroGrid1.Width / 13;
                 this.ColumnNumber.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 this.ColumnBar.HeaderText = " 商品Id";
-                this.ColumnBar.Width = 1;
+                this.ColumnBar.Width = this.ColumnBar.MinimumWidth;
                 this.ColumnBar.Visible = false;
 
                 if (CurrUserLogin.Bussiness == "1")
@@ -289,7 +289,7 @@ namespace belbebex.wpos.App.POS.PosReport
                 this.ColumnNumber.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 this.ColumnNumber.Width = this.metroGrid1.Width / 13;
                 this.ColumnBar.HeaderText = " 商品Id";
-                this.ColumnBar.Width = 1;
+                this.ColumnBar.Width = this.ColumnBar.MinimumWidth;
                 this.ColumnBar.Visible = false;
 
                 this.ColumnGoodsCat.HeaderText = " 商品名";
@@ -331,7 +331,7 @@ namespace belbebex.wpos.App.POS.PosReport
                                             (this.metroGrid1.Width * 2 / 3 + 25);
                 this.ColumnGoodsCat.SortMode = DataGridViewColumnSortMode.NotSortable;
                 this.ColumnGoodsName.HeaderText = "商品名";
-                this.ColumnGoodsName.Width = 0;
+                this.ColumnGoodsName.Width = this.ColumnGoodsName.MinimumWidth;
                 this.ColumnGoodsName.Visible = false;
                 if (CurrUserLogin.Bussiness == "1")
                 {
@@ -343,12 +343,12 @@ namespace belbebex.wpos.App.POS.PosReport
                     this.ColumnGoodsPrice.HeaderText = "赠送时间";
                     this.ColumnJiaHou.HeaderText = "赠送原因";
                 }
-                this.ColumnGoodsPrice.Width = 0;
-                this.ColumnJiaHou.Width = 0;
+                this.ColumnGoodsPrice.Width = this.ColumnGoodsPrice.MinimumWidth;
+                this.ColumnJiaHou.Width = this.ColumnJiaHou.MinimumWidth;
                 this.ColumnGoodsPrice.Visible = false;
                 this.ColumnJiaHou.Visible = false;
                 this.ColumnAmount.HeaderText = "操作员";
-                this.ColumnAmount.Width = 0;
+                this.ColumnAmount.Width = this.ColumnAmount.MinimumWidth;
                 this.ColumnAmount.Visible = false;
             }
             //销售报表
@@ -416,12 +416,12 @@ namespace belbebex.wpos.App.POS.PosReport
                 this.ColumnJiaHou.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 
                 this.ColumnAmount.HeaderText = " 优惠金额";
-                this.ColumnAmount.Width = 0;
+                this.ColumnAmount.Width = this.ColumnAmount.MinimumWidth;
                 this.ColumnAmount.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 this.ColumnAmount.Visible = false;
 
                 this.ColumnDiscount.HeaderText = " 实收金额";
-                this.ColumnDiscount.Width = 0;
+                this.ColumnDiscount.Width = this.ColumnDiscount.MinimumWidth;
                 this.ColumnDiscount.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 this.ColumnDiscount.Visible = false;
 

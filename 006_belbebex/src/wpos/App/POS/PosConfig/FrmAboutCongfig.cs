@@ -33,6 +33,8 @@ namespace belbebex.wpos.App.POS.PosConfig
         public FrmAboutCongfig()
         {
             InitializeComponent();
+            // ShowDate (from SetInit) sets the validity label through Invoke, which needs the window handle.
+            CreateHandle();
         }
         /// <summary>
         /// 初始化界面

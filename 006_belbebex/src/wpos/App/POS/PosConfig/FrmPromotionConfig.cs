@@ -17,6 +17,7 @@ namespace belbebex.wpos.App.POS.PosConfig
 
         public void SetInit()
         {
+            setpostion();
             if (IsHandleCreated) Reload();
         }
 

@@ -26,9 +26,17 @@ namespace belbebex.wpos.App.POS.PosConfig
             var btnSave = new Button { Text = "保存", Size = new Size(120, 44) };
             btnSave.Click += (s, e) => Save();
             panel.Controls.Add(btnSave);
+            var btnReturn = new Button { Text = "返回", Size = new Size(120, 44) };
+            btnReturn.Click += (s, e) => Close();
+            panel.Controls.Add(btnReturn);
             Controls.Add(panel);
             txtToken.Text = CurrUserLogin.MeiTuanToken;
             txtBusiness.Text = CurrUserLogin.MeiTuanBusiness;
+            // 1024x768 centred, as the other settings pages
+            Rectangle rect = Screen.GetBounds(this);
+            Size = new Size(1024, 768);
+            StartPosition = FormStartPosition.Manual;
+            Location = new Point((rect.Width - Width) / 2, (rect.Height - Height) / 2);
         }
 
         void Save()

@@ -17,6 +17,7 @@ namespace belbebex.wpos.App.POS.PosMember
         {
             AddButton("查询", (s, e) => Reload());
             Bar.Controls.Add(txtSearch);
+            setpostion();
         }
 
         protected override void Reload()

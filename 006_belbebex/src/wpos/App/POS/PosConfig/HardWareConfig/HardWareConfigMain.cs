@@ -19,6 +19,11 @@ namespace belbebex.wpos.App.POS.PosConfig.HardWareConfig
 
         public void SetInit()
         {
+            // 1024x768 centred, as the other settings pages
+            Rectangle rect = Screen.GetBounds(this);
+            Size = new Size(1024, 768);
+            StartPosition = FormStartPosition.Manual;
+            Location = new Point((rect.Width - Width) / 2, (rect.Height - Height) / 2);
             pnlItems.Controls.Clear();
             AddItem("直连秤设置", () => { var frm = new ElectronicWeigherConfig(); frm.setpostion(); frm.ShowDialog(); frm.Dispose(); });
             AddItem("返回", Close);

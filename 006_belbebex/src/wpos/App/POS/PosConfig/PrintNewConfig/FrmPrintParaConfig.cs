@@ -120,7 +120,7 @@ namespace belbebex.wpos.App.POS.PosConfig.PrintNewConfig
                 PrintStatus.Width = metroGrid1.Width * 2 / 11;
                 // IsInUse carries the raw state string for serial and network rows; it is bound
                 // but never shown.
-                IsInUse.Width = 0;
+                IsInUse.Width = IsInUse.MinimumWidth;
                 IsInUse.Visible = false;
                 metroGrid1.AutoGenerateColumns = true;
                 ShowResult();
