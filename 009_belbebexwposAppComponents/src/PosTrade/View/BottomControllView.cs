@@ -4,7 +4,7 @@ using MetroFramework.Controls;
 namespace belbebex.wpos.App.Components.PosTrade.View
 {
     /// <summary>
-    /// 销售界面底部按钮：挂单/取单、清空、备注、更多、结账
+    /// 销售界面底部按钮：挂单/取单、清空、码录入、更多、结账
     /// </summary>
     public class BottomControllView : UserControl
     {
@@ -24,7 +24,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
             this.SuspendLayout();
             this.btnjiezhang = NewButton("btnjiezhang", "结账", 4);
             this.btnMore = NewButton("btnMore", "更多", 3);
-            this.btnbeizhu = NewButton("btnbeizhu", "备注", 2);
+            this.btnbeizhu = NewButton("btnbeizhu", "码录入", 2);
             this.btnqingkong = NewButton("btnqingkong", "清空", 1);
             this.btnguadan = NewButton("btnguadan", "挂单", 0);
             this.btnjiezhang.BackColor = System.Drawing.Color.FromArgb(235, 128, 4);

@@ -6,10 +6,17 @@ namespace belbebex.wpos.App.Components.UserDefined.Controls
 {
 	/// <summary>
 	/// The suite's text box in the Metro look: IsNumonly lets only digits and the decimal point in, PromptText
-	/// shows while the box is empty and has no focus.
+	/// shows while the box is empty and has no focus. Like a Metro text box, whose keys go to the text part inside
+	/// it, the box itself never reports focus: the forms that preview keys (FrmMainChoose_KeyDown, FrmTableGoods_KeyDown)
+	/// add a typed key to it while it does not report focus, and its KeyPress handlers may discard the key itself.
 	/// </summary>
 	public class MetroTextBox : TextBox
 	{
+		public override bool Focused
+		{
+			get { return false; }
+		}
+
 		private string promptText = "";
 
 		public MetroColorStyle Style { get; set; }
@@ -52,7 +59,7 @@ namespace belbebex.wpos.App.Components.UserDefined.Controls
 		protected override void WndProc(ref Message m)
 		{
 			base.WndProc(ref m);
-			if (m.Msg == 0x000F && promptText.Length > 0 && TextLength == 0 && !Focused)
+			if (m.Msg == 0x000F && promptText.Length > 0 && TextLength == 0 && !base.Focused)
 				using (Graphics graphics = CreateGraphics())
 					TextRenderer.DrawText(graphics, promptText, Font, ClientRectangle, SystemColors.GrayText, TextFormatFlags.Left | TextFormatFlags.VerticalCenter);
 		}

@@ -147,6 +147,8 @@ namespace belbebex.wpos.App.POS
                 // The status label is cleared after the downloads, which lets ShowDowload start
                 // again on the next click.
                 posTradeMessage.SetPosNULLText(labUpdateText);
+                // The tiles are rebuilt from the downloaded goods and prices.
+                this.Invoke(new Action(this.RefeshGoodAll));
                 // Pre-posted orders are only pulled when that option is on, and this happens after
                 // the label is cleared.
                 if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsStartPrePostingOrder)

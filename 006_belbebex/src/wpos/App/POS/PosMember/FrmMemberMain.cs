@@ -1,27 +1,28 @@
 using System.Windows.Forms;
 using belbebex.wpos.App.Components.PosMember;
 using belbebex.wpos.App.POS.PosConfig;
+using belbebex.wpos.App.POS.PosMember.Controller;
 
 namespace belbebex.wpos.App.POS.PosMember
 {
     /// <summary>
-    /// 会员管理：按卡号或手机号查本地会员（空则全部），列出卡号、姓名、手机、等级、储值与积分。
+    /// 会员管理：云端的会员列表（MemberListView），由 FrmMemberListViewController 分页读出，按卡号或手机号查询，新增、修改、补卡。
     /// </summary>
     public class FrmMemberMain : ConfigGridForm
     {
-        readonly TextBox txtSearch = new TextBox { Width = 240 };
+        readonly MemberListView memberListView = new MemberListView { Dock = DockStyle.Fill };
 
         public FrmMemberMain()
-            : base("会员管理", new string[0],
-                   "vipcode", "卡号", "vipname", "姓名", "phone1", "手机", "gradeid", "等级", "vipstore", "储值", "remainingscore", "积分")
+            : base("会员管理", new string[0])
         {
-            AddButton("查询", (s, e) => Reload());
-            Bar.Controls.Add(txtSearch);
+            Controls.Remove(Grid);
+            Controls.Add(memberListView);
+            memberListView.BringToFront();
         }
 
         protected override void Reload()
         {
-            Grid.DataSource = new PosMemberBC().GetPosMembers(txtSearch.Text.Trim() == "" ? null : txtSearch.Text.Trim());
+            new FrmMemberListViewController(memberListView, null, new PosMemberBC()).SetOnClick();
         }
     }
 }

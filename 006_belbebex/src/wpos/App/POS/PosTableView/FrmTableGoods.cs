@@ -22,6 +22,9 @@ namespace belbebex.wpos.App.POS.PosTableView
         public FrmTableGoods()
         {
             InitializeComponent();
+            // Maximised: the whole screen, also where nothing maximises the form (Mono without a window manager)
+            StartPosition = FormStartPosition.Manual;
+            Bounds = Screen.GetBounds(this);
         }
 
         /// <summary>
