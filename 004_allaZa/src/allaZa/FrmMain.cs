@@ -105,6 +105,8 @@ namespace allaZa
             // Refund order codes already handled. LoadOrderInfo appends to this list so each
             // refund is printed and shown once per run.
             tuidanordercodelist = _orderDataBc.GetOrderCodeList();
+            // The order list is made now, hidden: its cloud check sets IsYunConnect, which the new-order pop-ups read.
+            SwitchToMain(false);
         }
 
        
@@ -200,7 +202,7 @@ namespace allaZa
             }
             SwitchToMain();
         }
-        private void SwitchToMain()
+        private void SwitchToMain(bool show = true)
         {
             // FrmOrderMain is created once and reused. The second constructor can supply an
             // existing one.
@@ -212,6 +214,7 @@ namespace allaZa
                 // Centred using the size of the screen that holds this widget.
                 frmOrderMain.Location = new System.Drawing.Point((bounds.Width - frmOrderMain.Width) / 2, (bounds.Height - frmOrderMain.Height) / 2);
             }
+            if (!show) return;
 
             frmOrderMain.Show();
             Hide();

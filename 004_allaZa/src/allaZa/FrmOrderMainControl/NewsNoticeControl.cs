@@ -132,8 +132,7 @@ namespace allaZa.FrmOrderMainControl
                 {
                     try
                     {
-                        // Details are refetched only when the popup has none; with details already
-                        // present the local order status is not changed here.
+                        // Details are refetched only when the popup has none.
                         if (frmNewsNotice.orderDetailList == null || frmNewsNotice.orderDetailList.Count==0)
                         {
                             //订单明细为空，重新获取订单详情
@@ -166,6 +165,9 @@ namespace allaZa.FrmOrderMainControl
                         // though the platform has already confirmed the order.
                         return;
                     }
+                    // The accepted order leaves the new ones at once: the next pop-up is the earliest new order in the local
+                    // database, where the cloud's state arrives only with the next download.
+                    _orderDataBc.SetOrderStatusYiJieDan(frmNewsNotice.order.id);
 
                     var args = new PrintInfo();
                     args.order = frmNewsNotice.order;

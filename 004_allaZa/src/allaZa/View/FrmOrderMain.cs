@@ -22,18 +22,20 @@ namespace allaZa.View
                 metroLblWeb, metroLblTime, orderGridBs, reflushTimer, checkWebTimer, setTimer, btnIsSendOrder, metroBtnSetting, this);
         }
 
-        /// <summary>The list refresh, cloud check and clock start once the panel is on screen (the check reports through Invoke).</summary>
+        /// <summary>The list refresh and clock start once the panel is on screen.</summary>
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
             reflushTimer.Start();
-            checkWebTimer.Start();
             setTimer.Start();
         }
 
+        /// <summary>The widget's panel checks the cloud from the monitor's start, while still hidden (the check reports through Invoke, which needs the handle).</summary>
         public FrmOrderMain(FrmMain frmMain) : this()
         {
             FrmMain = frmMain;
+            CreateHandle();
+            checkWebTimer.Start();
         }
     }
 }
