@@ -53,8 +53,11 @@ namespace Tests
                 form.Invoke(new Action(ok.PerformClick));
                 object view = Field(form, "statusView");
                 Func<string, string> text = name => (string)form.Invoke(new Func<string>(() => ((Control)Field(view, name)).Text));
-                for (int i = 0; i < 300 && text("lblCurrentUpdate") != "正在更新文件：" + lastFile; i++) Thread.Sleep(100);
-                string[] shown = { text("lblCurrentUpdate"), text("lblPercentage") };
+                // the form's own line (label1) is shown over the status view when the update fails
+                Label said = form.Controls.OfType<Label>().First();
+                Func<string> failure = () => (string)form.Invoke(new Func<string>(() => said.Visible ? said.Text : ""));
+                for (int i = 0; i < 300 && text("lblCurrentUpdate") != "正在更新文件：" + lastFile && failure() == ""; i++) Thread.Sleep(100);
+                string[] shown = { text("lblCurrentUpdate"), text("lblPercentage"), failure() };
                 // the outcome boxes that follow (the POS it restarts is not beside the tests) are closed as they open
                 for (int i = 0; i < 100 && !ui.Join(100); i++)
                     foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated).ToList())
@@ -86,7 +89,7 @@ namespace Tests
                     cloud.Start();
                     LiveUpdateDriver driver = (LiveUpdateDriver)domain.CreateInstanceAndUnwrap(typeof(LiveUpdateDriver).Assembly.FullName, typeof(LiveUpdateDriver).FullName);
                     string[] shown = driver.Run(new[] { "POS", "SUCCESS", md5, "1.0.0", "1.0.1", "http://127.0.0.1:" + port + "/files/Update.zip", "False" }, "LiveUpdateTests.txt");
-                    Assert.Equal(new[] { "正在更新文件：LiveUpdateTests.txt", "100%" }, shown);
+                    Assert.Equal(new[] { "正在更新文件：LiveUpdateTests.txt", "100%", "" }, shown);
                     Assert.Equal("version 2", File.ReadAllText(target));
                 }
             }
@@ -135,6 +138,41 @@ namespace Tests
             finally
             {
                 transition.Kill();
+            }
+        }
+
+        [Fact]
+        public void LiveUpdaterInstallsNoPackageThatFailsItsMd5AndSaysSo()
+        {
+            Display();
+            string root = AppDomain.CurrentDomain.BaseDirectory, work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(work, "package", "pkg"));
+            Directory.CreateDirectory(Path.Combine(work, "files"));
+            File.WriteAllText(Path.Combine(work, "package", "pkg", "LiveUpdateTests.txt"), "version 2");
+            new FastZip().CreateZip(Path.Combine(work, "files", "Update.zip"), Path.Combine(work, "package"), true, null);
+            // the download the window opens for has the server's MD5; the package that 立即升级 fetches has changed since
+            Directory.CreateDirectory(Path.Combine(root, "Download"));
+            File.WriteAllText(Path.Combine(root, "Download", "Update.zip"), "the package checked before");
+            string md5 = string.Concat(MD5.Create().ComputeHash(File.ReadAllBytes(Path.Combine(root, "Download", "Update.zip"))).Select(b => b.ToString("x2")));
+            int port = TestCloud.FreePort();
+            AppDomain domain = AppDomain.CreateDomain("LiveUpdate", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                using (CloudServer cloud = new CloudServer(port, Path.Combine(work, "cloud.json"), Path.Combine(root, "demo-shop.json")))
+                {
+                    cloud.Start();
+                    LiveUpdateDriver driver = (LiveUpdateDriver)domain.CreateInstanceAndUnwrap(typeof(LiveUpdateDriver).Assembly.FullName, typeof(LiveUpdateDriver).FullName);
+                    string[] shown = driver.Run(new[] { "POS", "SUCCESS", md5, "1.0.0", "1.0.1", "http://127.0.0.1:" + port + "/files/Update.zip", "False" }, "LiveUpdateTests.txt");
+                    Assert.Equal("升级包校验失败，未安装", shown[2]);
+                    Assert.False(File.Exists(Path.Combine(root, "LiveUpdateTests.txt")));
+                }
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Directory.Delete(Path.Combine(root, "Download"), true);
+                if (Directory.Exists(Path.Combine(root, "BackUp"))) Directory.Delete(Path.Combine(root, "BackUp"), true);
+                Directory.Delete(work, true);
             }
         }
     }

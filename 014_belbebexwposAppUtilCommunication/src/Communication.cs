@@ -53,6 +53,11 @@ namespace belbebex.wpos.App.Util.Communication
         /// 客户端lock专用对象
         /// </summary>
         private static Object lockClientChannel = new Object();
+
+        /// <summary>
+        /// 通道安全：平台支持时（Windows）开启；Mono 的 IPC 通道没有安全支持，不开启
+        /// </summary>
+        private static readonly Boolean ensureSecurity = Type.GetType("Mono.Runtime") == null;
         /// <summary>
         /// 注册服务器
         /// </summary>
@@ -118,7 +123,7 @@ namespace belbebex.wpos.App.Util.Communication
                         serverChannel = new IpcServerChannel(ht, formatProvider);
 
                         // 登录Channel
-                        ChannelServices.RegisterChannel(serverChannel, false);
+                        ChannelServices.RegisterChannel(serverChannel, ensureSecurity);
                     }
                     catch (Exception ex)
                     {
@@ -213,7 +218,7 @@ namespace belbebex.wpos.App.Util.Communication
                         if (clientChannel == null)
                         {
                             clientChannel = new IpcClientChannel(new Hashtable { ["name"] = "ipc client" }, null);
-                            ChannelServices.RegisterChannel(clientChannel, false);
+                            ChannelServices.RegisterChannel(clientChannel, ensureSecurity);
                         }
                     }
 
@@ -296,7 +301,7 @@ namespace belbebex.wpos.App.Util.Communication
                         if (clientChannel == null)
                         {
                             clientChannel = new IpcClientChannel(new Hashtable { ["name"] = "ipc client" }, null);
-                            ChannelServices.RegisterChannel(clientChannel, false);
+                            ChannelServices.RegisterChannel(clientChannel, ensureSecurity);
                         }
                     }
 
