@@ -1,3 +1,6 @@
+// Stand-in for the scale maker's PBX library (顶尖 PBX scales), which the suite does not ship. Only the members
+// the weighing entry (009 PosMain/FrmTwoNumPutIn) calls: it reads the scale's serial port itself and hands each
+// weight line to the IS1INFO callback and to __GetWeightEx; the SENSORINFO callback is kept but never raised.
 using System;
 using System.Collections.Generic;
 using System.IO.Ports;
