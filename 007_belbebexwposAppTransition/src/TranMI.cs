@@ -110,7 +110,7 @@ namespace belbebex.wpos.App.Transition
                 {
                     lock (sqlLiteObject)
                     {
-                        answerData = SendHistOtherLs.SendHistOtherLsNew(receivedData);
+                        answerData = SendHistLs.SendHistLsNew(receivedData);
                     }
                 }
                 else if (receivedData.TransferData is HistLsSendRequest)
@@ -124,7 +124,7 @@ namespace belbebex.wpos.App.Transition
                 {
                     lock (sqlLiteObject)
                     {
-                        answerData = SendLSPosLog.SendHistLsLogNew(receivedData);
+                        answerData = SendHistLs.SendHistLsNew(receivedData);
                     }
                 }
                 else

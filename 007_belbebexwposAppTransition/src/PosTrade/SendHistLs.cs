@@ -1,13 +1,14 @@
 using System;
 using belbebex.wpos.App.Common;
 using belbebex.wpos.App.DAO;
-using belbebex.wpos.App.DTO.Server.PosTrade;
+using belbebex.wpos.App.DTO;
 using belbebex.wpos.App.Util.Communication;
 
 namespace belbebex.wpos.App.Transition.PosTrade
 {
     /// <summary>
-    /// 交易流水上传：sends the POS's HistLsSendRequest to the server and answers with the server's response.
+    /// 流水上传：sends the POS's upload request (交易流水 HistLsSendRequest, 非交易流水 HistOtherLsRequest,
+    /// POS日志 HistLSPosLogRequest) to the server and answers with the server's response.
     /// </summary>
     static class SendHistLs
     {
@@ -15,7 +16,7 @@ namespace belbebex.wpos.App.Transition.PosTrade
         {
             try
             {
-                HistLsSendRequest request = (HistLsSendRequest)receivedData.TransferData;
+                IRestRequest request = (IRestRequest)receivedData.TransferData;
                 return new CommunicationData(true, DataAccess.Send(request));
             }
             catch (Exception ex)
