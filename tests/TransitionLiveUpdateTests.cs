@@ -71,27 +71,15 @@ namespace Tests
         {
             Display();
             string root = AppDomain.CurrentDomain.BaseDirectory, work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(Path.Combine(work, "package", "pkg"));
-            Directory.CreateDirectory(Path.Combine(work, "files"));
-            File.WriteAllText(Path.Combine(work, "package", "pkg", "LiveUpdateTests.txt"), "version 2");
-            string zip = Path.Combine(work, "files", "Update.zip"), target = Path.Combine(root, "LiveUpdateTests.txt");
-            new FastZip().CreateZip(zip, Path.Combine(work, "package"), true, null);
-            string md5 = string.Concat(MD5.Create().ComputeHash(File.ReadAllBytes(zip)).Select(b => b.ToString("x2")));
+            string zip = Package(work), target = Path.Combine(root, "LiveUpdateTests.txt");
             // the package already downloaded once (Update.zip with the server's MD5) opens the updater's window
             Directory.CreateDirectory(Path.Combine(root, "Download"));
             File.Copy(zip, Path.Combine(root, "Download", "Update.zip"), true);
-            int port = TestCloud.FreePort();
             AppDomain domain = AppDomain.CreateDomain("LiveUpdate", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
-                using (CloudServer cloud = new CloudServer(port, Path.Combine(work, "cloud.json"), Path.Combine(root, "demo-shop.json")))
-                {
-                    cloud.Start();
-                    LiveUpdateDriver driver = (LiveUpdateDriver)domain.CreateInstanceAndUnwrap(typeof(LiveUpdateDriver).Assembly.FullName, typeof(LiveUpdateDriver).FullName);
-                    string[] shown = driver.Run(new[] { "POS", "SUCCESS", md5, "1.0.0", "1.0.1", "http://127.0.0.1:" + port + "/files/Update.zip", "False" }, "LiveUpdateTests.txt");
-                    Assert.Equal(new[] { "正在更新文件：LiveUpdateTests.txt", "100%", "" }, shown);
-                    Assert.Equal("version 2", File.ReadAllText(target));
-                }
+                Assert.Equal(new[] { "正在更新文件：LiveUpdateTests.txt", "100%", "" }, RunUpdater(domain, work, Md5(zip)));
+                Assert.Equal("version 2", File.ReadAllText(target));
             }
             finally
             {
@@ -141,31 +129,48 @@ namespace Tests
             }
         }
 
+        /// <summary>Makes the package (LiveUpdateTests.txt in a folder) as files/Update.zip under work, where the cloud stand-in serves it.</summary>
+        private static string Package(string work)
+        {
+            Directory.CreateDirectory(Path.Combine(work, "package", "pkg"));
+            Directory.CreateDirectory(Path.Combine(work, "files"));
+            File.WriteAllText(Path.Combine(work, "package", "pkg", "LiveUpdateTests.txt"), "version 2");
+            string zip = Path.Combine(work, "files", "Update.zip");
+            new FastZip().CreateZip(zip, Path.Combine(work, "package"), true, null);
+            return zip;
+        }
+
+        private static string Md5(string file)
+        {
+            return string.Concat(MD5.Create().ComputeHash(File.ReadAllBytes(file)).Select(b => b.ToString("x2")));
+        }
+
+        /// <summary>Runs the updater in the domain as the POS starts it, told md5 is the server's, on the package the cloud stand-in serves.</summary>
+        private static string[] RunUpdater(AppDomain domain, string work, string md5)
+        {
+            int port = TestCloud.FreePort();
+            using (CloudServer cloud = new CloudServer(port, Path.Combine(work, "cloud.json"), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo-shop.json")))
+            {
+                cloud.Start();
+                LiveUpdateDriver driver = (LiveUpdateDriver)domain.CreateInstanceAndUnwrap(typeof(LiveUpdateDriver).Assembly.FullName, typeof(LiveUpdateDriver).FullName);
+                return driver.Run(new[] { "POS", "SUCCESS", md5, "1.0.0", "1.0.1", "http://127.0.0.1:" + port + "/files/Update.zip", "False" }, "LiveUpdateTests.txt");
+            }
+        }
+
         [Fact]
         public void LiveUpdaterInstallsNoPackageThatFailsItsMd5AndSaysSo()
         {
             Display();
             string root = AppDomain.CurrentDomain.BaseDirectory, work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(Path.Combine(work, "package", "pkg"));
-            Directory.CreateDirectory(Path.Combine(work, "files"));
-            File.WriteAllText(Path.Combine(work, "package", "pkg", "LiveUpdateTests.txt"), "version 2");
-            new FastZip().CreateZip(Path.Combine(work, "files", "Update.zip"), Path.Combine(work, "package"), true, null);
+            Package(work);
             // the download the window opens for has the server's MD5; the package that 立即升级 fetches has changed since
             Directory.CreateDirectory(Path.Combine(root, "Download"));
             File.WriteAllText(Path.Combine(root, "Download", "Update.zip"), "the package checked before");
-            string md5 = string.Concat(MD5.Create().ComputeHash(File.ReadAllBytes(Path.Combine(root, "Download", "Update.zip"))).Select(b => b.ToString("x2")));
-            int port = TestCloud.FreePort();
             AppDomain domain = AppDomain.CreateDomain("LiveUpdate", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
-                using (CloudServer cloud = new CloudServer(port, Path.Combine(work, "cloud.json"), Path.Combine(root, "demo-shop.json")))
-                {
-                    cloud.Start();
-                    LiveUpdateDriver driver = (LiveUpdateDriver)domain.CreateInstanceAndUnwrap(typeof(LiveUpdateDriver).Assembly.FullName, typeof(LiveUpdateDriver).FullName);
-                    string[] shown = driver.Run(new[] { "POS", "SUCCESS", md5, "1.0.0", "1.0.1", "http://127.0.0.1:" + port + "/files/Update.zip", "False" }, "LiveUpdateTests.txt");
-                    Assert.Equal("升级包校验失败，未安装", shown[2]);
-                    Assert.False(File.Exists(Path.Combine(root, "LiveUpdateTests.txt")));
-                }
+                Assert.Equal("升级包校验失败，未安装", RunUpdater(domain, work, Md5(Path.Combine(root, "Download", "Update.zip")))[2]);
+                Assert.False(File.Exists(Path.Combine(root, "LiveUpdateTests.txt")));
             }
             finally
             {
