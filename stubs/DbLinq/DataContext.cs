@@ -1,14 +1,15 @@
 // Stand-in for DbLinq's DataContext and Table<T> (DbLinq is served by no registry). The work is handed on to
-// Mono's System.Data.Linq: the connection is wrapped so the vendor turns the SQL it writes into the vendor's
-// dialect, and the mapping is read from the [Table]/[Column] attributes without their database types.
+// Mono's System.Data.Linq: its commands run on a second SQLiteConnection over the caller's, which turns the SQL it
+// writes into the vendor's dialect, and the mapping is read from the [Table]/[Column] attributes without their database types.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.Common;
+using System.Data.SQLite;
 using System.Linq;
 using System.Linq.Expressions;
 using DbLinq.Data.Linq.Mapping;
+using DbLinq.Linq;
 using DbLinq.Sqlite;
 using DbLinq.Vendor;
 using MappingSource = System.Data.Linq.Mapping.MappingSource;
@@ -22,7 +23,7 @@ namespace DbLinq.Data.Linq
         public DataContext(IDbConnection connection, MappingSource mapping) : this(connection, mapping, new SqliteVendor()) { }
         public DataContext(IDbConnection connection, IVendor vendor) : this(connection, null, vendor) { }
         public DataContext(IDbConnection connection, MappingSource mapping, IVendor vendor)
-            : base(new VendorConnection((DbConnection)connection, vendor), mapping ?? new VendorMappingSource()) { }
+            : base(new SQLiteConnection((SQLiteConnection)connection, vendor.Translate), mapping ?? new VendorMappingSource()) { }
 
         public new Table<TEntity> GetTable<TEntity>() where TEntity : class
         {
@@ -47,6 +48,10 @@ namespace DbLinq.Data.Linq
         public void DeleteAllOnSubmit<TSubEntity>(IEnumerable<TSubEntity> entities) where TSubEntity : TEntity { table.DeleteAllOnSubmit(entities); }
     }
 
+}
+
+namespace DbLinq.Linq
+{
     /// <summary>
     /// Hands queries on to Mono's provider. A table of this context named inside a query (a subquery, a second
     /// from) is put in as Mono's own table first, which is the only kind Mono's provider knows.
@@ -64,7 +69,7 @@ namespace DbLinq.Data.Linq
 
         public override Expression Visit(Expression node)
         {
-            if (node == null || !node.Type.IsGenericType || node.Type.GetGenericTypeDefinition() != typeof(Table<>) || node is ConstantExpression && ((ConstantExpression)node).Value == null) return base.Visit(node);
+            if (node == null || !node.Type.IsGenericType || node.Type.GetGenericTypeDefinition() != typeof(DbLinq.Data.Linq.Table<>) || node is ConstantExpression && ((ConstantExpression)node).Value == null) return base.Visit(node);
             return ((IQueryable)Expression.Lambda<Func<object>>(Expression.Convert(node, typeof(object))).Compile()()).Expression;
         }
     }

@@ -21,7 +21,7 @@ namespace DbLinq.Sqlite
 
         public IDbConnection CreateDbConnection(string connectionString)
         {
-            return new Mono.Data.Sqlite.SqliteConnection(connectionString);
+            return new System.Data.SQLite.SQLiteConnection(connectionString);
         }
 
         public string Translate(string sql)

@@ -4,13 +4,20 @@ using System.Collections;
 using System.Data.Common;
 using Mono.Data.Sqlite;
 
+// The DbLinq stand-in runs its commands on a connection of this kind that turns their SQL into SQLite's first
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DbLinq")]
+
 namespace System.Data.SQLite
 {
     public class SQLiteConnection : DbConnection
     {
         internal readonly SqliteConnection Inner;
+        /// <summary>What each command's SQL is turned into before it runs (a DbLinq vendor's dialect); none by default.</summary>
+        internal readonly Func<string, string> Translate;
         public SQLiteConnection() : this("") { }
         public SQLiteConnection(string connectionString) { Inner = new SqliteConnection(connectionString); }
+        /// <summary>A second connection over the same database connection, whose commands' SQL is translated first.</summary>
+        internal SQLiteConnection(SQLiteConnection connection, Func<string, string> translate) { Inner = connection.Inner; Translate = translate; }
 
         public override string ConnectionString { get { return Inner.ConnectionString; } set { Inner.ConnectionString = value; } }
         public override string Database { get { return Inner.Database; } }
@@ -54,7 +61,11 @@ namespace System.Data.SQLite
         public SQLiteCommand(SQLiteConnection connection) : this() { Connection = connection; }
         public SQLiteCommand(string commandText, SQLiteConnection connection) : this(connection) { CommandText = commandText; }
 
-        public override string CommandText { get { return inner.CommandText; } set { inner.CommandText = value; } }
+        public override string CommandText
+        {
+            get { return inner.CommandText; }
+            set { inner.CommandText = connection != null && connection.Translate != null ? connection.Translate(value) : value; }
+        }
         public override int CommandTimeout { get { return inner.CommandTimeout; } set { inner.CommandTimeout = value; } }
         public override CommandType CommandType { get { return inner.CommandType; } set { inner.CommandType = value; } }
         public override UpdateRowSource UpdatedRowSource { get { return inner.UpdatedRowSource; } set { inner.UpdatedRowSource = value; } }
