@@ -17,23 +17,15 @@ namespace belbebex.wpos.App.Components.PosTrade.View
         public ChangeStr()
         {
             TableLayoutPanel table = new TableLayoutPanel { ColumnCount = 2, RowCount = 3, Dock = DockStyle.Fill };
-            labZongji = AddRow(table, 0, "总计：", "labZongji");
-            labYiShou = AddRow(table, 1, "已收：", "labYiShou");
-            labZhaoling = AddRow(table, 2, "找零：", "labZhaoling");
+            labZongji = PayOutInforView.AddRow(table, 0, "总计：", "labZongji");
+            labYiShou = PayOutInforView.AddRow(table, 1, "已收：", "labYiShou");
+            labZhaoling = PayOutInforView.AddRow(table, 2, "找零：", "labZhaoling");
             btnReturn = new MetroButton { Name = "btnReturn", Text = "返回", Dock = DockStyle.Bottom, Height = 45 };
             Controls.Add(table);
             Controls.Add(btnReturn);
             BackColor = Color.White;
             Name = "ChangeStr";
             Size = new Size(350, 268);
-        }
-
-        private static MetroLabel AddRow(TableLayoutPanel table, int row, string title, string name)
-        {
-            table.Controls.Add(new MetroLabel { Text = title, AutoSize = true }, 0, row);
-            MetroLabel value = new MetroLabel { Name = name, Text = "0.00", AutoSize = true };
-            table.Controls.Add(value, 1, row);
-            return value;
         }
     }
 }

@@ -26,7 +26,8 @@ namespace belbebex.wpos.App.Components.PosTrade.View
             Size = new Size(322, 113);
         }
 
-        private static MetroLabel AddRow(TableLayoutPanel table, int row, string title, string name)
+        /// <summary>A title and its value label ("0.00") in a row of the table; ChangeStr lays out its rows the same way.</summary>
+        internal static MetroLabel AddRow(TableLayoutPanel table, int row, string title, string name)
         {
             table.Controls.Add(new MetroLabel { Text = title, AutoSize = true }, 0, row);
             MetroLabel value = new MetroLabel { Name = name, Text = "0.00", AutoSize = true };
