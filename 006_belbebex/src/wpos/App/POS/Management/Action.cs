@@ -7,7 +7,9 @@ namespace belbebex.wpos.App.POS.Management
 {
     /// <summary>
     /// Handles messages from sibling processes (MI.ServerReceived). The class of TransferData picks the subclass that
-    /// updates the process table of SingletonEnvironment.
+    /// updates the process table of SingletonEnvironment. The order monitor's allaZa.Management.Action does the same, but
+    /// inside the monitor's exe and on the monitor's own table (whose instance makes its main form), so the POS keeps this
+    /// copy for its own table (Activity.cs's StartAction derives from it).
     /// </summary>
     abstract class Action
     {
