@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The POS's member screens over the cloud stand-in: a member made on FrmMemberCreate is listed and found by phone on the member list.</summary>
+    /// <summary>The POS's member screens over the cloud stand-in: a member made on FrmMemberCreate is listed and found by phone on the member list of 会员管理 (FrmMemberMain).</summary>
     public class MemberScreenTests
     {
         [Fact]
@@ -42,9 +42,10 @@ namespace Tests
                 Assert.Equal(DialogResult.OK, create.DialogResult);
                 Assert.Equal("普通会员", ((PosMemberUtil)create.Tag).posMemberGrade.gradename);
 
-                var list = new MemberListView();
-                Type controller = typeof(FrmMemberCreate).Assembly.GetType("belbebex.wpos.App.POS.PosMember.Controller.FrmMemberListViewController");
-                controller.GetMethod("SetOnClick").Invoke(Activator.CreateInstance(controller, list, new PosTopView(), new PosMemberBC()), null);
+                // 设置 -> 会员管理 lists the cloud's members.
+                var page = new FrmMemberMain();
+                page.Show();
+                var list = page.Controls.OfType<MemberListView>().Single();
                 Assert.Contains(list.metroGrid1.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["name"].Value == "李雷" && (string)r.Cells["grade"].Value == "普通会员");
                 list.txtnum.Text = "13912345678";
                 list.btnSearch.PerformClick();

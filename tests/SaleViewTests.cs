@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using belbebex.wpos.App.Components.PosPayOut.Info;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.Configuration;
+using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.POS;
+using belbebex.wpos.App.POS.PosTableView;
+using MetroFramework.Controls;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The sale view (FormMain) in its hosts: the table ordering screen, code entry by keyboard, the tiles after 获取数据.</summary>
+    public class SaleViewTests
+    {
+        static void NewTill(bool tables)
+        {
+            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in new[] { "Goods", "Category", "Pos_Download" }) db.ExecuteCommand("DELETE FROM " + table);
+            db.Goods.InsertOnSubmit(new Goods { localid = "g1", id = 1, goodsname = "Tea", goodscode = "0102", saleprice = 12m, memprice = 12m, memprice2 = 12m });
+            db.SubmitChanges();
+            CurrUserLogin.GetInstance();
+            CurrUserLogin.CurrentUserRight = null;
+            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+            ReadAllOpt.InitParam();
+            CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable = tables;
+            CurrUserLogin.PosCode = "010";
+            CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo { LsNo = "T0010" };
+            CurrUserLogin.CurrRetailProdInfo = new List<RetailProdInfo>();
+            CurrUserLogin.CurrHistLsPayDetailEntityInfo = new List<HistLsPayDetailEntityInfo>();
+            CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
+        }
+
+        static FrmTableGoods OpenTableGoods()
+        {
+            NewTill(true);
+            var goods = new FrmTableGoods();
+            goods.SetInit(1);
+            goods.Show();
+            goods.Activate();
+            Application.DoEvents();
+            return goods;
+        }
+
+        static FormMain Sale(Form host)
+        {
+            return host.Controls.OfType<FormMain>().Single();
+        }
+
+        /// <summary>Each key reaches the box as the keyboard brings it: key down (which the form previews), then its character.</summary>
+        static void TypeInto(Control box, string keys)
+        {
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (char key in keys)
+                foreach (int msg in new[] { 0x100, 0x102 })
+                    wndProc.Invoke(box, new object[] { Message.Create(box.Handle, msg, (IntPtr)key, IntPtr.Zero) });
+        }
+
+        [Fact]
+        public void TableOrderingScreenShowsTheSaleButtons()
+        {
+            string dataFile;
+            using (var server = TestCloud.Start(out dataFile))
+            using (var goods = OpenTableGoods())
+            {
+                // Each button's middle, where a click lands, lies in the window.
+                Rectangle window = goods.RectangleToScreen(goods.ClientRectangle);
+                foreach (Control button in Sale(goods).bottomControllView1.Controls)
+                    Assert.True(window.Contains(button.PointToScreen(new Point(button.Width / 2, button.Height / 2))), button.Text + " lies outside the window");
+            }
+            File.Delete(dataFile);
+        }
+
+        [Fact]
+        public void CodeTypedAfterCodeEntryIsSold()
+        {
+            string dataFile;
+            using (var server = TestCloud.Start(out dataFile))
+            using (var goods = OpenTableGoods())
+            {
+                FormMain sale = Sale(goods);
+                sale.bottomControllView1.Controls.OfType<MetroButton>().Single(b => b.Text == "码录入").PerformClick();
+                TypeInto(sale.keyCodeSaleView1.metroTextBox1, "0102");
+                Assert.Equal("0102", sale.keyCodeSaleView1.metroTextBox1.Text);
+                TypeInto(sale.keyCodeSaleView1.metroTextBox1, "\r");
+                Assert.Equal("Tea", CurrUserLogin.CurrRetailProdInfo.Single().GoodsName);
+            }
+            File.Delete(dataFile);
+        }
+
+        [Fact]
+        public void TilesShowTheGoodsOnceTheDownloadEnds()
+        {
+            string dataFile;
+            using (var server = TestCloud.Start(out dataFile))
+            using (var host = new Form { Width = 1024, Height = 768 })
+            {
+                NewTill(false);
+                CurrUserLogin.CurrReadAllOpt.ConnectConfig.IsYunConnect = true;
+                var sale = new FormMain { Dock = DockStyle.Fill };
+                host.Controls.Add(sale);
+                sale.SetInit(0);
+                sale.BindEvent();
+                host.Show();
+                sale.GetNewData_Click(null, EventArgs.Empty);
+                Func<string[]> tiles = () => sale.myclsProdView.pBody.Controls.OfType<MetroButton>().Select(b => b.Tag as GoodTemp).Where(g => g != null).Select(g => g.ProdName + " " + g.SalePrice.ToString("0.00")).ToArray();
+                for (var clock = Stopwatch.StartNew(); !tiles().Contains("炒饭 15.00") && clock.ElapsedMilliseconds < 30000; System.Threading.Thread.Sleep(50))
+                    Application.DoEvents();
+                Assert.Contains("炒饭 15.00", tiles());
+            }
+            File.Delete(dataFile);
+        }
+    }
+}
