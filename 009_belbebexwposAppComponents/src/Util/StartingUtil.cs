@@ -124,6 +124,9 @@ namespace belbebex.wpos.App.Components.Util
         /// </summary>
         public static void InitDatabase()
         {
+            // A missing database file is made from its schema when a data context first opens it (BasicInfor.OnCreated);
+            // the order database is otherwise first opened at a hand-over, and the log upload (HistLsBC.UploadFile) copies it.
+            using (new OrderDal.BasicInfor(PosTrade.ReadAllOpt.GetConnectionNew(1))) { }
         }
         #endregion
 
