@@ -19,7 +19,7 @@ namespace Tests
 {
     /// <summary>
     /// The order monitor (004) in a program folder of its own, against the cloud stand-in holding three take-out orders of
-    /// today: MT001 (Meituan, new), ELM002 (Ele.me, new), MT003 (Meituan, cancelled), MT004 (Meituan, refund asked); its kitchen tickets go to the
+    /// today: MT001 (Meituan, new), ELM002 (Ele.me, new), MT003 (Meituan, cancelled), MT004 (Meituan, refund asked), made a second apart in that order; its kitchen tickets go to the
     /// serial printer stand-in's job file.
     /// </summary>
     public class OrderMonitorTests : IDisposable
@@ -39,7 +39,7 @@ namespace Tests
             data["tables"]["OrderInfo"] = new JArray(orders.Select((code, i) => new JObject
             {
                 ["id"] = i + 1, ["orderCode"] = code, ["orderMode"] = code.StartsWith("MT") ? 6 : 7, ["orderStatus"] = new[] { 1, 1, 9, 10 }[i], ["payStatus"] = i == 3 ? 2 : 1,
-                ["createAt"] = now, ["lastUpdateAt"] = now, ["allocationDate"] = now, ["totalAmount"] = 38m, ["receivedAmount"] = 38m, ["consignee"] = "Li", ["mobilePhone"] = "13800000001",
+                ["createAt"] = DateTime.Now.AddSeconds(i - 4).ToString("yyyy-MM-dd HH:mm:ss"), ["lastUpdateAt"] = now, ["allocationDate"] = now, ["totalAmount"] = 38m, ["receivedAmount"] = 38m, ["consignee"] = "Li", ["mobilePhone"] = "13800000001",
                 ["isDeleted"] = false, ["isFreeOfCharge"] = false, ["isRefund"] = false, ["isUsePrivilege"] = false
             }));
             data["tables"]["OrderDetail"] = new JArray(orders.Select((code, i) => new JObject
@@ -96,10 +96,19 @@ namespace Tests
             return (int)JObject.Parse(File.ReadAllText(Path.Combine(folder, "cloud.json")))["tables"]["OrderInfo"].Single(o => (string)o["id"] == id)[status];
         }
 
-        private FrmNewsNotice Notice(string id)
+        /// <summary>The printer's job file once it holds text: the ticket is written line by line on the print thread.</summary>
+        private string[] Ticket(string text)
+        {
+            string[] lines = new string[0];
+            for (int i = 0; i < 100 && !lines.Any(l => l.Contains(text)); i++, Thread.Sleep(100))
+                if (File.Exists(job)) lines = File.ReadAllLines(job);
+            return lines;
+        }
+
+        private FrmNewsNotice Notice(string id, bool timer = false)
         {
             var notice = new FrmNewsNotice();
-            notice.SetInit(true, false, orderDataBc.GetOrderInfosByOrderId(id), orderDataBc.GetOrderDetailByOrderId(id));
+            notice.SetInit(true, timer, orderDataBc.GetOrderInfosByOrderId(id), orderDataBc.GetOrderDetailByOrderId(id));
             notice.Show();
             return notice;
         }
@@ -123,12 +132,27 @@ namespace Tests
             var notice = Notice("1");
             ((Button)notice.Controls.Find("metroBtnReceive", true)[0]).PerformClick();
             Assert.Equal(2, CloudStatus("1"));
-            // the ticket is written line by line on the print thread
-            string[] lines = new string[0];
-            for (int i = 0; i < 100 && !lines.Any(l => l.Contains("Noodles MT001")); i++, Thread.Sleep(100))
-                if (File.Exists(job)) lines = File.ReadAllLines(job);
+            string[] lines = Ticket("Noodles MT001");
             Assert.Contains(lines, l => l.Contains("MT001"));
             Assert.Contains(lines, l => l.Contains("Noodles MT001"));
+        }
+
+        [Fact]
+        public void FromItsStartTheMonitorAcceptsEachNewOrderOnceAndOffersTheNext()
+        {
+            CurrUserLogin.CurrReadAllOpt.IsYunConnect = false;
+            Poll();
+            // the widget's order list, still hidden, checks the cloud connection
+            for (int i = 0; i < 100 && !CurrUserLogin.CurrReadAllOpt.IsYunConnect; i++, Thread.Sleep(100)) Application.DoEvents();
+            Assert.True(CurrUserLogin.CurrReadAllOpt.IsYunConnect);
+            var notice = Notice("1", true);
+            var receive = (Button)notice.Controls.Find("metroBtnReceive", true)[0];
+            receive.PerformClick();
+            Assert.Equal("2", notice.order.id);
+            receive.PerformClick();
+            Assert.True(notice.IsDisposed);
+            Assert.Equal(new[] { 2, 2 }, new[] { CloudStatus("1"), CloudStatus("2") });
+            Assert.All(new[] { "Noodles MT001", "Noodles ELM002" }, text => Assert.Contains(Ticket(text), l => l.Contains(text)));
         }
 
         [Fact]
