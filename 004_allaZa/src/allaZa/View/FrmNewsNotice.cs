@@ -33,10 +33,10 @@ namespace allaZa.View
 
                 Rectangle rect = new Rectangle();
                 rect = System.Windows.Forms.Screen.GetBounds(this);
-                // 318 is the client width, and StartPosition is Manual, so this pins the popup to
-                // the screen's right edge, 57 px down. For example, a 1920-wide screen gives x =
-                // 1602.
-                this.Location = new Point(rect.Width - 318, 57);
+                // StartPosition is Manual, so this pins the popup to the screen's right edge, 57 px
+                // down. For example, a 1920-wide screen and the 318 px client width give x = 1602
+                // (under Mono the font scales the form wider).
+                this.Location = new Point(rect.Width - Width, 57);
 
             }
             catch (Exception ex)

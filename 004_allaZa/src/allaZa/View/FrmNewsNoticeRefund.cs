@@ -99,10 +99,10 @@ namespace allaZa.View
                 Rectangle rect = new Rectangle();
                 rect = Screen.GetBounds(this);
 
-                // The form is 318 wide, so its right edge meets the screen's right edge, 57 from
-                // the top; a 1920-wide screen gives X = 1602. This only holds because
-                // StartPosition is Manual.
-                this.Location = new System.Drawing.Point(rect.Width - 318, 57);
+                // The form's right edge meets the screen's right edge, 57 from the top; a 1920-wide
+                // screen and the 318 px form give X = 1602 (under Mono the font scales the form
+                // wider). This only holds because StartPosition is Manual.
+                this.Location = new System.Drawing.Point(rect.Width - Width, 57);
             }
             catch (Exception ex)
             {
