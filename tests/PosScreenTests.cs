@@ -65,12 +65,15 @@ namespace Tests
             CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
             var main = new FrmConfigMain();
             Rectangle screen = Screen.PrimaryScreen.Bounds;
-            foreach (string button in new[] { "metroButton4_Click", "metroButton3_Click", "metroButton8_Click", "metroButton13_Click" })
-            {
-                typeof(FrmConfigMain).GetMethod(button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty });
-                Form page = Application.OpenForms.Cast<Form>().Last();
-                Assert.Equal(new Rectangle((screen.Width - 1024) / 2, (screen.Height - 768) / 2, 1024, 768), page.Bounds);
-            }
+            string dataFile;
+            // 会员管理 lists the members from the cloud
+            using (TestCloud.Start(out dataFile))
+                foreach (string button in new[] { "metroButton4_Click", "metroButton3_Click", "metroButton8_Click", "metroButton13_Click" })
+                {
+                    typeof(FrmConfigMain).GetMethod(button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty });
+                    Form page = Application.OpenForms.Cast<Form>().Last();
+                    Assert.Equal(new Rectangle((screen.Width - 1024) / 2, (screen.Height - 768) / 2, 1024, 768), page.Bounds);
+                }
             Form third = Application.OpenForms.Cast<Form>().Last();
             Assert.IsType<FrmThirdInit>(third);
             third.Controls[0].Controls.OfType<Button>().Single(b => b.Text == "返回").PerformClick();
