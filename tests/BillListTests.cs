@@ -1,10 +1,8 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using belbebex.wpos.App.Components.PosMember.View;
 using belbebex.wpos.App.Components.PosTrade;
-using belbebex.wpos.App.Configuration;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.POS.PosBill;
 using Xunit;

@@ -8,7 +8,6 @@ using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.Components.PosWeb.Util;
-using belbebex.wpos.App.Configuration;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.POS.PosInventory;
 using CloudService;

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using belbebex.wpos.App.Components.PosMember;
 using belbebex.wpos.App.Components.PosTrade;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using belbebex.wpos.App.Components.PosPayOut.Info;
@@ -8,7 +7,6 @@ using belbebex.wpos.App.Components.PosPayOut.View;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosTrade.View;
-using belbebex.wpos.App.Configuration;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.POS;
 using MetroFramework.Controls;
