@@ -35,7 +35,7 @@ namespace CloudService
         }
     }
 
-    public class CloudServer : IDisposable
+    public partial class CloudServer : IDisposable
     {
         private const string TimeFormat = "yyyy-MM-dd HH:mm:ss";
         private readonly HttpListener listener = new HttpListener();
@@ -166,6 +166,7 @@ namespace CloudService
 
         private JObject Dispatch(string route, string acn, NameValueCollection p, JObject pos)
         {
+            if (route == "rsa" || route == "sms") return CardSecurity(acn, p, pos);
             switch (route + ":" + acn)
             {
                 case "version:windows": return Version();
@@ -185,7 +186,7 @@ namespace CloudService
                 case "qryVipById:": JObject vip = Row("Vip", p["id"]); return vip == null ? Result(false, "会员不存在") : Result(true, null, vip);
                 case "uploadVipGlide:": return VipGlide(p["token"], JArray.Parse(p["jsonData"]));
                 case "vip:save": return SaveVip(pos, p);
-                case "proxy:": return Proxy(p["controllerName"] + "/" + p["actionName"], JObject.Parse(p["paramsJson"] ?? "{}"), pos);
+                case "proxy:": return MemberProxy(p["controllerName"] + "/" + p["actionName"], JObject.Parse(p["paramsJson"] ?? "{}"), pos) ?? Proxy(p["controllerName"] + "/" + p["actionName"], JObject.Parse(p["paramsJson"] ?? "{}"), pos);
             }
             return null;
         }
@@ -429,12 +430,9 @@ namespace CloudService
                 if (vip == null) return Result(false, "会员不存在");
                 if (!Tables("VipStore").Any(x => !string.IsNullOrEmpty((string)para["token"]) && (string)x["token"] == (string)para["token"]))
                 {
-                    decimal amount = Decimal(para["amount"]) + Decimal(para["inputPresent"]);
-                    vip["vipStore"] = Decimal(vip["vipStore"]) + amount;
-                    vip["vipStoreTotal"] = Decimal(vip["vipStoreTotal"]) + amount;
-                    vip["lastUpdateAt"] = Now();
-                    para["createAt"] = Now();
-                    Put("VipStore", para, null);
+                    decimal gift = string.IsNullOrEmpty((string)para["inputPresent"]) ? StoreRuleGift(vip, para) : Decimal(para["inputPresent"]);
+                    vip["vipStoreTotal"] = Decimal(vip["vipStoreTotal"]) + Decimal(para["amount"]) + gift;
+                    StoreHistory(vip, 1, Decimal(para["amount"]), gift, para, null);
                     Save();
                 }
                 return Result(true, null, vip);
