@@ -184,7 +184,9 @@ namespace CloudService
         /// <summary>vipStoreV2 with no bonus typed: the top-up rule that fits the amount gives it (named in para's ruleDetailId).</summary>
         private decimal StoreRuleGift(JObject vip, JObject para)
         {
-            JObject fits = StoreRules((string)vip["typeId"]).Where(x => Decimal(x["payLimit"]) <= Decimal(para["amount"])).OrderByDescending(x => Decimal(x["payLimit"])).FirstOrDefault();
+            // A rule of effectTimes 1 gives once per member.
+            JObject fits = StoreRules((string)vip["typeId"]).Where(x => Decimal(x["payLimit"]) <= Decimal(para["amount"])
+                && ((string)x["effectTimes"] != "1" || !Tables("VipStore").Any(h => (string)h["vipId"] == (string)vip["id"] && (string)h["ruleDetailId"] == (string)x["id"]))).OrderByDescending(x => Decimal(x["payLimit"])).FirstOrDefault();
             para["ruleDetailId"] = fits == null ? null : fits["id"];
             return fits == null ? 0m : Decimal(fits["presentLimit"]);
         }
