@@ -16,8 +16,10 @@ using Xunit;
 namespace Tests
 {
     /// <summary>The member card security and member actions as the POS's member screens call them, over the cloud stand-in.</summary>
-    public class MemberCardTests
+    public class MemberCardTests : IDisposable
     {
+        public void Dispose() => CurrUserLogin.Bussiness = "1";
+
         private static JObject Json(string text) => JObject.Parse(text);
 
         private static JObject Table(string dataFile, string table, string id) =>
@@ -41,6 +43,16 @@ namespace Tests
             ServiceLocator.CurrentUser = new UserInfo { LoginName = "1001", LoginTime = DateTime.Now };
         }
 
+        /// <summary>The cloud with the demo shop, this POS authorised, and the demo member (id 1, 200 stored) holding card K1.</summary>
+        private static CloudService.CloudServer Start(out string dataFile)
+        {
+            var server = TestCloud.Start(out dataFile);
+            LogIn();
+            Assert.True(CurrUserLogin.CurrentUserRight.GetSecretKey(false));
+            Assert.Equal("SUCCESS", (string)Json(PosApi.InitUserCard("K1", CurrUserLogin.AuthCard, "1", CurrUserLogin.SecretKey))["Result"]);
+            return server;
+        }
+
         [Fact]
         public void AuthorisedPosCreatesAMemberWithACardAndATopUp()
         {
@@ -48,39 +60,122 @@ namespace Tests
             using (TestCloud.Start(out dataFile))
             {
                 LogIn();
-                try
-                {
-                    // No card yet: the shop's master card and this POS's auth card are made, the AES key opened with the RSA key.
-                    Assert.True(CurrUserLogin.CurrentUserRight.GetSecretKey(false));
-                    Assert.Equal("demo0011", CurrUserLogin.AuthCard);
-                    Assert.Equal("SUCCESS", (string)Json(PosApi.VerifyAuthCard(CurrUserLogin.AuthCard, CurrUserLogin.SecretKey))["Result"]);
-                    Assert.Equal("FAILURE", (string)Json(PosApi.VerifyAuthCard(CurrUserLogin.AuthCard, Convert.ToBase64String(new byte[16])))["Result"]);
+                // No card yet: the shop's master card and this POS's auth card are made, the AES key opened with the RSA key.
+                Assert.True(CurrUserLogin.CurrentUserRight.GetSecretKey(false));
+                Assert.Equal("demo0011", CurrUserLogin.AuthCard);
+                Assert.Equal("SUCCESS", (string)Json(PosApi.VerifyAuthCard(CurrUserLogin.AuthCard, CurrUserLogin.SecretKey))["Result"]);
+                Assert.Equal("FAILURE", (string)Json(PosApi.VerifyAuthCard(CurrUserLogin.AuthCard, Convert.ToBase64String(new byte[16])))["Result"]);
 
-                    CurrUserLogin.CurrReadAllOpt.PayInfoList.Add(new PosPayment { id = 1, paymentcode = "CSH", paymentname = "现金", isStore = 1 });
-                    CurrUserLogin.CurrReadAllOpt.PosMemberGrades = new PosMemberBC().GetPosMemberGrades();
-                    var create = new FrmMemberCreate();
-                    create.SetInit("C0001");
-                    create.Show();
-                    create.GetStoreRule();
-                    create.Controls.Find("txtName", true)[0].Text = "韩梅梅";
-                    create.Controls.Find("txtTel", true)[0].Text = "13911112222";
-                    create.Controls.Find("txtPay", true)[0].Text = "100";
-                    ((Button)create.Controls.Find("btnOK", true)[0]).PerformClick();
-                    Assert.Equal(DialogResult.OK, create.DialogResult);
+                CurrUserLogin.CurrReadAllOpt.PayInfoList.Add(new PosPayment { id = 1, paymentcode = "CSH", paymentname = "现金", isStore = 1 });
+                CurrUserLogin.CurrReadAllOpt.PosMemberGrades = new PosMemberBC().GetPosMemberGrades();
+                var create = new FrmMemberCreate();
+                create.SetInit("C0001");
+                create.Show();
+                create.GetStoreRule();
+                create.Controls.Find("txtName", true)[0].Text = "韩梅梅";
+                create.Controls.Find("txtTel", true)[0].Text = "13911112222";
+                create.Controls.Find("txtPay", true)[0].Text = "100";
+                ((Button)create.Controls.Find("btnOK", true)[0]).PerformClick();
+                Assert.Equal(DialogResult.OK, create.DialogResult);
 
-                    JObject card = Json(PosApi.VerifyUserCard("C0001", CurrUserLogin.SecretKey));
-                    JObject vip = Table(dataFile, "Vip", (string)card["Vip"]);
-                    Assert.Equal("韩梅梅", (string)vip["vipName"]);
-                    Assert.Equal("C0001", (string)vip["cardCode"]);
-                    // 100 paid, 10 given by the demo shop's rule for 100.
-                    Assert.Equal(110m, (decimal)vip["vipStore"]);
-                    Assert.Equal("C0001", (string)Json((string)Json(PosApi.checkCard((int)vip["id"], CurrUserLogin.SecretKey))["Card"])["code"]);
-                    Assert.Equal("FAILURE", (string)Json(PosApi.InitUserCard("C0002", CurrUserLogin.AuthCard, (string)vip["id"], CurrUserLogin.SecretKey))["Result"]);
-                }
-                finally
-                {
-                    CurrUserLogin.Bussiness = "";
-                }
+                JObject card = Json(PosApi.VerifyUserCard("C0001", CurrUserLogin.SecretKey));
+                JObject vip = Table(dataFile, "Vip", (string)card["Vip"]);
+                Assert.Equal("韩梅梅", (string)vip["vipName"]);
+                Assert.Equal("C0001", (string)vip["cardCode"]);
+                // 100 paid, 10 given by the demo shop's rule for 100.
+                Assert.Equal(110m, (decimal)vip["vipStore"]);
+                Assert.Equal("C0001", (string)Json((string)Json(PosApi.checkCard((int)vip["id"], CurrUserLogin.SecretKey))["Card"])["code"]);
+                Assert.Equal("FAILURE", (string)Json(PosApi.InitUserCard("C0002", CurrUserLogin.AuthCard, (string)vip["id"], CurrUserLogin.SecretKey))["Result"]);
+            }
+            File.Delete(dataFile);
+        }
+
+        [Fact]
+        public void MotherCardTakesTheSmsCodeTheCloudKept()
+        {
+            string dataFile;
+            using (TestCloud.Start(out dataFile))
+            {
+                LogIn();
+                // As FrmMotherCard: the public key, the SMS code asked for, then the AES key opened and the card sent with the code.
+                JObject rsa = Json(PosApi.Rsa());
+                Assert.Equal("SUCCESS", (string)Json(PosApi.SendAuthCode())["result"]);
+                string key = RSAPrivateKeyCrypto.Decrypt((string)Json(PosApi.Aes("demo", "001", (string)rsa["exponent"], (string)rsa["modulus"]))["Data"], (string)rsa["exponent"], (string)rsa["modulus"]);
+                string code = (string)JObject.Parse(File.ReadAllText(dataFile))["cardSecurity"]["demo"]["smsCode"];
+                Assert.Equal("FAILURE", (string)Json(PosApi.InitMasterCard("M1", "demo", "001", code == "111111" ? "222222" : "111111", key))["Result"]);
+                Assert.Equal("SUCCESS", (string)Json(PosApi.InitMasterCard("M1", "demo", "001", code, key))["Result"]);
+                Assert.Equal("M1", (string)Json((string)Json(PosApi.getMasterCardCode())["Card"])["code"]);
+                // The code is used once.
+                Assert.Equal("FAILURE", (string)Json(PosApi.InitMasterCard("M2", "demo", "001", code, key))["Result"]);
+            }
+            File.Delete(dataFile);
+        }
+
+        [Fact]
+        public void StoredValueHistoryIsCorrectedAndARefundGoesBackToTheWallet()
+        {
+            string dataFile;
+            using (Start(out dataFile))
+            {
+                // The report screen's rows, its correction of a top-up, and the bill screen's refund of a wallet payment.
+                Assert.Equal("SUCCESS", (string)Json(PosApi.VipStore("1", "40", "1", "", "1", "t1"))["result"]);
+                JObject row = (JObject)Json(PosApi.checkVipStory("", "", "1", "", "", "1", "true"))["jsonMap"]["rows"].Single();
+                Assert.Equal(40m, (decimal)row["payAmount"]);
+                Assert.True((bool)Json(PosApi.correctStoreHistory("1", "240", (string)row["id"], "1"))["isSuccess"]);
+                Assert.False((bool)Json(PosApi.correctStoreHistory("1", "200", (string)row["id"], "1"))["isSuccess"]);
+                Assert.Equal("SUCCESS", (string)Json(PosApi.VipStoreCorrectForPos("1", "18", "R1", "S1"))["result"]);
+                Assert.Equal(218m, (decimal)Table(dataFile, "Vip", "1")["vipStore"]);
+            }
+            File.Delete(dataFile);
+        }
+
+        [Fact]
+        public void LabelAddedToAGroupIsGivenToAMember()
+        {
+            string dataFile;
+            using (Start(out dataFile))
+            {
+                string code = (string)Json(PosApi.qryMemberLabelCode("1"))["data"];
+                Assert.True((bool)Json(PosApi.addMemberLabel("1", code, "素食"))["isSuccess"]);
+                Assert.False((bool)Json(PosApi.addMemberLabel("1", code, "素食"))["isSuccess"]);
+                JToken label = Json(PosApi.qryMemberLabel())["data"].Single()["label"].Single();
+                PosApi.updateMemberLabel("1", (string)label["labelId"]);
+                Assert.Equal("素食", (string)Table(dataFile, "Vip", "1")["labelName"]);
+            }
+            File.Delete(dataFile);
+        }
+
+        [Fact]
+        public void TimesCardBoughtIsUsedUpToItsTimes()
+        {
+            string dataFile;
+            using (Start(out dataFile))
+            {
+                JToken type = Json(PosApi.TimesAllCard())["jsonMap"]["rows"].First();
+                Assert.Equal("SUCCESS", (string)Json(PosApi.BuyTimesCard("1", "K1", (string)type["id"], ""))["result"]);
+                JToken card = Json(PosApi.FromVipCheckTimesCard("1", "", "", ""))["data"]["rows"].Single();
+                string use = new JArray(new JObject { ["id"] = card["id"], ["amounts"] = 3, ["accountType"] = 1 }).ToString();
+                Assert.True((bool)Json(PosApi.UpdateOrRefundCheckTimesCard(use, "1", ""))["isSuccess"]);
+                Assert.Equal((int)type["tmTotalTimes"] - 3, (int)Json(PosApi.FromVipCheckTimesCard("1", "", "", ""))["data"]["rows"].Single()["tmRemainTimes"]);
+                string tooMany = new JArray(new JObject { ["id"] = card["id"], ["amounts"] = 99, ["accountType"] = 1 }).ToString();
+                Assert.False((bool)Json(PosApi.UpdateOrRefundCheckTimesCard(tooMany, "1", ""))["isSuccess"]);
+            }
+            File.Delete(dataFile);
+        }
+
+        [Fact]
+        public void PointsAreAdjustedAndAReturnedCardEndsItsBalance()
+        {
+            string dataFile;
+            using (Start(out dataFile))
+            {
+                Assert.Equal("SUCCESS", (string)Json(PosApi.AddVipScore(true, "20", "", 1))["result"]);
+                Assert.Equal("FAILURE", (string)Json(PosApi.AddVipScore(false, "500", "", 1))["result"]);
+                Assert.Equal(120m, (decimal)Table(dataFile, "Vip", "1")["remainingScore"]);
+                Assert.Equal("FAILURE", (string)Json(PosApi.VipRefundCard("K1", "", "300"))["result"]);
+                Assert.Equal("SUCCESS", (string)Json(PosApi.VipRefundCard("K1", "", "200"))["result"]);
+                Assert.Equal(0m, (decimal)Table(dataFile, "Vip", "1")["vipStore"]);
+                Assert.Equal("FAILURE", (string)Json(PosApi.VerifyUserCard("K1", CurrUserLogin.SecretKey))["Result"]);
             }
             File.Delete(dataFile);
         }
