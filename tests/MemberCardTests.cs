@@ -85,7 +85,11 @@ namespace Tests
                 // 100 paid, 10 given by the demo shop's rule for 100.
                 Assert.Equal(110m, (decimal)vip["vipStore"]);
                 Assert.Equal("C0001", (string)Json((string)Json(PosApi.checkCard((int)vip["id"], CurrUserLogin.SecretKey))["Card"])["code"]);
+                // A new card (卡补办) only once the old one is deleted.
                 Assert.Equal("FAILURE", (string)Json(PosApi.InitUserCard("C0002", CurrUserLogin.AuthCard, (string)vip["id"], CurrUserLogin.SecretKey))["Result"]);
+                Assert.Equal("SUCCESS", (string)Json(PosApi.DeleCard("C0001", CurrUserLogin.AuthCard, CurrUserLogin.SecretKey))["Result"]);
+                Assert.Equal("SUCCESS", (string)Json(PosApi.InitUserCard("C0002", CurrUserLogin.AuthCard, (string)vip["id"], CurrUserLogin.SecretKey))["Result"]);
+                Assert.Equal("C0002", (string)Table(dataFile, "Vip", (string)vip["id"])["cardCode"]);
             }
             File.Delete(dataFile);
         }

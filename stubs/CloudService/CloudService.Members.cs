@@ -45,11 +45,8 @@ namespace CloudService
                     if (Decimal(para["inputAmount"]) > Decimal(vip["vipStore"])) return Result(false, "退款金额超过会员余额");
                     StoreHistory(vip, 5, -Decimal(vip["vipStore"]), 0m, para, null);
                     vip["vipStore"] = 0m;
-                    foreach (JObject shop in (data["cardSecurity"] as JObject ?? new JObject()).Properties().Select(x => (JObject)x.Value))
-                    {
-                        JObject card = Card(shop, null, "user", (string)vip["id"]);
-                        if (card != null) card["isDeleted"] = true;
-                    }
+                    JObject card = Card(CardShop(pos), null, "user", (string)vip["id"]);
+                    if (card != null) card["isDeleted"] = true;
                     vip["cardCode"] = "";
                     Save();
                     return Result(true, null, vip);
