@@ -35,7 +35,7 @@ namespace CloudService
         }
     }
 
-    public class CloudServer : IDisposable
+    public partial class CloudServer : IDisposable
     {
         private const string TimeFormat = "yyyy-MM-dd HH:mm:ss";
         private readonly HttpListener listener = new HttpListener();
@@ -185,6 +185,9 @@ namespace CloudService
                 case "qryVipById:": JObject vip = Row("Vip", p["id"]); return vip == null ? Result(false, "会员不存在") : Result(true, null, vip);
                 case "uploadVipGlide:": return VipGlide(p["token"], JArray.Parse(p["jsonData"]));
                 case "vip:save": return SaveVip(pos, p);
+                case "pay:bar": case "pay:wxpayScan": case "pay:query": case "pay:wxpayScanQuery": case "pay:cancel": case "pay:wxpayScanReverse": case "pay:wxpayCloseorder":
+                case "pay:refund": case "pay:wxpayRefund": return Pay(acn, p);
+                case "posConfig:": return UploadPosConfig(JObject.Parse(p["paramsJson"]));
                 case "proxy:": return Proxy(p["controllerName"] + "/" + p["actionName"], JObject.Parse(p["paramsJson"] ?? "{}"), pos);
             }
             return null;
@@ -317,7 +320,7 @@ namespace CloudService
                 Put("OrderDetail", detail, "id");
             }
             Save();
-            return new JObject { ["success"] = true, ["object"] = new JObject { ["id"] = order["id"] } };
+            return new JObject { ["success"] = "true", ["object"] = new JObject { ["id"] = order["id"] } };
         }
 
         /// <summary>Orders created between startDate and endDate (page/rows), or changed after lastUpdateAt. The order replies say success as the text "true", as their callers compare it.</summary>
@@ -423,6 +426,10 @@ namespace CloudService
         /// <summary>The appName/controllerName/actionName routed calls: member look-up and list, member types, member top-up, inventory orders, takeout platform order actions.</summary>
         private JObject Proxy(string action, JObject para, JObject pos)
         {
+            JObject served;
+            if ((served = Shop(action, para, pos)) != null) return served;
+            if ((served = Stock(action, para, pos)) != null) return served;
+            if ((served = ProxyPay(action, para)) != null) return served;
             if (action == "vipInterface/vipStoreV2")
             {
                 JObject vip = Row("Vip", (string)para["vipId"]);
@@ -463,51 +470,18 @@ namespace CloudService
                 return types;
             }
             if (action == "vipGrade/eidtVipType") return new JObject { ["success"] = "0", ["object"] = Row("VipType", (string)para["id"]) };
-            if (action == "storeWS/saveCheckOrder" || action == "storeWS/saveStoreOrder")
+            if (action == "settingWebService/addOrUpdatePayment")
             {
-                bool check = action.EndsWith("CheckOrder");
-                int sign = check || (int)para["orderType"] == 1 ? 1 : -1;
-                foreach (JObject line in para["detailStr"].Children<JObject>())
-                {
-                    JObject store = Row("GoodsStore", (string)line["goodsId"], "goodsId") ?? Put("GoodsStore", new JObject { ["goodsId"] = line["goodsId"], ["quantity"] = 0m }, null);
-                    store["quantity"] = check ? Decimal(line["reallyQuantity"]) : Decimal(store["quantity"]) + sign * Decimal(line["quantity"]);
-                    store["lastUpdateAt"] = Now();
-                }
-                string table = check ? "CheckOrder" : "StoreOrder";
-                para["id"] = NextId(table);
-                para["posCode"] = pos["posCode"];
-                para["createAt"] = Now();
-                Put(table, para, null);
-                Save();
-                return new JObject { ["isSuccess"] = true, ["Message"] = "", ["data"] = new JObject { ["id"] = para["id"] } };
-            }
-            if (action == "storeWS/queryStorePager")
-            {
-                List<JObject> stock = Tables("GoodsStore").Select(x =>
-                {
-                    JObject goods = Row("Goods", (string)x["goodsId"]) ?? new JObject();
-                    decimal avg = Decimal(goods["purchasingPrice"]);
-                    return new JObject { ["barCode"] = goods["barCode"], ["goodsName"] = goods["goodsName"], ["unitName"] = goods["goodsUnitName"], ["avgAmount"] = avg, ["quantity"] = x["quantity"], ["storeAmount"] = avg * Decimal(x["quantity"]) };
-                }).Where(x => string.IsNullOrEmpty((string)para["barCode"]) || (string)x["barCode"] == (string)para["barCode"]).ToList();
-                int rows = (int)para["rows"];
-                JObject footer = new JObject { ["quantity"] = stock.Sum(x => Decimal(x["quantity"])), ["storeAmount"] = stock.Sum(x => Decimal(x["storeAmount"])) };
-                return new JObject { ["result"] = "SUCCESS", ["data"] = new JObject { ["total"] = stock.Count, ["footer"] = footer, ["rows"] = new JArray(stock.Skip(((int)para["page"] - 1) * rows).Take(rows)) } };
-            }
-            if (action == "settingWebService/addOrUpdatePayment" || action == "settingWebService/addOrUpdateTable")
-            {
-                // The back office's payment and table settings: a row added (next id) or the row of the id sent changed.
-                bool payment = action.EndsWith("Payment");
-                string table = payment ? "Payment" : "Table";
-                JObject row = para["id"] == null ? null : Row(table, (string)para["id"]);
+                // The back office's payment settings: a row added (next id) or the row of the id sent changed.
+                JObject row = para["id"] == null ? null : Row("Payment", (string)para["id"]);
                 if (row == null)
                 {
-                    int id = NextId(table);
-                    row = payment ? new JObject { ["id"] = id, ["paymentCode"] = "P" + id, ["currencyId"] = 1, ["isOpenCashbox"] = 0, ["isStore"] = 1, ["isVoucher"] = 0, ["fixValue"] = 0, ["fixNum"] = 0, ["isDeleted"] = false }
-                        : new JObject { ["id"] = id, ["branchAreaId"] = para["areaId"], ["memo"] = "", ["type"] = 0, ["isDeleted"] = false };
+                    int id = NextId("Payment");
+                    row = new JObject { ["id"] = id, ["paymentCode"] = "P" + id, ["currencyId"] = 1, ["isOpenCashbox"] = 0, ["isStore"] = 1, ["isVoucher"] = 0, ["fixValue"] = 0, ["fixNum"] = 0, ["isDeleted"] = false };
                     row["createAt"] = Now();
-                    Put(table, row, null);
+                    Put("Payment", row, null);
                 }
-                foreach (var field in para) if (field.Key != "areaId") row[field.Key] = field.Value;
+                foreach (var field in para) row[field.Key] = field.Value;
                 row["lastUpdateAt"] = Now();
                 Save();
                 return new JObject { ["isSuccess"] = true, ["result"] = "SUCCESS", ["Message"] = "", ["data"] = row };

@@ -56,6 +56,8 @@ namespace belbebex.wpos.App.POS.PosConfig
             this.labName.Text = CurrUserLogin.BranchName;
             histLsBc = new HistLsBC();
 
+            // ShowDate reads the validity date through Invoke, which needs the window handle.
+            if (!IsHandleCreated) CreateHandle();
             ShowDate();
         }
 
