@@ -33,6 +33,9 @@ namespace belbebex.wpos.App.POS.PosTableView
             // Supply mode is reset on every entry; MoreClick reads it to label the supply button.
             CurrUserLogin.IsSupply = false;
             WindowsControl.ChooseGoods = this;
+            // The whole screen also where nothing maximises the form (Mono without a window manager).
+            StartPosition = FormStartPosition.Manual;
+            Bounds = Screen.GetBounds(this);
             this.posTopView1.btnReturn.Click += new EventHandler(btnReturn_Click);
             this.posTopView1.btnReturn.BackgroundImage = belbebex.wpos.App.POS.Properties.Resources.结账返回normal;
             this.posTopView1.btnReturn.BackgroundImageDown = belbebex.wpos.App.POS.Properties.Resources.结账返回down;
