@@ -29,10 +29,10 @@ namespace Tests
                 CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
                 CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo();
                 CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
-                // A purchase receipt of 5 bowls goes in first (status 1: into stock).
+                // A purchase receipt of 5 bowls at 7.20 goes in first (status 1: into stock).
                 var lines = new List<RetailProdInfo>();
                 int row = 0;
-                new InventoryBc(lines).AddEntity(1, new GoodTemp(new Goods { id = 1, goodsname = "牛肉面", barcode = "6900000001" }) { Amount = 5 }, ref row);
+                new InventoryBc(lines).AddEntity(1, new GoodTemp(new Goods { id = 1, goodsname = "牛肉面", barcode = "6900000001", takeoutprice = 7.2m }) { Amount = 5 }, ref row);
                 PosApi.SaveStoreOrder(lines, 1);
 
                 var screen = new PosInventoryQueryStorePager();

@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using belbebex.wpos.App.Components.PosInventory;
+using belbebex.wpos.App.Components.PosPayOut.Info;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Components.PosWeb.Util.DownloadData;
+using belbebex.wpos.App.Configuration;
+using belbebex.wpos.App.DAL.CSPos;
+using CloudService;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The shop's jobs the POS sends to the cloud stand-in through PosApi and its BCs: take-out, tables, stock, backup, sale numbers, third-party payments, activation.</summary>
+    public class CloudShopTests : IDisposable
+    {
+        private readonly string dataFile;
+        private readonly CloudServer server;
+
+        public CloudShopTests()
+        {
+            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
+            server = TestCloud.Start(out dataFile);
+            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+            CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo { LsNo = "0012612130001" };
+            CurrUserLogin.CurrRetailProdInfo = new List<RetailProdInfo>();
+            CurrUserLogin.CurrHistLsPayDetailEntityInfo = new List<HistLsPayDetailEntityInfo>();
+            CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierCode = "1001", CashierName = "Ann" };
+            CurrUserLogin.PosCode = "001";
+        }
+
+        public void Dispose()
+        {
+            server.Dispose();
+            File.Delete(dataFile);
+        }
+
+        private JArray Table(string name)
+        {
+            return (JArray)JObject.Parse(File.ReadAllText(dataFile))["tables"][name];
+        }
+
+        [Fact]
+        public void PhoneTakeOutOrderIsSavedInTheCloudAndOnThePos()
+        {
+            CurrUserLogin.CurrRetailProdInfo.Add(new RetailProdInfo { GoodsId = 1, GoodsName = "牛肉面", Quantity = 1, SalePrice = 18m, SalePriceActual = 18m, DscRate = 100, Total = 18m });
+            CurrUserLogin.CurrSaleTradeInfo.Total = 18m;
+
+            Assert.True(new TradeProdBC().SaveOrder("Li", "13900001111", "Test Road 8", "2026-12-13 18:00:00"));
+            JObject order = (JObject)Table("OrderInfo").Last;
+            Assert.Equal("Li", (string)order["consignee"]);
+            Assert.Equal("牛肉面", (string)Table("OrderDetail").Last["goodsName"]);
+            Assert.Contains(new BasicInfor(ReadAllOpt.GetConnectionNew()).PosOrderInfo.ToList(), o => o.consignee == "Li");
+        }
+
+        [Fact]
+        public void AreaAndTableSavedOnThePosAreDownloadedAndDeleted()
+        {
+            int area = (int)JObject.Parse(PosApi.AddOrUpdateArea("二楼"))["data"]["id"];
+            JObject saved = JObject.Parse(PosApi.AddOrUpdateTable(new PosTable { name = "B1", code = "B01", num = 2, status = 1, areaid = area }));
+            Assert.True((bool)saved["isSuccess"]);
+
+            List<PosTable> tables = DowloadBaseDate.GetNewData("BranchTable", true).Cast<PosTable>().ToList();
+            Assert.Equal(new[] { "A1", "A2", "B1" }, tables.Select(t => t.name));
+            Assert.Equal(area, tables.Last().areaid);
+            Assert.Contains(DowloadBaseDate.GetNewData("BranchArea", true).Cast<PosArea>(), a => a.name == "二楼");
+
+            Assert.True((bool)JObject.Parse(PosApi.DelTableById(tables.Last().id.ToString()))["isSuccess"]);
+            Assert.True(DowloadBaseDate.GetNewData("BranchTable", true).Cast<PosTable>().Single(t => t.name == "B1").isdeleted);
+        }
+
+        private static List<RetailProdInfo> Lines(int goodsId, decimal quantity, decimal price)
+        {
+            return new List<RetailProdInfo> { new RetailProdInfo { GoodsId = goodsId, Quantity = quantity, TakeOutPrice = price } };
+        }
+
+        [Fact]
+        public void StockAverageCostComesFromThePurchasesSent()
+        {
+            PosApi.SaveStoreOrder(Lines(1, 2, 6m), 1);
+            PosApi.SaveStoreOrder(Lines(1, 2, 8m), 1);
+            PosApi.SaveStoreOrder(Lines(1, 1, 8m), 2);
+            var report = new InventoryReportBc();
+
+            JObject stock = (JObject)JObject.Parse(report.QueryStorePager(1, 20, "6900000001"))["data"]["rows"][0];
+            Assert.Equal(new[] { 3m, 7m, 21m }, new[] { (decimal)stock["quantity"], (decimal)stock["avgAmount"], (decimal)stock["storeAmount"] });
+            JArray bought = (JArray)JObject.Parse(report.QueryOrderPagesIn(DateTime.Today, DateTime.Today.AddDays(1), 1, 100))["data"]["rows"];
+            Assert.Equal(new[] { 12m, 16m }, bought.Select(x => (decimal)x["amount"]));
+            Assert.Equal("1001", (string)bought[0]["empCode"]);
+        }
+
+        [Fact]
+        public void PackingMovesStockAtItsCostAndIsInTheStockAccount()
+        {
+            PosApi.SaveStoreOrder(Lines(1, 2, 6m), 1);
+            Assert.Equal("SUCCESS", (string)JObject.Parse(PosApi.GoodsPackageIn(1, 2m, 2, 4m))["result"]);
+
+            JArray stock = (JArray)JObject.Parse(new InventoryReportBc().QueryStorePager(1, 20, null))["data"]["rows"];
+            Assert.Equal(new[] { "牛肉面 0 6", "炒饭 4 3" }, stock.Select(x => x["goodsName"] + " " + (decimal)x["quantity"] + " " + (decimal)x["avgAmount"]));
+            JArray account = (JArray)JObject.Parse(new InventoryReportBc().QueryStoreAccountPager(DateTime.Today, DateTime.Today.AddDays(1), 1, 100))["data"]["rows"];
+            Assert.Equal(new[] { 3, 9, 8 }, account.Select(x => (int)x["occurType"]));
+            Assert.Equal("FAILURE", (string)JObject.Parse(PosApi.GoodsPackageOut(1, 1m, 99, 1m))["result"]);
+        }
+
+        [Fact]
+        public void SettingsBackupIsRecoveredByItsCodeAndTheShopDateIsServed()
+        {
+            CurrUserLogin.BranchId = 1;
+            CurrUserLogin.PosTenantId = "1";
+            string code = (string)JObject.Parse(PosApi.uploadPosSysConfig("{\"posopt\":[]}"))["data"]["recoverCode"];
+
+            Assert.Equal("{\"posopt\":[]}", (string)JObject.Parse(PosApi.recoverPosSysConfig(code))["data"]["data"]);
+            Assert.False((bool)JObject.Parse(PosApi.recoverPosSysConfig("000000"))["isSuccess"]);
+            Assert.Equal("2027-12-31 00:00:00", (string)JObject.Parse(PosApi.GetLimitDate())["data"]);
+        }
+
+        [Fact]
+        public void SaleNumberContinuesFromTheUploadedSalesUntilTheyAreCleared()
+        {
+            PosApi.SaveJournalAccount("{\"Sale\":[{\"saleCode\":\"0012612130007\",\"localId\":\"L7\"}],\"SaleDetail\":[],\"SalePayment\":[]}");
+            Assert.Equal("0012612130007", (string)JObject.Parse(PosApi.GetMaxLsNo())["data"]);
+
+            Assert.True((bool)JObject.Parse(PosApi.clearData())["isSuccess"]);
+            Assert.Equal("", (string)JObject.Parse(PosApi.GetMaxLsNo())["data"]);
+        }
+
+        [Fact]
+        public void ThirdPartyPaymentWaitsUnpaidUntilTheTestMarksItPaid()
+        {
+            Assert.Equal("ORDER_SUCCESS_PAY_INPROGRESS", (string)JObject.Parse(PosApi.AlipayBar("T1", "18.00", "280000"))["data"]);
+            Func<string> state = () => (string)JObject.Parse((string)JObject.Parse(PosApi.AlipayQueryRetry("T1"))["data"])["alipay_trade_query_response"]["trade_status"];
+            Assert.Equal("WAIT_BUYER_PAY", state());
+            Assert.Equal("FAILURE", (string)JObject.Parse(PosApi.AlipayRefund("T1", "T1", "18.00"))["result"]);
+
+            server.MarkPaid("T1");
+            Assert.Equal("TRADE_SUCCESS", state());
+            Assert.Equal("SUCCESS", (string)JObject.Parse(PosApi.AlipayRefund("T1", "T1", "18.00"))["result"]);
+
+            Assert.Equal("USERPAYING", (string)JObject.Parse(PosApi.WxPayScan("T2", 1800, "130000"))["error"]);
+            Assert.Equal("SUCCESS", (string)JObject.Parse(PosApi.WxPayScanReverse("T2"))["result"]);
+            Assert.Equal("CLOSED", (string)JObject.Parse(PosApi.wxAlipayQueryRetry("T2"))["data"]["trade_state"]);
+            Assert.False((bool)JObject.Parse(PosApi.HZFScanPay("T3", "desc", "1800", "", "130000", "[]"))["isSuccess"]);
+            Assert.Equal("FAILURE", (string)JObject.Parse(PosApi.HZFPayQuery("T3"))["result"]);
+        }
+
+        [Fact]
+        public void ProductActivationAlwaysRefuses()
+        {
+            Assert.NotEqual("true", (string)JObject.Parse(PosApi.ActivateProduct("ABCDE-FGHIJ-KLMNO-PQRST-UVWXY"))["success"]);
+        }
+
+        [Fact]
+        public void UnknownBarcodeIsNamedFromTheGoodsLibraryAndRecordedForDownload()
+        {
+            JObject found = JObject.Parse(PosApi.SelectGoods(1, "6900000099", 1, 10));
+            Assert.Equal("矿泉水", (string)found["data"]["rows"][0]["name"]);
+
+            CurrUserLogin.BranchId = 1;
+            CurrUserLogin.PosTenantId = "1";
+            var goods = new Goods { catid = 2, goodsname = "矿泉水", barcode = "6900000099", mnemonic = "KQS", goodsunitid = 2, saleprice = 2m, memprice = 2m, takeoutprice = 1m, goodsstatus = 1, isdsc = true, isstore = true, ischangeprice = false };
+            Assert.Equal("SUCCESS", (string)JObject.Parse(PosApi.SaveGoods(goods))["result"]);
+            JObject row = (JObject)Table("Goods").Last;
+            Assert.Equal(new object[] { "矿泉水", "杯", 0 }, new object[] { (string)row["goodsName"], (string)row["goodsUnitName"], (int)row["goodsStatus"] });
+        }
+    }
+}
