@@ -23,7 +23,7 @@ namespace belbebex.wpos.App.POS.PosConfig
             txtPwd.Location = new Point(20, 20);
             btnOk.Click += (s, e) =>
             {
-                if (txtPwd.Text == CurrUserLogin.CurrentUserRight.CashierPwd) DialogResult = DialogResult.OK;
+                if (Components.PosWeb.UseMD5.UserMd5(txtPwd.Text) == CurrUserLogin.CurrentUserRight.CashierPwd) DialogResult = DialogResult.OK; // CashierPwd is the MD5 the login compares
                 else WindowsControl.ShowTextWindows("密码错误！");
             };
             Controls.AddRange(new Control[] { txtPwd, btnOk, btnCancel });
