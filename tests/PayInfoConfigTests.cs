@@ -41,7 +41,7 @@ namespace Tests
                 {
                     Form top = Application.OpenForms.Cast<Form>().Last();
                     Control[] name = top.Controls.Find("metrotbPayName", true), save = top.Controls.Find("metrobtnSave", true), ok = top.Controls.Find("btnOk", true);
-                    if (name.Length > 0 && save[0].Enabled) { name[0].Text = "微信"; ((Button)save[0]).PerformClick(); }
+                    if (name.Length > 0 && save[0].Enabled) { name[0].Text = "云闪付"; ((Button)save[0]).PerformClick(); }
                     else if (ok.Length > 0) ((Button)ok[0]).PerformClick();
                 };
                 answer.Start();
@@ -49,9 +49,9 @@ namespace Tests
                 answer.Stop();
                 page.Close();
 
-                PosPayment added = new BasicInfor(ReadAllOpt.GetConnectionNew()).PosPayment.ToList().Single(p => p.paymentname == "微信");
-                Assert.Equal(5, added.id);
-                Assert.Contains(CurrUserLogin.CurrReadAllOpt.PayInfoList, p => p.paymentname == "微信");
+                PosPayment added = new BasicInfor(ReadAllOpt.GetConnectionNew()).PosPayment.ToList().Single(p => p.paymentname == "云闪付");
+                Assert.Equal(7, added.id);
+                Assert.Contains(CurrUserLogin.CurrReadAllOpt.PayInfoList, p => p.paymentname == "云闪付");
             }
             File.Delete(dataFile);
         }

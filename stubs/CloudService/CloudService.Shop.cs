@@ -25,7 +25,7 @@ namespace CloudService
                     string[] ids = ((string)para["ids"]).Split(',');
                     if (ids.Any(id => Row("Payment", id) == null)) return Refused("支付方式不存在");
                     foreach (string id in ids) Deleted("Payment", id);
-                    return Deleted(null, null);
+                    return Done();
                 case "tenant/branch":
                     JObject branch = Row("Branch", (string)pos["branchCode"], "code");
                     return new JObject { ["result"] = "SUCCESS", ["data"] = branch["limitDate"] };
@@ -36,7 +36,7 @@ namespace CloudService
                 case "posWebService/clearSaleData":
                     foreach (string table in new[] { "Sale", "SaleDetail", "SalePayment" }) foreach (JObject row in SaleRows(table, pos).ToList()) row.Remove();
                     Save();
-                    return Deleted(null, null);
+                    return Done();
                 case "posWebService/recoverPosSysConfig":
                     JObject config = Tables("PosConfig").LastOrDefault(x => (string)x["recoverCode"] == (string)para["recoverCode"] && (string)x["type"] == (string)para["type"]);
                     return config == null ? Refused("恢复码不存在") : Result(true, null, new JObject { ["recoverCode"] = config["recoverCode"], ["data"] = config["data"] });
@@ -137,17 +137,19 @@ namespace CloudService
             return Result(true, null, table);
         }
 
-        /// <summary>Marks the row deleted (the POS downloads the change); with no table, only the reply.</summary>
+        /// <summary>Marks the row deleted, so the POS downloads the change.</summary>
         private JObject Deleted(string table, string id)
         {
-            JObject row = table == null ? null : Row(table, id);
-            if (table != null && row == null) return Refused("数据不存在");
-            if (row != null)
-            {
-                row["isDeleted"] = true;
-                row["lastUpdateAt"] = Now();
-                Save();
-            }
+            JObject row = Row(table, id);
+            if (row == null) return Refused("数据不存在");
+            row["isDeleted"] = true;
+            row["lastUpdateAt"] = Now();
+            Save();
+            return Done();
+        }
+
+        private static JObject Done()
+        {
             return new JObject { ["isSuccess"] = true, ["result"] = "SUCCESS", ["Message"] = "" };
         }
 

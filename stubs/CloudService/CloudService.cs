@@ -170,7 +170,7 @@ namespace CloudService
             {
                 case "version:windows": return Version();
                 case "set:version": pos["version"] = p["version"]; Save(); return Success();
-                case "message:status": return new JObject { ["Result"] = "SUCCESS", ["timestamp"] = Now(), ["isPullLog"] = 0 };
+                case "message:status": return new JObject { ["Result"] = "SUCCESS", ["timestamp"] = Now(), ["isPullLog"] = pos["isPullLog"] ?? 0 };
                 case "message:posMessage": return Messages(pos, p["message"]);
                 case "data:check": return Check((string)pos["client_id"], JObject.Parse(p["json"]));
                 case "data:download": return Download((string)pos["client_id"], string.IsNullOrEmpty(p["json"]) ? null : JObject.Parse(p["json"]));
