@@ -149,6 +149,12 @@ namespace Tests
         }
 
         [Fact]
+        public void GuidesAreTheShopsEmployeesInUse()
+        {
+            Assert.Equal(new[] { "店长", "收银员" }, new ReadAllOpt().GuideList.Select(e => e.name));
+        }
+
+        [Fact]
         public void ProductActivationAlwaysRefuses()
         {
             Assert.NotEqual("true", (string)JObject.Parse(PosApi.ActivateProduct("ABCDE-FGHIJ-KLMNO-PQRST-UVWXY"))["success"]);
