@@ -1,35 +1,73 @@
 using System;
-using System.IO;
+using System.IO.Ports;
 using System.Text;
+using belbebex.wpos.App.Common;
 using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
 
 namespace belbebex.wpos.App.Components.PosPrintUtil
 {
     /// <summary>
-    /// Serial (COM port) receipt printer. This machine has no serial printer: as a plain stand-in for the port,
-    /// each line the printer would get is appended to PrintJobs/&lt;Port&gt;.txt under the program's folder.
+    /// 串口打印机 (ESC/POS通用串口打印机): the port that ComPrints names, with its baud rate, data bits and parity, opened at
+    /// the first line and closed by Dispose. Text goes in GB2312/GBK, big lines in double size.
     /// </summary>
     public class PosComPrint : IDisposable
     {
-        public static string JobFolder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintJobs");
-        private readonly string _file;
+        private readonly SerialPort _port;
 
         public PosComPrint(ComPrints comPrint)
         {
-            Directory.CreateDirectory(JobFolder);
-            _file = Path.Combine(JobFolder, (comPrint == null || string.IsNullOrEmpty(comPrint.Port) ? "COM" : comPrint.Port) + ".txt");
+            _port = new SerialPort(comPrint.Port);
+            if (!string.IsNullOrEmpty(comPrint.BaudRate)) _port.BaudRate = Convert.ToInt32(comPrint.BaudRate);
+            if (!string.IsNullOrEmpty(comPrint.DataBits)) _port.DataBits = Convert.ToInt32(comPrint.DataBits);
+            if (!string.IsNullOrEmpty(comPrint.Parity)) _port.Parity = (Parity)Enum.Parse(typeof(Parity), comPrint.Parity, true);
         }
 
-        public void WriteLine(string str) { Send(str); }
+        public void WriteLine(string str)
+        {
+            Send(new byte[] { 0x1D, 0x21, 0x00 }, str, new byte[] { 0x0A });
+        }
 
-        public void WriteBigLine(string str) { Send(str); }
+        /// <summary>
+        /// GS ! 0x11: double width and height for the line, then normal size again.
+        /// </summary>
+        public void WriteBigLine(string str)
+        {
+            Send(new byte[] { 0x1D, 0x21, 0x11 }, str, new byte[] { 0x0A, 0x1D, 0x21, 0x00 });
+        }
 
-        public void NewRow() { Send(""); }
+        public void NewRow()
+        {
+            Send(new byte[] { 0x0A });
+        }
 
-        public void CutPaper() { Send("---- cut ----"); }
+        /// <summary>
+        /// GS V 0: full cut.
+        /// </summary>
+        public void CutPaper()
+        {
+            Send(new byte[] { 0x1D, 0x56, 0x00 });
+        }
 
-        public void Dispose() { }
+        public void Dispose()
+        {
+            _port.Dispose();
+        }
 
-        private void Send(string line) { File.AppendAllText(_file, line + Environment.NewLine, Encoding.UTF8); }
+        private void Send(byte[] before, string str = null, byte[] after = null)
+        {
+            try
+            {
+                if (!_port.IsOpen) _port.Open();
+                _port.Write(before, 0, before.Length);
+                if (str == null) return;
+                byte[] text = Encoding.GetEncoding("GB2312").GetBytes(str);
+                _port.Write(text, 0, text.Length);
+                _port.Write(after, 0, after.Length);
+            }
+            catch (Exception ex)
+            {
+                WXLog.Error("串口打印机异常:" + _port.PortName, ex);
+            }
+        }
     }
 }

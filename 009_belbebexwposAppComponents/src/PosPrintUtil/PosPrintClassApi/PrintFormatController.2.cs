@@ -98,9 +98,14 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                 PrintDivideLine();
                 PrintAmount("合计:", posSale.totalamount);
                 if (posSale.discountamount != 0) PrintAmount("优惠:", posSale.discountamount);
-                PrintAmount("应收:", posSale.receivedamount);
+                PrintAmount("应收:", posSale.totalamount - posSale.discountamount);
+                // the change is kept as a negative payment row; it prints once, as 找零
+                bool changeRow = posSale.changeamount != 0;
                 foreach (PosSalePayment payment in payments ?? new List<PosSalePayment>())
+                {
+                    if (changeRow && payment.amount == -posSale.changeamount) { changeRow = false; continue; }
                     PrintAmount(payment.pospaymentname + ":", payment.amount);
+                }
                 if (posSale.changeamount != 0) PrintAmount("找零:", posSale.changeamount);
                 if (isPrintandVipphon != null && isPrintandVipphon.IsPrint && !string.IsNullOrEmpty(isPrintandVipphon.VipPhon))
                     PrintStr("会员:" + isPrintandVipphon.VipPhon);
@@ -215,20 +220,34 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
         }
 
         /// <summary>
-        /// 取货单/划菜单: number, desk, the dishes and their quantities.
+        /// 取货单/划菜单: number, desk, the dishes and their quantities. With isAdvance (AdvancePrint on a table) the
+        /// 预结单: the dishes with their prices and amounts, the total, discount and amount due.
         /// </summary>
-        public void TakeGoodPrint(PosSale posSale, List<PosSaleDetail> details, bool isWaiDai, string deskNo, string title)
+        public void TakeGoodPrint(PosSale posSale, List<PosSaleDetail> details, bool isAdvance, string deskNo, string title)
         {
             TakeFoodPrintS takeFood = CurrUserLogin.CurrReadAllOpt.PosConfig.TakeFood ?? new TakeFoodPrintS();
             if (takeFood.IsPrintHead && !string.IsNullOrEmpty(takeFood.Head)) PrintStr(PosPub.StrByCenterFormat(takeFood.Head, _lineNum), true, 1);
-            PrintStr(PosPub.StrByCenterFormat((string.IsNullOrEmpty(title) ? "取货单" : title) + (isWaiDai ? "(外带)" : ""), _lineNum), true, 1);
-            if (takeFood.IsPrintCode) PrintStr("单号:" + posSale.salecode);
+            PrintStr(PosPub.StrByCenterFormat(string.IsNullOrEmpty(title) ? (isAdvance ? "预结单" : "取货单") : title, _lineNum), true, 1);
+            if (takeFood.IsPrintCode || isAdvance) PrintStr("单号:" + posSale.salecode);
+            if (string.IsNullOrEmpty(deskNo) && isAdvance) deskNo = posSale.tablecode;
             if (!string.IsNullOrEmpty(deskNo)) PrintStr("台号:" + deskNo, true, 1);
             PrintStr("时间:" + CurrentDateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             PrintDivideLine();
+            int name = _paperType == PaperType.X58 ? 12 : 22, num = 6, price = 7;
             foreach (PosSaleDetail detail in details)
-                PrintStr(PosPub.StrByLeftFormat(detail.datailname, _lineNum - 8) + PosPub.StrByRightFormat("x" + FormatNum(detail.quantity).Replace(".00", ""), 8));
+            {
+                if (isAdvance)
+                    PrintStr(PosPub.StrByLeftFormat(detail.datailname, name) + PosPub.StrByRightFormat(FormatNum(detail.quantity), num) + PosPub.StrByRightFormat(FormatNum(detail.salepriceactual), price) + PosPub.StrByRightFormat(FormatNum(detail.totalamount), _lineNum - name - num - price));
+                else
+                    PrintStr(PosPub.StrByLeftFormat(detail.datailname, _lineNum - 8) + PosPub.StrByRightFormat("x" + FormatNum(detail.quantity).Replace(".00", ""), 8));
+            }
             PrintDivideLine();
+            if (isAdvance)
+            {
+                PrintAmount("合计:", posSale.totalamount);
+                if (posSale.discountamount != 0) PrintAmount("优惠:", posSale.discountamount);
+                PrintAmount("应收:", posSale.totalamount - posSale.discountamount);
+            }
             EndPrint();
         }
 
@@ -327,7 +346,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             PrintDivideLine(records);
             PrintStr(PosPub.StrByLeftFormat("交易笔数:", 12) + PosPub.StrByRightFormat(posSales.Count.ToString(), _lineNum - 12), records);
             PrintStr(PosPub.StrByLeftFormat("商品数量:", 12) + PosPub.StrByRightFormat(FormatNum(details.Sum(d => d.quantity)), _lineNum - 12), records);
-            PrintStr(PosPub.StrByLeftFormat("销售金额:", 12) + PosPub.StrByRightFormat(FormatNum(posSales.Sum(p => p.receivedamount)), _lineNum - 12), records);
+            PrintStr(PosPub.StrByLeftFormat("销售金额:", 12) + PosPub.StrByRightFormat(FormatNum(posSales.Sum(p => p.totalamount - p.discountamount)), _lineNum - 12), records);
             PrintDivideLine(records);
             foreach (PosPrintPayment payment in payments ?? new List<PosPrintPayment>())
                 PrintStr(PosPub.StrByLeftFormat(payment.Paymentname + "(" + payment.Count + ")", 16) + PosPub.StrByRightFormat(FormatNum(payment.Value), _lineNum - 16), records);
@@ -407,7 +426,12 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
         public void OpenTheBox()
         {
             if (_printKind == PrintKind.Web) _poswebprint.OpenCashBox();
-            if (_printKind == PrintKind.Com) _poscomprint.WriteLine("---- cash box ----");
+            if (_printKind == PrintKind.Com)
+            {
+                // ESC p 0: a pulse on the drawer's pin 2
+                _poscomprint.WriteLine("\x1Bp\0<x");
+                _poscomprint.Dispose();
+            }
         }
         #endregion
 
