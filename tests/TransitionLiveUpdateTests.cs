@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -21,12 +22,37 @@ namespace Tests
     /// </summary>
     public class TransitionLiveUpdateTests
     {
-        /// <summary>Ends the programs started from the tests' folder by another program.</summary>
-        private static void EndStarted(string exe)
+        /// <summary>The processes descended from this one (the programs it started and those they started), by id.</summary>
+        private static List<int> Started()
         {
-            foreach (Process process in Process.GetProcesses())
-                try { if (File.ReadAllText("/proc/" + process.Id + "/cmdline").Contains(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe))) process.Kill(); }
-                catch (IOException) { }
+            var parents = new Dictionary<int, int>();
+            int id;
+            foreach (string dir in Directory.GetDirectories("/proc"))
+                if (int.TryParse(Path.GetFileName(dir), out id))
+                    try
+                    {
+                        string stat = File.ReadAllText(Path.Combine(dir, "stat"));
+                        parents[id] = int.Parse(stat.Substring(stat.LastIndexOf(')') + 2).Split(' ')[1]);
+                    }
+                    catch (IOException) { }
+            var found = new List<int> { Process.GetCurrentProcess().Id };
+            for (int i = 0; i < found.Count; i++) found.AddRange(parents.Where(p => p.Value == found[i]).Select(p => p.Key));
+            found.RemoveAt(0);
+            return found;
+        }
+
+        /// <summary>Ends the processes started since <paramref name="before"/>: each is stopped first, so none starts another meanwhile, then ended by its id.</summary>
+        private static void EndStartedSince(List<int> before)
+        {
+            var started = new List<int>();
+            var stops = new List<int>();
+            for (List<int> more; (more = Started().Except(before).Except(started).Except(stops).ToList()).Count > 0; started.AddRange(more))
+                using (Process stop = Process.Start("kill", "-STOP " + string.Join(" ", more)))
+                {
+                    stops.Add(stop.Id);
+                    stop.WaitForExit();
+                }
+            if (started.Count > 0) Process.Start("kill", "-KILL " + string.Join(" ", started)).WaitForExit();
         }
 
         /// <summary>
@@ -53,8 +79,11 @@ namespace Tests
                 form.Invoke(new Action(ok.PerformClick));
                 object view = Field(form, "statusView");
                 Func<string, string> text = name => (string)form.Invoke(new Func<string>(() => ((Control)Field(view, name)).Text));
-                for (int i = 0; i < 300 && text("lblCurrentUpdate") != "正在更新文件：" + lastFile; i++) Thread.Sleep(100);
-                string[] shown = { text("lblCurrentUpdate"), text("lblPercentage") };
+                // the form's own line (label1) is shown over the status view when the update fails
+                Label said = form.Controls.OfType<Label>().First();
+                Func<string> failure = () => (string)form.Invoke(new Func<string>(() => said.Visible ? said.Text : ""));
+                for (int i = 0; i < 300 && text("lblCurrentUpdate") != "正在更新文件：" + lastFile && failure() == ""; i++) Thread.Sleep(100);
+                string[] shown = { text("lblCurrentUpdate"), text("lblPercentage"), failure() };
                 // the outcome boxes that follow (the POS it restarts is not beside the tests) are closed as they open
                 for (int i = 0; i < 100 && !ui.Join(100); i++)
                     foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated).ToList())
@@ -68,35 +97,22 @@ namespace Tests
         {
             Display();
             string root = AppDomain.CurrentDomain.BaseDirectory, work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(Path.Combine(work, "package", "pkg"));
-            Directory.CreateDirectory(Path.Combine(work, "files"));
-            File.WriteAllText(Path.Combine(work, "package", "pkg", "LiveUpdateTests.txt"), "version 2");
-            string zip = Path.Combine(work, "files", "Update.zip"), target = Path.Combine(root, "LiveUpdateTests.txt");
-            new FastZip().CreateZip(zip, Path.Combine(work, "package"), true, null);
-            string md5 = string.Concat(MD5.Create().ComputeHash(File.ReadAllBytes(zip)).Select(b => b.ToString("x2")));
+            string zip = Package(work), target = Path.Combine(root, "LiveUpdateTests.txt");
             // the package already downloaded once (Update.zip with the server's MD5) opens the updater's window
             Directory.CreateDirectory(Path.Combine(root, "Download"));
             File.Copy(zip, Path.Combine(root, "Download", "Update.zip"), true);
-            int port = TestCloud.FreePort();
+            List<int> before = Started();
             AppDomain domain = AppDomain.CreateDomain("LiveUpdate", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
-                using (CloudServer cloud = new CloudServer(port, Path.Combine(work, "cloud.json"), Path.Combine(root, "demo-shop.json")))
-                {
-                    cloud.Start();
-                    LiveUpdateDriver driver = (LiveUpdateDriver)domain.CreateInstanceAndUnwrap(typeof(LiveUpdateDriver).Assembly.FullName, typeof(LiveUpdateDriver).FullName);
-                    string[] shown = driver.Run(new[] { "POS", "SUCCESS", md5, "1.0.0", "1.0.1", "http://127.0.0.1:" + port + "/files/Update.zip", "False" }, "LiveUpdateTests.txt");
-                    Assert.Equal(new[] { "正在更新文件：LiveUpdateTests.txt", "100%" }, shown);
-                    Assert.Equal("version 2", File.ReadAllText(target));
-                }
+                Assert.Equal(new[] { "正在更新文件：LiveUpdateTests.txt", "100%", "" }, RunUpdater(domain, work, Md5(zip)));
+                Assert.Equal("version 2", File.ReadAllText(target));
             }
             finally
             {
                 AppDomain.Unload(domain);
                 // the updater has started the POS again (belbebex.exe beside the tests), which starts the transition service
-                EndStarted("belbebex.exe");
-                Thread.Sleep(500);
-                EndStarted("belbebex.wpos.App.Transition.exe");
+                EndStartedSince(before);
                 File.Delete(target);
                 Directory.Delete(Path.Combine(root, "Download"), true);
                 if (Directory.Exists(Path.Combine(root, "BackUp"))) Directory.Delete(Path.Combine(root, "BackUp"), true);
@@ -135,6 +151,58 @@ namespace Tests
             finally
             {
                 transition.Kill();
+            }
+        }
+
+        /// <summary>Makes the package (LiveUpdateTests.txt in a folder) as files/Update.zip under work, where the cloud stand-in serves it.</summary>
+        private static string Package(string work)
+        {
+            Directory.CreateDirectory(Path.Combine(work, "package", "pkg"));
+            Directory.CreateDirectory(Path.Combine(work, "files"));
+            File.WriteAllText(Path.Combine(work, "package", "pkg", "LiveUpdateTests.txt"), "version 2");
+            string zip = Path.Combine(work, "files", "Update.zip");
+            new FastZip().CreateZip(zip, Path.Combine(work, "package"), true, null);
+            return zip;
+        }
+
+        private static string Md5(string file)
+        {
+            return string.Concat(MD5.Create().ComputeHash(File.ReadAllBytes(file)).Select(b => b.ToString("x2")));
+        }
+
+        /// <summary>Runs the updater in the domain as the POS starts it, told md5 is the server's, on the package the cloud stand-in serves.</summary>
+        private static string[] RunUpdater(AppDomain domain, string work, string md5)
+        {
+            int port = TestCloud.FreePort();
+            using (CloudServer cloud = new CloudServer(port, Path.Combine(work, "cloud.json"), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo-shop.json")))
+            {
+                cloud.Start();
+                LiveUpdateDriver driver = (LiveUpdateDriver)domain.CreateInstanceAndUnwrap(typeof(LiveUpdateDriver).Assembly.FullName, typeof(LiveUpdateDriver).FullName);
+                return driver.Run(new[] { "POS", "SUCCESS", md5, "1.0.0", "1.0.1", "http://127.0.0.1:" + port + "/files/Update.zip", "False" }, "LiveUpdateTests.txt");
+            }
+        }
+
+        [Fact]
+        public void LiveUpdaterInstallsNoPackageThatFailsItsMd5AndSaysSo()
+        {
+            Display();
+            string root = AppDomain.CurrentDomain.BaseDirectory, work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Package(work);
+            // the download the window opens for has the server's MD5; the package that 立即升级 fetches has changed since
+            Directory.CreateDirectory(Path.Combine(root, "Download"));
+            File.WriteAllText(Path.Combine(root, "Download", "Update.zip"), "the package checked before");
+            AppDomain domain = AppDomain.CreateDomain("LiveUpdate", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                Assert.Equal("升级包校验失败，未安装", RunUpdater(domain, work, Md5(Path.Combine(root, "Download", "Update.zip")))[2]);
+                Assert.False(File.Exists(Path.Combine(root, "LiveUpdateTests.txt")));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Directory.Delete(Path.Combine(root, "Download"), true);
+                if (Directory.Exists(Path.Combine(root, "BackUp"))) Directory.Delete(Path.Combine(root, "BackUp"), true);
+                Directory.Delete(work, true);
             }
         }
     }
