@@ -5,8 +5,9 @@ cd "$(dirname "$0")"
 dotnet build Suite.slnx -c Release -nologo -clp:ErrorsOnly || exit 1
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 log=$(mktemp)
-# each run has a display of its own for the forms (xvfb-run ends it afterwards)
-run() { xvfb-run -a -s "-screen 0 1280x1024x24" env MONO_IOMAP=all mono "$runner" tests/bin/Release/Tests.dll -parallel none "$@" | tee -a "$log"; return ${PIPESTATUS[0]}; }
+# each run has a display of its own for the forms (xvfb-run ends it afterwards); the print tests' printer is a socat pty,
+# which SerialPort opens with the modem-line library (stubs/ModemLines) preloaded
+run() { xvfb-run -a -s "-screen 0 1280x1024x24" env MONO_IOMAP=all LD_PRELOAD="$PWD/tests/bin/Release/libmodemlines.so" mono "$runner" tests/bin/Release/Tests.dll -parallel none "$@" | tee -a "$log"; return ${PIPESTATUS[0]}; }
 run -noclass Tests.TransitionLiveUpdateTests
 rc=$?
 # The live updater runs its forms on a second thread of the test process; Mono's runtime aborts now and then

@@ -1,8 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using belbebex.wpos.App.Common.PosPublic;
 using belbebex.wpos.App.Components.PosConfig;
 using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
 using belbebex.wpos.App.Components.PosPrintUtil;
@@ -13,8 +18,8 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Configuration saved by PosConfigBC, and printing through the order monitor's print classes (003) onto a serial
-    /// printer, whose stand-in writes the job file.</summary>
+    /// <summary>Configuration saved by PosConfigBC, and printing through the POS's and the order monitor's print classes onto a
+    /// serial printer, which a pseudo-terminal stands in for (PtyPrinter).</summary>
     public class ConfigPrintTests
     {
         [Fact]
@@ -38,7 +43,9 @@ namespace Tests
         [Fact]
         public void ReceiptOfAFinishedTradeIsFormattedOnTheBillPlansPrinter()
         {
-            string port = "COM" + Guid.NewGuid().ToString("N"), job = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintJobs", port + ".txt");
+            using (var printer = new PtyPrinter())
+            {
+            string port = printer.Port;
             var config = new PosConfigS { BillPrint = new BillPrintS { PrintCount = 1, IsPrintHead = true, Head = "Demo Shop", FirstRow = "Thank you" }, ComPrint = new List<ComPrints> { new ComPrints { ID = "p1", Port = port, type = "0" } } };
             var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
             db.ExecuteCommand("DELETE FROM Pos_Config");
@@ -47,22 +54,26 @@ namespace Tests
             CurrUserLogin.CurrReadAllOpt = new ReadAllOpt { PosConfig = config };
             CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlans = new List<PosPrintPlan> { new PosPrintPlan { plantype = 0, isPrintBill = 1, printtype = 1, posprintid = "p1", iscancle = false } };
 
-            var sale = new PosSale { id = "s1", salecode = "T0002", cashier = 1, totalamount = 44m, discountamount = 4.8m, receivedamount = 39.2m, checkoutat = new DateTime(2024, 5, 3, 12, 0, 0) };
+            var sale = new PosSale { id = "s1", salecode = "T0002", cashier = 1, totalamount = 44m, discountamount = 4.8m, receivedamount = 50m, changeamount = 10.8m, checkoutat = new DateTime(2024, 5, 3, 12, 0, 0) };
             var details = new List<PosSaleDetail>
             {
                 new PosSaleDetail { id = 1, saleid = "s1", goodsid = 1, datailname = "Tea", quantity = 2m, saleprice = 12m, salepriceactual = 9.6m, totalamount = 19.2m },
                 new PosSaleDetail { id = 2, saleid = "s1", goodsid = 2, datailname = "Cake", quantity = 1m, saleprice = 20m, salepriceactual = 20m, totalamount = 20m },
             };
             var specs = new List<PosSaleGoodsSpec> { new PosSaleGoodsSpec { saledetailid = 1, goodsspecdescription = "less sugar" } };
-            new PosPrintController().PayOutPrint(sale, details, new List<PosSalePayment> { new PosSalePayment { pospaymentname = "Cash", paymentcode = "CSH", amount = 39.2m } }, specs);
+            // paid 50 in cash: the change is kept as a negative payment row
+            var payments = new List<PosSalePayment> { new PosSalePayment { pospaymentname = "现金", paymentcode = "CSH", amount = 50m }, new PosSalePayment { pospaymentname = "现金", paymentcode = "CSH", amount = -10.8m } };
+            new PosPrintController().PayOutPrint(sale, details, payments, specs);
 
-            var lines = File.ReadAllLines(job);
-            Assert.Contains(lines, l => l.Contains("Demo Shop"));
+            var lines = printer.Lines("Thank you");
+            Assert.Contains("\x1d!\x11" + PosPub.StrByCenterFormat("Demo Shop", 35), lines);
             Assert.Contains(lines, l => l.Contains("T0002"));
             Assert.Contains(lines, l => l.Contains("Tea") && l.Contains("2.00") && l.Contains("9.60") && l.Contains("19.20"));
-            Assert.Contains("  less sugar", lines);
-            Assert.Contains(lines, l => l.Contains("Cash") && l.Contains("39.20"));
+            Assert.Contains("  less sugar", lines.Select(PtyPrinter.Text));
+            Assert.Contains(lines, l => l.Contains("应收:") && l.Contains("39.20"));
+            Assert.Equal(new[] { "现金:50.00", "找零:10.80" }, lines.Select(l => l.Replace(" ", "")).Where(l => l.StartsWith("\x1d!\x00现金") || l.StartsWith("\x1d!\x00找零")).Select(PtyPrinter.Text));
             Assert.Contains(lines, l => l.Contains("Thank you"));
+            }
         }
 
         [Fact]
@@ -70,7 +81,8 @@ namespace Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), before = Directory.GetCurrentDirectory();
             Directory.CreateDirectory(Path.Combine(folder, "Database"));
-            string port = "COM" + Guid.NewGuid().ToString("N"), job = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintJobs", port + ".txt");
+            var printer = new PtyPrinter();
+            string port = printer.Port;
             Directory.SetCurrentDirectory(folder);
             try
             {
@@ -87,7 +99,7 @@ namespace Tests
                 new OrderPrint.PosPrintController.PosPrintController().OrderPrint(order, details, "");
                 new OrderPrint.PosPrintController.PosPrintController().ChudaOrder(order, details, 1, "厨打单");
 
-                var lines = File.ReadAllLines(job);
+                var lines = printer.Lines("厨打单-美团").Select(PtyPrinter.Text).ToList();
                 Assert.Contains(lines, l => l.Contains("Demo Shop"));
                 Assert.Contains(lines, l => l.Contains("WM20240501001"));
                 Assert.Contains(lines, l => l.Contains("Noodles") && l.Contains("38"));
@@ -100,7 +112,50 @@ namespace Tests
             finally
             {
                 Directory.SetCurrentDirectory(before);
+                printer.Dispose();
             }
+        }
+    }
+
+    /// <summary>
+    /// A serial receipt printer, stood in for as the README says: a pseudo-terminal made by socat at Port, which appends what
+    /// it receives to a file (the test process runs with the modem-line library stubs/ModemLines preloaded, as SerialPort needs).
+    /// </summary>
+    internal sealed class PtyPrinter : IDisposable
+    {
+        public readonly string Port;
+        private readonly string file;
+        private readonly Process socat;
+
+        public PtyPrinter()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Port = Path.Combine(folder, "ttyUSB0");
+            file = Path.Combine(folder, "print.bin");
+            socat = Process.Start(new ProcessStartInfo("socat", "-u pty,raw,echo=0,link=" + Port + " OPEN:" + file + ",creat,append") { UseShellExecute = false });
+            for (int i = 0; i < 50 && !File.Exists(Port); i++) Thread.Sleep(100);
+        }
+
+        /// <summary>The lines printed so far, decoded from GB2312 with their ESC/POS size commands (GS ! n); waits for a line holding text.</summary>
+        public string[] Lines(string text)
+        {
+            string[] lines = new string[0];
+            for (int i = 0; i < 100 && !lines.Any(l => l.Contains(text)); i++, Thread.Sleep(100))
+                if (File.Exists(file)) lines = Encoding.GetEncoding("GB2312").GetString(File.ReadAllBytes(file)).Split('\n');
+            return lines;
+        }
+
+        /// <summary>A printed line without its ESC/POS commands.</summary>
+        public static string Text(string line)
+        {
+            return Regex.Replace(line, "\x1d[!V].", "");
+        }
+
+        public void Dispose()
+        {
+            socat.Kill();
+            socat.WaitForExit();
         }
     }
 }

@@ -20,12 +20,12 @@ namespace Tests
     /// <summary>
     /// The order monitor (004) in a program folder of its own, against the cloud stand-in holding three take-out orders of
     /// today: MT001 (Meituan, new), ELM002 (Ele.me, new), MT003 (Meituan, cancelled), MT004 (Meituan, refund asked); its kitchen tickets go to the
-    /// serial printer stand-in's job file.
+    /// serial printer, a pseudo-terminal (PtyPrinter).
     /// </summary>
     public class OrderMonitorTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), before = Directory.GetCurrentDirectory();
-        private readonly string job;
+        private readonly PtyPrinter printer = new PtyPrinter();
         private readonly CloudServer server;
         private readonly OrderDataBc orderDataBc;
 
@@ -65,10 +65,8 @@ namespace Tests
             CurrUserLogin.CurrReadAllOpt.IsYunConnect = true;
 
             // The POS's print configuration: the kitchen plan on a serial printer (PosPrintControlBc reads Database\BasicInfor.db).
-            string printer = "COM" + Guid.NewGuid().ToString("N");
-            job = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PrintJobs", printer + ".txt");
             var db = new BasicInfor(new System.Data.SQLite.SQLiteConnection(string.Format("Data Source =\"{0}\";", folder + "\\Database\\BasicInfor.db")));
-            var config = new PosConfigS { BillPrint = new BillPrintS { PrintCount = 1 }, ChudaPrint = new ChudaPrintS { PrintCount = 1, PrintType = 1 }, ComPrint = new List<ComPrints> { new ComPrints { ID = "p1", Port = printer, type = "1" } } };
+            var config = new PosConfigS { BillPrint = new BillPrintS { PrintCount = 1 }, ChudaPrint = new ChudaPrintS { PrintCount = 1, PrintType = 1 }, ComPrint = new List<ComPrints> { new ComPrints { ID = "p1", Port = printer.Port, type = "1" } } };
             db.PosConfig.InsertOnSubmit(new PosConfig { localid = "c", id = 1, packagename = "printconfig.pos", config = JsonConvert.SerializeObject(config), isdeleted = false });
             db.PosPrintPlan.InsertOnSubmit(new PosPrintPlan { localid = "k", planname = "kitchen", plantype = 1, isPrintBill = 1, printtype = 1, posprintid = "p1", iscancle = false });
             db.SubmitChanges();
@@ -78,6 +76,7 @@ namespace Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
             server.Dispose();
+            printer.Dispose();
             Directory.SetCurrentDirectory(before);
             Directory.Delete(folder, true);
         }
@@ -124,9 +123,7 @@ namespace Tests
             ((Button)notice.Controls.Find("metroBtnReceive", true)[0]).PerformClick();
             Assert.Equal(2, CloudStatus("1"));
             // the ticket is written line by line on the print thread
-            string[] lines = new string[0];
-            for (int i = 0; i < 100 && !lines.Any(l => l.Contains("Noodles MT001")); i++, Thread.Sleep(100))
-                if (File.Exists(job)) lines = File.ReadAllLines(job);
+            string[] lines = printer.Lines("Noodles MT001");
             Assert.Contains(lines, l => l.Contains("MT001"));
             Assert.Contains(lines, l => l.Contains("Noodles MT001"));
         }

@@ -139,6 +139,9 @@ namespace belbebex.wpos.App.POS.PosTableView
         private void Bind()
         {
             CurrUserLogin.CurrSaleTradeInfo.TableId = PosTable == null ? _order.tableid : PosTable.Id;
+            // the sale's table code (PosSale.tablecode) is the desk name, as the ordering screen sets it
+            PosTableControl table = PosTable ?? CurrUserLogin.CurrReadAllOpt.PosTableInfo.PosTableList.Find(t => t.Id == _order.tableid);
+            if (table != null) CurrUserLogin.CurrSaleTradeInfo.DeskNo = table.Name;
             PosCalculate.BindingData(_order, Details());
             PosCalculate.CalTotal(true, CurrUserLogin.CurrRetailProdInfo, true, true);
         }
