@@ -65,19 +65,20 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                     // A goodsid with no matching Goods row produces no rows at all.
                     if (data != null)
                     {
+                        var goodsLines = pnList.FindAll(poss => poss.goodsid == p.goodsid);
                         var model = new PosSaleDetail();
                         // A standard name that is empty or "0" is not shown, so the row reads
                         // "name" rather than "name(standard)".
                         model.datailname = string.IsNullOrEmpty(data.standardname) || (!string.IsNullOrEmpty(data.standardname) && data.standardname.Equals("0")) ? data.goodsname : data.goodsname + "(" + data.standardname + ")";
-                        model.flavorprice = pnList.FindAll(poss => poss.flavorprice != null).ToList().Sum(poss => poss.flavorprice);
-                        model.quantity = pnList.FindAll(poss => poss.quantity >= 0).ToList().Sum(poss => poss.quantity);
+                        model.flavorprice = goodsLines.FindAll(poss => poss.flavorprice != null && poss.quantity >= 0).ToList().Sum(poss => poss.flavorprice);
+                        model.quantity = goodsLines.FindAll(poss => poss.quantity >= 0).ToList().Sum(poss => poss.quantity);
                         // The row is added only when the quantity is non-zero, which also keeps
                         // the average below from dividing by zero. For example, an amount of 50
                         // over a quantity of 4 gives an average price of 12.5.
                         if (model.quantity != 0)
                         {
-                            model.totalamount = Convert.ToDecimal(pnList.FindAll(poss => poss.receivedamount >= 0).ToList().Sum(poss => poss.receivedamount));
-                            var totalamount = Convert.ToDecimal(pnList.FindAll(poss => poss.receivedamount >= 0).ToList().Sum(poss => poss.receivedamount)); ;
+                            model.totalamount = Convert.ToDecimal(goodsLines.FindAll(poss => poss.quantity >= 0).ToList().Sum(poss => poss.receivedamount));
+                            var totalamount = model.totalamount;
                             model.saleprice = data.saleprice;
                             model.salepriceactual = totalamount / model.quantity;
                             // On item rows, packageid carries the goods category id rather than a
@@ -85,16 +86,15 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                             model.packageid = data.catid;
                             list.Add(model);
                         }
-                        // The reversal row mirrors the positive row with negated flavor price,
-                        // quantity and amount. It is added right after it, so the two rows stay
-                        // adjacent in the list.
+                        // The reversal row holds the goods' refunded lines (negative quantity and
+                        // amount). It is added right after the sold row, so the two rows stay adjacent.
                         var ddd = new PosSaleDetail();
                         ddd.datailname = string.IsNullOrEmpty(data.standardname) || (!string.IsNullOrEmpty(data.standardname) && data.standardname.Equals("0")) ? data.goodsname : data.goodsname + "(" + data.standardname + ")";
-                        ddd.flavorprice = -1 * pnList.FindAll(poss => poss.flavorprice != null).ToList().Sum(poss => poss.flavorprice);
-                        ddd.quantity = -1 * pnList.FindAll(poss => poss.quantity >= 0).ToList().Sum(poss => poss.quantity);
+                        ddd.flavorprice = goodsLines.FindAll(poss => poss.flavorprice != null && poss.quantity < 0).ToList().Sum(poss => poss.flavorprice);
+                        ddd.quantity = goodsLines.FindAll(poss => poss.quantity < 0).ToList().Sum(poss => poss.quantity);
                         if (ddd.quantity != 0)
                         {
-                            ddd.totalamount = -1 * Convert.ToDecimal(pnList.FindAll(poss => poss.totalamount >= 0).ToList().Sum(poss => poss.totalamount));
+                            ddd.totalamount = Convert.ToDecimal(goodsLines.FindAll(poss => poss.quantity < 0).ToList().Sum(poss => poss.totalamount));
                             ddd.saleprice = data.saleprice;
                             // Both the amount and the quantity are negative here, so the average
                             // price comes out positive.
