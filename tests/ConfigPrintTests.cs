@@ -45,14 +45,7 @@ namespace Tests
         {
             using (var printer = new PtyPrinter())
             {
-            string port = printer.Port;
-            var config = new PosConfigS { BillPrint = new BillPrintS { PrintCount = 1, IsPrintHead = true, Head = "Demo Shop", FirstRow = "Thank you" }, ComPrint = new List<ComPrints> { new ComPrints { ID = "p1", Port = port, type = "0" } } };
-            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
-            db.ExecuteCommand("DELETE FROM Pos_Config");
-            db.PosConfig.InsertOnSubmit(new PosConfig { localid = "c", id = 1, packagename = "printconfig.pos", config = JsonConvert.SerializeObject(config), isdeleted = false });
-            db.SubmitChanges();
-            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt { PosConfig = config };
-            CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlans = new List<PosPrintPlan> { new PosPrintPlan { plantype = 0, isPrintBill = 1, printtype = 1, posprintid = "p1", iscancle = false } };
+            BillPlanOn(printer);
 
             var sale = new PosSale { id = "s1", salecode = "T0002", cashier = 1, totalamount = 44m, discountamount = 4.8m, receivedamount = 50m, changeamount = 10.8m, checkoutat = new DateTime(2024, 5, 3, 12, 0, 0) };
             var details = new List<PosSaleDetail>
@@ -74,6 +67,43 @@ namespace Tests
             Assert.Equal(new[] { "现金:50.00", "找零:10.80" }, lines.Select(l => l.Replace(" ", "")).Where(l => l.StartsWith("\x1d!\x00现金") || l.StartsWith("\x1d!\x00找零")).Select(PtyPrinter.Text));
             Assert.Contains(lines, l => l.Contains("Thank you"));
             }
+        }
+
+        /// <summary>预打 on a table (PrePrint -> AdvancePrint): the pre-bill shows the table, the dishes with their prices and the amount due.</summary>
+        [Fact]
+        public void TablePreBillShowsTheDishesPricesAndAmountDue()
+        {
+            using (var printer = new PtyPrinter())
+            {
+                BillPlanOn(printer);
+                CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable = true;
+                var sale = new PosSale { id = "s2", salecode = "T0003", tablecode = "A01", totalamount = 33m };
+                var details = new List<PosSaleDetail>
+                {
+                    new PosSaleDetail { id = 1, saleid = "s2", goodsid = 1, datailname = "牛肉面", quantity = 1m, saleprice = 18m, salepriceactual = 18m, primeSaleprice = 18m, totalamount = 18m, packageid = 0, isrefund = false, isfreeofcharge = false },
+                    new PosSaleDetail { id = 2, saleid = "s2", goodsid = 2, datailname = "炒饭", quantity = 1m, saleprice = 15m, salepriceactual = 15m, primeSaleprice = 15m, totalamount = 15m, packageid = 0, isrefund = false, isfreeofcharge = false },
+                };
+                new PosPrintController().PrePrint(sale, details, new List<PosSalePayment>(), new List<PosSaleGoodsSpec>());
+
+                var lines = printer.Lines("应收").Select(l => PtyPrinter.Text(l).Replace(" ", "")).ToList();
+                Assert.Contains("预结单", lines);
+                Assert.Contains("台号:A01", lines);
+                Assert.Contains("牛肉面1.0018.0018.00", lines);
+                Assert.Contains("炒饭1.0015.0015.00", lines);
+                Assert.Contains("应收:33.00", lines);
+            }
+        }
+
+        /// <summary>A 58 mm serial printer on the pty, with the bill plan and one receipt copy.</summary>
+        private static void BillPlanOn(PtyPrinter printer)
+        {
+            var config = new PosConfigS { BillPrint = new BillPrintS { PrintCount = 1, IsPrintHead = true, Head = "Demo Shop", FirstRow = "Thank you" }, ComPrint = new List<ComPrints> { new ComPrints { ID = "p1", Port = printer.Port, type = "0" } } };
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            db.ExecuteCommand("DELETE FROM Pos_Config");
+            db.PosConfig.InsertOnSubmit(new PosConfig { localid = "c", id = 1, packagename = "printconfig.pos", config = JsonConvert.SerializeObject(config), isdeleted = false });
+            db.SubmitChanges();
+            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt { PosConfig = config };
+            CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlans = new List<PosPrintPlan> { new PosPrintPlan { plantype = 0, isPrintBill = 1, printtype = 1, posprintid = "p1", iscancle = false } };
         }
 
         [Fact]
