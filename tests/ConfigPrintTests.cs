@@ -47,7 +47,7 @@ namespace Tests
             {
             BillPlanOn(printer);
 
-            var sale = new PosSale { id = "s1", salecode = "T0002", cashier = 1, totalamount = 44m, discountamount = 4.8m, receivedamount = 50m, changeamount = 10.8m, checkoutat = new DateTime(2024, 5, 3, 12, 0, 0) };
+            var sale = new PosSale { id = "s1", salecode = "T0002", cashier = 1, totalamount = 39.2m, discountamount = 4.8m, receivedamount = 50m, changeamount = 10.8m, checkoutat = new DateTime(2024, 5, 3, 12, 0, 0) };
             var details = new List<PosSaleDetail>
             {
                 new PosSaleDetail { id = 1, saleid = "s1", goodsid = 1, datailname = "Tea", quantity = 2m, saleprice = 12m, salepriceactual = 9.6m, totalamount = 19.2m },
@@ -63,6 +63,7 @@ namespace Tests
             Assert.Contains(lines, l => l.Contains("T0002"));
             Assert.Contains(lines, l => l.Contains("Tea") && l.Contains("2.00") && l.Contains("9.60") && l.Contains("19.20"));
             Assert.Contains("  less sugar", lines.Select(PtyPrinter.Text));
+            Assert.Contains(lines, l => l.Contains("合计:") && l.Contains("44.00"));
             Assert.Contains(lines, l => l.Contains("应收:") && l.Contains("39.20"));
             Assert.Equal(new[] { "现金:50.00", "找零:10.80" }, lines.Select(l => l.Replace(" ", "")).Where(l => l.StartsWith("\x1d!\x00现金") || l.StartsWith("\x1d!\x00找零")).Select(PtyPrinter.Text));
             Assert.Contains(lines, l => l.Contains("Thank you"));
@@ -167,13 +168,17 @@ namespace Tests
             for (int i = 0; i < 50 && !File.Exists(Port); i++) Thread.Sleep(100);
         }
 
-        /// <summary>The lines printed so far, decoded from GB2312 with their ESC/POS size commands (GS ! n); waits for a line holding text.</summary>
+        /// <summary>The lines printed, decoded from GB2312 with their ESC/POS size commands (GS ! n); waits for a line holding
+        /// text, then until socat has written the rest.</summary>
         public string[] Lines(string text)
         {
-            string[] lines = new string[0];
-            for (int i = 0; i < 100 && !lines.Any(l => l.Contains(text)); i++, Thread.Sleep(100))
-                if (File.Exists(file)) lines = Encoding.GetEncoding("GB2312").GetString(File.ReadAllBytes(file)).Split('\n');
-            return lines;
+            byte[] bytes = new byte[0], before = null;
+            for (int i = 0; i < 100 && (before == null || before.Length != bytes.Length); i++, Thread.Sleep(200))
+            {
+                if (before != null || Encoding.GetEncoding("GB2312").GetString(bytes).Contains(text)) before = bytes;
+                if (File.Exists(file)) bytes = File.ReadAllBytes(file);
+            }
+            return Encoding.GetEncoding("GB2312").GetString(bytes).Split('\n');
         }
 
         /// <summary>A printed line without its ESC/POS commands.</summary>

@@ -96,9 +96,10 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                             PrintStr("  " + spec.goodsspecdescription + ((spec.price ?? 0) != 0 ? " " + FormatNum(spec.price) : ""));
                 }
                 PrintDivideLine();
-                PrintAmount("合计:", posSale.totalamount);
+                // the sale's total is its amount due (the till's 应收金额); 合计 is that before the discount
+                PrintAmount("合计:", posSale.totalamount + posSale.discountamount);
                 if (posSale.discountamount != 0) PrintAmount("优惠:", posSale.discountamount);
-                PrintAmount("应收:", posSale.totalamount - posSale.discountamount);
+                PrintAmount("应收:", posSale.totalamount);
                 // the change is kept as a negative payment row; it prints once, as 找零
                 bool changeRow = posSale.changeamount != 0;
                 foreach (PosSalePayment payment in payments ?? new List<PosSalePayment>())
@@ -244,9 +245,9 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             PrintDivideLine();
             if (isAdvance)
             {
-                PrintAmount("合计:", posSale.totalamount);
+                PrintAmount("合计:", posSale.totalamount + posSale.discountamount);
                 if (posSale.discountamount != 0) PrintAmount("优惠:", posSale.discountamount);
-                PrintAmount("应收:", posSale.totalamount - posSale.discountamount);
+                PrintAmount("应收:", posSale.totalamount);
             }
             EndPrint();
         }
@@ -346,7 +347,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             PrintDivideLine(records);
             PrintStr(PosPub.StrByLeftFormat("交易笔数:", 12) + PosPub.StrByRightFormat(posSales.Count.ToString(), _lineNum - 12), records);
             PrintStr(PosPub.StrByLeftFormat("商品数量:", 12) + PosPub.StrByRightFormat(FormatNum(details.Sum(d => d.quantity)), _lineNum - 12), records);
-            PrintStr(PosPub.StrByLeftFormat("销售金额:", 12) + PosPub.StrByRightFormat(FormatNum(posSales.Sum(p => p.totalamount - p.discountamount)), _lineNum - 12), records);
+            PrintStr(PosPub.StrByLeftFormat("销售金额:", 12) + PosPub.StrByRightFormat(FormatNum(posSales.Sum(p => p.totalamount)), _lineNum - 12), records);
             PrintDivideLine(records);
             foreach (PosPrintPayment payment in payments ?? new List<PosPrintPayment>())
                 PrintStr(PosPub.StrByLeftFormat(payment.Paymentname + "(" + payment.Count + ")", 16) + PosPub.StrByRightFormat(FormatNum(payment.Value), _lineNum - 16), records);
