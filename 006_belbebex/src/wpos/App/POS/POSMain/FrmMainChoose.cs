@@ -1540,6 +1540,8 @@ namespace belbebex.wpos.App.POS.POSMain
             int a;
             long time;
             string url = "www.baidu.com";
+            // the app setting NetCheckHost names another host to ping (README: where the outside one can't be reached)
+            url = System.Configuration.ConfigurationManager.AppSettings["NetCheckHost"] ?? url;
             if (!LocalConnectionStatus())
             {
                 CurrUserLogin.CurrReadAllOpt.ConnectConfig.WebConnect = "网络异常~无连接";
