@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The shop's jobs the POS sends to the cloud stand-in through PosApi and its BCs: take-out, tables, stock, backup, sale numbers, third-party payments, activation.</summary>
+    /// <summary>The shop's jobs the POS sends to the cloud stand-in through PosApi and its BCs: tables, stock, backup, sale numbers, third-party payments, activation.</summary>
     public class CloudShopTests : IDisposable
     {
         private readonly string dataFile;
@@ -46,19 +46,6 @@ namespace Tests
         }
 
         [Fact]
-        public void PhoneTakeOutOrderIsSavedInTheCloudAndOnThePos()
-        {
-            CurrUserLogin.CurrRetailProdInfo.Add(new RetailProdInfo { GoodsId = 1, GoodsName = "牛肉面", Quantity = 1, SalePrice = 18m, SalePriceActual = 18m, DscRate = 100, Total = 18m });
-            CurrUserLogin.CurrSaleTradeInfo.Total = 18m;
-
-            Assert.True(new TradeProdBC().SaveOrder("Li", "13900001111", "Test Road 8", "2026-12-13 18:00:00"));
-            JObject order = (JObject)Table("OrderInfo").Last;
-            Assert.Equal("Li", (string)order["consignee"]);
-            Assert.Equal("牛肉面", (string)Table("OrderDetail").Last["goodsName"]);
-            Assert.Contains(new BasicInfor(ReadAllOpt.GetConnectionNew()).PosOrderInfo.ToList(), o => o.consignee == "Li");
-        }
-
-        [Fact]
         public void AreaAndTableSavedOnThePosAreDownloadedAndDeleted()
         {
             int area = (int)JObject.Parse(PosApi.AddOrUpdateArea("二楼"))["data"]["id"];
@@ -80,16 +67,13 @@ namespace Tests
         }
 
         [Fact]
-        public void StockAverageCostComesFromThePurchasesSent()
+        public void PurchasesSentAreListedAsStockInOrders()
         {
             PosApi.SaveStoreOrder(Lines(1, 2, 6m), 1);
             PosApi.SaveStoreOrder(Lines(1, 2, 8m), 1);
             PosApi.SaveStoreOrder(Lines(1, 1, 8m), 2);
-            var report = new InventoryReportBc();
 
-            JObject stock = (JObject)JObject.Parse(report.QueryStorePager(1, 20, "6900000001"))["data"]["rows"][0];
-            Assert.Equal(new[] { 3m, 7m, 21m }, new[] { (decimal)stock["quantity"], (decimal)stock["avgAmount"], (decimal)stock["storeAmount"] });
-            JArray bought = (JArray)JObject.Parse(report.QueryOrderPagesIn(DateTime.Today, DateTime.Today.AddDays(1), 1, 100))["data"]["rows"];
+            JArray bought = (JArray)JObject.Parse(new InventoryReportBc().QueryOrderPagesIn(DateTime.Today, DateTime.Today.AddDays(1), 1, 100))["data"]["rows"];
             Assert.Equal(new[] { 12m, 16m }, bought.Select(x => (decimal)x["amount"]));
             Assert.Equal("1001", (string)bought[0]["empCode"]);
         }

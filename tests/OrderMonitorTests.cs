@@ -95,12 +95,6 @@ namespace Tests
             return (int)JObject.Parse(File.ReadAllText(Path.Combine(folder, "cloud.json")))["tables"]["OrderInfo"].Single(o => (string)o["id"] == id)[status];
         }
 
-        /// <summary>The printer's lines once they hold text: the ticket is written line by line on the print thread.</summary>
-        private string[] Ticket(string text)
-        {
-            return printer.Lines(text);
-        }
-
         private FrmNewsNotice Notice(string id, bool timer = false)
         {
             var notice = new FrmNewsNotice();
@@ -122,18 +116,6 @@ namespace Tests
         }
 
         [Fact]
-        public void AnAcceptedOrderIsConfirmedInTheCloudAndItsKitchenTicketPrinted()
-        {
-            Poll();
-            var notice = Notice("1");
-            ((Button)notice.Controls.Find("metroBtnReceive", true)[0]).PerformClick();
-            Assert.Equal(2, CloudStatus("1"));
-            string[] lines = Ticket("Noodles MT001");
-            Assert.Contains(lines, l => l.Contains("MT001"));
-            Assert.Contains(lines, l => l.Contains("Noodles MT001"));
-        }
-
-        [Fact]
         public void FromItsStartTheMonitorAcceptsEachNewOrderOnceAndOffersTheNext()
         {
             CurrUserLogin.CurrReadAllOpt.IsYunConnect = false;
@@ -148,7 +130,7 @@ namespace Tests
             receive.PerformClick();
             Assert.True(notice.IsDisposed);
             Assert.Equal(new[] { 2, 2 }, new[] { CloudStatus("1"), CloudStatus("2") });
-            Assert.All(new[] { "Noodles MT001", "Noodles ELM002" }, text => Assert.Contains(Ticket(text), l => l.Contains(text)));
+            Assert.All(new[] { "Noodles MT001", "Noodles ELM002" }, text => Assert.Contains(printer.Lines(text), l => l.Contains(text)));
         }
 
         [Fact]

@@ -17,6 +17,21 @@ namespace Tests
     /// <summary>The POS sale screen (FormMain): goods keyed in by code are totalled, and the checkout button takes a cash payment and writes the sale.</summary>
     public class SaleScreenTests
     {
+        /// <summary>The till of POS pos with the options of its database read, table service on or off, Ann logged in.</summary>
+        internal static void LogIn(string pos, bool tables)
+        {
+            CurrUserLogin.GetInstance();
+            CurrUserLogin.CurrentUserRight = null;
+            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+            ReadAllOpt.InitParam();
+            CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable = tables;
+            CurrUserLogin.PosCode = pos;
+            CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo { LsNo = "T0" + pos };
+            CurrUserLogin.CurrRetailProdInfo = new List<RetailProdInfo>();
+            CurrUserLogin.CurrHistLsPayDetailEntityInfo = new List<HistLsPayDetailEntityInfo>();
+            CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
+        }
+
         [Fact]
         public void GoodsKeyedOnTheSaleScreenAreTotalledAndPaidInCash()
         {
@@ -32,16 +47,7 @@ namespace Tests
             string today = "009" + DateTime.Now.ToString("yyMMdd");
             db.PosSale.InsertOnSubmit(new PosSale { id = "s7", salecode = today + "0007", totalamount = 5m, receivedamount = 5m, changeamount = 0m, discountamount = 0m, giveamount = 0m, truncamount = 0m, createat = DateTime.Now, payat = DateTime.Now, salemode = 0 });
             db.SubmitChanges();
-            CurrUserLogin.GetInstance();
-            CurrUserLogin.CurrentUserRight = null;
-            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
-            ReadAllOpt.InitParam();
-            CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable = false;
-            CurrUserLogin.PosCode = "009";
-            CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo { LsNo = "T0009" };
-            CurrUserLogin.CurrRetailProdInfo = new List<RetailProdInfo>();
-            CurrUserLogin.CurrHistLsPayDetailEntityInfo = new List<HistLsPayDetailEntityInfo>();
-            CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
+            LogIn("009", false);
             CurrUserLogin.CurrentUserRight.Authority.Add(AuthorityRight.jiesuan);
             using (var host = new Form { Width = 1024, Height = 768 })
             {

@@ -1,14 +1,11 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using belbebex.wpos.App.Components.PosPayOut.Info;
 using belbebex.wpos.App.Components.PosTrade;
-using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Configuration;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.POS;
@@ -28,16 +25,7 @@ namespace Tests
             foreach (string table in new[] { "Goods", "Category", "Pos_Download" }) db.ExecuteCommand("DELETE FROM " + table);
             db.Goods.InsertOnSubmit(new Goods { localid = "g1", id = 1, goodsname = "Tea", goodscode = "0102", saleprice = 12m, memprice = 12m, memprice2 = 12m });
             db.SubmitChanges();
-            CurrUserLogin.GetInstance();
-            CurrUserLogin.CurrentUserRight = null;
-            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
-            ReadAllOpt.InitParam();
-            CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable = tables;
-            CurrUserLogin.PosCode = "010";
-            CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo { LsNo = "T0010" };
-            CurrUserLogin.CurrRetailProdInfo = new List<RetailProdInfo>();
-            CurrUserLogin.CurrHistLsPayDetailEntityInfo = new List<HistLsPayDetailEntityInfo>();
-            CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
+            SaleScreenTests.LogIn("010", tables);
         }
 
         static FrmTableGoods OpenTableGoods()
