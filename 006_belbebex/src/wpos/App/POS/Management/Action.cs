@@ -46,9 +46,7 @@ namespace belbebex.wpos.App.POS.Management
                     WXLog.Warn("收到的'通讯传递数据'为null。");
                     throw new CommonException("收到的'通讯传递数据'为null");
                 }
-                // A message no handler takes (a second start's ActivateProcessNotify) gets an empty answer.
-                Action action = GetInstance(receivedData);
-                return action == null ? new CommunicationData(null) : action.Do();
+                return GetInstance(receivedData).Do();
             }
             catch (Exception ex)
             {
