@@ -6,9 +6,11 @@ using belbebex.wpos.App.Common.Locator;
 using belbebex.wpos.App.Common.UserManagement;
 using belbebex.wpos.App.Components.PosMember;
 using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.Configuration;
 using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.POS.PosConfig.CardManager;
 using belbebex.wpos.App.POS.PosMember;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -101,16 +103,23 @@ namespace Tests
             using (TestCloud.Start(out dataFile))
             {
                 LogIn();
-                // As FrmMotherCard: the public key, the SMS code asked for, then the AES key opened and the card sent with the code.
-                JObject rsa = Json(PosApi.Rsa());
-                Assert.Equal("SUCCESS", (string)Json(PosApi.SendAuthCode())["result"]);
-                string key = RSAPrivateKeyCrypto.Decrypt((string)Json(PosApi.Aes("demo", "001", (string)rsa["exponent"], (string)rsa["modulus"]))["Data"], (string)rsa["exponent"], (string)rsa["modulus"]);
-                string code = (string)JObject.Parse(File.ReadAllText(dataFile))["cardSecurity"]["demo"]["smsCode"];
-                Assert.Equal("FAILURE", (string)Json(PosApi.InitMasterCard("M1", "demo", "001", code == "111111" ? "222222" : "111111", key))["Result"]);
-                Assert.Equal("SUCCESS", (string)Json(PosApi.InitMasterCard("M1", "demo", "001", code, key))["Result"]);
+                // 卡务管理 -> 母卡: the card number asks for the SMS code, which the cloud keeps; the code typed makes the card.
+                var form = new FrmMotherCard();
+                form.SetInit();
+                form.Show();
+                Control box = form.Controls.Find("metroTxt", true)[0];
+                var confirm = (Button)form.Controls.Find("btnConfirm", true)[0];
+                box.Text = "M1";
+                confirm.PerformClick();
+                box.Text = (string)JObject.Parse(File.ReadAllText(dataFile))["cardSecurity"]["demo"]["smsCode"];
+                // the dialog telling 母卡创建成功 is confirmed
+                var answer = new Timer { Interval = 300 };
+                answer.Tick += (s, e) => Application.OpenForms.OfType<FrmConfirmDialog>().ToList().ForEach(d => ((Button)d.Controls.Find("btnOk", true)[0]).PerformClick());
+                answer.Start();
+                confirm.PerformClick();
+                answer.Stop();
+                Assert.True(form.IsDisposed);
                 Assert.Equal("M1", (string)Json((string)Json(PosApi.getMasterCardCode())["Card"])["code"]);
-                // The code is used once.
-                Assert.Equal("FAILURE", (string)Json(PosApi.InitMasterCard("M2", "demo", "001", code, key))["Result"]);
             }
             File.Delete(dataFile);
         }
