@@ -260,6 +260,9 @@ namespace belbebex.wpos.App.POS.PosConfig
         {
             // Maximized before Show so the page first appears at full size.
             form.WindowState = FormWindowState.Maximized;
+            // The whole screen also where nothing maximises the form (Mono without a window manager).
+            form.StartPosition = FormStartPosition.Manual;
+            form.Bounds = Screen.GetBounds(form);
             form.Show();
             form.BringToFront();
             // Records the page now on top.
