@@ -72,7 +72,7 @@ namespace Tests
                 {
                     typeof(FrmConfigMain).GetMethod(button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, EventArgs.Empty });
                     Form page = Application.OpenForms.Cast<Form>().Last();
-                    Assert.Equal(new Rectangle((screen.Width - 1024) / 2, (screen.Height - 768) / 2, 1024, 768), page.Bounds);
+                    Assert.Equal(screen, page.Bounds);
                 }
             Form third = Application.OpenForms.Cast<Form>().Last();
             Assert.IsType<FrmThirdInit>(third);
