@@ -193,6 +193,8 @@ namespace CloudService
         {
             vip["vipStore"] = Decimal(vip["vipStore"]) + pay + gift;
             vip["lastUpdateAt"] = Now();
+            // A top-up adds to the member's gift total and names its pay type (会员退卡 shows both).
+            if (storeType == 1) { vip["giftAmountTotal"] = Decimal(vip["giftAmountTotal"]) + gift; vip["lastStorePayType"] = para["payType"] ?? "1"; }
             int id = NextId("VipStore");
             return Put("VipStore", new JObject
             {
