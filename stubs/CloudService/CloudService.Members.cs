@@ -189,6 +189,15 @@ namespace CloudService
         }
 
         /// <summary>A stored-value history row (storeType 1 top-up, 2 correction, 3 sale, 4 refund, 5 card return); pay and gift change the balance.</summary>
+        /// <summary>A member as its look-ups send it: with its type's fields (typeName, discountRate, pointsFactor, ...) beside its own.</summary>
+        private JObject WithType(JObject vip)
+        {
+            JObject found = (JObject)vip.DeepClone();
+            foreach (JProperty field in (Row("VipType", (string)vip["typeId"]) ?? new JObject()).Properties())
+                if (found[field.Name] == null) found[field.Name] = field.Value;
+            return found;
+        }
+
         private JObject StoreHistory(JObject vip, int storeType, decimal pay, decimal gift, JObject para, JToken paymentId)
         {
             vip["vipStore"] = Decimal(vip["vipStore"]) + pay + gift;

@@ -188,7 +188,7 @@ namespace CloudService
                 case "showOrderDetailByTelPOS:": return OrderDetail(p["dietOrderInfoId"]);
                 case "changeOrderStatusByTelPOS:change":
                 case "changePayStatusByTelPOS:change": return ChangeOrder(p);
-                case "qryVipById:": JObject vip = Row("Vip", p["id"]); return vip == null ? Result(false, "会员不存在") : Result(true, null, vip);
+                case "qryVipById:": JObject vip = Row("Vip", p["id"]); return vip == null ? Result(false, "会员不存在") : Result(true, null, WithType(vip));
                 case "uploadVipGlide:": return VipGlide(p["token"], JArray.Parse(p["jsonData"]));
                 case "vip:save": return SaveVip(pos, p);
                 case "pay:bar": case "pay:wxpayScan": case "pay:query": case "pay:wxpayScanQuery": case "pay:cancel": case "pay:wxpayScanReverse": case "pay:wxpayCloseorder":
@@ -452,7 +452,7 @@ namespace CloudService
             if (action == "vipInterface/findVipByCondition")
             {
                 JObject found = Result(true, null);
-                found["data"] = new JArray(Tables("Vip").Where(x => new[] { "vipCode", "phone", "cardCode" }.Any(k => (string)x[k] == (string)para["code"])));
+                found["data"] = new JArray(Tables("Vip").Where(x => new[] { "vipCode", "phone", "cardCode" }.Any(k => (string)x[k] == (string)para["code"])).Select(WithType));
                 return found;
             }
             if (action == "vip/qryVipList")
