@@ -150,10 +150,6 @@ namespace belbebex.wpos.App.POS.PosConfig
         public FrmParameterConfig() 
         {
             InitializeComponent();
-            // The whole screen also where nothing maximises the form (Mono without a window manager), so the
-            // settings below 启动桌台后结模式 stay within reach of the scrolling panel.
-            StartPosition = FormStartPosition.Manual;
-            Bounds = Screen.GetBounds(this);
         }
         /// <summary>
         /// 设置头显示
