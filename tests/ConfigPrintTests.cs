@@ -7,12 +7,16 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using belbebex.wpos.App.Common.Locator;
 using belbebex.wpos.App.Common.PosPublic;
+using belbebex.wpos.App.Common.UserManagement;
 using belbebex.wpos.App.Components.PosConfig;
 using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
 using belbebex.wpos.App.Components.PosPrintUtil;
+using belbebex.wpos.App.Components.PosPrintUtil.PosPrintModel;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.POS.POSMain.Controller;
 using Newtonsoft.Json;
 using Xunit;
 
@@ -92,6 +96,48 @@ namespace Tests
                 Assert.Contains("牛肉面1.0018.0018.00", lines);
                 Assert.Contains("炒饭1.0015.0015.00", lines);
                 Assert.Contains("应收:33.00", lines);
+            }
+        }
+
+        /// <summary>交班 as FrmMainChoose closes the shift (MainClose's payments, then TransferPrint): the slip's 销售金额 sums the
+        /// sales' totals, not the cash tendered, with no refunds among them, and the detail report's rows sum each goods' own lines.</summary>
+        [Fact]
+        public void HandOverSlipShowsTheSalesTotalsAndEachGoodsSold()
+        {
+            using (var printer = new PtyPrinter())
+            {
+                BillPlanOn(printer);
+                CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
+                DateTime login = DateTime.Today.AddDays(-1), now = DateTime.Now;
+                ServiceLocator.CurrentUser = new UserInfo { LoginName = "1001", LoginTime = login };
+                var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+                foreach (string table in new[] { "Goods", "Pos_Sale", "Pos_Sale_Detail", "Pos_Sale_Payment", "Pos_CashierWork" }) db.ExecuteCommand("DELETE FROM " + table);
+                db.Goods.InsertAllOnSubmit(new[] { new Goods { localid = "g1", id = 1, goodsname = "Tea", saleprice = 12m }, new Goods { localid = "g2", id = 2, goodsname = "Cake", saleprice = 20m } });
+                // the shift as the close leaves it before printing
+                db.PosCashierWork.InsertOnSubmit(new PosCashierWork { localid = "w1", empcode = "1001", loginat = login, logoutat = now });
+                // 44.00 paid with 50 in cash (the change kept as a negative payment row), then a tea with 2.40 off paid exactly
+                db.PosSale.InsertAllOnSubmit(new[] { new PosSale { id = "h1", salecode = "H1", totalamount = 44m, receivedamount = 50m, changeamount = 6m, createat = now }, new PosSale { id = "h2", salecode = "H2", totalamount = 9.6m, discountamount = 2.4m, receivedamount = 9.6m, createat = now } });
+                db.PosSaleDetail.InsertAllOnSubmit(new[]
+                {
+                    new PosSaleDetail { localid = "d1", saleid = "h1", goodsid = 1, quantity = 2m, totalamount = 24m, receivedamount = 24m, packageid = 0, createat = now },
+                    new PosSaleDetail { localid = "d2", saleid = "h1", goodsid = 2, quantity = 1m, totalamount = 20m, receivedamount = 20m, packageid = 0, createat = now },
+                    new PosSaleDetail { localid = "d3", saleid = "h2", goodsid = 1, quantity = 1m, totalamount = 12m, receivedamount = 9.6m, packageid = 0, createat = now },
+                });
+                db.PosSalePayment.InsertAllOnSubmit(new[] { 50m, -6m, 9.6m }.Select((amount, i) => new PosSalePayment { localid = "p" + i, possaleid = i < 2 ? "h1" : "h2", salecode = i < 2 ? "H1" : "H2", pospaymentid = 31, pospaymentname = "现金", paymentcode = "CSH", amount = amount }));
+                db.SubmitChanges();
+
+                List<PosPrintPayment> payments, refunds;
+                List<VipTradeHistory> topUps;
+                string text;
+                Assert.True(new PosMainChooseController(null, null).MainClose(out payments, out text, out refunds, out topUps));
+                new PosPrintController().TransferPrint(1, payments, new List<TransferPaymentPrintRecord>(), refunds, topUps);
+
+                var lines = printer.Lines("合计").Select(l => PtyPrinter.Text(l).Replace(" ", "")).ToList();
+                Assert.Contains("销售金额:53.60", lines);
+                Assert.DoesNotContain("退款", lines);
+                Assert.Contains("Tea311.2033.60", lines);
+                Assert.Contains("Cake120.0020.00", lines);
+                Assert.Contains("合计:53.60", lines);
             }
         }
 

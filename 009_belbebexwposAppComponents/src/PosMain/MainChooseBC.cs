@@ -68,12 +68,12 @@ namespace belbebex.wpos.App.Components.PosMain
                 var starTime = ServiceLocator.CurrentUser.LoginTime;
                 var endTime = Common.CurrentDateTime.Now;
                 // This join matches on salecode, not possaleid, and the window is always login
-                // time to now, whatever the handover flag says. isrefund != true also keeps sales
-                // where isrefund is null.
+                // time to now, whatever the handover flag says. The refunded sales are the cancelled
+                // ones that are not themselves refund copies (isrefund != true also keeps null).
                 var possalepayments = from p in db.PosSalePayment
                                       join ps in db.PosSale
                                       on p.salecode equals ps.salecode
-                                      where ps.createat >= starTime && ps.createat <= endTime && ps.isrefund != true
+                                      where ps.createat >= starTime && ps.createat <= endTime && ps.iscancel == true && ps.isrefund != true
                                       select p;
                 return possalepayments.ToList();
             }
