@@ -188,7 +188,6 @@ namespace CloudService
             return fits == null ? 0m : Decimal(fits["presentLimit"]);
         }
 
-        /// <summary>A stored-value history row (storeType 1 top-up, 2 correction, 3 sale, 4 refund, 5 card return); pay and gift change the balance.</summary>
         /// <summary>A member as its look-ups send it: with its type's fields (typeName, discountRate, pointsFactor, ...) beside its own.</summary>
         private JObject WithType(JObject vip)
         {
@@ -198,6 +197,7 @@ namespace CloudService
             return found;
         }
 
+        /// <summary>A stored-value history row (storeType 1 top-up, 2 correction, 3 sale, 4 refund, 5 card return); pay and gift change the balance.</summary>
         private JObject StoreHistory(JObject vip, int storeType, decimal pay, decimal gift, JObject para, JToken paymentId)
         {
             vip["vipStore"] = Decimal(vip["vipStore"]) + pay + gift;
