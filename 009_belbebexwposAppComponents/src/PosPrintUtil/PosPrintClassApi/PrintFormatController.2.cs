@@ -96,10 +96,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                             PrintStr("  " + spec.goodsspecdescription + ((spec.price ?? 0) != 0 ? " " + FormatNum(spec.price) : ""));
                 }
                 PrintDivideLine();
-                // the sale's total is its amount due (the till's 应收金额); 合计 is that before the discount
-                PrintAmount("合计:", posSale.totalamount + posSale.discountamount);
-                if (posSale.discountamount != 0) PrintAmount("优惠:", posSale.discountamount);
-                PrintAmount("应收:", posSale.totalamount);
+                PrintDue(posSale);
                 // the change is kept as a negative payment row; it prints once, as 找零
                 bool changeRow = posSale.changeamount != 0;
                 foreach (PosSalePayment payment in payments ?? new List<PosSalePayment>())
@@ -243,12 +240,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                     PrintStr(PosPub.StrByLeftFormat(detail.datailname, _lineNum - 8) + PosPub.StrByRightFormat("x" + FormatNum(detail.quantity).Replace(".00", ""), 8));
             }
             PrintDivideLine();
-            if (isAdvance)
-            {
-                PrintAmount("合计:", posSale.totalamount + posSale.discountamount);
-                if (posSale.discountamount != 0) PrintAmount("优惠:", posSale.discountamount);
-                PrintAmount("应收:", posSale.totalamount);
-            }
+            if (isAdvance) PrintDue(posSale);
             EndPrint();
         }
 
@@ -440,6 +432,16 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
         public static string FormatNum(object i)
         {
             return Convert.ToDecimal(i).ToString("0.00");
+        }
+
+        /// <summary>
+        /// 合计, 优惠 and 应收 of a sale: its total is its amount due (the till's 应收金额); 合计 is that before the discount.
+        /// </summary>
+        private void PrintDue(PosSale posSale)
+        {
+            PrintAmount("合计:", posSale.totalamount + posSale.discountamount);
+            if (posSale.discountamount != 0) PrintAmount("优惠:", posSale.discountamount);
+            PrintAmount("应收:", posSale.totalamount);
         }
 
         private void PrintAmount(string caption, object amount)
