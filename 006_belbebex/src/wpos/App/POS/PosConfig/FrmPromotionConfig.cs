@@ -17,7 +17,6 @@ namespace belbebex.wpos.App.POS.PosConfig
 
         public void SetInit()
         {
-            setpostion();
             if (IsHandleCreated) Reload();
         }
 

@@ -32,11 +32,6 @@ namespace belbebex.wpos.App.POS.PosConfig
             Controls.Add(panel);
             txtToken.Text = CurrUserLogin.MeiTuanToken;
             txtBusiness.Text = CurrUserLogin.MeiTuanBusiness;
-            // 1024x768 centred, as the other settings pages
-            Rectangle rect = Screen.GetBounds(this);
-            Size = new Size(1024, 768);
-            StartPosition = FormStartPosition.Manual;
-            Location = new Point((rect.Width - Width) / 2, (rect.Height - Height) / 2);
         }
 
         void Save()

@@ -18,7 +18,6 @@ namespace belbebex.wpos.App.POS.PosMember
             Controls.Remove(Grid);
             Controls.Add(memberListView);
             memberListView.BringToFront();
-            setpostion();
         }
 
         protected override void Reload()
