@@ -24,7 +24,6 @@ namespace Tests
 
         public CloudShopTests()
         {
-            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
             server = TestCloud.Start(out dataFile);
             CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
             CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo { LsNo = "0012612130001" };

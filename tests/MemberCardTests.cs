@@ -30,7 +30,6 @@ namespace Tests
         /// <summary>A POS of the demo shop logged in as 1001; business 2 takes the grant dialog as given.</summary>
         private static void LogIn()
         {
-            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
             CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
             CurrUserLogin.PosTenant = "demo";
             CurrUserLogin.PosTenantId = "1";

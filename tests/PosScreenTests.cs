@@ -22,7 +22,6 @@ namespace Tests
     {
         public PosScreenTests()
         {
-            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
             CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
         }
 

@@ -17,7 +17,6 @@ namespace Tests
         [Fact]
         public void ReceiptSettingsSavedOnTheBillTileAreReadBack()
         {
-            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
             new BasicInfor(ReadAllOpt.GetConnectionNew()).ExecuteCommand("DELETE FROM Pos_Config");
             CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
             string business = CurrUserLogin.Bussiness;

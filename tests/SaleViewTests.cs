@@ -20,7 +20,6 @@ namespace Tests
     {
         static void NewTill(bool tables)
         {
-            Directory.CreateDirectory(Path.Combine(SystemFilePath.DirBin, "Database"));
             var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
             foreach (string table in new[] { "Goods", "Category", "Pos_Download", "Pos_Sale" }) db.ExecuteCommand("DELETE FROM " + table);
             db.Goods.InsertOnSubmit(new Goods { localid = "g1", id = 1, goodsname = "Tea", goodscode = "0102", saleprice = 12m, memprice = 12m, memprice2 = 12m });
