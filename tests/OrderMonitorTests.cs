@@ -18,8 +18,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The order monitor (004) in a program folder of its own, against the cloud stand-in holding three take-out orders of
-    /// today: MT001 (Meituan, new), ELM002 (Ele.me, new), MT003 (Meituan, cancelled), MT004 (Meituan, refund asked), made a second apart in that order; its kitchen tickets go to the
+    /// The order monitor (004) in a program folder of its own, against the cloud stand-in holding four take-out orders of
+    /// today with just the fields the README names: MT001 (Meituan, new), ELM002 (Ele.me, new), MT003 (Meituan, cancelled), MT004 (Meituan, refund asked), made a second apart in that order; its kitchen tickets go to the
     /// serial printer, a pseudo-terminal (PtyPrinter).
     /// </summary>
     public class OrderMonitorTests : IDisposable
@@ -33,18 +33,17 @@ namespace Tests
         {
             Directory.CreateDirectory(Path.Combine(folder, "Database"));
             Directory.SetCurrentDirectory(folder);
-            string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), seed = Path.Combine(folder, "seed.json");
+            string seed = Path.Combine(folder, "seed.json");
             JObject data = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo-shop.json")));
             var orders = new[] { "MT001", "ELM002", "MT003", "MT004" };
             data["tables"]["OrderInfo"] = new JArray(orders.Select((code, i) => new JObject
             {
                 ["id"] = i + 1, ["orderCode"] = code, ["orderMode"] = code.StartsWith("MT") ? 6 : 7, ["orderStatus"] = new[] { 1, 1, 9, 10 }[i], ["payStatus"] = i == 3 ? 2 : 1,
-                ["createAt"] = DateTime.Now.AddSeconds(i - 4).ToString("yyyy-MM-dd HH:mm:ss"), ["lastUpdateAt"] = now, ["allocationDate"] = now, ["totalAmount"] = 38m, ["receivedAmount"] = 38m, ["consignee"] = "Li", ["mobilePhone"] = "13800000001",
-                ["isDeleted"] = false, ["isFreeOfCharge"] = false, ["isRefund"] = false, ["isUsePrivilege"] = false
+                ["createAt"] = DateTime.Now.AddSeconds(i - 4).ToString("yyyy-MM-dd HH:mm:ss"), ["totalAmount"] = 38m, ["receivedAmount"] = 38m
             }));
             data["tables"]["OrderDetail"] = new JArray(orders.Select((code, i) => new JObject
             {
-                ["id"] = i + 1, ["orderInfoId"] = (i + 1).ToString(), ["goodsId"] = 1, ["goodsName"] = "Noodles " + code, ["isPackage"] = false,
+                ["id"] = i + 1, ["orderInfoId"] = (i + 1).ToString(), ["goodsId"] = 1, ["goodsName"] = "Noodles " + code,
                 ["salePrice"] = 19m, ["quantity"] = 2m, ["totalAmount"] = 38m
             }));
             File.WriteAllText(seed, data.ToString());
@@ -112,6 +111,14 @@ namespace Tests
                 var grid = (DataGridView)list.Controls.Find("metroGridOrderInfos", true)[0];
                 Assert.Equal(new[] { "ELM002", "MT001", "MT003" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["ColOrderCode"].Value).OrderBy(c => c));
             }
+            Assert.Equal(new[] { "1", "2", "4" }, CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.Select(u => u.order.id).OrderBy(c => c));
+        }
+
+        [Fact]
+        public void TheTwentySecondPollFetchesTheOrdersOfTheLastTenMinutes()
+        {
+            CurrUserLogin.CurrReadAllOpt.isFirstDownOrder = false;
+            Poll();
             Assert.Equal(new[] { "1", "2", "4" }, CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.Select(u => u.order.id).OrderBy(c => c));
         }
 

@@ -332,7 +332,7 @@ namespace CloudService
         /// <summary>Orders created between startDate and endDate (page/rows), or changed after lastUpdateAt. The order replies say success as the text "true", as their callers compare it.</summary>
         private JObject ListOrders(NameValueCollection p)
         {
-            IEnumerable<JObject> orders = Tables("OrderInfo");
+            IEnumerable<JObject> orders = Tables("OrderInfo").Select(OrderReply);
             if (p["lastUpdateAt"] != null) orders = orders.Where(x => RowTime(x) > Time(p["lastUpdateAt"]));
             else orders = orders.Where(x => Time((string)x["createAt"]) >= Time(p["startDate"]) && Time((string)x["createAt"]) <= Time(p["endDate"]));
             List<JObject> list = orders.OrderBy(x => (int)x["id"]).ToList();
@@ -344,13 +344,22 @@ namespace CloudService
             };
         }
 
+        /// <summary>An order with each field the POS and the order monitor read as always there: the flags the data file leaves out false, its times (lastUpdateAt, allocationDate) its createAt.</summary>
+        private static JObject OrderReply(JObject order)
+        {
+            JObject reply = (JObject)order.DeepClone();
+            foreach (string flag in new[] { "isDeleted", "isFreeOfCharge", "isRefund", "isUsePrivilege" }) reply[flag] = reply[flag] ?? false;
+            foreach (string time in new[] { "lastUpdateAt", "allocationDate" }) reply[time] = reply[time] ?? reply["createAt"];
+            return reply;
+        }
+
         private JObject OrderDetail(string id)
         {
             if (Row("OrderInfo", id) == null) return new JObject { ["success"] = false, ["msg"] = "订单不存在" };
             JArray list = new JArray(Tables("OrderDetail").Where(x => (string)x["orderInfoId"] == id).Select(x => new JObject
             {
-                ["goodsId"] = x["goodsId"], ["goodsName"] = x["goodsName"], ["isPackage"] = x["isPackage"], ["packageId"] = x["packageId"],
-                ["isFreeOfCharge"] = x["isFreeOfCharge"], ["price"] = x["salePrice"], ["quantity"] = x["quantity"], ["size"] = x["sizeName"],
+                ["goodsId"] = x["goodsId"], ["goodsName"] = x["goodsName"], ["isPackage"] = x["isPackage"] ?? false, ["packageId"] = x["packageId"],
+                ["isFreeOfCharge"] = x["isFreeOfCharge"] ?? false, ["price"] = x["salePrice"], ["quantity"] = x["quantity"], ["size"] = x["sizeName"],
                 ["taste"] = x["tasteName"], ["tasteName"] = x["tasteName"], ["totalPrice"] = x["totalAmount"], ["remark"] = x["remark"] ?? "",
                 ["status"] = x["status"] ?? 0, ["packageCode"] = x["retailLocalId"]
             }));
