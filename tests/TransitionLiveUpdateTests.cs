@@ -84,11 +84,16 @@ namespace Tests
                 Func<string> failure = () => (string)form.Invoke(new Func<string>(() => said.Visible ? said.Text : ""));
                 for (int i = 0; i < 300 && text("lblCurrentUpdate") != "正在更新文件：" + lastFile && failure() == ""; i++) Thread.Sleep(100);
                 string[] shown = { text("lblCurrentUpdate"), text("lblPercentage"), failure() };
-                // the outcome boxes that follow (the POS it restarts is not beside the tests) are closed as they open
+                // the outcome boxes that follow (the POS it restarts is not beside the tests) are closed as they open and
+                // named after what was shown, the window itself once one has come (a refused package ends it alone)
+                var followed = new List<string>();
                 for (int i = 0; i < 100 && !ui.Join(100); i++)
-                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated).ToList())
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.IsHandleCreated && (f != form || followed.Count > 0)).ToList())
+                    {
+                        if (open != form) followed.Add(open.GetType().Name);
                         open.BeginInvoke(new Action(open.Close));
-                return shown;
+                    }
+                return shown.Concat(followed.Distinct()).ToArray();
             }
         }
 
@@ -105,7 +110,7 @@ namespace Tests
             AppDomain domain = AppDomain.CreateDomain("LiveUpdate", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
-                Assert.Equal(new[] { "正在更新文件：LiveUpdateTests.txt", "100%", "" }, RunUpdater(domain, work, Md5(zip)));
+                Assert.Equal(new[] { "正在更新文件：LiveUpdateTests.txt", "100%", "" }, RunUpdater(domain, work, Md5(zip)).Take(3));
                 Assert.Equal("version 2", File.ReadAllText(target));
             }
             finally
@@ -194,7 +199,8 @@ namespace Tests
             AppDomain domain = AppDomain.CreateDomain("LiveUpdate", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
-                Assert.Equal("升级包校验失败，未安装", RunUpdater(domain, work, Md5(Path.Combine(root, "Download", "Update.zip")))[2]);
+                // the refusal is all it shows: no outcome box follows
+                Assert.Equal(new[] { "升级包校验失败，未安装" }, RunUpdater(domain, work, Md5(Path.Combine(root, "Download", "Update.zip"))).Skip(2));
                 Assert.False(File.Exists(Path.Combine(root, "LiveUpdateTests.txt")));
             }
             finally

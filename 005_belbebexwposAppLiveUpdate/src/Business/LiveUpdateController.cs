@@ -530,6 +530,7 @@ namespace belbebex.wpos.App.LiveUpdate.Business
                             WXLog.Error("升级包MD5校验失败，未安装：" + LiveUpdateProgram.Controller.LiveUpdateURL);
                             statusForm.Invoke(new ThreadStart(delegate { StatusForm.label1.Visible = true; StatusForm.label1.Text = "升级包校验失败，未安装"; }));
                             System.Threading.Thread.Sleep(2000);
+                            e.Cancel = true;
                             return;
                         }
 
@@ -715,6 +716,12 @@ namespace belbebex.wpos.App.LiveUpdate.Business
             try
             {
                 WXLog.Debug("LiveUpdate RunWorkerCompleted Start。");
+                // 升级包未安装（校验失败）：只留其提示，结束
+                if (e.Cancelled)
+                {
+                    Exit();
+                    return;
+                }
 
                 WXLog.Info("判断是否存在未更新的文件。");
                 string number = LiveUpdateFileInfoList.LiveUpdateFileInfos.Count.ToString();
