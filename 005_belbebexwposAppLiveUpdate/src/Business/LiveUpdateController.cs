@@ -527,7 +527,7 @@ namespace belbebex.wpos.App.LiveUpdate.Business
                         // 只安装MD5与服务器给出的一致的升级包
                         if (!GetMd5HashFromFile(SystemFilePath.UpdateFileName).Equals(LiveUpdateProgram.Controller.MD5, StringComparison.OrdinalIgnoreCase))
                         {
-                            WXLog.Error("升级包MD5校验失败，未安装：" + LiveUpdateProgram.Controller.LiveUpdateURL);
+                            WXLog.Warn("升级包MD5校验失败，未安装：" + LiveUpdateProgram.Controller.LiveUpdateURL);
                             statusForm.Invoke(new ThreadStart(delegate { StatusForm.label1.Visible = true; StatusForm.label1.Text = "升级包校验失败，未安装"; }));
                             System.Threading.Thread.Sleep(2000);
                             e.Cancel = true;
