@@ -635,7 +635,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                     th.Abort();
                 }
             }
-            System.Diagnostics.Process[] PsSet = System.Diagnostics.Process.GetProcesses();
+            System.Diagnostics.Process[] PsSet = System.Diagnostics.Process.GetProcessesByName("ScreenKeyboard");
             for (int i = 0; i < PsSet.Length; i++)
             {
                 bool findKey = PsSet[i].ProcessName.Equals("ScreenKeyboard");
@@ -716,7 +716,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
             string targetDir = Path.Combine(belbebex.wpos.App.Configuration.SystemFilePath.DirRoot, "ScreenKeyboard.exe");
             if (File.Exists(targetDir))
             {
-                System.Diagnostics.Process[] PsSet = System.Diagnostics.Process.GetProcesses();
+                System.Diagnostics.Process[] PsSet = System.Diagnostics.Process.GetProcessesByName("ScreenKeyboard");
                 for (int i = 0; i < PsSet.Length; i++)
                 {
                     bool findKey = PsSet[i].ProcessName.Equals("ScreenKeyboard");

@@ -724,7 +724,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                     thread.Abort();
                 }
             }
-            Process[] Processes = Process.GetProcesses();
+            Process[] Processes = Process.GetProcessesByName("ScreenKeyboard");
             if (Processes != null)
             {
                 for (int i = 0; i < Processes.Length; i++)
@@ -779,7 +779,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
             string exePath = System.IO.Path.Combine(Configuration.SystemFilePath.DirRoot, "ScreenKeyboard.exe");
             if (System.IO.File.Exists(exePath))
             {
-                Process[] Processes = Process.GetProcesses();
+                Process[] Processes = Process.GetProcessesByName("ScreenKeyboard");
                 if (Processes != null)
                 {
                     for (int i = 0; i < Processes.Length; i++)

@@ -1207,7 +1207,7 @@ namespace belbebex.wpos.App.POS.PosMember
 
             // Any on-screen keyboard process is killed on close, even when the close was cancelled
             // above.
-            Process[] ProcessList = Process.GetProcesses();
+            Process[] ProcessList = Process.GetProcessesByName("ScreenKeyboard");
             for (int iCount = 0; iCount < ProcessList.Count(); iCount++)
             {
                 bool flag = ProcessList[iCount].ProcessName.Equals("ScreenKeyboard");
@@ -1297,7 +1297,7 @@ namespace belbebex.wpos.App.POS.PosMember
             // An existing keyboard process is killed before a new one starts, so only one runs.
             if (File.Exists(exePath))
             {
-                Process[] ProcessList = Process.GetProcesses();
+                Process[] ProcessList = Process.GetProcessesByName("ScreenKeyboard");
                 for (int iCount = 0; iCount < ProcessList.Count(); iCount++)
                 {
                     bool flag = ProcessList[iCount].ProcessName.Equals("ScreenKeyboard");

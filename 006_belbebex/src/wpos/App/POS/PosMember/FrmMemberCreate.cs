@@ -1435,7 +1435,7 @@ namespace belbebex.wpos.App.POS.PosMember
             if (File.Exists(str_ExePath))
             {
                 Process[] Processes;
-                Processes = Process.GetProcesses();
+                Processes = Process.GetProcessesByName("ScreenKeyboard");
                 // Any running keyboard process is ended before a new one starts, so only one copy
                 // is open.
                 for (int i = 0; i < Processes.Count(); i++)
@@ -1457,7 +1457,7 @@ namespace belbebex.wpos.App.POS.PosMember
         {
             // The keyboard process started from this dialog is closed along with the dialog.
             Process[] Processes;
-            Processes = Process.GetProcesses();
+            Processes = Process.GetProcessesByName("ScreenKeyboard");
             for (int i = 0; i < Processes.Count(); i++)
             {
                 bool processFlag = Processes[i].ProcessName.Equals("ScreenKeyboard");
