@@ -1,9 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using belbebex.wpos.App.Common.Locator;
 using belbebex.wpos.App.Common.UserManagement;
+using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
+using belbebex.wpos.App.Components.PosConfig.View;
 using belbebex.wpos.App.Components.PosMember;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.View;
@@ -12,6 +16,7 @@ using belbebex.wpos.App.Configuration;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.POS.PosConfig.CardManager;
 using belbebex.wpos.App.POS.PosMember;
+using belbebex.wpos.App.POS.PosOrder;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -137,6 +142,31 @@ namespace Tests
                 Assert.False((bool)Json(PosApi.correctStoreHistory("1", "200", (string)row["id"], "1"))["isSuccess"]);
                 Assert.Equal("SUCCESS", (string)Json(PosApi.VipStoreCorrectForPos("1", "18", "R1", "S1"))["result"]);
                 Assert.Equal(218m, (decimal)Table(dataFile, "Vip", "1")["vipStore"]);
+            }
+            File.Delete(dataFile);
+        }
+
+        [Fact]
+        public void CardDeskVouchersShowTheBalanceBeforeAndAfter()
+        {
+            string dataFile;
+            using (Start(out dataFile))
+            {
+                // A top-up of 40 on the 200 stored, then a sale's wallet payment of 18 refunded.
+                Assert.Equal("SUCCESS", (string)Json(PosApi.VipStore("1", "40", "1", "", "1", "t1"))["result"]);
+                Assert.Equal("SUCCESS", (string)Json(PosApi.VipStoreCorrectForPos("1", "18", "R1", "S1"))["result"]);
+                // 卡务 reads the card (读卡) and previews the member's last two vouchers, the newest first.
+                CurrUserLogin.CurrReadAllOpt.PosConfig = new PosConfigS { BillPrint = new BillPrintS() };
+                var desk = new FrmMemberManage();
+                var form = new Form();
+                form.Controls.Add(desk);
+                form.Show();
+                desk.Controls.Find("txtCode", true)[0].Text = "K1";
+                typeof(FrmMemberManage).GetMethod("GetNo", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(desk, null);
+                Func<string, string> voucher = name => string.Join("|", ((PrintPreview)desk.Controls.Find(name, true)[0]).ps.Select(p => Regex.Replace(p.str, @"\s+", "")));
+                Assert.Contains("变动金额:18.00|原余额:240.00|现余额:258.00", voucher("printPreview1"));
+                Assert.Contains("变动金额:40.00|原余额:200.00|现余额:240.00", voucher("printPreview2"));
+                form.Close();
             }
             File.Delete(dataFile);
         }

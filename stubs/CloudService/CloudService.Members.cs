@@ -197,7 +197,8 @@ namespace CloudService
             return found;
         }
 
-        /// <summary>A stored-value history row (storeType 1 top-up, 2 correction, 3 sale, 4 refund, 5 card return); pay and gift change the balance.</summary>
+        /// <summary>A stored-value history row (storeType 1 top-up, 2 correction, 3 sale, 4 refund, 5 card return); pay and gift change the balance
+        /// (taken out: below 0), vipOperStore is the balance after them, as 卡务 reads it (原余额 vipOperStore - payAmount - giftAmount).</summary>
         private JObject StoreHistory(JObject vip, int storeType, decimal pay, decimal gift, JObject para, JToken paymentId)
         {
             vip["vipStore"] = Decimal(vip["vipStore"]) + pay + gift;
@@ -208,7 +209,7 @@ namespace CloudService
             return Put("VipStore", new JObject
             {
                 ["id"] = id, ["storeCode"] = "CZ" + DateTime.Now.ToString("yyyyMMddHHmmss") + id, ["storeType"] = storeType.ToString(), ["vipId"] = vip["id"], ["vipCode"] = vip["vipCode"],
-                ["vipName"] = vip["vipName"], ["phone"] = vip["phone"], ["cardCode"] = vip["cardCode"] ?? "", ["payAmount"] = pay, ["giftAmount"] = gift, ["vipOperStore"] = pay + gift,
+                ["vipName"] = vip["vipName"], ["phone"] = vip["phone"], ["cardCode"] = vip["cardCode"] ?? "", ["payAmount"] = pay, ["giftAmount"] = gift, ["vipOperStore"] = vip["vipStore"],
                 ["vipStore"] = vip["vipStore"], ["payType"] = para["payType"] ?? "1", ["paymentId"] = paymentId ?? para["paymentId"], ["correctFlag"] = false, ["ruleDetailId"] = para["ruleDetailId"], ["token"] = para["token"],
                 ["createBy"] = para["createBy"], ["createAt"] = Now()
             }, null);
