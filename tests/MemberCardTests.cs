@@ -152,8 +152,9 @@ namespace Tests
             string dataFile;
             using (Start(out dataFile))
             {
-                // A top-up of 40 on the 200 stored, then a sale's wallet payment of 18 refunded.
+                // A top-up of 40 on the 200 stored, a sale's wallet payment of 15 (as checkout uploads it), a refund of 18 to the wallet.
                 Assert.Equal("SUCCESS", (string)Json(PosApi.VipStore("1", "40", "1", "", "1", "t1"))["result"]);
+                Assert.Equal("SUCCESS", (string)Json(PosApi.UploadVipGlide("S1", new JArray(new JObject { ["vipId"] = "1", ["paymentCode"] = "HYQB", ["amount"] = "15.00" }).ToString(Newtonsoft.Json.Formatting.None)))["result"]);
                 Assert.Equal("SUCCESS", (string)Json(PosApi.VipStoreCorrectForPos("1", "18", "R1", "S1"))["result"]);
                 // 卡务 reads the card (读卡) and previews the member's last two vouchers, the newest first.
                 CurrUserLogin.CurrReadAllOpt.PosConfig = new PosConfigS { BillPrint = new BillPrintS() };
@@ -164,8 +165,9 @@ namespace Tests
                 desk.Controls.Find("txtCode", true)[0].Text = "K1";
                 typeof(FrmMemberManage).GetMethod("GetNo", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(desk, null);
                 Func<string, string> voucher = name => string.Join("|", ((PrintPreview)desk.Controls.Find(name, true)[0]).ps.Select(p => Regex.Replace(p.str, @"\s+", "")));
-                Assert.Contains("变动金额:18.00|原余额:240.00|现余额:258.00", voucher("printPreview1"));
-                Assert.Contains("变动金额:40.00|原余额:200.00|现余额:240.00", voucher("printPreview2"));
+                Assert.Contains("变动金额:18.00|原余额:225.00|现余额:243.00", voucher("printPreview1"));
+                Assert.Contains("(会员消费凭据)", voucher("printPreview2"));
+                Assert.Contains("变动金额:-15.00|原余额:240.00|现余额:225.00", voucher("printPreview2"));
                 form.Close();
             }
             File.Delete(dataFile);

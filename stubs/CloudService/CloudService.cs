@@ -397,7 +397,9 @@ namespace CloudService
             {
                 JObject vip = Row("Vip", (string)pay["vipId"]);
                 string field = ((string)pay["paymentCode"]).Contains("JF") ? "remainingScore" : "vipStore";
-                vip[field] = (decimal)(vip[field] ?? 0) - decimal.Parse((string)pay["amount"], CultureInfo.InvariantCulture);
+                // A stored-value payment is a row (消费) of the member's stored-value history.
+                if (field == "vipStore") StoreHistory(vip, 3, -decimal.Parse((string)pay["amount"], CultureInfo.InvariantCulture), 0m, pay, pay["posPaymentId"]);
+                else vip[field] = (decimal)(vip[field] ?? 0) - decimal.Parse((string)pay["amount"], CultureInfo.InvariantCulture);
                 vip["lastUpdateAt"] = Now();
                 pay["token"] = token;
                 Put("VipGlide", pay, null);
