@@ -141,6 +141,46 @@ namespace Tests
             }
         }
 
+        /// <summary>What the prints take from a sale: a rounded sale's bill (合计 its lines, then 抹零 and 应收 as charged), a
+        /// reprint's stored line (what it charged, not its list total), a refund copy's change (its payments negated) once, and a
+        /// 交班 slip's head without the refunded sale and its refund copy (both cancelled), as the screen and the detail count.</summary>
+        [Fact]
+        public void BillsReprintsAndHandOverSlipPrintWhatTheSalesCharged()
+        {
+            using (var printer = new PtyPrinter())
+            {
+                BillPlanOn(printer);
+                CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
+                DateTime login = DateTime.Today.AddDays(-1), now = DateTime.Now;
+                ServiceLocator.CurrentUser = new UserInfo { LoginName = "1001", LoginTime = login };
+                // 33.60 rounded to 34.00; two noodles at 80% paid with 60, then refunded (the sale and its copy cancelled)
+                var rounded = new PosSale { id = "r1", salecode = "R1", totalamount = 34m, truncamount = -0.4m, receivedamount = 34m, checkoutat = now, createat = now };
+                var refunded = new PosSale { id = "d1", salecode = "D1", totalamount = 28.8m, discountamount = 7.2m, receivedamount = 60m, changeamount = 31.2m, iscancel = true, checkoutat = now, createat = now };
+                var copy = new PosSale { id = "d2", salecode = "D2", totalamount = 28.8m, discountamount = 7.2m, receivedamount = 60m, changeamount = 31.2m, iscancel = true, isrefund = true, checkoutat = now, createat = now };
+                Func<string, string, decimal, decimal, decimal, decimal?, PosSaleDetail> line = (sale, name, quantity, price, total, received) => new PosSaleDetail { localid = Guid.NewGuid().ToString(), saleid = sale, goodsid = 1, datailname = name, quantity = quantity, salepriceactual = price, totalamount = total, receivedamount = received, packageid = 0, createat = now };
+                Func<decimal, PosSalePayment> cash = amount => new PosSalePayment { pospaymentname = "现金", paymentcode = "CSH", amount = amount };
+                var lines = new[] { line("r1", "牛肉面", 1m, 18m, 18m, null), line("r1", "炒饭", 1m, 15.6m, 15.6m, null), line("d1", "牛肉面", 2m, 14.4m, 36m, 28.8m), line("d2", "牛肉面", 2m, 14.4m, 36m, 28.8m) };
+                var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+                foreach (string table in new[] { "Pos_Sale", "Pos_Sale_Detail", "Pos_CashierWork" }) db.ExecuteCommand("DELETE FROM " + table);
+                db.PosCashierWork.InsertOnSubmit(new PosCashierWork { localid = "w1", empcode = "1001", loginat = login, logoutat = now });
+                db.PosSale.InsertAllOnSubmit(new[] { rounded, refunded, copy });
+                db.PosSaleDetail.InsertAllOnSubmit(lines);
+                db.SubmitChanges();
+
+                var print = new PosPrintController();
+                print.PayOutPrint(rounded, lines.Take(2).ToList(), new List<PosSalePayment> { cash(34m) }, null);
+                print.ReBillPrint(refunded, new List<PosSaleDetail> { lines[2] }, new List<PosSalePayment> { cash(60m), cash(-31.2m) }, null, true);
+                print.ReBillPrint(copy, new List<PosSaleDetail> { lines[3] }, new List<PosSalePayment> { cash(-60m), cash(31.2m) }, null, true);
+                print.TransferPrint(1, new List<PosPrintPayment>(), new List<TransferPaymentPrintRecord>(), null, null);
+
+                var text = printer.Lines("交班对账明细表").Select(l => PtyPrinter.Text(l).Replace(" ", "")).ToList();
+                Assert.Equal(new[] { "合计:33.60", "抹零:-0.40", "应收:34.00" }, text.SkipWhile(l => l != "炒饭1.0015.6015.60").Skip(2).Take(3));
+                Assert.Equal(2, text.Count(l => l == "牛肉面2.0014.4028.80"));
+                Assert.Equal(new[] { "现金:60.00", "找零:31.20", "现金:-60.00", "找零:31.20" }, text.Where(l => l.StartsWith("现金:") || l.StartsWith("找零:")).Skip(1));
+                Assert.Equal(new[] { "交易笔数:1", "商品数量:2.00", "销售金额:34.00" }, text.SkipWhile(l => !l.StartsWith("交易笔数")).Take(3));
+            }
+        }
+
         /// <summary>A 58 mm serial printer on the pty, with the bill plan and one receipt copy.</summary>
         private static void BillPlanOn(PtyPrinter printer)
         {

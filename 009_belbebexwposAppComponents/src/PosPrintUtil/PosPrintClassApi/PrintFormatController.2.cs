@@ -90,18 +90,19 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                 int name = _paperType == PaperType.X58 ? 12 : 22, num = 6, price = 7;
                 foreach (PosSaleDetail detail in details)
                 {
-                    PrintStr(PosPub.StrByLeftFormat(detail.datailname, name) + PosPub.StrByRightFormat(FormatNum(detail.quantity), num) + PosPub.StrByRightFormat(FormatNum(detail.salepriceactual), price) + PosPub.StrByRightFormat(FormatNum(detail.totalamount), _lineNum - name - num - price));
+                    // a stored line (a reprint) keeps its list total in totalamount and what it charged in receivedamount
+                    PrintStr(PosPub.StrByLeftFormat(detail.datailname, name) + PosPub.StrByRightFormat(FormatNum(detail.quantity), num) + PosPub.StrByRightFormat(FormatNum(detail.salepriceactual), price) + PosPub.StrByRightFormat(FormatNum(detail.receivedamount ?? detail.totalamount), _lineNum - name - num - price));
                     if (specs != null)
                         foreach (PosSaleGoodsSpec spec in specs.FindAll(s => s.saledetailid == detail.id))
                             PrintStr("  " + spec.goodsspecdescription + ((spec.price ?? 0) != 0 ? " " + FormatNum(spec.price) : ""));
                 }
                 PrintDivideLine();
                 PrintDue(posSale);
-                // the change is kept as a negative payment row; it prints once, as 找零
+                // the change is kept as a negative payment row (a refund's copy negates it); it prints once, as 找零
                 bool changeRow = posSale.changeamount != 0;
                 foreach (PosSalePayment payment in payments ?? new List<PosSalePayment>())
                 {
-                    if (changeRow && payment.amount == -posSale.changeamount) { changeRow = false; continue; }
+                    if (changeRow && (payment.amount == -posSale.changeamount || posSale.isrefund && payment.amount == posSale.changeamount)) { changeRow = false; continue; }
                     PrintAmount(payment.pospaymentname + ":", payment.amount);
                 }
                 if (posSale.changeamount != 0) PrintAmount("找零:", posSale.changeamount);
@@ -337,6 +338,9 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             PrintStr("上班时间:" + (string.IsNullOrEmpty(startdate) ? cashierinfo.loginat.ToString() : startdate), records);
             PrintStr("下班时间:" + (string.IsNullOrEmpty(enddate) ? CurrentDateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") : enddate), records);
             PrintDivideLine(records);
+            // a refunded sale and its refund copy are both cancelled: the sales are the others, as MainClose's payments and the detail take them
+            posSales = posSales.FindAll(p => !p.iscancel);
+            details = details.FindAll(d => posSales.Exists(p => p.id == d.saleid));
             PrintStr(PosPub.StrByLeftFormat("交易笔数:", 12) + PosPub.StrByRightFormat(posSales.Count.ToString(), _lineNum - 12), records);
             PrintStr(PosPub.StrByLeftFormat("商品数量:", 12) + PosPub.StrByRightFormat(FormatNum(details.Sum(d => d.quantity)), _lineNum - 12), records);
             PrintStr(PosPub.StrByLeftFormat("销售金额:", 12) + PosPub.StrByRightFormat(FormatNum(posSales.Sum(p => p.totalamount)), _lineNum - 12), records);
@@ -435,12 +439,14 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
         }
 
         /// <summary>
-        /// 合计, 优惠 and 应收 of a sale: its total is its amount due (the till's 应收金额); 合计 is that before the discount.
+        /// 合计, 优惠, 抹零 and 应收 of a sale: its total is its amount due (the till's 应收金额); 合计 is that before the
+        /// discount and the rounding (truncamount, negative where the rounding raised the amount due).
         /// </summary>
         private void PrintDue(PosSale posSale)
         {
-            PrintAmount("合计:", posSale.totalamount + posSale.discountamount);
+            PrintAmount("合计:", posSale.totalamount + posSale.discountamount + posSale.truncamount);
             if (posSale.discountamount != 0) PrintAmount("优惠:", posSale.discountamount);
+            if (posSale.truncamount != 0) PrintAmount("抹零:", posSale.truncamount);
             PrintAmount("应收:", posSale.totalamount);
         }
 
