@@ -203,6 +203,7 @@ namespace belbebex.wpos.App.Components.PosTableView
             this.btnJieSuan.IsChecked = false;
             this.btnJieSuan.Location = new System.Drawing.Point(903, 57);
             this.btnJieSuan.Name = "btnJieSuan";
+            this.btnJieSuan.Text = "结算"; // the icon pictures are blank stand-ins
             this.btnJieSuan.Size = new System.Drawing.Size(106, 34);
             this.btnJieSuan.TabIndex = 5;
             this.btnJieSuan.UseSelectable = true;
@@ -220,6 +221,7 @@ namespace belbebex.wpos.App.Components.PosTableView
             this.btnDianCan.IsChecked = false;
             this.btnDianCan.Location = new System.Drawing.Point(635, 56);
             this.btnDianCan.Name = "btnDianCan";
+            this.btnDianCan.Text = "点餐"; // the icon pictures are blank stand-ins
             this.btnDianCan.Size = new System.Drawing.Size(106, 34);
             this.btnDianCan.TabIndex = 4;
             this.btnDianCan.UseSelectable = true;
@@ -237,6 +239,7 @@ namespace belbebex.wpos.App.Components.PosTableView
             this.btnRenShu.IsChecked = false;
             this.btnRenShu.Location = new System.Drawing.Point(493, 57);
             this.btnRenShu.Name = "btnRenShu";
+            this.btnRenShu.Text = "人数"; // the icon pictures are blank stand-ins
             this.btnRenShu.Size = new System.Drawing.Size(111, 34);
             this.btnRenShu.TabIndex = 3;
             this.btnRenShu.UseSelectable = true;
@@ -254,6 +257,7 @@ namespace belbebex.wpos.App.Components.PosTableView
             this.btnZhuanTai.IsChecked = false;
             this.btnZhuanTai.Location = new System.Drawing.Point(357, 57);
             this.btnZhuanTai.Name = "btnZhuanTai";
+            this.btnZhuanTai.Text = "转台"; // the icon pictures are blank stand-ins
             this.btnZhuanTai.Size = new System.Drawing.Size(106, 34);
             this.btnZhuanTai.TabIndex = 2;
             this.btnZhuanTai.UseSelectable = true;
@@ -271,6 +275,7 @@ namespace belbebex.wpos.App.Components.PosTableView
             this.btnYuda.IsChecked = false;
             this.btnYuda.Location = new System.Drawing.Point(774, 57);
             this.btnYuda.Name = "btnYuda";
+            this.btnYuda.Text = "预打"; // the icon pictures are blank stand-ins
             this.btnYuda.Size = new System.Drawing.Size(106, 34);
             this.btnYuda.TabIndex = 1;
             this.btnYuda.Click += new System.EventHandler(this.btnYuda_Click);
