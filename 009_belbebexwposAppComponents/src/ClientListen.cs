@@ -581,7 +581,7 @@ namespace belbebex.wpos.App.Components
         /// </summary>
         /// <param name="requestobj"></param>
         /// <returns></returns>
-        private string ChangeTable(RquestJsonClass requestobj)
+        public string ChangeTable(RquestJsonClass requestobj)
         {
             ReturnJsonClass responseObj = new ReturnJsonClass();
 

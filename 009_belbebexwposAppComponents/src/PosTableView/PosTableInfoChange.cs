@@ -59,6 +59,7 @@ namespace belbebex.wpos.App.Components.PosTableView
             {
                 this.Text = "转台";
                 metroLabel3.Text = "新台号";
+                txtTableAmount.IsNumonly = false; // table codes may hold letters (A01)
             }
             txtTableAmount.Focus();
         }

@@ -191,7 +191,7 @@ namespace belbebex.wpos.App.POS.PosTableView
             formMain1.btnPreFight_Click(sender, e);
         }
 
-        private void btnDirectBill_Click(object sender, EventArgs e)
+        public void btnDirectBill_Click(object sender, EventArgs e)
         {
             formMain1.btnDirectBill_Click(sender, e);
         }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using MetroFramework.Controls;
 using MetroFramework.Forms;
 using belbebex.wpos.App.Common;
+using belbebex.wpos.App.Components;
 using belbebex.wpos.App.Components.PosPrintUtil;
 using belbebex.wpos.App.Components.PosTableView;
 using belbebex.wpos.App.Components.PosTableView.PosTableModel;
@@ -18,10 +19,12 @@ using belbebex.wpos.App.DAL.CSPos;
 namespace belbebex.wpos.App.POS.PosTableView
 {
     /// <summary>
-    /// One table of the table screen: its open order and lines. 点菜 opens a free table (people count)
-    /// or binds the open order into the till and shows the ordering screen, where the order is placed or
-    /// settled (直接结账); 预打 prints the bill preview. Yes when the table was settled, with the sale's
-    /// total, received and change amounts for the change panel.
+    /// One table of the table screen: its open orders as PosSaleInfoShow rows and the chosen order's lines.
+    /// 点菜 opens a free table (people count) or binds the chosen order into the till and shows the ordering
+    /// screen, where the order is placed or settled (直接结账); 预打 prints the bill preview. A row's 结算
+    /// settles its order through the ordering screen's 直接结账, 转台 moves it to another table
+    /// (PosTableInfoChange 2, ClientListen.ChangeTable) and 人数 changes its guests (PosTableInfoChange 1).
+    /// Yes when the table was settled, with the sale's total, received and change amounts for the change panel.
     /// </summary>
     public class TableDetail : MetroForm
     {
@@ -31,26 +34,45 @@ namespace belbebex.wpos.App.POS.PosTableView
         public decimal changeTotal;
         private PosSaleOrder _order;
         private readonly Label _info = new Label { Dock = DockStyle.Top, Height = 70, Font = new Font("宋体", 11F) };
+        private readonly Panel _rows = new Panel { Dock = DockStyle.Top, Height = 250, AutoScroll = true };
         private readonly ListBox _lines = new ListBox { Dock = DockStyle.Fill, Font = new Font("宋体", 11F) };
         private readonly FlowLayoutPanel _buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 50 };
 
         public TableDetail()
         {
-            Size = new Size(420, 480);
+            Size = new Size(1024, 640);
             StartPosition = FormStartPosition.CenterScreen;
             Controls.Add(_lines);
+            Controls.Add(_rows);
             Controls.Add(_info);
             Controls.Add(_buttons);
-            AddButton("点菜", (s, e) => Order());
+            AddButton("点菜", (s, e) => Order(false));
             AddButton("预打", (s, e) => excutePreprint(_order == null ? null : _order.salecode));
             AddButton("关闭", (s, e) => Close());
         }
 
-        /// <summary>Shows the table's open order; without a table (one outside the shown list) there is nothing to show.</summary>
+        /// <summary>Shows the table's open orders, the chosen one (else the last) expanded with its lines; without a table (one outside the shown list) there is nothing to show.</summary>
         public void SetInit()
         {
             if (PosTable == null) return;
-            _order = OpenOrder();
+            List<PosSaleOrder> orders = CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrders.FindAll(o => o.tableid == PosTable.Id && o.status == 0);
+            if (!orders.Contains(_order)) _order = OpenOrder();
+            _rows.Controls.Clear();
+            foreach (PosSaleOrder o in orders)
+            {
+                PosEmployee cashier = CurrUserLogin.CurrReadAllOpt.PosEmployeeList.Find(p => p.id == o.cashier);
+                var row = new PosSaleInfoShow { Dock = DockStyle.Top, PosSaleOrder = o, Selected = o == _order, IsPay = o.totalamount > 0 && o.receivedamount >= o.totalamount,
+                    PosSaleInfoForTable = new PosSaleInfoForTable { SaleCode = o.salecode, TotalAmount = o.totalamount, ReceivedAmout = o.receivedamount, TableOpenAt = o.tableopenat,
+                        TableAmout = Convert.ToInt32(o.tableamount), Cashier = o.cashier, CashierName = cashier == null ? "" : cashier.name, PosCode = o.poscode } };
+                row.ControlClick += r => { _order = ((PosSaleInfoShow)r).PosSaleOrder; SetInit(); };
+                row.OrderClick += r => { _order = ((PosSaleInfoShow)r).PosSaleOrder; Order(false); };
+                row.PayOutClick += r => { _order = ((PosSaleInfoShow)r).PosSaleOrder; Order(true); };
+                row.PerPrintClick += r => excutePreprint(((PosSaleInfoShow)r).PosSaleOrder.salecode);
+                row.ZhuanTaiClick += r => Change(2, ((PosSaleInfoShow)r).PosSaleOrder);
+                row.ChangeNumClick += r => Change(1, ((PosSaleInfoShow)r).PosSaleOrder);
+                _rows.Controls.Add(row);
+                row.BringToFront(); // docked last, below the rows before it
+            }
             List<PosSaleOrderDetail> details = Details();
             Text = PosTable.Name;
             _info.Text = "桌台：" + PosTable.Code + "  " + PosTable.Name + Environment.NewLine
@@ -76,7 +98,8 @@ namespace belbebex.wpos.App.POS.PosTableView
             new PosPrintController().PrePrint(sale, saleDetails, PosConvert.ConverToPrintSalePayments(CurrUserLogin.CurrReadAllOpt._printTradeInfo.LsNo, CurrUserLogin.CurrReadAllOpt._printPayments), specs);
         }
 
-        private void Order()
+        /// <summary>Orders on the chosen order (a free table is opened first); settle pays it through the ordering screen's 直接结账 instead of showing the screen.</summary>
+        private void Order(bool settle)
         {
             try
             {
@@ -107,7 +130,8 @@ namespace belbebex.wpos.App.POS.PosTableView
                         CurrUserLogin.CurrRetailListProdView.SetBindingSource(CurrUserLogin.CurrRetailProdInfo, -999);
                     }
                     saleCode = CurrUserLogin.CurrSaleTradeInfo.LsNo;
-                    goods.ShowDialog();
+                    if (settle) goods.btnDirectBill_Click(null, EventArgs.Empty);
+                    else goods.ShowDialog();
                 }
                 PosSale settled = new PosTableBc().GetPosSaleBySaleCode(saleCode);
                 if (settled != null && OpenOrder() == null)
@@ -124,6 +148,32 @@ namespace belbebex.wpos.App.POS.PosTableView
             {
                 WXLog.Error("桌台详情点菜时发生异常", ex);
             }
+        }
+
+        /// <summary>
+        /// 人数 (sign 1): the order's guests, saved; 转台 (sign 2): the order moved to the table whose code is
+        /// entered, as the handheld's ClientListen.ChangeTable moves it (its tableid saved, the 转台单 printed).
+        /// The tables are read again, so an open target asks first the next time.
+        /// </summary>
+        private void Change(int sign, PosSaleOrder order)
+        {
+            var change = new PosTableInfoChange(sign) { Code = PosTable.Code, TableName = PosTable.Name, nNum = sign == 1 ? Convert.ToString(order.tableamount) : "" };
+            change.SetInit();
+            if (change.ShowDialog() != DialogResult.OK) return;
+            if (sign == 1)
+            {
+                var db = new BasicInfor(ReadAllOpt.GetConnectionNew(0));
+                db.PosSaleOrder.Single(o => o.id == order.id).tableamount = order.tableamount = (int)change.Tag;
+                db.SubmitChanges();
+            }
+            else
+            {
+                var table = (PosTableControl)change.Tag;
+                CurrUserLogin.CurrReadAllOpt.clientls.ChangeTable(new RquestJsonClass { Method = "ChangeTable", ParaList = PosApi.ObjectToJson(
+                    new ChangeTableClass { oldTableId = PosTable.Id, tableId = table.Id, tableCode = table.Code, tableName = table.Name, posSaleOrderId = order.id }) });
+            }
+            CurrUserLogin.CurrReadAllOpt.RefreshTable();
+            SetInit();
         }
 
         private PosSaleOrder OpenOrder()

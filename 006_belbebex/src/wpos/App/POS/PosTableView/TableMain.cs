@@ -893,8 +893,10 @@ namespace belbebex.wpos.App.POS.PosTableView
                     if (tableDetail != null) tableDetail.Dispose();
 
                     // After the dialog, the area strip returns to page 1 and all tables are
-                    // listed, whatever area or page was shown before. InitArea must run before
-                    // InitDateBody because it resets _areaId.
+                    // listed, whatever area or page was shown before, as the orders now stand
+                    // (opened, moved, settled). InitArea must run before InitDateBody because
+                    // it resets _areaId.
+                    CurrUserLogin.CurrReadAllOpt.RefreshTable();
                     InitArea();
                     InitDateBody();
                     InitBottom();
