@@ -1,16 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
+using belbebex.wpos.App.Components;
 using belbebex.wpos.App.Components.PosPayOut.Info;
+using belbebex.wpos.App.Components.PosTableView;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.Controller;
 using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.POS.PosTableView;
 using Xunit;
 
 namespace Tests
 {
-    /// <summary>A table's order put down through PosCalculate (restaurant mode) on the POS database.</summary>
+    /// <summary>A table's order put down through PosCalculate (restaurant mode) on the POS database, and moved to another table from the table detail.</summary>
     public class TableOrderTests
     {
         [Fact]
@@ -45,6 +50,64 @@ namespace Tests
             Assert.Equal(5, order.tableid);
             Assert.Equal(new[] { "Noodles", "Rice", "Tea" }, read.PosSaleOrderDetail.Where(d => d.saleid == order.id).ToList().Select(d => d.datailname).OrderBy(n => n));
             Assert.Equal(new[] { "Noodles", "Rice", "Tea" }, CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrderDetails.Where(d => d.saleid == order.id).Select(d => d.datailname).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void AnOrderMovedOntoAnOpenTableAsksFirstAndJoinsItsOrders()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in new[] { "Pos_Sale_Order", "Pos_Sale__Order_Detail", "Pos_Table", "Goods" }) db.ExecuteCommand("DELETE FROM " + table);
+            db.Goods.InsertOnSubmit(new Goods { localid = "g1", id = 1, goodsname = "Noodles" });
+            db.PosTable.InsertAllOnSubmit(new[] { new PosTable { localid = "t1", id = 1, code = "A01", name = "A1", status = 1, isdeleted = false }, new PosTable { localid = "t2", id = 2, code = "A02", name = "A2", status = 1, isdeleted = false } });
+            db.SubmitChanges();
+            SaleScreenTests.LogIn("001", true);
+            CurrUserLogin.CurrReadAllOpt.clientls = new ClientListen();
+            // A1 and A2 each hold an open order, placed as the ordering screen's 落单 places it.
+            foreach (int table in new[] { 1, 2 })
+            {
+                CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo { LsNo = "M000" + table, TableId = table, DeskNo = "A" + table, PeopleAmount = 2, TableopenAt = DateTime.Now };
+                Assert.True(PosCalculate.SaveSaleInfo(3, new List<RetailProdInfo> { new RetailProdInfo { GoodsId = 1, GoodsName = "Noodles", Quantity = table, SalePrice = 10m, SalePriceActual = 10m, Total = 10m * table } }));
+            }
+            CurrUserLogin.CurrReadAllOpt.RefreshTable();
+            Func<Control, IEnumerable<Control>> all = null;
+            all = c => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(all(k)));
+
+            // A1's row 转台: the new table code A02 is entered, and A2 being open, the move is asked first.
+            string asked = null;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                var confirm = Application.OpenForms.OfType<FrmConfirmDialog>().FirstOrDefault(f => f.Visible);
+                var change = Application.OpenForms.OfType<PosTableInfoChange>().FirstOrDefault(f => f.Visible);
+                if (confirm != null && asked == null)
+                {
+                    asked = string.Join("|", all(confirm).Select(c => c.Text));
+                    confirm.BeginInvoke(new Action(() => ((Button)confirm.Controls.Find("btnOk", true)[0]).PerformClick()));
+                }
+                else if (confirm == null && change != null && change.txtTableAmount.Text == "")
+                {
+                    change.txtTableAmount.Text = "A02";
+                    change.BeginInvoke(new Action(() => all(change).OfType<Button>().Single(b => b.Text == "确定").PerformClick()));
+                }
+            };
+            using (var detail = new TableDetail { PosTable = CurrUserLogin.CurrReadAllOpt.PosTableInfo.PosTableList.Single(t => t.Id == 1) })
+            {
+                detail.SetInit();
+                detail.Show();
+                timer.Start();
+                ((Button)all(detail).OfType<PosSaleInfoShow>().Single().Controls.Find("btnZhuanTai", true)[0]).PerformClick();
+                timer.Stop();
+                Assert.Empty(all(detail).OfType<PosSaleInfoShow>());
+            }
+
+            Assert.Contains("该桌台已开台，是否继续？", asked);
+            Assert.Equal(new[] { 2, 2 }, new BasicInfor(ReadAllOpt.GetConnectionNew()).PosSaleOrder.OrderBy(o => o.salecode).Select(o => o.tableid).ToList());
+            Assert.Equal(new[] { 0, 1 }, CurrUserLogin.CurrReadAllOpt.PosTableInfo.PosTableList.OrderBy(t => t.Id).Select(t => t.TableStatus));
+            using (var detail = new TableDetail { PosTable = CurrUserLogin.CurrReadAllOpt.PosTableInfo.PosTableList.Single(t => t.Id == 2) })
+            {
+                detail.SetInit();
+                Assert.Equal(new[] { "M0001", "M0002" }, all(detail).OfType<PosSaleInfoShow>().Select(r => r.PosSaleInfoForTable.SaleCode).OrderBy(c => c));
+            }
         }
     }
 }
