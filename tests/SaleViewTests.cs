@@ -21,10 +21,11 @@ namespace Tests
         static void NewTill(bool tables)
         {
             var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
-            foreach (string table in new[] { "Goods", "Category", "Pos_Download", "Pos_Sale" }) db.ExecuteCommand("DELETE FROM " + table);
+            foreach (string table in new[] { "Goods", "Category", "Pos_Download", "Pos_Sale", "Pos_Sale_Order" }) db.ExecuteCommand("DELETE FROM " + table);
             db.Goods.InsertOnSubmit(new Goods { localid = "g1", id = 1, goodsname = "Tea", goodscode = "0102", saleprice = 12m, memprice = 12m, memprice2 = 12m });
-            // a receipt of today's, so the next number comes from this till (not from whichever cloud an earlier test left set)
+            // a receipt of today's (an order's in table mode), so the next number comes from this till (not from whichever cloud an earlier test left set)
             db.PosSale.InsertOnSubmit(new PosSale { id = "v1", salecode = "010" + DateTime.Now.ToString("yyMMdd") + "0001", createat = DateTime.Now, payat = DateTime.Now });
+            db.PosSaleOrder.InsertOnSubmit(new PosSaleOrder { id = "v1", salecode = "010" + DateTime.Now.ToString("yyMMdd") + "0001", status = 1, createat = DateTime.Now });
             db.SubmitChanges();
             SaleScreenTests.LogIn("010", tables);
         }
