@@ -874,7 +874,7 @@ namespace belbebex.wpos.App.LiveUpdate.Business
         private void KillProcess(string processName)
         {
             //获取正在运行的进程
-            Process[] procs = Process.GetProcesses();
+            Process[] procs = Process.GetProcessesByName(processName);
             foreach (Process proc in procs)
             {
                 //如果进程等于传入的参数       
@@ -896,6 +896,9 @@ namespace belbebex.wpos.App.LiveUpdate.Business
                 {
                     continue;
                 }
+                // Mono reads each name when first asked (then keeps it): a process that has ended since the
+                // list was taken throws there and is skipped; under .NET the names come with the list.
+                try { _ = proc.ProcessName; } catch (InvalidOperationException) { continue; }
 
                 if (proc.ProcessName.IndexOf("BribeBex") == 0 &&
                     !proc.ProcessName.Contains("BribeBex.LiveUpdate") &&

@@ -322,7 +322,7 @@ namespace belbebex.wpos.App.POS
         /// <param name="processName"></param>
         static void KillProcess(string processName)
         {
-            Process[] pro = Process.GetProcesses();//获取已开启的所有进程
+            Process[] pro = Process.GetProcessesByName(processName);//获取已开启的同名进程
             for (int i = 0; i < pro.Length; i++)
             {
                 if (pro[i].ProcessName == processName)

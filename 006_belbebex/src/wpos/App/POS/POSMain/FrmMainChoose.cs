@@ -1163,6 +1163,9 @@ namespace belbebex.wpos.App.POS.POSMain
                 Process[] myProcesses = Process.GetProcesses();
                 for (int i = 0; i < myProcesses.Count(); i++)
                 {
+                    // Mono reads each name when first asked (then keeps it): a process that has ended since the
+                    // list was taken throws there and is skipped; under .NET the names come with the list.
+                    try { _ = myProcesses[i].ProcessName; } catch (InvalidOperationException) { continue; }
                     bool isAppCheck = myProcesses[i].ProcessName.Contains("wpos-Outside") || myProcesses[i].ProcessName.Contains("liveupdate");
                     if (isAppCheck)
                     {

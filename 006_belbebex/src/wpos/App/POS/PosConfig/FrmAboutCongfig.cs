@@ -320,7 +320,7 @@ namespace belbebex.wpos.App.POS.PosConfig
         /// <param name="processName">进程名字</param>
         private static void KillProcess(string processName)
         {
-            Process[] MyProcess = Process.GetProcesses();
+            Process[] MyProcess = Process.GetProcessesByName(processName);
             foreach (Process item in MyProcess)
             {
                 if (item.ProcessName == processName)

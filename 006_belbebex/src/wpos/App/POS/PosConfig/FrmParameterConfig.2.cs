@@ -506,6 +506,9 @@ namespace belbebex.wpos.App.POS.PosConfig
 
                 for (int i = 0; i < processes.Count(); i++)
                 {
+                    // Mono reads each name when first asked (then keeps it): a process that has ended since the
+                    // list was taken throws there and is skipped; under .NET the names come with the list.
+                    try { _ = processes[i].ProcessName; } catch (InvalidOperationException) { continue; }
                     var isProImg = processes[i].ProcessName.Contains("wpos-Outside") || processes[i].ProcessName.Contains("liveupdate");
                     if (isProImg)
                     {
@@ -599,6 +602,9 @@ namespace belbebex.wpos.App.POS.PosConfig
 
                 for (int i = 0; i < processes.Count(); i++)
                 {
+                    // Mono reads each name when first asked (then keeps it): a process that has ended since the
+                    // list was taken throws there and is skipped; under .NET the names come with the list.
+                    try { _ = processes[i].ProcessName; } catch (InvalidOperationException) { continue; }
                     var isProImg = processes[i].ProcessName.Contains("wpos-Outside") || processes[i].ProcessName.Contains("liveupdate");
                     if (isProImg)
                     {

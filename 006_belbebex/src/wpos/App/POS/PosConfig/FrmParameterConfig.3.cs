@@ -404,6 +404,9 @@ namespace belbebex.wpos.App.POS.PosConfig
                 Process[] myprocess = System.Diagnostics.Process.GetProcesses(); //创建一个表示进程的局域类
                 for (int i = 0; i < myprocess.Count(); i++)
                 {
+                    // Mono reads each name when first asked (then keeps it): a process that has ended since the
+                    // list was taken throws there and is skipped; under .NET the names come with the list.
+                    try { _ = myprocess[i].ProcessName; } catch (InvalidOperationException) { continue; }
                     bool IsExit = (myprocess[i].ProcessName.Contains("wpos-Outside") || myprocess[i].ProcessName.Contains("liveupdate"));//检查程序名称
 
                     if (IsExit == true) //关闭要更新的程序
@@ -641,6 +644,9 @@ namespace belbebex.wpos.App.POS.PosConfig
                 Process[] myprocess = System.Diagnostics.Process.GetProcesses(); //创建一个表示进程的局域类
                 for (int i = 0; i < myprocess.Count(); i++)
                 {
+                    // Mono reads each name when first asked (then keeps it): a process that has ended since the
+                    // list was taken throws there and is skipped; under .NET the names come with the list.
+                    try { _ = myprocess[i].ProcessName; } catch (InvalidOperationException) { continue; }
                     bool IsExit = (myprocess[i].ProcessName.Contains("wpos-Outside") || myprocess[i].ProcessName.Contains("liveupdate"));//检查程序名称
 
                     if (IsExit == true) //关闭要更新的程序
@@ -702,6 +708,9 @@ namespace belbebex.wpos.App.POS.PosConfig
                 Process[] myprocess = System.Diagnostics.Process.GetProcesses(); //创建一个表示进程的局域类
                 for (int i = 0; i < myprocess.Count(); i++)
                 {
+                    // Mono reads each name when first asked (then keeps it): a process that has ended since the
+                    // list was taken throws there and is skipped; under .NET the names come with the list.
+                    try { _ = myprocess[i].ProcessName; } catch (InvalidOperationException) { continue; }
                     bool IsExit = (myprocess[i].ProcessName.Contains("wpos-Outside") || myprocess[i].ProcessName.Contains("liveupdate"));//检查程序名称
 
                     if (IsExit == true) //关闭要更新的程序
@@ -763,6 +772,9 @@ namespace belbebex.wpos.App.POS.PosConfig
                 Process[] myprocess = System.Diagnostics.Process.GetProcesses(); //创建一个表示进程的局域类
                 for (int i = 0; i < myprocess.Count(); i++)
                 {
+                    // Mono reads each name when first asked (then keeps it): a process that has ended since the
+                    // list was taken throws there and is skipped; under .NET the names come with the list.
+                    try { _ = myprocess[i].ProcessName; } catch (InvalidOperationException) { continue; }
                     bool IsExit = (myprocess[i].ProcessName.Contains("wpos-Outside") || myprocess[i].ProcessName.Contains("liveupdate"));//检查程序名称
 
                     if (IsExit == true) //关闭要更新的程序

@@ -175,6 +175,9 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                         var pp = System.Diagnostics.Process.GetProcesses();
                         for (int i = 0; i < pp.Count(); i++)
                         {
+                            // Mono reads each name when first asked (then keeps it): a process that has ended since the
+                            // list was taken throws there and is skipped; under .NET the names come with the list.
+                            try { _ = pp[i].ProcessName; } catch (InvalidOperationException) { continue; }
                             // Any process whose name contains either substring is killed, so an
                             // unrelated process with a matching name would be ended too.
                             bool isTrue = pp[i].ProcessName.Contains("wpos-Outside") ||

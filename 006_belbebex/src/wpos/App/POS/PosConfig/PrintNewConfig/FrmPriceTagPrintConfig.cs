@@ -176,7 +176,7 @@ namespace belbebex.wpos.App.POS.PosConfig.PrintNewConfig
             Close();
             //关闭键盘
 
-            Process[] myproc = Process.GetProcesses();
+            Process[] myproc = Process.GetProcessesByName("ScreenKeyboard");
             for (int j = 0; j < myproc.Length; j++)
             {
                 bool flag = myproc[j].ProcessName.Equals("ScreenKeyboard");
@@ -522,7 +522,7 @@ namespace belbebex.wpos.App.POS.PosConfig.PrintNewConfig
                     if (File.Exists(lastKeyboard))
                     {
                         bool isopen = false;
-                        foreach (Process pro in Process.GetProcesses()) //获取本机所有进程 
+                        foreach (Process pro in Process.GetProcessesByName("ScreenKeyboard")) //获取本机的键盘进程 
                         {
                             bool flag = pro.ProcessName.Equals("ScreenKeyboard");
                             if (flag)
