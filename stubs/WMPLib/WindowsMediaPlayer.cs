@@ -1,9 +1,12 @@
 // Stand-in for WMPLib (the Windows Media Player COM interop), which no registry serves and which
 // Mono on Linux cannot load. Only the members the suite calls: URL and controls.play(). An mp3 is
-// decoded by the NLayer package; the sound plays through Mono's System.Media.SoundPlayer.
+// decoded by the NLayer package; the sound plays through Mono's System.Media.SoundPlayer, where
+// ALSA's default device opens: with none, Mono plays to a silent device of chunk size 0 and
+// Mono.Audio.WavData.Play loops for ever at full CPU, so then nothing is played.
 using System;
 using System.IO;
 using System.Media;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using NLayer;
@@ -36,6 +39,12 @@ namespace WMPLib
                 this.player = player;
             }
 
+            [DllImport("libasound")]
+            private static extern int snd_pcm_open(out IntPtr pcm, string name, int stream, int mode);
+
+            [DllImport("libasound")]
+            private static extern int snd_pcm_close(IntPtr pcm);
+
             /// <summary>
             /// Plays on its own thread and returns at once. As with Windows Media Player, a file
             /// that cannot be played raises no error to the caller.
@@ -47,6 +56,12 @@ namespace WMPLib
                 {
                     try
                     {
+                        IntPtr pcm;
+                        if (snd_pcm_open(out pcm, "default", 0, 0) < 0) // the open Mono's player makes
+                        {
+                            return;
+                        }
+                        snd_pcm_close(pcm);
                         using (Stream wave = Wave(url))
                         {
                             new SoundPlayer(wave).PlaySync();

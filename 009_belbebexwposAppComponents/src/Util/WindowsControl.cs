@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Media;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using belbebex.wpos.App.Components.DoubleShow.Screen.View;
@@ -61,11 +62,42 @@ namespace belbebex.wpos.App.Components.Util
 				_messageShow.metroLabel1.Text = "   " + message;
 			}
 			_messageShow.Show();
-			SystemSounds.Asterisk.Play();
+			// Mono plays system sounds through ALSA's default device; where none opens it plays to a
+			// silent device and Mono.Audio.WavData.Play loops for ever at full CPU on a thread-pool
+			// thread: there nothing is played, as on Windows with no sound device.
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT || SoundDeviceOpens())
+			{
+				SystemSounds.Asterisk.Play();
+			}
 			// Closing the owner stops the pending auto-close and disposes the window.
 			form.Closing += CancelDialog;
 			_thread = new Thread(DisposeDiolog);
 			_thread.Start(form);
+		}
+
+		[DllImport("libasound")]
+		private static extern int snd_pcm_open(out IntPtr pcm, string name, int stream, int mode);
+
+		[DllImport("libasound")]
+		private static extern int snd_pcm_close(IntPtr pcm);
+
+		/// <summary>Whether ALSA's default playback device opens; tried without blocking (SND_PCM_NONBLOCK), as this runs on the UI thread.</summary>
+		private static bool SoundDeviceOpens()
+		{
+			try
+			{
+				IntPtr pcm;
+				if (snd_pcm_open(out pcm, "default", 0, 1) < 0)
+				{
+					return false;
+				}
+				snd_pcm_close(pcm);
+				return true;
+			}
+			catch (DllNotFoundException)
+			{
+				return false;
+			}
 		}
 
 		private static void DisposeDiolog(object own)
