@@ -107,14 +107,9 @@ namespace Tests
             using (var printer = new PtyPrinter())
             {
                 BillPlanOn(printer);
-                CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
-                DateTime login = DateTime.Today.AddDays(-1), now = DateTime.Now;
-                ServiceLocator.CurrentUser = new UserInfo { LoginName = "1001", LoginTime = login };
-                var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
-                foreach (string table in new[] { "Goods", "Pos_Sale", "Pos_Sale_Detail", "Pos_Sale_Payment", "Pos_CashierWork" }) db.ExecuteCommand("DELETE FROM " + table);
+                DateTime now = DateTime.Now;
+                var db = Shift(now, "Goods", "Pos_Sale", "Pos_Sale_Detail", "Pos_Sale_Payment");
                 db.Goods.InsertAllOnSubmit(new[] { new Goods { localid = "g1", id = 1, goodsname = "Tea", saleprice = 12m }, new Goods { localid = "g2", id = 2, goodsname = "Cake", saleprice = 20m } });
-                // the shift as the close leaves it before printing
-                db.PosCashierWork.InsertOnSubmit(new PosCashierWork { localid = "w1", empcode = "1001", loginat = login, logoutat = now });
                 // 44.00 paid with 50 in cash (the change kept as a negative payment row), then a tea with 2.40 off paid exactly
                 db.PosSale.InsertAllOnSubmit(new[] { new PosSale { id = "h1", salecode = "H1", totalamount = 44m, receivedamount = 50m, changeamount = 6m, createat = now }, new PosSale { id = "h2", salecode = "H2", totalamount = 9.6m, discountamount = 2.4m, receivedamount = 9.6m, createat = now } });
                 db.PosSaleDetail.InsertAllOnSubmit(new[]
@@ -150,9 +145,7 @@ namespace Tests
             using (var printer = new PtyPrinter())
             {
                 BillPlanOn(printer);
-                CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
-                DateTime login = DateTime.Today.AddDays(-1), now = DateTime.Now;
-                ServiceLocator.CurrentUser = new UserInfo { LoginName = "1001", LoginTime = login };
+                DateTime now = DateTime.Now;
                 // 33.60 rounded to 34.00; two noodles at 80% paid with 60, then refunded (the sale and its copy cancelled)
                 var rounded = new PosSale { id = "r1", salecode = "R1", totalamount = 34m, truncamount = -0.4m, receivedamount = 34m, checkoutat = now, createat = now };
                 var refunded = new PosSale { id = "d1", salecode = "D1", totalamount = 28.8m, discountamount = 7.2m, receivedamount = 60m, changeamount = 31.2m, iscancel = true, checkoutat = now, createat = now };
@@ -160,9 +153,7 @@ namespace Tests
                 Func<string, string, decimal, decimal, decimal, decimal?, PosSaleDetail> line = (sale, name, quantity, price, total, received) => new PosSaleDetail { localid = Guid.NewGuid().ToString(), saleid = sale, goodsid = 1, datailname = name, quantity = quantity, salepriceactual = price, totalamount = total, receivedamount = received, packageid = 0, createat = now };
                 Func<decimal, PosSalePayment> cash = amount => new PosSalePayment { pospaymentname = "现金", paymentcode = "CSH", amount = amount };
                 var lines = new[] { line("r1", "牛肉面", 1m, 18m, 18m, null), line("r1", "炒饭", 1m, 15.6m, 15.6m, null), line("d1", "牛肉面", 2m, 14.4m, 36m, 28.8m), line("d2", "牛肉面", 2m, 14.4m, 36m, 28.8m) };
-                var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
-                foreach (string table in new[] { "Pos_Sale", "Pos_Sale_Detail", "Pos_CashierWork" }) db.ExecuteCommand("DELETE FROM " + table);
-                db.PosCashierWork.InsertOnSubmit(new PosCashierWork { localid = "w1", empcode = "1001", loginat = login, logoutat = now });
+                var db = Shift(now, "Pos_Sale", "Pos_Sale_Detail");
                 db.PosSale.InsertAllOnSubmit(new[] { rounded, refunded, copy });
                 db.PosSaleDetail.InsertAllOnSubmit(lines);
                 db.SubmitChanges();
@@ -179,6 +170,18 @@ namespace Tests
                 Assert.Equal(new[] { "现金:60.00", "找零:31.20", "现金:-60.00", "找零:31.20" }, text.Where(l => l.StartsWith("现金:") || l.StartsWith("找零:")).Skip(1));
                 Assert.Equal(new[] { "交易笔数:1", "商品数量:2.00", "销售金额:34.00" }, text.SkipWhile(l => !l.StartsWith("交易笔数")).Take(3));
             }
+        }
+
+        /// <summary>Cashier 1001's shift from yesterday to now, as the close leaves it before printing, over the given tables emptied.</summary>
+        private static BasicInfor Shift(DateTime now, params string[] tables)
+        {
+            DateTime login = DateTime.Today.AddDays(-1);
+            CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
+            ServiceLocator.CurrentUser = new UserInfo { LoginName = "1001", LoginTime = login };
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in tables.Concat(new[] { "Pos_CashierWork" })) db.ExecuteCommand("DELETE FROM " + table);
+            db.PosCashierWork.InsertOnSubmit(new PosCashierWork { localid = "w1", empcode = "1001", loginat = login, logoutat = now });
+            return db;
         }
 
         /// <summary>A 58 mm serial printer on the pty, with the bill plan and one receipt copy.</summary>
