@@ -56,7 +56,7 @@ namespace belbebex.wpos.App.POS.PosTableView
         {
             if (PosTable == null) return;
             List<PosSaleOrder> orders = CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrders.FindAll(o => o.tableid == PosTable.Id && o.status == 0);
-            if (!orders.Contains(_order)) _order = OpenOrder();
+            if (!orders.Contains(_order)) _order = orders.LastOrDefault();
             _rows.Controls.Clear();
             foreach (PosSaleOrder o in orders)
             {
