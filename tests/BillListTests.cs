@@ -22,7 +22,9 @@ namespace Tests
             db.PosSale.InsertAllOnSubmit(Enumerable.Range(0, 123).Select(i => new PosSale
             {
                 id = "s" + i, salecode = "B" + i.ToString("000"), totalamount = 10m, receivedamount = 10m, changeamount = 0m, discountamount = 0m, giveamount = 0m, truncamount = 0m,
-                createat = i < 120 ? now.AddMinutes(-i) : now.AddDays(-3), payat = now, salemode = 0
+                createat = i < 120 ? now.AddMinutes(-i) : now.AddDays(-3), payat = now, salemode = 0,
+                // already uploaded: a later test's payment uploads what is not (HistLsBC.UploadSale) to its own cloud stand-in
+                lastsyncat = now
             }));
             db.SubmitChanges();
             CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
