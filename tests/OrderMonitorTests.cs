@@ -130,10 +130,15 @@ namespace Tests
             // the widget's order list, still hidden, checks the cloud connection
             for (int i = 0; i < 100 && !CurrUserLogin.CurrReadAllOpt.IsYunConnect; i++, Thread.Sleep(100)) Application.DoEvents();
             Assert.True(CurrUserLogin.CurrReadAllOpt.IsYunConnect);
-            var notice = Notice("1", true);
+            // the Ele.me order first, then the Meituan one in the same pop-up, each under its own title
+            var notice = Notice("2", true);
             var receive = (Button)notice.Controls.Find("metroBtnReceive", true)[0];
+            var title = notice.Controls.Find("metroLabel1", true)[0];
+            var titles = new List<string> { title.Text };
             receive.PerformClick();
-            Assert.Equal("2", notice.order.id);
+            Assert.Equal("1", notice.order.id);
+            titles.Add(title.Text);
+            Assert.Equal(new[] { "饿了么外卖新订单", "美团外卖新订单" }, titles);
             receive.PerformClick();
             Assert.True(notice.IsDisposed);
             Assert.Equal(new[] { 2, 2 }, new[] { CloudStatus("1"), CloudStatus("2") });

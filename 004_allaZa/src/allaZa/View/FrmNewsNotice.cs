@@ -24,11 +24,8 @@ namespace allaZa.View
                 isTimerSet = isTimerBy;
                 this.order = order;
                 orderDetailList = orderDetails;
-                // Only ordermode 7 changes the title; any other mode keeps the designer text.
-                if (this.order.ordermode == 7)
-                {
-                    metroLabel1.Text = "饿了么外卖新订单";
-                }
+                // Ordermode 7 is titled 饿了么; any other mode gets the designer text back, as the pop-up is reused for the next order.
+                metroLabel1.Text = this.order.ordermode == 7 ? "饿了么外卖新订单" : "美团外卖新订单";
                 newsNoticeControl = new NewsNoticeControl(isFirst, isTimerSet, order, orderDetails, metroLblCreateDate, metroLblServiceDate, metroGridDetailInfos, metroBtnReceive, metroBtnReject, detailInfoBs, this);
 
                 Rectangle rect = new Rectangle();
