@@ -15,6 +15,8 @@ using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
 using belbebex.wpos.App.Components.PosPrintUtil;
 using belbebex.wpos.App.Components.PosPrintUtil.PosPrintModel;
 using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.Info;
+using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.POS.POSMain.Controller;
 using Newtonsoft.Json;
@@ -169,6 +171,16 @@ namespace Tests
                 Assert.Equal(2, text.Count(l => l == "牛肉面2.0014.4028.80"));
                 Assert.Equal(new[] { "现金:60.00", "找零:31.20", "现金:-60.00", "找零:31.20" }, text.Where(l => l.StartsWith("现金:") || l.StartsWith("找零:")).Skip(1));
                 Assert.Equal(new[] { "交易笔数:1", "商品数量:2.00", "销售金额:34.00" }, text.SkipWhile(l => !l.StartsWith("交易笔数")).Take(3));
+
+                // 挂单 (FrmMainController.RemainProd): the sale is parked, then its 备货单 printed under the new order number
+                CurrUserLogin.PosCode = "001";
+                CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo { CustType = "0" };
+                CurrUserLogin.CurrRetailProdInfo = new List<RetailProdInfo> { new RetailProdInfo { GoodsName = "牛肉面", Quantity = 2m, SalePrice = 18m, DscRate = 80m, SalePriceActual = 14.4m, Total = 28.8m }, new RetailProdInfo { GoodsName = "炒饭", Quantity = 1m, SalePrice = 15.6m, SalePriceActual = 15.6m, Total = 15.6m } };
+                string message, orderNo;
+                Assert.True(new RemainProdBC().RemainProdWrite(new RetailListProdView(), out message, out orderNo));
+                print.PrintRemainProd(orderNo);
+                text = printer.Lines("备货单").Select(l => PtyPrinter.Text(l).Replace(" ", "")).SkipWhile(l => l != "备货单").Where(l => !l.StartsWith("时间:") && !l.StartsWith("-")).ToList();
+                Assert.Equal(new[] { "备货单", "单号:" + orderNo, "牛肉面x228.80", "炒饭x115.60", "合计:44.40" }, text.Take(5));
             }
         }
 
