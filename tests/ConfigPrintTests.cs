@@ -136,8 +136,9 @@ namespace Tests
             }
         }
 
-        /// <summary>What the prints take from a sale: a rounded sale's bill (合计 its lines, then 抹零 and 应收 as charged), a
-        /// reprint's stored line (what it charged, not its list total), a refund copy's change (its payments negated) once, and a
+        /// <summary>What the prints take from a sale: a rounded sale's bill (合计 its lines, then 抹零 and 应收 as charged) and its
+        /// reprint (the lines as the bill printed them, though the first stored line keeps the 抹零 share), a reprint's stored line
+        /// (what it charged, not its list total), a refund copy's change (its payments negated) once, and a
         /// 交班 slip's head without the refunded sale and its refund copy (both cancelled), as the screen and the detail count.</summary>
         [Fact]
         public void BillsReprintsAndHandOverSlipPrintWhatTheSalesCharged()
@@ -160,12 +161,15 @@ namespace Tests
 
                 var print = new PosPrintController();
                 print.PayOutPrint(rounded, lines.Take(2).ToList(), new List<PosSalePayment> { cash(34m) }, null);
+                // its lines as the checkout stores them: the 抹零 share is in the first line's actual price and what it charged
+                print.ReBillPrint(rounded, new List<PosSaleDetail> { line("r1", "牛肉面", 1m, 18.4m, 18m, 18.4m), line("r1", "炒饭", 1m, 15.6m, 15.6m, 15.6m) }, new List<PosSalePayment>(), null, true);
                 print.ReBillPrint(refunded, new List<PosSaleDetail> { lines[2] }, new List<PosSalePayment> { cash(60m), cash(-31.2m) }, null, true);
                 print.ReBillPrint(copy, new List<PosSaleDetail> { lines[3] }, new List<PosSalePayment> { cash(-60m), cash(31.2m) }, null, true);
                 print.TransferPrint(1, new List<PosPrintPayment>(), new List<TransferPaymentPrintRecord>(), null, null);
 
                 var text = printer.Lines("交班对账明细表").Select(l => PtyPrinter.Text(l).Replace(" ", "")).ToList();
                 Assert.Equal(new[] { "合计:33.60", "抹零:-0.40", "应收:34.00" }, text.SkipWhile(l => l != "炒饭1.0015.6015.60").Skip(2).Take(3));
+                Assert.Equal(2, text.Count(l => l == "牛肉面1.0018.0018.00"));
                 Assert.Equal(2, text.Count(l => l == "牛肉面2.0014.4028.80"));
                 Assert.Equal(new[] { "现金:60.00", "找零:31.20", "现金:-60.00", "找零:31.20" }, text.Where(l => l.StartsWith("现金:") || l.StartsWith("找零:")).Skip(1));
                 Assert.Equal(new[] { "交易笔数:1", "商品数量:2.00", "销售金额:34.00" }, text.SkipWhile(l => !l.StartsWith("交易笔数")).Take(3));

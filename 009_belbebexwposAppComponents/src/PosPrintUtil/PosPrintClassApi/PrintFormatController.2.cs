@@ -88,10 +88,15 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                 PrintStr(_paperType == PaperType.X58 ? "商品名称    数量  单价   总额" : "商品名称              数量  单价       总额");
                 PrintDivideLine();
                 int name = _paperType == PaperType.X58 ? 12 : 22, num = 6, price = 7;
+                decimal truncLeft = posSale.truncamount;
                 foreach (PosSaleDetail detail in details)
                 {
-                    // a stored line (a reprint) keeps its list total in totalamount and what it charged in receivedamount
-                    PrintStr(PosPub.StrByLeftFormat(detail.datailname, name) + PosPub.StrByRightFormat(FormatNum(detail.quantity), num) + PosPub.StrByRightFormat(FormatNum(detail.salepriceactual), price) + PosPub.StrByRightFormat(FormatNum(detail.receivedamount ?? detail.totalamount), _lineNum - name - num - price));
+                    // a stored line (a reprint) keeps its list total in totalamount and what it charged in receivedamount, and the
+                    // sale's first line still charging something (rounding down passes a free line by) the sale's 抹零 as well: that
+                    // share is taken back out, so the line prints as the checkout receipt did and the 抹零 once, below
+                    decimal share = detail.receivedamount == null || truncLeft > 0 && detail.salepriceactual * detail.quantity <= 0 ? 0 : truncLeft;
+                    truncLeft -= share;
+                    PrintStr(PosPub.StrByLeftFormat(detail.datailname, name) + PosPub.StrByRightFormat(FormatNum(detail.quantity), num) + PosPub.StrByRightFormat(FormatNum(detail.salepriceactual + (share == 0 ? 0 : share / detail.quantity)), price) + PosPub.StrByRightFormat(FormatNum((detail.receivedamount ?? detail.totalamount) + share), _lineNum - name - num - price));
                     if (specs != null)
                         foreach (PosSaleGoodsSpec spec in specs.FindAll(s => s.saledetailid == detail.id))
                             PrintStr("  " + spec.goodsspecdescription + ((spec.price ?? 0) != 0 ? " " + FormatNum(spec.price) : ""));
