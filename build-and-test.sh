@@ -8,8 +8,13 @@ log=$(mktemp)
 # each run has a display of its own for the forms (xvfb-run ends it afterwards); the print tests' printer is a socat pty,
 # which SerialPort opens with the modem-line library (stubs/ModemLines) preloaded
 run() { xvfb-run -a -s "-screen 0 1280x1024x24" env MONO_IOMAP=all LD_PRELOAD="$PWD/tests/bin/Release/libmodemlines.so" mono "$runner" tests/bin/Release/Tests.dll -parallel none "$@" | tee -a "$log"; return ${PIPESTATUS[0]}; }
-run -noclass Tests.TransitionLiveUpdateTests
-rc=$?
+# Mono's libgdiplus now and then aborts the run in a font's native free (free(): invalid next size, exit 134):
+# the run starts again after such an abort.
+for try in 1 2 3; do
+  run -noclass Tests.TransitionLiveUpdateTests
+  rc=$?
+  [ $rc -ne 134 ] && break
+done
 # The live updater runs its forms on a second thread of the test process; Mono's runtime aborts now and then
 # there (an assertion in mono-error.c, exit 134), so that class runs in a process of its own, again after such an abort.
 for try in 1 2 3; do

@@ -141,7 +141,8 @@ namespace Tests
         /// <summary>What the prints take from a sale: a rounded sale's bill (合计 its lines, then 抹零 and 应收 as charged) and its
         /// reprint (the lines as the bill printed them, though the first stored line keeps the 抹零 share), a reprint's stored line
         /// (what it charged, not its list total), a refund copy's change (its payments negated) once, and a
-        /// 交班 slip's head without the refunded sale and its refund copy (both cancelled), as the screen and the detail count.</summary>
+        /// 交班 slip's head without the refunded sale and its refund copy (both cancelled), as the screen and the detail count, and
+        /// a 挂单's 备货单 (the parked lines and their 合计).</summary>
         [Fact]
         public void BillsReprintsAndHandOverSlipPrintWhatTheSalesCharged()
         {
