@@ -305,8 +305,9 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             PrintDivideLine();
             string message;
             // the lines are kept under their parked sale's ID (RDetail.RNoID), the sale under its order number
-            RSum sum = (new RemainProdBC().RemainProdReadRSum(out message) ?? new List<RSum>()).FindLast(r => r.OrderNo == orderNo);
-            List<RDetail> lines = (sum == null ? null : new RemainProdBC().RemainProdReadRDetail(sum.ID, out message)) ?? new List<RDetail>();
+            RemainProdBC remainProd = new RemainProdBC();
+            RSum sum = (remainProd.RemainProdReadRSum(out message) ?? new List<RSum>()).FindLast(r => r.OrderNo == orderNo);
+            List<RDetail> lines = (sum == null ? null : remainProd.RemainProdReadRDetail(sum.ID, out message)) ?? new List<RDetail>();
             foreach (RDetail detail in lines.FindAll(d => d.IsDel != "1"))
                 PrintStr(PosPub.StrByLeftFormat(detail.ProdName, _lineNum - 20) + PosPub.StrByRightFormat("x" + FormatNum(detail.Amount).Replace(".00", ""), 8) + PosPub.StrByRightFormat(FormatNum(detail.Total), 12));
             PrintAmount("合计:", lines.FindAll(d => d.IsDel != "1").Sum(d => d.Total));
