@@ -96,9 +96,9 @@ namespace OrderPrint.PosPrintClassApi
                     quantitys = Convert.ToDecimal(posorderdetail.quantity) + quantitys;
                 }
             }
-            // Labels are printed for every line in posOrderDetails, and serialnumber keeps
+            // Labels are printed for every line in newPosOrderDetails, and serialnumber keeps
             // counting across lines, so labels run 1, 2, 3… through the whole order.
-            foreach (var item in posOrderDetails)
+            foreach (var item in newPosOrderDetails)
             {
                 List<PosOrderDetail> orderDetails = new List<PosOrderDetail>();
                 orderDetails.Add(item);
