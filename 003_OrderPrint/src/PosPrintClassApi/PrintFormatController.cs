@@ -180,6 +180,9 @@ namespace OrderPrint.PosPrintClassApi
                     }
                 }
 
+                //释放串口
+                if (_poscomprint != null) _poscomprint.Dispose();
+
                 //网口打印机
                 if (_printKind == PrintKind.Web)
                 {
@@ -842,7 +845,7 @@ namespace OrderPrint.PosPrintClassApi
             var str_length = Encoding.Default.GetBytes(posOrder.address==null?"":posOrder.address).Length; //获取地址的字节长度
             var print_num = maxlenaddress;//一行打印个数
 
-            var  row = (int)Math.Ceiling((decimal)str_length / (decimal)print_num); //需要打印行数
+            var  row = (int)Math.Ceiling((decimal)str_length / (decimal)(print_num - 1)); //需要打印行数
             var lastmodifystr = "";
             for (var i = 0; i < row; i++)
             {
@@ -1179,7 +1182,7 @@ namespace OrderPrint.PosPrintClassApi
 
                 if (groupInfo.Count > 1)
                 {
-                    if (_printKind == PrintKind.Web)
+                    if (_printKind == PrintKind.Web || _printKind == PrintKind.Com)
                     {
                         // temstr holds the group currently being printed. The first item always
                         // opens portion 1.
@@ -1212,7 +1215,7 @@ namespace OrderPrint.PosPrintClassApi
                     }
                     else
                     {
-                        // For non-network kinds, separators go straight to the Windows driver,
+                        // For local and preview kinds, separators go straight to the Windows driver,
                         // which is created on demand if this instance has none.
                         if (_posWinDriver == null)
                         {
@@ -1325,9 +1328,9 @@ namespace OrderPrint.PosPrintClassApi
             // The name width plus the quantity column width. For example, local X58 with font code
             // 1 gives 13 + 6 = 19.
             var print_num = NameLen + CountNLen;//一行打印个数+10
-            // Rows are ceil(byteLength / print_num). For example, 40 bytes with print_num 19 gives
+            // Rows are ceil(byteLength / (print_num-1)). For example, 40 bytes with print_num 19 gives
             // 3 rows. An empty name gives 0 rows, so neither name nor quantity is printed.
-            var row = (int)Math.Ceiling((decimal)str_length / (decimal)print_num);//需要打印行数
+            var row = (int)Math.Ceiling((decimal)str_length / (decimal)(print_num - 1));//需要打印行数
 
             string lastdetailname = "";
 
