@@ -35,9 +35,9 @@ namespace allaZa.FrmOrderMainControl
                 CurrUserLogin.CurrReadAllOpt.sTenantCode = _orderDataBc.GetPosOptInfoByKey("tenantCode");
                 CurrUserLogin.CurrReadAllOpt.sPosId = _orderDataBc.GetPosOptInfoByKey("posId");
                 string sKsPrinter = _orderDataBc.GetPosOptInfoByKey("isPrintKs");
-                // Only the exact, case-sensitive string "true" turns kitchen printing on. A
+                // Only the string "true", in any letter case, turns kitchen printing on. A
                 // missing or empty value leaves it off.
-                CurrUserLogin.CurrReadAllOpt.isPrintKs = (!string.IsNullOrEmpty(sKsPrinter) && sKsPrinter.Equals("true")) ? true : false;
+                CurrUserLogin.CurrReadAllOpt.isPrintKs = (!string.IsNullOrEmpty(sKsPrinter) && sKsPrinter.Equals("true", StringComparison.OrdinalIgnoreCase)) ? true : false;
                 CurrUserLogin.CurrReadAllOpt.sClientId = _orderDataBc.GetPosOptInfoByKey("clientId");
                 CurrUserLogin.CurrReadAllOpt.sClientSecret = _orderDataBc.GetPosOptInfoByKey("clientSecret");
 
@@ -372,9 +372,8 @@ namespace allaZa.FrmOrderMainControl
             {
                 posPrintController.ChudaOrder(printInfo.order, printInfo.orderDetails, 1, "厨打单");
             }
-            // The receipt decision reads the shared _printOrderInfo, not the order passed to this
-            // thread.
-            if (CurrUserLogin.CurrReadAllOpt._printOrderInfo.ordermode == 7)
+            // The receipt decision reads the order passed to this thread.
+            if (printInfo.order != null && printInfo.order.ordermode == 7)
             {
                 posPrintController.OrderPrint(printInfo.order, printInfo.orderDetails, "");
             }
