@@ -260,7 +260,7 @@ namespace allaZa.FrmOrderMainControl
         /// <param name="orderDetails">订单详情</param>
         public bool SaveOrderDetailOrderData(List<PosOrderDetail> orderDetails, string orderinfoid)
         {
-            bool result = false;
+            bool result = true;
             IDbConnection conn = ReadAllOpt.GetConnectionNew(true);
             BasicInfor bcInfo = new BasicInfor(conn);
             try
@@ -286,9 +286,7 @@ namespace allaZa.FrmOrderMainControl
                         {
                             bcInfo.PosOrderDetail.InsertOnSubmit(detail);
                             bcInfo.SubmitChanges();
-                            // result starts false and "result && true" keeps it false, so this
-                            // path returns false even when every row is saved. Only the early
-                            // return above yields true.
+                            // result starts true and stays true unless an exception occurs.
                             result = result && true;
                         }
                         else
