@@ -181,8 +181,9 @@ namespace allaZa.FrmOrderMainControl
                 if (dataGridViewColumn is DataGridViewButtonColumn)
                 {
                     // Finds the order from the mouse position. This can return null, for example
-                    // over the header, and the lines below use it without a check.
+                    // over the header, and then nothing is printed.
                     var currPosOrder = GetCurrentPosOrder();
+                    if (currPosOrder == null) return;
                     var orderDetails = _orderDataBc.GetOrderDetailByOrderId(currPosOrder.id);
                     // If no order lines are stored locally, they are downloaded once, saved and
                     // used for printing. A failed download is swallowed, and printing goes ahead
@@ -790,9 +791,16 @@ namespace allaZa.FrmOrderMainControl
                 // result is kept in memory and in options.
                 if (ts == null) ts = delegate()
                 {
-                    int nBindStatus=GetShopBindStatus();
-                    CurrUserLogin.nBindingStatus = nBindStatus;
-                    _orderDataBc.SavePosOptInfo("nBindStatus", nBindStatus.ToString());
+                    try
+                    {
+                        int nBindStatus=GetShopBindStatus();
+                        CurrUserLogin.nBindingStatus = nBindStatus;
+                        _orderDataBc.SavePosOptInfo("nBindStatus", nBindStatus.ToString());
+                    }
+                    catch (Exception ex)
+                    {
+                        WXLog.Error("获取绑定状态异常", ex);
+                    }
                 };
 
                 new Thread(ts).Start();
