@@ -266,10 +266,9 @@ namespace allaZa.FrmOrderMainControl
                 CurrUserLogin.CurrReadAllOpt.sTenantCode = GetPosOptInfoByKey(basicinfor, "tenantCode");
                 CurrUserLogin.CurrReadAllOpt.sPosId = GetPosOptInfoByKey(basicinfor, "posId");
                 string _isPrintKs = GetPosOptInfoByKey(basicinfor, "isPrintKs");
-                // A flag is true only for the exact lowercase text "true", but the save branch
-                // stores bool.ToString(), which gives "True"; such a saved value reads back as
-                // false.
-                CurrUserLogin.CurrReadAllOpt.isPrintKs = !string.IsNullOrEmpty(_isPrintKs) && _isPrintKs.Equals("true") ? true : false;
+                // The flag is true for the text "true" in any letter case, so the "True" that the
+                // save branch stores through bool.ToString() reads back as true.
+                CurrUserLogin.CurrReadAllOpt.isPrintKs = !string.IsNullOrEmpty(_isPrintKs) && _isPrintKs.Equals("true", StringComparison.OrdinalIgnoreCase) ? true : false;
 
                 CurrUserLogin.CurrReadAllOpt.sClientId = GetPosOptInfoByKey(basicinfor, "clientId");
                 CurrUserLogin.CurrReadAllOpt.sClientSecret = GetPosOptInfoByKey(basicinfor, "clientSecret");
