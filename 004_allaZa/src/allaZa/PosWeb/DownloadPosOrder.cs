@@ -28,7 +28,7 @@ namespace allaZa.PosWeb
           List<PosOrderInfo> list = new List<PosOrderInfo>();
           // Compared as a string, so a JSON boolean true and the string "true" both pass; any
           // other response returns an empty list.
-          if ("true".Equals((string)jb["success"]))
+          if ("true".Equals((string)jb["success"], StringComparison.OrdinalIgnoreCase))
           {
               JObject jsonmap = (JObject)jb["jsonMap"];
               JArray jarr = (JArray)jsonmap["rows"];
@@ -185,7 +185,7 @@ namespace allaZa.PosWeb
               // Unlike ConvertToPosOrder, every failure in this method, including bad JSON, is
               // logged and ends with whatever rows were already added.
               JObject jb = PosApi.JsonToJobject(json);
-              if ("true".Equals((string)jb["success"]))
+              if ("true".Equals((string)jb["success"], StringComparison.OrdinalIgnoreCase))
               {
                   // Starts as an empty array, so if "object" or its list is missing the loop below
                   // runs zero times.
