@@ -590,13 +590,15 @@ namespace allaZa.PosWeb
                     }
                     else if (fname.Contains("Decimal"))
                     {
-                        // Decimal and Bool have no fallback; a bad value throws out of the whole
-                        // copy, and properties set before it stay set.
+                        // Decimal and Bool skip an empty value; any other bad value throws out of
+                        // the whole copy, and properties set before it stay set.
+                        if (string.IsNullOrEmpty(value)) continue;
                         objtype = Convert.ToDecimal(value);
                         subAtl.SetValue(t, objtype, null);
                     }
                     else if (fname.Contains("Bool"))
                     {
+                        if (string.IsNullOrEmpty(value)) continue;
                         objtype = Convert.ToBoolean(value);
                         subAtl.SetValue(t, objtype, null);
                     }
