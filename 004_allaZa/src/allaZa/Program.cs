@@ -134,12 +134,19 @@ namespace allaZa
                                 // "nBindStatus" only when that thread finishes.
                                 new Thread(() =>
                                 {
-                                    OrderDataBc orderDataBc = new OrderDataBc();
-                                    int nBindingStatus1 = 0;
-                                    GetShopBindStatus(ref nBindingStatus1);
-                                    CurrUserLogin.nBindingStatus = nBindingStatus1;
-                                    orderDataBc.SavePosOptInfo("nBindStatus", nBindingStatus1.ToString());
-                                    orderDataBc = null;
+                                    try
+                                    {
+                                        OrderDataBc orderDataBc = new OrderDataBc();
+                                        int nBindingStatus1 = 0;
+                                        GetShopBindStatus(ref nBindingStatus1);
+                                        CurrUserLogin.nBindingStatus = nBindingStatus1;
+                                        orderDataBc.SavePosOptInfo("nBindStatus", nBindingStatus1.ToString());
+                                        orderDataBc = null;
+                                    }
+                                    catch (Exception ex1)
+                                    {
+                                        belbebex.wpos.App.Common.WXLog.Error("查询绑定状态时发生异常", ex1);
+                                    }
                                 }).Start();
                             }
                         }
@@ -450,48 +457,48 @@ namespace allaZa
                 if (CurrDBTables < 1)
                 {
                     sql = "alter table Pos_Order_Info add mtOrMySend int default 1";
-                    succUpdate = AddTable(sql, "订单表增加配送方式字段记录");
+                    succUpdate &= AddTable(sql, "订单表增加配送方式字段记录");
                     sql = "alter table Pos_Order_Info add eleme_order_status varchar(50) default '10'";
-                    succUpdate = AddTable(sql, "订单表增加饿了么订单状态字段记录");
+                    succUpdate &= AddTable(sql, "订单表增加饿了么订单状态字段记录");
                     sql = "alter table Pos_Order_Info add meituan_day_seq varchar(50) default '1'";
-                    succUpdate = AddTable(sql, "订单表增加美团配送序号字段记录");
+                    succUpdate &= AddTable(sql, "订单表增加美团配送序号字段记录");
                     sql = "alter table Pos_Order_Info add IsSend varchar(20) default 'true'";
-                    succUpdate = AddTable(sql, "订单表增加是否配送标示字段记录");
+                    succUpdate &= AddTable(sql, "订单表增加是否配送标示字段记录");
                     sql = "alter table Pos_Order_Info add meituanrefundreason varchar(255) default ''";
-                    succUpdate = AddTable(sql, "订单表增加退款原因记录");
+                    succUpdate &= AddTable(sql, "订单表增加退款原因记录");
                     sql = "alter table Pos_Order_Info add receive_at DATETIME NULL";
-                    succUpdate = AddTable(sql, "订单表增加接单时间记录");
+                    succUpdate &= AddTable(sql, "订单表增加接单时间记录");
                     sql = "alter table Pos_Order_Detail add order_code varchar(20) default ''";
-                    succUpdate = AddTable(sql, "订单明细表增加订单编码记录");
+                    succUpdate &= AddTable(sql, "订单明细表增加订单编码记录");
                 }
                 if (CurrDBTables < 2) {
                     sql = "ALTER TABLE  Pos_Order_Info  ADD  dispatcher_name   varchar(50)";
-                    succUpdate = AddTable(sql, "订单表增加外卖骑手姓名");
+                    succUpdate &= AddTable(sql, "订单表增加外卖骑手姓名");
                     sql = "ALTER TABLE  Pos_Order_Info  ADD  dispatcher_mobile   varchar(50)";
-                    succUpdate = AddTable(sql, "订单表增加外卖骑手手机号");
+                    succUpdate &= AddTable(sql, "订单表增加外卖骑手手机号");
                 }
                 if (CurrDBTables < 3)
                 {
                     sql = "ALTER TABLE  Pos_Order_Info  ADD income decimal(11, 3)";
-                    succUpdate = AddTable(sql, "订单表增加实际收款金额");
+                    succUpdate &= AddTable(sql, "订单表增加实际收款金额");
                 }
                 if (CurrDBTables < 4)
                 {
                     sql = "ALTER TABLE  Pos_Order_Detail  ADD tasteName varchar(100)";
-                    succUpdate = AddTable(sql, "订单表增加实际收款金额");
+                    succUpdate &= AddTable(sql, "订单表增加实际收款金额");
                 }
                 if (CurrDBTables < 5)
                 {
                     sql = "ALTER TABLE  Pos_Order_Detail  ADD groupId varchar(50)";
-                    succUpdate = AddTable(sql, "订单明细表增加多人点餐字段groupId");
+                    succUpdate &= AddTable(sql, "订单明细表增加多人点餐字段groupId");
                 }
                 if (CurrDBTables < 6)
                 {
                     sql = "ALTER  TABLE   Pos_Order_Info  ADD COLUMN  deliverFee decimal(11,3)";
-                    succUpdate = AddTable(sql, "订单明细表增加配送费字段deliverFee");
+                    succUpdate &= AddTable(sql, "订单明细表增加配送费字段deliverFee");
                 }
-                // Only the result of the last AddTable call reaches this check, because each call
-                // overwrites succUpdate. Once saved, the version is 6 and none of these ALTER
+                // The result of every AddTable call reaches this check, because each call is
+                // combined into succUpdate. Once saved, the version is 6 and none of these ALTER
                 // statements run again at startup.
                 if (succUpdate)
                 {
