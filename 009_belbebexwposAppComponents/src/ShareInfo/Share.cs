@@ -98,11 +98,12 @@ namespace belbebex.wpos.App.Components.ShareInfo
 
         }
         /// <summary>
-        /// Finalizing any instance unmaps the shared view for all callers in this process.
+        /// Finalizing an instance leaves the shared view mapped; it is released by Close or at process shutdown.
         /// </summary>
         ~Share()
         {
-            Close();
+            if (Environment.HasShutdownStarted)
+                Close();
         }
 
         /// <summary>
