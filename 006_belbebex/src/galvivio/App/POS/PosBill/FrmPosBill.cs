@@ -31,7 +31,7 @@ namespace belbebex.wpos.App.POS.PosBill
         private PosSale _currentPosSale = null;
 
         /// <summary>
-        /// This is the total number of bills in the date range. The page count and the paging label
+        /// This is the total number of bills in the date range that match the search text. The page count and the paging label
         /// come from it, not from the list on screen.
         /// </summary>
         int AllCountPosSales;
@@ -618,6 +618,7 @@ namespace belbebex.wpos.App.POS.PosBill
                 }
                 // Unlike the search button, Enter keeps the current page number and binds only
                 // that page.
+                AllCountPosSales = _PosSales.Count;
                 nMaxPageNum = Convert.ToInt32(Math.Ceiling((double)_PosSales.Count / (double)nCurrPageCount));
                 nMaxPageNum = nMaxPageNum == 0 ? 1 : nMaxPageNum;
                 SetBindingSource(GetCurrPageData(_PosSales));
@@ -822,7 +823,12 @@ namespace belbebex.wpos.App.POS.PosBill
             {
                 paging.tbCurrPageNum.Text = "1";
             }
-            int newPageNum = Convert.ToInt32(paging.tbCurrPageNum.Text);
+            int newPageNum;
+            if (!int.TryParse(paging.tbCurrPageNum.Text, out newPageNum) || newPageNum < 1)
+            {
+                paging.tbCurrPageNum.Text = nCurrPageNum.ToString();
+                return;
+            }
             // A page number above the maximum is refused, and the box is reset to the current
             // page.
             if (newPageNum > nMaxPageNum)
@@ -846,7 +852,8 @@ namespace belbebex.wpos.App.POS.PosBill
             nCurrPageNum = 1;
             paging.tbCurrPageNum.Text = "1";
             nCurrPageCount = Convert.ToInt32(paging.cobCurrPageCount.SelectedItem.ToString());
-            AllCountPosSales = _posReportBc.GetPosSaleAllCount(_startTime.ToString("yyyy-MM-dd HH:mm:ss"), _endTime.ToString("yyyy-MM-dd HH:mm:ss"));
+            string lookUp = posBillTopControlView1.txtLookUp.Text.Trim();
+            AllCountPosSales = string.IsNullOrEmpty(lookUp) ? _posReportBc.GetPosSaleAllCount(_startTime.ToString("yyyy-MM-dd HH:mm:ss"), _endTime.ToString("yyyy-MM-dd HH:mm:ss")) : _posReportBc.GetPosSale(lookUp, _startTime.ToString("yyyy-MM-dd HH:mm:ss"), _endTime.ToString("yyyy-MM-dd HH:mm:ss")).Count;
             nMaxPageNum = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(AllCountPosSales) / Convert.ToDouble(nCurrPageCount)));
             nMaxPageNum = nMaxPageNum == 0 ? 1 : nMaxPageNum;
             SetBindingSource(GetCurrPageData(AllPosSales));
