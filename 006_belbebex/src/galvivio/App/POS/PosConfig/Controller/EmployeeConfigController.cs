@@ -375,7 +375,6 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                     // On failure the tile's toggle is put back so the display matches the server
                     // again.
                     btnCtrl.IsInUse = !inUse;
-                    Employee.state = inUse;
                     btnCtrl.Invalidate();
                     WXLog.Debug("修正员工" + Employee.name + "状态失败！");
                 }
