@@ -303,6 +303,9 @@ namespace belbebex.wpos.App.POS.PosInventory
             // Validation has already set _beforeNum and _afterNum, and both goods are non-null, so
             // Upload reads only filled fields. Zero or negative quantities pass these checks
             // unchanged.
+            metroButton2.Enabled = false;
+            metroButton1.Text = "上传中。。。";
+            metroButton1.Enabled = false;
             System.Threading.Thread td = new System.Threading.Thread(Upload);
             td.Start();
 
@@ -358,11 +361,11 @@ namespace belbebex.wpos.App.POS.PosInventory
 
         private void DabaoChaiBao_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Escape)
+            if (e.KeyCode == Keys.Escape && metroButton2.Enabled)
             {
                 Close();
             }
-            if (e.KeyCode == Keys.Enter)
+            if (e.KeyCode == Keys.Enter && metroButton1.Enabled)
             {
                 // KeyPreview is on, so Enter anywhere on the form also reaches the barcode boxes'
                 // own handlers and can trigger a save alongside a lookup.
