@@ -694,9 +694,16 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                         var res = PosApi.DownloadOrderDetail(posOrder.id);
                         // The remark is passed in so the converter can use it. DealTangshiOrder
                         // passes an empty string instead.
-                        CopyposOrderDetails = DownloadPosOrder.ConvertPosOrderDetails(res,posOrder.remark);
-                        LoginInfo.PosOrderDetails = handlePackage(CopyposOrderDetails);
-                        _dataGridView.Invoke(new ThreadStart(ShowDetail));
+                        var details = handlePackage(DownloadPosOrder.ConvertPosOrderDetails(res,posOrder.remark));
+                        _dataGridView.Invoke(new Action(() =>
+                        {
+                            var current = GetCurrentPosSale();
+                            if (current == null || current.id != posOrder.id)
+                                return;
+                            CopyposOrderDetails = details;
+                            LoginInfo.PosOrderDetails = details;
+                            ShowDetail();
+                        }));
                     }).Start();
 
                     // Mode 0 shows the source and the table; an unknown table code shows as an
@@ -946,7 +953,7 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
             nMaxPageNum = Convert.ToInt32((Math.Ceiling((double)LoginInfo.PosOrderInfos.Count / nCurrPageCount)));
             nMaxPageNum = nMaxPageNum == 0 ? 1 : nMaxPageNum;
             // The page number is not reset here. If the list shrinks below the current page,
-            // GetCurrPageData's start index may go past the end of the list.
+            // GetCurrPageData moves it back to the last page.
             SetBindingSource(GetCurrPageData(LoginInfo.PosOrderInfos));
         }
 
@@ -1408,9 +1415,8 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                     prodTrans.Total = prodTrans.SalePriceActual * prodTrans.Quantity;
                 }
                 prodTrans.Description = des;
-                // Casting a null free flag throws here, whereas the settle path treats null as not
-                // free.
-                prodTrans.IsFree = (bool)temp.isfreeofcharge;
+                // A null free flag counts as not free, as on the settle path.
+                prodTrans.IsFree = temp.isfreeofcharge == true;
                 if (prodTrans.IsFree)
                 {
                     prodTrans.Total = 0;
@@ -1842,8 +1848,8 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
 
         /// <summary>
         /// An empty box is refilled with the current page, and "0" becomes 1. Numbers above the
-        /// last page are put back to the current page. Text that is not a number makes
-        /// Convert.ToInt32 throw.
+        /// last page, numbers below 1 and text that is not a number are put back to the current
+        /// page.
         /// </summary>
         private void Paging_tbCurrPageNumChanged(object sender, EventArgs e)
         {
@@ -1855,7 +1861,12 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
             {
                 _paging.tbCurrPageNum.Text = "1";
             }
-            var curr = Convert.ToInt32(_paging.tbCurrPageNum.Text);
+            int curr;
+            if (!int.TryParse(_paging.tbCurrPageNum.Text, out curr) || curr < 1)
+            {
+                _paging.tbCurrPageNum.Text = nCurrPageNum.ToString();
+                return;
+            }
             if (curr > nMaxPageNum)
             {
                 _paging.tbCurrPageNum.Text = nCurrPageNum.ToString();
@@ -1901,6 +1912,10 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
             }
             else
             {
+                if (nCurrPageNum > nMaxPageNum)
+                {
+                    nCurrPageNum = nMaxPageNum;
+                }
                 int iStart = (nCurrPageNum - 1) * nCurrPageCount;
                 int iEnd;
                 if (nCurrPageNum == nMaxPageNum)
