@@ -606,22 +606,23 @@ namespace belbebex.wpos.App.POS.PosOrder
 				}
 				text2 = text2.Substring(num, text2.Length - num).ToString();
 				// Both the stripped and the raw card text are verified, and SUCCESS from either
-				// proceeds to QryVipById. The member id is always read from the raw-text response.
+				// proceeds to QryVipById. The member id is read from the raw-text response when it
+				// succeeded, otherwise from the stripped-text response.
 				string json = PosApi.VerifyUserCard(text2, CurrUserLogin.SecretKey);
 				JObject jObject = PosApi.JsonToJobject(json);
 				string json2 = PosApi.VerifyUserCard(vipStr, CurrUserLogin.SecretKey);
 				JObject jObject2 = PosApi.JsonToJobject(json2);
 				if ("SUCCESS".Equals((string)jObject2["Result"]) || "SUCCESS".Equals((string)jObject["Result"]))
 				{
-					text = (string)jObject2["Vip"];
+					text = "SUCCESS".Equals((string)jObject2["Result"]) ? ((string)jObject2["Vip"]) : ((string)jObject["Vip"]);
 					string json3 = PosApi.QryVipById(text);
 					JObject jObject3 = PosApi.JsonToJobject(json3);
 					if ("SUCCESS".Equals((string)jObject3["result"]))
 					{
 						JObject data = (JObject)jObject3["data"];
 						_posMember = DowloadBaseDate.JsonToPosMember(data);
-						// vipPwd is set only on this path; the FindVipByCondition path keeps the
-						// previous value, and metroButton4_Click sends vipPwd to UpdateVip.
+						// vipPwd is set on both lookup paths, and metroButton4_Click sends vipPwd
+						// to UpdateVip.
 						vipPwd = (string)data["passwordForTrading"];
 						return _posMember;
 					}
@@ -645,6 +646,7 @@ namespace belbebex.wpos.App.POS.PosOrder
 					if (jArray != null && jArray.Count > 0)
 					{
 						_posMember = DowloadBaseDate.JsonToPosMember((JObject)jArray[0]);
+						vipPwd = (string)jArray[0]["passwordForTrading"] ?? string.Empty;
 						return _posMember;
 					}
 					_posMember = new PosMember();
