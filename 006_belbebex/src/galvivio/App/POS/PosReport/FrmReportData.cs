@@ -85,6 +85,10 @@ namespace belbebex.wpos.App.POS.PosReport
         /// When non-empty, the chuzhi screen shows only this member's records.
         /// </summary>
         string vipId = "";
+        /// <summary>
+        /// Set by reUpload when the server accepts the reversal.
+        /// </summary>
+        private bool _correctDone;
         public FrmReportData()
         {
             InitializeComponent();
@@ -742,6 +746,7 @@ namespace belbebex.wpos.App.POS.PosReport
             // Cell indexes follow the value order in getInfoToShow: 0 store code, 1 member code, 2
             // name, 3 phone, 4 card, 5 type label, 6 paid plus gift, 7 created at, 8 created by, 9
             // vipId, 10 record id, 11 payType, 12 balance, 13 paid, 14 gift, 15 payment id.
+            if (metroGrid1.CurrentRow == null) return;
             var dose = metroGrid1.CurrentRow.Cells[5].Value.ToString();
             if (dose.Equals("储值"))
             {
@@ -768,7 +773,7 @@ namespace belbebex.wpos.App.POS.PosReport
                     var sn1 = sn;
                     // chongzhengdic holds the server's correctFlag per store code and is filled by
                     // getInfoToShow only on the chuzhi screen. The indexer throws for a code that
-                    // is not in it, and the outer catch then ends the click with no message.
+                    // is not in it, and the outer catch then ends the click with an error message.
                     if (chongzhengdic[sn1])
                     {
                         var msg1 = "该储值记录已冲正，请选择其它冲正记录";
@@ -914,7 +919,7 @@ namespace belbebex.wpos.App.POS.PosReport
                         mVipTradeHistory.vipcode = metroGrid1.CurrentRow.Cells[1].Value.ToString();
                         mVipTradeHistory.vipname = metroGrid1.CurrentRow.Cells[2].Value.ToString();
                         mVipTradeHistory.cardno = metroGrid1.CurrentRow.Cells[4].Value.ToString();
-                        mVipTradeHistory.payamount = payamount1;
+                        mVipTradeHistory.payamount = changeamount - payamount2;
                         mVipTradeHistory.giftamount = payamount2;
                         mVipTradeHistory.storetype = "2";
 
@@ -929,12 +934,16 @@ namespace belbebex.wpos.App.POS.PosReport
                         mVipTradeHistory.lastupdateby = CurrUserLogin.CurrentUserRight.CashierCode;
 
                         //网络请求
+                        _correctDone = false;
                         reUpload(metroGrid1.CurrentRow.Cells[9].Value.ToString(), changeamount.ToString("0.00"),
                         metroGrid1.CurrentRow.Cells[10].Value.ToString(), payType, changeamount, mVipTradeHistory, payamount);
-                        // This is set after reUpload returns. On success reUpload has already
-                        // reloaded the grid and the dictionary, so this marks the row again for
-                        // the rest of the session.
-                        chongzhengdic[sn1] = true;
+                        // This is set after reUpload returns, only when it succeeded. reUpload has
+                        // then already reloaded the grid and the dictionary, so this marks the row
+                        // again for the rest of the session.
+                        if (_correctDone)
+                        {
+                            chongzhengdic[sn1] = true;
+                        }
                     }
                     else
                     {
@@ -945,8 +954,13 @@ namespace belbebex.wpos.App.POS.PosReport
                     }
 
                 }
-                catch
+                catch (Exception ex)
                 {
+                    WXLog.Debug("冲正异常：" + ex.ToString());
+                    var mesErr = "冲正操作出错，请核实是否已退款！";
+                    var fcdErr = new FrmConfirmDialog();
+                    fcdErr.SetInit(mesErr, false);
+                    fcdErr.ShowDialog();
                 }
             }
             else
@@ -1014,6 +1028,7 @@ namespace belbebex.wpos.App.POS.PosReport
             var result = (bool)jsonObject["isSuccess"];
             if (result)
             {
+                _correctDone = true;
                 try
                 {     
                     Action action = delegate ()
@@ -1258,6 +1273,10 @@ namespace belbebex.wpos.App.POS.PosReport
             var btn = sender as MetroFramework.Controls.MetroButton;
             var st = topDateTimeView1.starttime.Text;
             var et = topDateTimeView1.endtime.Text;
+            var oldStart = _startTime;
+            var oldEnd = _endTime;
+            var stTag = topDateTimeView1.starttime.Tag;
+            var etTag = topDateTimeView1.endtime.Tag;
             if (btn != null)
             {
                 var frm = new FrmDateTimePicker();
@@ -1280,11 +1299,10 @@ namespace belbebex.wpos.App.POS.PosReport
                         }
                         else if ("week".Equals(frm.From))
                         {
-                            // DayOfWeek as a number, Wednesday being 3: AddDays(1 - 3) moves back
-                            // two days to Monday.
+                            // DayOfWeek as a number, Wednesday being 3, moves back two days to
+                            // Monday; Sunday (0) moves back six days.
                             _startTime = Convert.ToDateTime(CurrentDateTime.Now.AddDays(
-                                1 -
-                                Convert.ToInt32(CurrentDateTime.Now.DayOfWeek.ToString("d")))
+                                -((Convert.ToInt32(CurrentDateTime.Now.DayOfWeek.ToString("d")) + 6) % 7))
                                                                 .ToString("yyyy-MM-dd") +
                                                             " 00:00:00");
                         }
@@ -1328,8 +1346,8 @@ namespace belbebex.wpos.App.POS.PosReport
                         }
 
                     }
-                    // When the start is later than the end, the two labels are restored and no
-                    // query runs.
+                    // When the start is later than the end, the two labels, tags and the range are
+                    // restored and no query runs.
                     if (_startTime > _endTime)
                     {
                         string msg = "选择的开始日期不能大于结束日期！";
@@ -1338,6 +1356,10 @@ namespace belbebex.wpos.App.POS.PosReport
                         fcd.ShowDialog();
                         topDateTimeView1.starttime.Text = st;
                         topDateTimeView1.endtime.Text = et;
+                        topDateTimeView1.starttime.Tag = stTag;
+                        topDateTimeView1.endtime.Tag = etTag;
+                        _startTime = oldStart;
+                        _endTime = oldEnd;
                         return;
                     }
                     ShowResult(this.Tag as string, this._startTime, this._endTime, topDateTimeView1.metroTbText.Text.Trim());
