@@ -433,6 +433,12 @@ namespace belbebex.wpos.App.POS
                         }
                     }
                     WXLog.Info("后结模式下直接结账，开始提交");
+                    // Only the direct bill (bInsertDB true) keeps what was written; for the pre-print
+                    // the transaction is left uncommitted and rolled back when the connection closes.
+                    if (bInsertDB)
+                    {
+                        dao.Transaction.Commit();
+                    }
                 }
                 catch (Exception ex)
                 {
