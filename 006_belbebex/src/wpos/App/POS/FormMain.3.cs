@@ -49,9 +49,9 @@ namespace belbebex.wpos.App.POS
                 sale.cashierdiscount = posSaleDetail.cashierdiscount;
                 sale.totalamount = posSaleDetail.totalamount;
                 sale.receivedamount = posSaleDetail.receivedamount;
-                // The refund amount is cast to int here, so any fractional refunded quantity is
-                // dropped for existing lines, while new lines keep it whole.
-                sale.refundamount = (int)retailProdInfo.ReFundAmount;
+                // The refund amount is copied as it is, so a fractional refunded quantity is
+                // kept for existing lines, the same as for new lines.
+                sale.refundamount = retailProdInfo.ReFundAmount;
                 sale.freegoodsid = posSaleDetail.freegoodsid;
                 sale.des = posSaleDetail.des;
                 sale.promotiontype = posSaleDetail.promotiontype;
