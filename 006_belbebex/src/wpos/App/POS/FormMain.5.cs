@@ -588,6 +588,11 @@ namespace belbebex.wpos.App.POS
                 {
                     //把已挂单的商品信息保存到数据库
                     bool result = _tradeProdBC.SaveSaleInfo(3, CurrUserLogin.CurrRetailProdInfo);
+                    if (!result)
+                    {
+                        WindowsControl.ShowTextWindows("落单保存失败，请重试");
+                        return;
+                    }
                     if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.bPlayStart)
                     {
                         CustomerDisplay.DispiayType = CustomerDispiayType.放音乐;
@@ -599,7 +604,7 @@ namespace belbebex.wpos.App.POS
                         Thread thread = new Thread(printLD);
                         thread.Start();
                     }
-                    // The cart is reset even when saving failed.
+                    // The cart is reset once the sale has been saved.
                     PosCalculate.TradeDataReset(false, true, CurrUserLogin.CurrRetailListProdView);
                     if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsDoubleScreen == 1 && WindowsControl.DoubleMain != null)
                     {
