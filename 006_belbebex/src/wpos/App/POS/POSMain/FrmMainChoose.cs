@@ -2672,9 +2672,17 @@ namespace belbebex.wpos.App.POS.POSMain
                     if (screens.Length <= 1 && screen != null)
                     {
                         string pOErrMsgDetail = "请连接并重启收银软件使用双屏！";
-                        FrmConfirmDialog frm = new FrmConfirmDialog();
-                        frm.SetInit(pOErrMsgDetail, false);
-                        frm.ShowDialog();
+                        ReciveSettingTimer.Stop();
+                        try
+                        {
+                            FrmConfirmDialog frm = new FrmConfirmDialog();
+                            frm.SetInit(pOErrMsgDetail, false);
+                            frm.ShowDialog();
+                        }
+                        finally
+                        {
+                            ReciveSettingTimer.Start();
+                        }
                     }
                 }
             }
