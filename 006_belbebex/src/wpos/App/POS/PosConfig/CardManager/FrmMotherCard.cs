@@ -87,6 +87,8 @@ namespace belbebex.wpos.App.POS.PosConfig.CardManager
             if (_status == 0)
             {
                 InitMotherCard();
+                if (_status == 0)
+                    this.timer1.Enabled = true;
             }
             else
             {
@@ -134,6 +136,7 @@ namespace belbebex.wpos.App.POS.PosConfig.CardManager
                             // Any failure drops back to step one, so the card must be read or
                             // typed again and a new SMS code requested.
                             this._status = 0;
+                            this.timer1.Enabled = true;
                         }
                     }
                     else
@@ -145,6 +148,7 @@ namespace belbebex.wpos.App.POS.PosConfig.CardManager
                         this.metroLblmsg.Text = "请放上母卡";
                         this.metroTxt.Text = "";
                         this._status = 0;
+                        this.timer1.Enabled = true;
                     }
                 }
             }
@@ -158,7 +162,10 @@ namespace belbebex.wpos.App.POS.PosConfig.CardManager
             //回车确认
             if (e.KeyCode == Keys.Enter)
             {
+                this.timer1.Enabled = false;
                 InitMotherCard();
+                if (_status == 0)
+                    this.timer1.Enabled = true;
             }
         }
 
