@@ -348,9 +348,11 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                         if ((bool)jObj["isSuccess"])
                         {
                             // After cloud success, the area leaves the cache and the local
-                            // database. Only the tables panel is rebuilt here.
+                            // database, and both panels are rebuilt from the first area.
                             CurrUserLogin.CurrReadAllOpt.PosTableInfo.PosAreaList.Remove(table);
                             _posConfigBc.DeletePosArea(table);
+                            _currAreaId = 0;
+                            InitArea(true);
                             InitTable(true);
                             WXLog.Debug("区域" + table.name + "删除成功！");
                             string dialogMsg = "删除成功！";
@@ -699,10 +701,10 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                             }
                             else
                             {
-                                // The error value is cast to JObject here, so only an
-                                // object-shaped "error" goes into the message.
-                                WXLog.Debug("删除失败！失败原因：" + (JObject)jObj["error"]);
-                                string dialogMsg = "删除失败！失败原因：" + (JObject)jObj["error"];
+                                // The error value goes into the message as its text form,
+                                // whether it is an object or a plain value.
+                                WXLog.Debug("删除失败！失败原因：" + jObj["error"]);
+                                string dialogMsg = "删除失败！失败原因：" + jObj["error"];
                                 FrmConfirmDialog confirmView1 = new FrmConfirmDialog();
                                 confirmView1.SetInit(dialogMsg, false);
                                 confirmView1.ShowDialog();
@@ -890,7 +892,7 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                                         // deletes it.
                                         var model = bInfo.PosTable.Where(t => t.id == item.Id).FirstOrDefault();
                                         CurrUserLogin.CurrReadAllOpt.PosTableInfo.PosTableList.Remove(item);
-                                        bInfo.PosTable.DeleteOnSubmit(model);
+                                        if (model != null) bInfo.PosTable.DeleteOnSubmit(model);
                                         bInfo.SubmitChanges();
                                     }
                                 }
