@@ -295,8 +295,8 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
         void InitPageBig(bool isInit)
         {
             // The main-category list is reloaded from the local store on every call. When it is
-            // empty, the field is set to null, and other code that reads _categoriesList.Count can
-            // then fail.
+            // empty, the field is set to null, so the small-panel redraw checks for null before it
+            // reads _categoriesList.Count.
             _categoriesList = _posConfigBc.GetCategoriesList();
             if (_categoriesList.Count > 0)
             {
@@ -329,7 +329,10 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
             if (_cateSmallList.Count > 0)
             {
                 InitPageGroupDate(isInit);
-                _smallId = _cateSmallList[0].id;
+                if (isInit)
+                {
+                    _smallId = _cateSmallList[0].id;
+                }
                 _goodsesList = _posConfigBc.GetGoodsesList(_smallId);
                 InitPageGoodsDate(isInit);
             }
@@ -836,7 +839,7 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                     btnNew.Size = new Size(_btnPackWith, _btnPackHigh);
                     // The scrollbar allowance here is based on the main-category count, not the
                     // subcategory count.
-                    if (_categoriesList.Count > 4)
+                    if (_categoriesList != null && _categoriesList.Count > 4)
                     {
                         btnNew.Location = new Point((_pnlSmall.Width - 10 - _btnPackWith) / 2, 10);
                     }
@@ -1835,9 +1838,8 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
             int nCatSmallChoosedCnt = 0;
             int nCatSmallAllCnt = 0;
             nCatSmallChoosedCnt = (_selectGoods.FindAll(p => p.catid == goods.catid)).ToList().Count();
-            // The total is counted with catid equal to the product's own id, not its category id.
-            // The counts therefore match only in unusual cases.
-            nCatSmallAllCnt = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.FindAll(p => p.catid == goods.id).Count();
+            // The total counts every product in the same category as this product.
+            nCatSmallAllCnt = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.FindAll(p => p.catid == goods.catid).Count();
             if (nCatSmallChoosedCnt == nCatSmallAllCnt)
             {
                 Category parentCat = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Categories.FindAll(p => p.id == goods.catid).FirstOrDefault();
