@@ -170,15 +170,15 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                 if (_pp != null)
                 {
                     // The tile has already flipped IsChecked when this fires, so the current value
-                    // tells whether to add or drop the payment. Removal works by reference to the
-                    // same object held in Tag.
+                    // tells whether to add or drop the payment. Removal matches by id, since a
+                    // rebuilt tile holds a new object in Tag.
                     if (_clickBtn.IsChecked)
                     {
                         _selectPayInfos.Add(_pp);
                     }
                     else
                     {
-                        _selectPayInfos.Remove(_pp);
+                        _selectPayInfos.RemoveAll(p => p.id == _pp.id);
                     }
                 }
             }
