@@ -225,7 +225,7 @@ namespace belbebex.wpos.App.POS.PosConfig
             // BtnTableData
             // 
             this.BtnTableData.BackColor = System.Drawing.Color.Transparent;
-            this.BtnTableData.ColumnCount = 2;
+            this.BtnTableData.ColumnCount = 6;
             this.BtnTableData.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 16.6675F));
             this.BtnTableData.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 16.6675F));
             this.BtnTableData.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 16.6675F));
@@ -237,7 +237,7 @@ namespace belbebex.wpos.App.POS.PosConfig
             this.BtnTableData.Margin = new System.Windows.Forms.Padding(100, 3, 3, 3);
             this.BtnTableData.Name = "BtnTableData";
             this.BtnTableData.Padding = new System.Windows.Forms.Padding(2);
-            this.BtnTableData.RowCount = 2;
+            this.BtnTableData.RowCount = 5;
             this.BtnTableData.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 20F));
             this.BtnTableData.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 20F));
             this.BtnTableData.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 20F));
