@@ -599,13 +599,13 @@ namespace belbebex.wpos.App.POS.PosConfig.PrintNewConfig
                         // Deleting a goods row also removes any list entry for its category and
                         // for that category's parent. This way a category picked in the list
                         // dialog does not stay behind.
-                        _posPrintPlanGoodrs.RemoveAll(v => v.chooseid.ToString() == goods.catid.ToString());
+                        _posPrintPlanGoodrs.RemoveAll(v => v.idtype != 1 && v.chooseid.ToString() == goods.catid.ToString());
                         Category cat = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Categories.Find(v => v.id.ToString() == goods.catid.ToString());
                         // A parentid of -1 means the category has no parent, so there is nothing
                         // further to remove.
                         if (cat != null && cat.parentid != -1)
                         {
-                            _posPrintPlanGoodrs.RemoveAll(v => v.chooseid.ToString() == cat.parentid.ToString());
+                            _posPrintPlanGoodrs.RemoveAll(v => v.idtype != 1 && v.chooseid.ToString() == cat.parentid.ToString());
                         }
                     }
 
@@ -650,7 +650,9 @@ namespace belbebex.wpos.App.POS.PosConfig.PrintNewConfig
                 string goodsid = metroGridOrderInfo.Rows[dataGridViewTextBoxEditingControl.EditingControlRowIndex].Cells[4].Value.ToString();
                 // Every keystroke writes the text to the first list entry with this row's id. An
                 // empty box is stored as "1".
-                _posPrintPlanGoodrs.Find(v => v.chooseid.ToString() == goodsid).printNUM = dataGridViewTextBoxEditingControl.EditingControlFormattedValue.ToString() == "" ? "1" : dataGridViewTextBoxEditingControl.EditingControlFormattedValue.ToString();
+                PosPrintPlanGoodr planGoodr = _posPrintPlanGoodrs.Find(v => v.chooseid.ToString() == goodsid);
+                if (planGoodr != null)
+                    planGoodr.printNUM = dataGridViewTextBoxEditingControl.EditingControlFormattedValue.ToString() == "" ? "1" : dataGridViewTextBoxEditingControl.EditingControlFormattedValue.ToString();
 
                 if (dataGridViewTextBoxEditingControl.EditingControlFormattedValue.ToString() == "")
                 {
