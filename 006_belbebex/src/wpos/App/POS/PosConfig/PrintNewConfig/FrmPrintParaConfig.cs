@@ -600,7 +600,7 @@ namespace belbebex.wpos.App.POS.PosConfig.PrintNewConfig
             if (rst != "")
             {
                 timerShowStatus.Enabled = false;
-                string message = "请设置打印机";
+                string message = rst;
                 FrmConfirmDialog frm = new FrmConfirmDialog();
                 frm.SetInit(message, false);
                 frm.ShowDialog();
