@@ -367,9 +367,8 @@ namespace belbebex.wpos.App.POS.PosInventory
                         status = 2;
                     }
 
-                    // The whole list goes to the server, entries marked deleted included; the
-                    // non-deleted count above only decides whether anything is sent at all.
-                    string contents = PosApi.SaveStoreOrder(this._retailProdInfo, status);
+                    // Only entries not marked deleted go to the server.
+                    string contents = PosApi.SaveStoreOrder(storeProd, status);
                     var json = PosApi.JsonToJobject(contents);
                     // The explicit bool conversion needs an isSuccess key in the reply; a missing
                     // key throws here rather than falling into the failure branch.
@@ -377,7 +376,7 @@ namespace belbebex.wpos.App.POS.PosInventory
                     {
                         // Goods are saved locally only after the server accepts the order. The
                         // check-order path never does this.
-                        this._tradeProdBC.SaveGoods(this._retailProdInfo);
+                        this._tradeProdBC.SaveGoods(storeProd);
                         return true;
                     }
                     else
@@ -429,7 +428,7 @@ namespace belbebex.wpos.App.POS.PosInventory
                 var storeProd = this._retailProdInfo.FindAll(p => !p.IsDel);
                 if (storeProd.Count > 0)
                 {
-                    string contents = PosApi.SaveCheckOrder(this._retailProdInfo);
+                    string contents = PosApi.SaveCheckOrder(storeProd);
                     var json = PosApi.JsonToJobject(contents);
                     if ((bool)json["isSuccess"])
                     {
