@@ -26,6 +26,7 @@ namespace belbebex.wpos.App.POS.PosInventory
         private int _showAmount;
         private int _totalPage;
         private int _currentPage;
+        private int _queryVersion;
 
         private string _barCode;
 
@@ -119,12 +120,14 @@ namespace belbebex.wpos.App.POS.PosInventory
                 // Search text is trimmed and stored so later page and page-size changes query the
                 // same barcode.
                 _barCode = topControlView1.txtLookUp.Text.Trim();
+                _currentPage = 1;
                 ShowDataResult();
             }
         }
         private void SearchClick(object sender, EventArgs eventArgs)
         {
             _barCode = topControlView1.txtLookUp.Text.Trim();
+            _currentPage = 1;
             ShowDataResult();
         }
 
@@ -151,8 +154,9 @@ namespace belbebex.wpos.App.POS.PosInventory
         {
             if (bottomControlView1.metroComboBox1.SelectedItem != null)
             {
-                // A new page size takes effect on the next query. _currentPage is not reset here.
+                // A new page size takes effect on the next query, starting again from page 1.
                 _showAmount = Convert.ToInt32(bottomControlView1.metroComboBox1.SelectedItem.ToString());
+                _currentPage = 1;
                 ShowDataResult();
             }
         }
@@ -168,18 +172,22 @@ namespace belbebex.wpos.App.POS.PosInventory
         {
             // ShowResult runs on a worker thread. Every grid and label change goes through Invoke,
             // and the blocking query between the two Invoke calls keeps the UI responsive.
+            // Only the most recently started query updates the form.
+            int version = Interlocked.Increment(ref _queryVersion);
             Invoke((ThreadStart)(() =>
             {
-                // Rows are added by hand below, so the grid is cleared and unbound before each
-                // load.
-                metroGrid1.Rows.Clear();
-                metroGrid1.DataSource = null;
+                if (version != _queryVersion) return;
                 topControlView1.labNum.Text = "加载中";
             }));
             string gridValues = _posReportBc.QueryStorePager(_currentPage, _showAmount, _barCode);
             JObject results = PosApi.JsonToJobject(gridValues);
             Invoke((ThreadStart) (() =>
                 {
+                    if (version != _queryVersion) return;
+                    // Rows are added by hand below, so the grid is cleared and unbound before each
+                    // load.
+                    metroGrid1.Rows.Clear();
+                    metroGrid1.DataSource = null;
                     //加载返回结果
                     if ("SUCCESS".Equals((string) results["result"]))
                     {
