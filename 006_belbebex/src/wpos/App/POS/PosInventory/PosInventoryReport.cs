@@ -27,6 +27,10 @@ namespace belbebex.wpos.App.POS.PosInventory {
         /// </summary>
         private List<ReportUseModel> _reportList;
         private List<Thread> _threads;
+        /// <summary>
+        /// This is the thread of the latest fetch; older threads leave the screen alone.
+        /// </summary>
+        private volatile Thread _loadThread;
         private int _sign;
         /// <summary>
         /// This is the page size sent with each request.
@@ -265,10 +269,14 @@ namespace belbebex.wpos.App.POS.PosInventory {
 
         private void TimePickClick(Object sender, EventArgs e) {
             MetroButton metroButton = sender as MetroButton;
-            // The button texts are captured before the picker opens so they can be restored if the
-            // chosen range is rejected.
+            // The range, button texts and tags are captured before the picker opens so they can be
+            // restored if the chosen range is rejected.
             string startTime = this.topDateTimeView1.starttime.Text;
             string endTime = this.topDateTimeView1.endtime.Text;
+            DateTime oldStartTime = _startTime;
+            DateTime oldEndTime = _endTime;
+            object startTag = this.topDateTimeView1.starttime.Tag;
+            object endTag = this.topDateTimeView1.endtime.Tag;
             if (metroButton != null) {
                 FrmDateTimePicker frmDateTimePicker = new FrmDateTimePicker();
                 frmDateTimePicker.PickTime = metroButton.Tag as string;
@@ -286,12 +294,12 @@ namespace belbebex.wpos.App.POS.PosInventory {
                             _startTime = Convert.ToDateTime(CurrentDateTime.Now.ToString("yyyy-MM-dd") + " 00:00:00");
                         } else if ("week".Equals(frmDateTimePicker.From)) {
                             // DayOfWeek.ToString("d") gives the numeric day value, with Sunday as
-                            // 0. AddDays(1 - n) moves back to Monday; on a Wednesday (3), that is
-                            // AddDays(-2).
+                            // 0. AddDays(-((n + 6) % 7)) moves back to Monday; on a Wednesday (3),
+                            // that is AddDays(-2), and on a Sunday (0) AddDays(-6).
                             _startTime =
                                     Convert.ToDateTime(
                                             CurrentDateTime.Now.AddDays(
-                                                    (1 - Convert.ToInt32(CurrentDateTime.Now.DayOfWeek.ToString("d"))))
+                                                    -((Convert.ToInt32(CurrentDateTime.Now.DayOfWeek.ToString("d")) + 6) % 7))
                                                    .ToString("yyyy-MM-dd") + " 00:00:00");
                         } else {
                             // Any preset other than day or week starts on the first of the current
@@ -324,8 +332,8 @@ namespace belbebex.wpos.App.POS.PosInventory {
                             _endTime = Convert.ToDateTime(frmDateTimePicker.PickTime);
                         }
                     }
-                    // A start after the end shows a message, puts the old button texts back and
-                    // starts no fetch.
+                    // A start after the end shows a message, puts the old range, button texts and
+                    // tags back and starts no fetch.
                     if (_startTime > _endTime) {
                         string str = "选择的开始日期不能大于结束日期！";
                         FrmConfirmDialog dialog = new FrmConfirmDialog();
@@ -333,6 +341,10 @@ namespace belbebex.wpos.App.POS.PosInventory {
                         dialog.ShowDialog();
                         this.topDateTimeView1.starttime.Text = startTime;
                         this.topDateTimeView1.endtime.Text = endTime;
+                        this.topDateTimeView1.starttime.Tag = startTag;
+                        this.topDateTimeView1.endtime.Tag = endTag;
+                        _startTime = oldStartTime;
+                        _endTime = oldEndTime;
                     } else {
                         ShowResult();
                     }
@@ -348,26 +360,36 @@ namespace belbebex.wpos.App.POS.PosInventory {
         public void ShowResult() {
             Thread thread = new Thread(ShowDataResult);
             _threads.Add(thread);
+            _loadThread = thread;
             thread.Start();
         }
 
         private void ShowDataResult() {
             // This method runs on the thread started by ShowResult, so the grid and label are
             // reset through Invoke.
+            Thread self = Thread.CurrentThread;
+            bool current = true;
             this.Invoke(new ThreadStart(() => {
+                if (_loadThread != self) {
+                    current = false;
+                    return;
+                }
                 this.metroGrid1.Rows.Clear();
                 this.metroGrid1.DataSource = null;
                 this.topDateTimeView1.labtotal.Text = "加载中";
+                // The list and count are reset before page 1 so that a new range replaces the old
+                // records instead of adding to them.
+                _reportList.Clear();
+                _count = 0; 
             }));
-
-            // The list and count are reset before page 1 so that a new range replaces the old
-            // records instead of adding to them.
-            _reportList.Clear();
-            _count = 0; 
+            if (!current) {
+                return;
+            }
             ShowData(1);
         }
 
         private void ShowData(int i) {
+            Thread self = Thread.CurrentThread;
             string data = "";
             // The endpoint is chosen by _sign, with the same values as in SetInit.
             if (_sign == 0) {
@@ -390,6 +412,9 @@ namespace belbebex.wpos.App.POS.PosInventory {
                     // inside Invoke on the UI thread. The page request itself stays outside Invoke
                     // so the screen does not freeze while waiting.
                     this.Invoke(new ThreadStart(() => {
+                        if (_loadThread != self) {
+                            return;
+                        }
                         JArray row = (JArray)result["rows"];
                     Action<JArray> action = s => {
                             for (int j = 0; j < row.Count; j++) {
@@ -520,6 +545,9 @@ namespace belbebex.wpos.App.POS.PosInventory {
                         };
                         action(row);
                     }));
+                    if (_loadThread != self) {
+                        return;
+                    }
                     // Paging stops once the pages fetched so far cover the reported total. With
                     // total 250 and _amount 100, page 1 checks 250 > 100, page 2 checks 250 > 200,
                     // and page 3 checks 250 > 300, which is false. So three requests are made.
@@ -530,17 +558,23 @@ namespace belbebex.wpos.App.POS.PosInventory {
                         ShowData(i);
                     } else {
                         this.Invoke(new ThreadStart(() => {
-                            this.topDateTimeView1.labtotal.Text = "共有信息" + _count + "条";
+                            if (_loadThread == self) {
+                                this.topDateTimeView1.labtotal.Text = "共有信息" + _count + "条";
+                            }
                         }));
                     }
                 } else {
                     this.Invoke(new ThreadStart(() => {
-                        this.topDateTimeView1.labtotal.Text = "共有信息0条";
+                        if (_loadThread == self) {
+                            this.topDateTimeView1.labtotal.Text = "共有信息0条";
+                        }
                     }));
                 }
             } else {
                 this.Invoke(new ThreadStart(() => {
-                    this.topDateTimeView1.labtotal.Text = "共有信息0条";
+                    if (_loadThread == self) {
+                        this.topDateTimeView1.labtotal.Text = "共有信息0条";
+                    }
                 }));
             }
         }
