@@ -181,7 +181,7 @@ namespace belbebex.wpos.App.POS.PosMember.Controller {
                         //会员生日为空，或数据库存储的不是标准格式时处理
                         DateTime birthday = Convert.ToDateTime("1900-01-01 00:00:00");
                         if (!string.IsNullOrEmpty(m.birthday) && !m.birthday.Equals("0")) {
-                            birthday = Convert.ToDateTime(m.birthday);
+                            DateTime.TryParse(m.birthday, out birthday);
                             if (birthday < Convert.ToDateTime("1900-01-01 00:00:00")) {
                                 birthday = Convert.ToDateTime("1900-01-01 00:00:00");
                             }
@@ -306,6 +306,14 @@ namespace belbebex.wpos.App.POS.PosMember.Controller {
                         // locally before the new card is bound and marked 1. After this, the
                         // member never has two cards marked 1 locally.
                         var strresult = PosApi.DeleCard(vipCode, CurrUserLogin.AuthCard, CurrUserLogin.SecretKey);
+                        JObject jsonDele = PosApi.JsonToJobject(strresult);
+                        if (jsonDele == null || (!"SUCCESS".Equals((string)jsonDele["Result"]) && !"SUCCESS".Equals((string)jsonDele["result"]))) {
+                            string deleMessage = jsonDele == null ? "" : ((string)jsonDele["Message"] ?? (string)jsonDele["message"]);
+                            FrmConfirmDialog deleDialog = new FrmConfirmDialog();
+                            deleDialog.SetInit("会员卡补卡失败:" + deleMessage, false);
+                            deleDialog.ShowDialog();
+                            return;
+                        }
                         _posConfigBc.SaveCardInfo(vipCode, posmember.phone1, 0);
                         HandleExistAndUserCardVip(posmember, cardNo);
                         _posConfigBc.SaveCardInfo(cardNo, posmember.phone1, 1);
