@@ -76,6 +76,8 @@ namespace belbebex.wpos.App.POS.PosMember
 
         private bool issuretel;
 
+        private bool _reissueCardInit;
+
         /// <summary>
         /// Built once per dialog instance and passed to VipStore on every attempt. A retry from the
         /// same dialog therefore sends the same token.
@@ -188,10 +190,18 @@ namespace belbebex.wpos.App.POS.PosMember
                 string json = PosApi.addPosStoreOrder(vipid.ToString(), this.txtPay.Text.Trim());//写一条储值订单数据
                 WXLog.Debug("新增pos储值订单：" + json);
                 JObject jo = PosApi.JsonToJobject(json);
+                if (!(bool)jo["isSuccess"])
+                {
+                    ShowDialog("储值订单创建失败");
+                }
                 if ((bool)jo["isSuccess"])
                 {
                     JObject data = (JObject)jo["data"];
                     string storeNo = (string)data["storeNo"];
+                    if (storeNo == null)
+                    {
+                        ShowDialog("储值订单创建失败");
+                    }
 
                     if (storeNo != null)
                     {
@@ -386,8 +396,17 @@ namespace belbebex.wpos.App.POS.PosMember
             if (!string.IsNullOrEmpty(txtPay.Text))
             {
                 var intm = this.txtPay.Text.Trim();
+                decimal payAmount;
+                if (!decimal.TryParse(intm, out payAmount))
+                {
+                    FrmConfirmDialog confirm = new FrmConfirmDialog();
+                    confirm.SetInit("金额请输入纯数字", false);
+                    confirm.ShowDialog();
+                    btnOK.Enabled = true;
+                    return;
+                }
                 // The top-up amount is capped at 999999 per creation.
-                if (Convert.ToDecimal(intm) > 999999)
+                if (payAmount > 999999)
                 {
                     FrmConfirmDialog confirm = new FrmConfirmDialog();
                     confirm.SetInit("储值金额超限", false);
@@ -508,7 +527,7 @@ namespace belbebex.wpos.App.POS.PosMember
                         else if (dialogResult == DialogResult.Cancel)
                         {
                             string sInPut = "";
-                            sInPut = this.metroButton1.Text.Trim();
+                            sInPut = this._isUserCard ? this.metroButton1.Text.Trim() : "";
                             //发生卡补办流程
                             //1.查询该会员是否已在会员中心存在会员卡
                             //1.1.如果存在会员卡则将会员卡删除，手机号码作为新卡弹出，
@@ -547,7 +566,7 @@ namespace belbebex.wpos.App.POS.PosMember
 
 
 
-                                    _posConfigBc.SaveCardInfo(sInPut, m.phone1, 1);
+                                    if (_reissueCardInit) _posConfigBc.SaveCardInfo(sInPut, m.phone1, 1);
                                     return;
                                 }
                                 else
@@ -555,7 +574,7 @@ namespace belbebex.wpos.App.POS.PosMember
                                     HandleExistAndUserCardVip(m, sInPut);//该方法既能处理手机号已存在又能处理卡号已存在的方法
 
 
-                                    _posConfigBc.SaveCardInfo(sInPut, m.phone1, 1);
+                                    if (_reissueCardInit) _posConfigBc.SaveCardInfo(sInPut, m.phone1, 1);
                                     return;
                                 }
                             }
@@ -620,10 +639,9 @@ namespace belbebex.wpos.App.POS.PosMember
 
                             PosPayment p = this.txtPayType.SelectedItem != null ? (PosPayment)this.txtPayType.SelectedItem : new PosPayment();
 
-                            // PayResult runs even when txtPay is empty. With a non-cash payment
-                            // that means it first creates an order for an empty amount. The top-up
-                            // only happens if the payment succeeded and an amount was entered.
-                            if (PayResult() && !string.IsNullOrEmpty(this.txtPay.Text))
+                            // PayResult runs only when an amount was entered. The top-up only
+                            // happens if the payment succeeded.
+                            if (!string.IsNullOrEmpty(this.txtPay.Text) && PayResult())
                             {
                                 if (string.IsNullOrEmpty(this.txtPay.Text.Trim()))
                                 {
@@ -898,6 +916,7 @@ namespace belbebex.wpos.App.POS.PosMember
         {
             try
             {
+                _reissueCardInit = false;
                 //1.1首先对会员卡进行写入操作
                 string userCardInitJson = PosApi.InitUserCard(sInPut, CurrUserLogin.AuthCard, posmember.id.ToString(), CurrUserLogin.SecretKey);
                 JObject userCardInit = PosApi.JsonToJobject(userCardInitJson);
@@ -914,17 +933,19 @@ namespace belbebex.wpos.App.POS.PosMember
                     return;
                 }
 
+                _reissueCardInit = true;
                 bool isSuccess = true;
                 PosMember m = new PosMember();
 
 
                 //这里先判断是否存储充值，如果存储充值就充值，如果没有充值就略过这个步骤直接判定为需要创建的步骤
-                if (!string.IsNullOrEmpty(this.txtPay.Text))
+                vipid = Convert.ToInt32(posmember.id);
+                if (!string.IsNullOrEmpty(this.txtPay.Text) && PayResult())
                 {
                     PosPayment p = this.txtPayType.SelectedItem != null ? (PosPayment)this.txtPayType.SelectedItem : new PosPayment();
 
                     string storeMoney = this.txtPay.Text.Trim();
-                    string giveMoney = this.txtgive.Text.Trim();
+                    string giveMoney = string.IsNullOrEmpty(this.txtgive.Text.Trim()) ? "0" : this.txtgive.Text.Trim();
                     string json2 = string.Empty;
                     if (string.IsNullOrEmpty(checkTimerCardID))
                     {
