@@ -106,6 +106,7 @@ namespace belbebex.wpos.App.POS.PosOrder
                     if (listp == null)
                     {
                        
+                        var oldNeedDeskNum = CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsNeedDeskNum;
                         try
                         {
                             var resultdetail = PosApi.DownloadOrderDetail(order.id);
@@ -120,8 +121,8 @@ namespace belbebex.wpos.App.POS.PosOrder
                             if (string.IsNullOrEmpty(order.tablecode))
                             {
                                 // An order without a table code switches off the desk-number
-                                // requirement in the shared options, and the setting is not
-                                // restored for later orders.
+                                // requirement in the shared options while it is printed, and the
+                                // previous setting is restored afterwards.
                                 CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsNeedDeskNum = 0;
                                 CurrUserLogin.CurrSaleTradeInfo.DeskNoCopy = "";
 
@@ -224,7 +225,7 @@ namespace belbebex.wpos.App.POS.PosOrder
                                     PosApi.ChangeOrderStatus(order.id, "ORDERSTATUS_PAISONGZHONG", null);
                                 }
                                 else
-                                 PosApi.ChangeOrderStatus(order.id, "ORDERSTATUS_YIJIEDAN ", null);
+                                 PosApi.ChangeOrderStatus(order.id, "ORDERSTATUS_YIJIEDAN", null);
                             }
                             else
                             {
@@ -239,6 +240,10 @@ namespace belbebex.wpos.App.POS.PosOrder
                           // On any failure the order is not saved locally, so it stays absent from
                           // the printed list and is retried on a later scan.
                           continue;
+                        }
+                        finally
+                        {
+                            CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsNeedDeskNum = oldNeedDeskNum;
                         }
 
                         //打印成功后再保存至本地数据库
@@ -685,7 +690,7 @@ namespace belbebex.wpos.App.POS.PosOrder
                                     retailProdInfo.MljTotal = 0;
                                 }
                                 // A null isfreeofcharge would throw at this cast. A free line's
-                                // zeroed total is overwritten further down, at the line total.
+                                // total is zeroed again after the line total further down.
                                 retailProdInfo.IsFree = (bool)items.isfreeofcharge;
                                 if(retailProdInfo.IsFree)
                                 {
@@ -701,8 +706,8 @@ namespace belbebex.wpos.App.POS.PosOrder
                                 }
                                 retailProdInfo.Description = des;
                                 // The line total is price times quantity. For example, 27 × 2
-                                // gives 54. This runs after IsFree, so a free line still gets a
-                                // non-zero total here.
+                                // gives 54. This runs after IsFree, so a free line's total is
+                                // reset to zero right after it.
                                 if (!string.IsNullOrEmpty(tempCurrSaleTradeInfo.VipCode))
                                 {
                                     retailProdInfo.Total = retailProdInfo.Vip1Price * retailProdInfo.Quantity;
@@ -710,6 +715,10 @@ namespace belbebex.wpos.App.POS.PosOrder
                                 else
                                 {
                                     retailProdInfo.Total = retailProdInfo.SalePriceActual * retailProdInfo.Quantity;
+                                }
+                                if (retailProdInfo.IsFree)
+                                {
+                                    retailProdInfo.Total = 0;
                                 }
                                 retailProdInfo.Description = des;
                                 if (!string.IsNullOrEmpty(items.remark))
@@ -741,7 +750,7 @@ namespace belbebex.wpos.App.POS.PosOrder
                             PosPrintController posPrintController = new PosPrintController();
 
                             #endregion
-                            bool isSucess;
+                            bool isSucess = false;
                             try
                             {
                                 IDbConnection DB_Source_Connect = ReadAllOpt.GetConnectionNew();
@@ -759,6 +768,11 @@ namespace belbebex.wpos.App.POS.PosOrder
                             }
                             catch (Exception ex)
                             {
+                                    if (isSucess)
+                                    {
+                                        WXLog.Error("打印订单出错", ex);
+                                    }
+                                    else
                                     try
                                     {
                                     WXLog.Error("数据库操作失败", ex);
