@@ -200,6 +200,19 @@ namespace belbebex.wpos.App.POS.PosStack.Controller
             InitDateGood(isInit);
         }
 
+        private void ClearGoodsPanel()
+        {
+            var old = _pnlGoods.Controls.Cast<Control>().ToList();
+            _pnlGoods.Controls.Clear();
+            foreach (var c in old)
+            {
+                var img = c.BackgroundImage;
+                c.Dispose();
+                if (img != null)
+                    img.Dispose();
+            }
+        }
+
         //初始化商品数据
         private void InitDateGood(bool isInit)
         {
@@ -211,7 +224,7 @@ namespace belbebex.wpos.App.POS.PosStack.Controller
             }
             else
             {
-                _pnlGoods.Controls.Clear();
+                ClearGoodsPanel();
                 // Set to null when empty, the same as the category lists.
                 _goodsesList = null;
             }
@@ -220,7 +233,7 @@ namespace belbebex.wpos.App.POS.PosStack.Controller
         //初始化商品显示 
         private void InitPageGoodsDate(bool isInit)
         {
-            _pnlGoods.Controls.Clear();
+            ClearGoodsPanel();
             for (var i = 0; i < _goodsesList.Count; i++)
             {
                 var btn = new MetroButton
