@@ -485,7 +485,20 @@ namespace belbebex.wpos.App.POS.PosTableView
             }
             else
             {
-                this.pBody.Controls.Clear();
+                ClearTableButtons();
+            }
+        }
+
+        /// <summary>
+        /// 移除并释放桌台按钮
+        /// </summary>
+        private void ClearTableButtons()
+        {
+            List<TableButton> btnsBody = pBody.Controls.OfType<TableButton>().ToList();
+            foreach (TableButton control in btnsBody)
+            {
+                pBody.Controls.Remove(control);
+                control.Dispose();
             }
         }
 
@@ -558,6 +571,7 @@ namespace belbebex.wpos.App.POS.PosTableView
             foreach (TableButton control in btnsBody)
             {
                 pBody.Controls.Remove(control);
+                control.Dispose();
             }
 
             int bodyi = 0;
@@ -1052,7 +1066,7 @@ namespace belbebex.wpos.App.POS.PosTableView
             }
             else
             {
-                this.pBody.Controls.Clear();
+                ClearTableButtons();
             }
         }
 
@@ -1081,7 +1095,7 @@ namespace belbebex.wpos.App.POS.PosTableView
             }
             else
             {
-                this.pBody.Controls.Clear();
+                ClearTableButtons();
             }
         }
 
@@ -1108,7 +1122,7 @@ namespace belbebex.wpos.App.POS.PosTableView
             }
             else
             {
-                this.pBody.Controls.Clear();
+                ClearTableButtons();
             }
         }
 
@@ -1513,10 +1527,12 @@ namespace belbebex.wpos.App.POS.PosTableView
                 //启动更新
                 List<object> objects = null;
                 // The download runs on a worker thread, and every label change is passed back with
-                // Invoke. The surrounding catch only covers creating and starting the thread. An
-                // exception thrown inside the thread body is not caught by it.
+                // Invoke. The surrounding catch only covers creating and starting the thread; an
+                // exception thrown inside the thread body is logged there and the flags are reset.
                 new Thread(() =>
                 {
+                    try
+                    {
                     // While _canClickUpdata is false, every guarded click handler on this screen
                     // shows the wait dialog and returns. _canCloseFlg is public and reads false
                     // for the whole update.
@@ -1816,6 +1832,13 @@ namespace belbebex.wpos.App.POS.PosTableView
                     this._canClickUpdata = true;
                     //******************************* 数据更新结束 *******************************
                     IsFirst = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        WXLog.Error("数据更新过程中发生异常", ex);
+                        this._canCloseFlg = true;
+                        this._canClickUpdata = true;
+                    }
 
                 }).Start();
             }
@@ -1864,9 +1887,9 @@ namespace belbebex.wpos.App.POS.PosTableView
                         if (table != null)
                         {
                             #region 会更具LocalId匹配应该需要更新的桌台
-                            // Only buttons on the current page are matched, by LocalId. Entries
-                            // for tables on other pages or outside the current filter are not
-                            // applied here, and the Clear below drops them.
+                            // Only buttons on the current page are matched, by LocalId. Tables on
+                            // other pages or outside the current filter are the same objects as in
+                            // the shared list, which the order code has already updated.
                             PosTableControl myPostable = CurrUserLogin.CurrReadAllOpt.NeedReflushTable.FindAll(p => p.LocalId == table.LocalId).FirstOrDefault();
                             if (null != myPostable)
                             {
