@@ -31,13 +31,8 @@ namespace belbebex.wpos.App.POS.PosTrade
         {
             _retailListProdView = RetailListProdView;
             _Hint = Hint;
-            // When no form is shown, the page is loaded before InitializeComponent, so lv is not
-            // yet built; this only works when the single-record path returns before the grid is
-            // touched.
-            if (!HaveForm)
-            {
-                InitPage();
-            }
+            // When no form is shown, the page is loaded at the end of the constructor, once lv
+            // and the DataTable columns are built.
             InitializeComponent();
             #region 表格绑定
             // Each designer column becomes a string DataTable column named by its header text,
@@ -52,6 +47,10 @@ namespace belbebex.wpos.App.POS.PosTrade
             }
             lv.Columns.Clear();
             #endregion
+            if (!HaveForm)
+            {
+                InitPage();
+            }
         }
         private void FrmRemainProd_Load(object sender, EventArgs e)
         {
@@ -139,7 +138,7 @@ namespace belbebex.wpos.App.POS.PosTrade
             if (lv.Rows.Count > 0)
             {
                 // index follows the last clicked row and starts at 0; it is used as a position in
-                // _rSum, so grid rows and _rSum must keep the same order.
+                // _rSum, taken from the clicked row's place in the DataTable.
                 PformBase(_rSum[index].ID.ToString());
             }
             else
@@ -223,7 +222,7 @@ namespace belbebex.wpos.App.POS.PosTrade
                             rpif.DscTotal = Convert.ToDecimal(item.DscTotal ?? 0);
                             // Lines sold inside a package keep zero member and sale prices, so
                             // their price is carried by the package line.
-                            if (item.IsPackageRetail.Value)
+                            if (item.IsPackageRetail == true)
                             {
                                 rpif.Vip1Price = 0;
                                 rpif.Vip2Price = 0;
@@ -399,9 +398,8 @@ namespace belbebex.wpos.App.POS.PosTrade
                             rpif.FreeGoodsId = !item.freeGoodsId.HasValue ? 0 : Convert.ToInt32(item.freeGoodsId);
                             rpif.PosPromotionId = !item.PosPromotionId.HasValue ? 0 : item.PosPromotionId.Value;
                             rpif.PromotionType = !item.PromotionType.HasValue ? 0 : item.PromotionType.Value;
-                            // dietPromotionId.Value throws when the value is null, and that
-                            // exception reaches the outer handler and is rethrown.
-                            rpif.Promotion = _tradeProdBC.checkPromotion(rpif.PromotionType,item.dietPromotionId.Value);
+                            // A null dietPromotionId is passed as its default value.
+                            rpif.Promotion = _tradeProdBC.checkPromotion(rpif.PromotionType,item.dietPromotionId.GetValueOrDefault());
                             try
                             {
                                 // A goods ID not in the loaded goods list leaves UnitName unset
@@ -500,7 +498,7 @@ namespace belbebex.wpos.App.POS.PosTrade
         private void lv_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // Only clicks update index; a row moved to by keyboard is not picked up.
-            index = lv.CurrentRow.Index;
+            index = datatable.Rows.IndexOf(((DataRowView)lv.CurrentRow.DataBoundItem).Row);
         }
     }
 }
