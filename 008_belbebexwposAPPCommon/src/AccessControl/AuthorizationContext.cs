@@ -99,7 +99,7 @@ namespace belbebex.wpos.App.Common.AccessControl
         }
         
         /// <summary>
-        /// This overload stores neither linkedUserID nor the column and version IDs; those stay at
+        /// This overload does not store the column and version IDs; those stay at
         /// their defaults.
         /// </summary>
         public AuthorizationContext(int bookNumber, int chapterNumber, bool isManuscriptBCV,  string linkedUserID)
@@ -107,6 +107,7 @@ namespace belbebex.wpos.App.Common.AccessControl
             this.CurrentBookNumber = bookNumber;
             this.CurrentChapterNumber = chapterNumber;
             this.IsManuscriptBCV = isManuscriptBCV;
+            this.LinkedUserID = linkedUserID;
             this.Now = CurrentDateTime.Now;
         }
 
