@@ -36,10 +36,11 @@ namespace belbebex.wpos.App.Common.AppManagement
         /// <returns>1,A小;0,相等;-1,B小</returns>
         public static int Compare(APPVersionInfo versionA, APPVersionInfo versionB)
         {
-            long sumA = versionA.Build + versionA.Minor * 100 + versionA.Major * 10000;
-            long sumB = versionB.Build + versionB.Minor * 100 + versionB.Major * 10000;
-            if (sumA < sumB) return 1;
-            if (sumA == sumB) return 0;
+            int cmp = versionA.Major.CompareTo(versionB.Major);
+            if (cmp == 0) cmp = versionA.Minor.CompareTo(versionB.Minor);
+            if (cmp == 0) cmp = versionA.Build.CompareTo(versionB.Build);
+            if (cmp < 0) return 1;
+            if (cmp == 0) return 0;
             return -1;
         }
 
