@@ -21,8 +21,8 @@ namespace belbebex.wpos.App.Common
 
         #region Now TimeDifference
         /// <summary>
-        /// Now always returns the local clock; the server time set here and the stopwatch started
-        /// by the setter are not read by the getter.
+        /// Now returns the server time set here plus the time elapsed since it was set,
+        /// or the local clock if no server time has been set.
         /// </summary>
         private static DateTime serverTime = DateTime.Now;
         /// <summary>
@@ -30,8 +30,8 @@ namespace belbebex.wpos.App.Common
         /// </summary>
         public static DateTime Now
         {
-            get { return DateTime.Now; }
-            set { serverTime = value; sw.Start(); }
+            get { return sw.IsRunning ? serverTime.Add(sw.Elapsed) : DateTime.Now; }
+            set { serverTime = value; sw.Reset(); sw.Start(); }
         }
         private static Stopwatch sw = new Stopwatch();
         #endregion
