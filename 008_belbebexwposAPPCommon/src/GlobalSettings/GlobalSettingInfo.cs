@@ -56,7 +56,7 @@ namespace belbebex.wpos.App.Common.GlobalSettings
         /// <returns></returns>
         public decimal WipeZeroFormula(decimal Amount, GlobalSettingInfo info)
         {
-            decimal returnAmount = 0;
+            decimal returnAmount = Amount;
             // StartMoney is a string converted on every call; null becomes 0, but non-numeric text
             // throws FormatException. Below this threshold the amount is returned unchanged.
             if (Amount >= Convert.ToDecimal(info.CashierSettingInfo.WipeZeroAndPay.WipeZero.StartMoney))
@@ -74,8 +74,8 @@ namespace belbebex.wpos.App.Common.GlobalSettings
                         {
                             //四舍五入
                             case "1"://元
-                                // An unknown precision leaves returnAmount at 0 in this case and
-                                // the two below, so a bad precision returns zero.
+                                // An unknown precision leaves returnAmount at Amount in this case and
+                                // the two below, so a bad precision returns the original amount.
                                 returnAmount = decimal.Round(Amount, 0, MidpointRounding.AwayFromZero);
                                 break;
                             case "2"://角
