@@ -104,8 +104,8 @@ namespace belbebex.wpos.App.Common.Page
         {
             // Rounds up. For example, 25 records with a page size of 10 gives 3 pages.
             this.pageCount = (this.allRecordCount % pageSize == 0) ? (this.allRecordCount / pageSize) : (this.allRecordCount / pageSize + 1);
-            // The flags are only ever set to true and never cleared, so reusing one instance can
-            // leave stale true values.
+            // The flags are cleared first, then set to true where the move is possible.
+            this.canFirstPage = this.canPrevPage = this.canNextPage = this.canLastpage = false;
             if (pageIndex > 1)
             {
                 this.canFirstPage = true;
