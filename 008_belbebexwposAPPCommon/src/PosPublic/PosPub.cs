@@ -72,12 +72,12 @@ namespace belbebex.wpos.App.Common.PosPublic
             {
                 s = " " + s;
             }
-            i = s.Length;
+            i = System.Text.Encoding.Default.GetByteCount(s);
             for (int k = 1; k <= len - i; k++)
             {
-                // Appends an empty string, so nothing is padded on the right and the result stays
-                // shorter than len.
-                s = s + "";
+                // Pads with spaces on the right so the result fills len
+                // columns.
+                s = s + " ";
             }
             return s;
         }
