@@ -18,7 +18,10 @@ namespace belbebex.wpos.App.Common.Strategy
         }
         public virtual IRules And(IRules[] rules)
         {
-            return new AndRule(rules);
+            IRules[] all = new IRules[rules.Length + 1];
+            all[0] = this;
+            rules.CopyTo(all, 1);
+            return new AndRule(all);
         }
         public virtual IRules Or(IRules rule)
         {
