@@ -125,7 +125,6 @@ namespace belbebex.wpos.App.Components
         }
         IPEndPoint ipEndPoint;//lisen的ip端口号
         Socket mServerSocket;
-        byte[] result = new byte[1024 * 512];//弄得大一点512k:
         public bool isfirst = true;
         private string sOldTableInfo = "";
         private string sNewTableInfo = "";
@@ -336,6 +335,7 @@ namespace belbebex.wpos.App.Components
         private void ReceiveMsg(object obj)
         {
             Socket clientSocket = obj as Socket;
+            byte[] result = new byte[1024 * 512];//每个连接使用自己的接收缓冲区
             try
             {
                 while (true)
