@@ -173,10 +173,10 @@ namespace belbebex.wpos.App.Components.DoubleShow.Screen.View
 
         private void OnVlcMediaLengthChanged(object sender, VlcMediaPlayerLengthChangedEventArgs e)
         {
-            // NewLength is taken as ticks. The DateTime only serves as a duration to compare with
+            // NewLength is in milliseconds. The DateTime only serves as a duration to compare with
             // _protion.
-            _timeLength = new DateTime(new TimeSpan((long) e.NewLength).Ticks);
-            _stopTime = CurrentDateTime.Now + new TimeSpan((long) e.NewLength);
+            _timeLength = new DateTime(TimeSpan.FromMilliseconds(e.NewLength).Ticks);
+            _stopTime = CurrentDateTime.Now + TimeSpan.FromMilliseconds(e.NewLength);
         }
 
         private void OnVlcPositionChanged(object sender, VlcMediaPlayerPositionChangedEventArgs e)
@@ -295,7 +295,12 @@ namespace belbebex.wpos.App.Components.DoubleShow.Screen.View
                                     this.labNote.Text = "文件夹不存在图片";
                                     return;
                                 }
+                                Image oldPic = this.pictureBox1.Image;
                                 this.pictureBox1.Image = pic;
+                                if (oldPic != null)
+                                {
+                                    oldPic.Dispose();
+                                }
                                 countTime = 0;
                                 timer2.Enabled = true;
                             }
@@ -332,8 +337,13 @@ namespace belbebex.wpos.App.Components.DoubleShow.Screen.View
         /// </summary>
         private Image GetIamge()
         {
+            return GetIamge(0);
+        }
+
+        private Image GetIamge(int attempts)
+        {
             string[] strfiles = Directory.GetFiles(_doubleScreen.Dir);
-            if (strfiles.Length < 1)
+            if (strfiles.Length < 1 || attempts >= strfiles.Length)
             {
                 return null;
             }
@@ -364,7 +374,7 @@ namespace belbebex.wpos.App.Components.DoubleShow.Screen.View
                             //轮询
                             i = 0;
                         }
-                        return GetIamge();
+                        return GetIamge(attempts + 1);
                     }
                 }
                 catch (Exception)
@@ -375,7 +385,7 @@ namespace belbebex.wpos.App.Components.DoubleShow.Screen.View
                         //轮询
                         i = 0;
                     }
-                    return GetIamge();
+                    return GetIamge(attempts + 1);
                 }
             }
            
