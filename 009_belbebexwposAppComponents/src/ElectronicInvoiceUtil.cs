@@ -240,11 +240,11 @@ namespace belbebex.wpos.App.Components
                 // The result starts as null and += concatenates onto it; a hash always has 16
                 // bytes, so the returned string is never null.
                 string sign = null;
-                // Each byte is formatted with "x", not "x2", so bytes below 0x10 give one digit;
-                // for example 0x0A becomes "a", not "0a", and the result can be shorter than 32
+                // Each byte is formatted with "x2", so bytes below 0x10 keep a leading zero;
+                // for example 0x0A becomes "0a", and the result is always 32
                 // characters.
                 for (int i = 0; i < result.Length; i++)
-                    sign += result[i].ToString("x");
+                    sign += result[i].ToString("x2");
                 return sign;
             }
             catch (Exception ex)
