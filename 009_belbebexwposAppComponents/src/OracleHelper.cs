@@ -12,8 +12,8 @@ namespace belbebex.wpos.App.Components
         private OracleCommand cmd;
         /// <summary>
         /// Only 1 and 2 select a data source. Any other value leaves the connection string empty,
-        /// and Open then fails in the constructor. The connection opens right away and stays open
-        /// for the life of this object.
+        /// and Open then fails in the constructor. The connection opens right away to check it and
+        /// is then closed; each query opens it only while it runs.
         /// </summary>
         public OracleHelper(int card)
         {
@@ -33,6 +33,7 @@ namespace belbebex.wpos.App.Components
                 {
                     conn.Open();
                 }
+                conn.Close();
                 cmd = new OracleCommand();
                 cmd.Connection = conn;
             }
@@ -110,8 +111,7 @@ namespace belbebex.wpos.App.Components
             parameters[11].Value ="";
             parameters[12].Value = vxfje;
             parameters[13].Value = oldvseqno;
-            // olddate is fixed to this value, and the olddate argument is never used.
-            parameters[14].Value = "20151217";
+            parameters[14].Value = olddate;
             // Indexes 0 to 14 are inputs; index 15 is the output cursor, so the loop bound must
             // grow if parameters are added.
             for (int i = 0; i < 15; i++)
