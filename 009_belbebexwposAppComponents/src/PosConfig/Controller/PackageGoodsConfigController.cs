@@ -314,7 +314,10 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
             if (_cateSmallList.Count > 0)
             {
                 InitPageGroupDate(isInit);
-                _smallId = _cateSmallList[0].id;
+                if (isInit)
+                {
+                    _smallId = _cateSmallList[0].id;
+                }
 
                 _goodsesList = _posConfigBc.GetGoodsesList(_smallId); //商品信息
 
