@@ -97,7 +97,7 @@ namespace belbebex.wpos.App.Components.PosConfig
             Stream md5Data = response.GetResponseStream();
             // The folder and the file name are joined with a backslash, so filePath should name an
             // existing folder.
-            FileStream zip = new FileStream(filePath + @"\LOGO.jpg", FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream zip = new FileStream(filePath + @"\LOGO.jpg", FileMode.Create, FileAccess.Write);
             try
             {
                 // The image is copied in 512-byte chunks (0x200). For example, a 1300-byte image
