@@ -22,8 +22,8 @@ namespace belbebex.wpos.App.Components.PosConfig
         /// </summary>
         public string getAllParameterConfig()
         {
-            // The lists start empty so that, if the database read throws, the loops below run zero
-            // times and the matching keys are simply left out of the document.
+            // The lists start empty. If the database read throws, the error is logged and passed on
+            // to the caller, so no document is built from a partial read.
             List<DAL.CSPos.PosPrintPlan> posprintplancloudList = new List<PosPrintPlan>();
             List<DAL.CSPos.PosPrintPlanGoodr> posprintplanGoodsrCloudList = new List<PosPrintPlanGoodr>();
             List<DAL.CSPos.PosPrintTagConfig> posprintplantagfigcloudList = new List<PosPrintTagConfig>();
@@ -53,8 +53,10 @@ namespace belbebex.wpos.App.Components.PosConfig
                     cloud.SubmitChanges();
                     cloud.Transaction.Commit();
                 }
-                catch (Exception)
+                catch (Exception er)
                 {
+                    WXLog.Error("参数上传：" + er.ToString());
+                    throw;
                 }
                 finally { cloud.Connection.Close(); cloud.Dispose(); con.Dispose(); }
             }
