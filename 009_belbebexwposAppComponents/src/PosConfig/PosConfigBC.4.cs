@@ -298,7 +298,8 @@ namespace belbebex.wpos.App.Components.PosConfig
                             // Matching old rows are queued for deletion before the new row is
                             // queued for insert, so one good or category ends up with a single
                             // link per plan.
-                            work.PosPrintPlanGoodr.DeleteAllOnSubmit(delpri);
+                            var delids = delpri.Select(g => g.localid).ToList();
+                            work.PosPrintPlanGoodr.DeleteAllOnSubmit(work.PosPrintPlanGoodr.Where(g => delids.Contains(g.localid)).ToList());
                         }
                         work.PosPrintPlanGoodr.InsertOnSubmit(p);
                     }
@@ -358,7 +359,8 @@ namespace belbebex.wpos.App.Components.PosConfig
                                                                                                         p.newplanid);
                         if (delsq.Count > 0)
                         {
-                            work.PosPrintPlanGoodr.DeleteAllOnSubmit(delsq);
+                            var delids = delsq.Select(g => g.localid).ToList();
+                            work.PosPrintPlanGoodr.DeleteAllOnSubmit(work.PosPrintPlanGoodr.Where(g => delids.Contains(g.localid)).ToList());
                         }
                     }
                 }
@@ -393,9 +395,9 @@ namespace belbebex.wpos.App.Components.PosConfig
                 work.Connection.Open();
             try
             {
-                // Deletes the single given link row; the object must map to an existing row for
-                // the delete to succeed.
-                work.PosPrintPlanGoodr.DeleteOnSubmit(posPrintPlanGoodr);
+                // Deletes the link row with the given object's key; the object may come from the
+                // cached print plan list, so the row is loaded through this context.
+                work.PosPrintPlanGoodr.DeleteAllOnSubmit(work.PosPrintPlanGoodr.Where(g => g.localid == posPrintPlanGoodr.localid).ToList());
                 work.SubmitChanges();
             }
             finally
