@@ -270,10 +270,11 @@ namespace belbebex.wpos.App.Components.PosConfig
                 try
                 {
                     // Each payment is deleted and submitted one at a time. If one fails, the
-                    // payments before it stay deleted.
+                    // payments before it stay deleted. The payments come from the cached list,
+                    // not from this context, so each row is loaded here by its key and deleted.
                     foreach (PosPayment payment in posPayments)
                     {
-                        infor.PosPayment.DeleteOnSubmit(payment);
+                        infor.PosPayment.DeleteAllOnSubmit(infor.PosPayment.Where(p => p.localid == payment.localid).ToList());
                         infor.SubmitChanges();
                     }
                 }
@@ -288,6 +289,7 @@ namespace belbebex.wpos.App.Components.PosConfig
             catch (Exception exception)
             {
                 WXLog.Debug("支付方式删除失败，失败原因：" + exception);
+                throw;
             }
         }
 
