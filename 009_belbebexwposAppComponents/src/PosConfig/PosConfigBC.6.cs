@@ -133,11 +133,11 @@ namespace belbebex.wpos.App.Components.PosConfig
                 try
                 {
                     // Quote marks are stripped before splitting, so the string "3","7" yields the
-                    // ids 3 and 7. An empty sSpecs still yields one empty entry, and
-                    // Convert.ToInt32 throws on it (and on any other non-numeric entry) before any
+                    // ids 3 and 7. Empty entries are dropped, so an empty sSpecs yields no ids and
+                    // clears every rule; Convert.ToInt32 throws on any non-numeric entry before any
                     // rule is written.
                     sSpecs = sSpecs.Replace("\"", "");
-                    List<string> listSpecs = sSpecs.Split(',').ToList();
+                    List<string> listSpecs = sSpecs.Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries).ToList();
                     var listGGspecR = basic.GoodsGoodsSpecr.Where(sp => sp.goodsid == goodsId).ToList();
                     if (listGGspecR != null && listGGspecR.Count > 0)
                     {
