@@ -223,21 +223,8 @@ namespace belbebex.wpos.App.Components.PosConfig.View
                 fcd.ShowDialog();
                 return;
             }
-            // In edit mode _webPrint is the same object the caller put in Tag, so these fields
-            // change before the connection result is known.
-            _webPrint.host = ip;
-            _webPrint.name = name;
-            // The paper type is read back from btn58's colour, so the colour here must exactly
-            // match the one set for the selected state. If btn58 is orange (252, 127, 0), the type
-            // is "0" (58 mm); any other colour gives "1" (80 mm).
-            if (btn58.BackColor== System.Drawing.Color.FromArgb(252, 127, 0))
-            {
-                _webPrint.type = "0";
-            }
-            else
-            {
-                _webPrint.type = "1";
-            }
+            // In edit mode _webPrint is the same object the caller put in Tag, so its fields
+            // change only in SaveWebPrint once the connection succeeds.
             PosWebPrint posWebPrint = new PosWebPrint(ip);
             Task.Factory.StartNew(() => SaveWebPrint(posWebPrint));
         }
@@ -274,6 +261,19 @@ namespace belbebex.wpos.App.Components.PosConfig.View
             {
                 Invoke(new Action(() =>
                 {
+                    _webPrint.host = ip;
+                    _webPrint.name = name;
+                    // The paper type is read back from btn58's colour, so the colour here must exactly
+                    // match the one set for the selected state. If btn58 is orange (252, 127, 0), the type
+                    // is "0" (58 mm); any other colour gives "1" (80 mm).
+                    if (btn58.BackColor== System.Drawing.Color.FromArgb(252, 127, 0))
+                    {
+                        _webPrint.type = "0";
+                    }
+                    else
+                    {
+                        _webPrint.type = "1";
+                    }
                     // State becomes "0" only on a successful connection; a new printer otherwise
                     // keeps its initial "0" from SetChangeInit.
                     _webPrint.State = state;
@@ -339,7 +339,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View
 
         private void txtName_TextChanged(object sender, EventArgs e)
         {
-            txtIP.Text = txtName.Text;
+            name = txtName.Text;
         }
 
         /// <summary>
