@@ -313,11 +313,11 @@ namespace belbebex.wpos.App.Components.PosConfig.View
         /// </summary>
         private void CreateorUpdateEmployee_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Escape)
+            if (e.KeyCode == Keys.Escape && metroButton2.Enabled)
             {
                 metroButton2_Click(this, EventArgs.Empty);
             }
-            if (e.KeyCode == Keys.Enter)
+            if (e.KeyCode == Keys.Enter && metroButton1.Enabled)
             {
                 metroButton1_Click(this, EventArgs.Empty);
             }
