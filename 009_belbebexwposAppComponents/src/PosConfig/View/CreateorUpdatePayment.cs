@@ -116,7 +116,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View
                     frm.ShowDialog();
                     return;
                 }
-                if (Convert.ToInt32(this.metrotbFixValue.Text.Trim()) == 0)
+                if (Convert.ToDecimal(this.metrotbFixValue.Text.Trim()) == 0)
                 {
                     string str = "录入劵面额不能为0";
                     var frm = new FrmConfirmDialog();
