@@ -121,6 +121,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View
                 // dialog.
                 this.Invoke(new ThreadStart(() =>
                 {
+                    metroButton1.Enabled = true;
                     JObject joResult = PosApi.JsonToJobject(json);
                     if ("SUCCESS" == (string)joResult["result"])
                     {
@@ -135,7 +136,6 @@ namespace belbebex.wpos.App.Components.PosConfig.View
                     }
                 }));
             }).Start();
-            metroButton1.Enabled = true;
         }
         private void metroButton2_Click(object sender, EventArgs e)
         {
@@ -151,7 +151,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View
                 metroButton2_Click(this, EventArgs.Empty);
 
             }
-            if (e.KeyCode == Keys.Enter)
+            if (e.KeyCode == Keys.Enter && metroButton1.Enabled)
             {
                 metroButton1_Click(this, EventArgs.Empty);
             }
