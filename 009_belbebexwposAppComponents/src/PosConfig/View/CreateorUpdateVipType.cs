@@ -16,6 +16,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View
         int _policy;
         bool _isSavePoints;
         private PosMemberGrade _posMemberGrade;
+        private bool _saving;
         /// <summary>
         /// Call SetInit after construction. Until then _sign is 0, and saving creates a new type.
         /// </summary>
@@ -84,6 +85,10 @@ namespace belbebex.wpos.App.Components.PosConfig.View
        //保存按钮
         private void metroButton1_Click(object sender, EventArgs e)
         {
+            if (_saving)
+            {
+                return;
+            }
 
             #region 前台做必填值判断
             if (string.IsNullOrEmpty(typename.Text))
@@ -195,6 +200,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View
                 posMemberGrade.tosavepoints = 0;
             }
             string json = "";
+            _saving = true;
             // The web call runs off the UI thread. json is written there and read only inside the
             // Invoke below.
             new Thread(() =>
@@ -214,6 +220,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View
                        // caller.
                        this.Invoke(new ThreadStart(() =>
                        {
+                           _saving = false;
                            JObject joResult = PosApi.JsonToJobject(json);
                            if ("SUCCESS" == (string)joResult["result"])
                            {
