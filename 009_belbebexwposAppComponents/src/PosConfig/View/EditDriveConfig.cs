@@ -23,6 +23,13 @@ namespace belbebex.wpos.App.Components.PosConfig.View
         int leixing;
         bool isno;
         bool isprice;
+        string shopName;
+        string remark1;
+        string remark2;
+        bool showName;
+        bool showTimer;
+        bool showRemark1;
+        bool showRemark2;
         /// <summary>
         /// The object being edited. Every handler writes to it at once, so the caller's object
         /// already holds the changes before OK is pressed.
@@ -45,6 +52,13 @@ namespace belbebex.wpos.App.Components.PosConfig.View
             dBKH = _driverPrint.topLine;
             zBJ = _driverPrint.leftMargin;
             isprice = _driverPrint.isLabelPrice;
+            shopName = _driverPrint.ShopNameInfo;
+            remark1 = _driverPrint.Remark1Info;
+            remark2 = _driverPrint.Remark2Info;
+            showName = _driverPrint.isShowName;
+            showTimer = _driverPrint.isShowTimer;
+            showRemark1 = _driverPrint.isShowRemark1;
+            showRemark2 = _driverPrint.isShowRemark2;
             // PaperType 0 and 1 select the first two size buttons. Any other value selects
             // btn4060.
             if (leixing == 0)//58mm
@@ -579,7 +593,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View
         /// </summary>
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            // Puts back the five values from the btnTemp snapshot. The designer gives btnCancel
+            // Puts back the values from the btnTemp snapshot. The designer gives btnCancel
             // DialogResult.Cancel, so a click on it also closes the dialog.
             metroLabel1.Text = _driverPrint.PrintName;
             _driverPrint.priceTicket = isno;
@@ -587,6 +601,13 @@ namespace belbebex.wpos.App.Components.PosConfig.View
             _driverPrint.leftMargin = zBJ;
             _driverPrint.topLine = dBKH;
             _driverPrint.isLabelPrice = isprice;
+            _driverPrint.ShopNameInfo = shopName;
+            _driverPrint.Remark1Info = remark1;
+            _driverPrint.Remark2Info = remark2;
+            _driverPrint.isShowName = showName;
+            _driverPrint.isShowTimer = showTimer;
+            _driverPrint.isShowRemark1 = showRemark1;
+            _driverPrint.isShowRemark2 = showRemark2;
             // Registers the button as the form's CancelButton, which maps Escape to it.
             CancelButton = btnCancel;
         }
