@@ -326,11 +326,11 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
         /// </summary>
         private void BigCategoryConfig_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Escape)
+            if (e.KeyCode == Keys.Escape && metroBtnCancel.Enabled)
             {
                 metroButton2_Click(this,EventArgs.Empty);
             }
-            if (e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return && metroBtnSave.Enabled)
             {
                 metroButton1_Click(this,EventArgs.Empty);
             }
