@@ -89,7 +89,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
             metroBtnSave.Enabled = false;
 
             //增加小类
-            if (_sign == 0)
+            if (_sign == 0 && _parentCategory != null)
             {
                 metroBtnSave.Text = "保存中";
                 // The remote call runs off the UI thread so the dialog stays responsive. Invoke
@@ -130,7 +130,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
             }
 
             //修改分类名称
-            else if(_category!=null)
+            else if(_sign != 0 && _category!=null)
             {
                 metroBtnSave.Text = "修改中";
                 new System.Threading.Thread(() =>
@@ -191,7 +191,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
             {
                 metroButton2_Click(this, EventArgs.Empty);
             }
-            if (e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return && metroBtnSave.Enabled)
             {
                 metroButton1_Click(this, EventArgs.Empty);
             }
