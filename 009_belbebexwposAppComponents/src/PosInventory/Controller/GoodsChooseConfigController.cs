@@ -427,6 +427,8 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
             foreach (var metroButton in buttons)
             {
                 _pnlGoods.Controls.Remove(metroButton);
+                if (metroButton.BackgroundImage != null) metroButton.BackgroundImage.Dispose();
+                metroButton.Dispose();
             }
 
             if (_goodsesList.Count > 0) //判断有无商品数据
@@ -518,8 +520,19 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
                 // Draws the Resources._123 image over the lower 40% of the picture, as a band
                 // behind the bottom-left name, status and price text. For a 200 px high image the
                 // band covers y = 120 to 200. Graphics.FromImage throws for indexed-pixel images,
-                // and this call is not inside the try.
-                Graphics g = Graphics.FromImage(img);
+                // so such an image is first copied to a new bitmap.
+                Graphics g;
+                try
+                {
+                    g = Graphics.FromImage(img);
+                }
+                catch (Exception)
+                {
+                    Image copy = new Bitmap(img);
+                    img.Dispose();
+                    img = copy;
+                    g = Graphics.FromImage(img);
+                }
 
                 try
                 {
