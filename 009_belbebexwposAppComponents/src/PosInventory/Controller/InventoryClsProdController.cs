@@ -741,7 +741,7 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
         /// </summary>
         private void InitBtnbody(int bodyWCount, int bodyHCount)
         {
-            _pBody.Controls.Clear();
+            ClearBodyControls();
             List<GoodTemp> liBody1 = new List<GoodTemp>();
             int i = 0;
             int j = 0;
@@ -1062,6 +1062,19 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
             System.GC.GetTotalMemory(true);
         }
 
+        private void ClearBodyControls()
+        {
+            List<Control> old = _pBody.Controls.Cast<Control>().ToList();
+            _pBody.Controls.Clear();
+            foreach (Control ctl in old)
+            {
+                MetroButton mb = ctl as MetroButton;
+                Image img = mb != null ? mb.btnGroundImage as Image : null;
+                ctl.Dispose();
+                if (img != null) img.Dispose();
+            }
+        }
+
         /// <summary>
         /// 按钮图片获取方法
         /// </summary>
@@ -1081,7 +1094,10 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
                         sImageName = "66.png";//其他的默认照片的名字
                     }
                 }
-                myImage = Image.FromFile(System.IO.Path.Combine(SystemFilePath.GoodsPictures, sImageName));
+                using (Image src = Image.FromFile(System.IO.Path.Combine(SystemFilePath.GoodsPictures, sImageName)))
+                {
+                    myImage = new Bitmap(src);
+                }
                 return myImage;
             }
             catch (Exception e)
