@@ -701,10 +701,9 @@ namespace belbebex.wpos.App.Components.PosInventory
                     //判断还是否读了秤上的总金额
                     if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.ScaleTotalType != 1)
                     {
-                        // IsWeight is only ever "0" here, so whenever the scale total is not used,
-                        // a scaled weight below 1 is divided back by QtyMul. Example: raw "00500"
-                        // with QtyMul 0.001 gives 0.5, which becomes 500 again.
-                        if (IsWeight != "1")
+                        // A scaled weight below 1 is divided back by QtyMul only when IsWeight is
+                        // "1"; IsWeight is only ever "0" here, so the scaled weight is kept.
+                        if (IsWeight == "1")
                             if (amount.CompareTo((Decimal)1.0) < 0)
                                 amount = amount / QtyMul;
 
