@@ -65,19 +65,22 @@ namespace belbebex.wpos.App.Components.PosInventory.View
             if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
+                return;
             }
             if (e.KeyCode == Keys.Enter)
             {
                 // Enter confirms the entry, and the return keeps it from being replayed into the
                 // box.
+                e.SuppressKeyPress = true;
                 this.UserLogin();
                 return;
             }
             // Focus must be on txtCode before the replay so the synthesized key lands there.
-            if (!this.txtCode.Focused)
+            if (this.txtCode.Focused)
             {
-                this.txtCode.Focus();
+                return;
             }
+            this.txtCode.Focus();
             PosPub.keybd_event((Byte)e.KeyData, (byte)0, 0, 0); // 输入按键
             PosPub.keybd_event((Byte)(e.KeyData), (byte)0, 2, 0);  //释放按键
             // Keeps the caret at the end, so the next key appends.
