@@ -110,10 +110,14 @@ namespace belbebex.wpos.App.Components.PosInventory.View
         private void FrmGrant_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape)
-                this.Close(); 
+            {
+                this.Close();
+                return;
+            }
 
             if (e.KeyCode == Keys.Enter)
             {
+                e.SuppressKeyPress = true;
                 UserLogin();
                 return;
             }
