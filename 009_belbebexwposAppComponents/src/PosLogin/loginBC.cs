@@ -392,6 +392,11 @@ namespace belbebex.wpos.App.Components.PosLogin
                         _user.passwordforlocal = userPassNew.Trim();
                         mybasicMsg.SubmitChanges();
                     }
+                    else
+                    {
+                        message = "原密码错误";
+                        return false;
+                    }
                     message = "密码修改成功";
                     return true;
                 }
