@@ -270,7 +270,8 @@ namespace belbebex.wpos.App.Components.PosMain
                         return;
                     }
                     // Zero and negative weights are rejected: "0" fails and "0.5" passes.
-                    if (Convert.ToDecimal(txt.Text) <= 0)
+                    decimal weight;
+                    if (!decimal.TryParse(txt.Text, out weight) || weight <= 0)
                     {
                         string txtMsg = "重量不能小于0";
                         FrmConfirmDialog formMsg = new FrmConfirmDialog();
