@@ -69,7 +69,7 @@ namespace belbebex.wpos.App.Components.PosMain
 					this.txt.IsNumonly = true;
 					this.txt.Focus();
 				}
-			}else if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.BalanceType == "建宇秤")
+			}else if (this._sign == 0 && CurrUserLogin.CurrReadAllOpt.PosOptPrm.BalanceType == "建宇秤")
 			{
 				// These two types read through their own point-to-point port and handler (amm or
 				// amn), bypassing the shared port and its timers.
@@ -90,7 +90,7 @@ namespace belbebex.wpos.App.Components.PosMain
 				this.txt.Focus();
 				this.LongFeiTimer.Enabled = true;
 			}
-			else if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.BalanceType == "麟攞称")
+			else if (this._sign == 0 && CurrUserLogin.CurrReadAllOpt.PosOptPrm.BalanceType == "麟攞称")
 			{
 				mPointAndPointSerialPort = SerialPortEngineFactory.CreatePointAndPointSerialPort(new SerialPortParameterInfo
 				{
@@ -579,7 +579,7 @@ namespace belbebex.wpos.App.Components.PosMain
 									{
 										text4 = text3.Substring(0, num);
 										int num2 = text4.LastIndexOf("\r");
-										value2 = text3.Substring(num2, num - num2).Trim().Replace(" ", "a").Replace("-", "b");
+										value2 = text3.Substring(num2 + 1, num - num2 - 1).Trim().Replace(" ", "a").Replace("-", "b");
 									}
 								}
 								if (value2.IndexOf("a") > 0)
@@ -771,9 +771,12 @@ namespace belbebex.wpos.App.Components.PosMain
 						WXLog.Debug("ex:" + ex4.ToString());
 					}
 				}));
-				// Invoke blocks until the delegate above has run, so the flag is raised after
-				// every frame, whatever the branch did with it.
-				this._isNeedGet = true;
+				// Invoke blocks until the delegate above has run, so for types other than mode 1
+				// the flag is raised after every frame, whatever the branch did with it.
+				if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.BalanceType != "大华 ACS-15-模式1")
+				{
+					this._isNeedGet = true;
+				}
 			}
 			catch (Exception ex)
 			{
@@ -991,13 +994,16 @@ namespace belbebex.wpos.App.Components.PosMain
 		// Token: 0x060010DB RID: 4315 RVA: 0x000A4B94 File Offset: 0x000A2D94
 		private void FrmTwoNumPutIn_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			if (mPointAndPointSerialPort != null)
+			{
+				mPointAndPointSerialPort.CloseConnection();
+			}
 			if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.Balance)
 			{
 				// These two types own mPointAndPointSerialPort and return here, leaving the shared
 				// _sc port and the PBX connection alone.
 				if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.BalanceType == "麟攞称" || CurrUserLogin.CurrReadAllOpt.PosOptPrm.BalanceType == "建宇秤")
 				{
-					mPointAndPointSerialPort.CloseConnection();
 					return;
 				}
 			}
