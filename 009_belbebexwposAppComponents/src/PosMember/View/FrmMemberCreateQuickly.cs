@@ -205,12 +205,14 @@ namespace belbebex.wpos.App.Components.PosMember.View
                                     // Binds the scanned card to the existing member's id rather
                                     // than creating a member.
                                     HandleExistAndUserCardVip(posmember);
-                                    _posConfigBc.SaveCardInfo(metrotbNum.Text.Trim(), metrotbTel.Text.Trim(), 1);
+                                    if (this.DialogResult == DialogResult.OK)
+                                        _posConfigBc.SaveCardInfo(metrotbNum.Text.Trim(), metrotbTel.Text.Trim(), 1);
                                 }
                                 else
                                 {
                                     HandleExistAndUserCardVip(posmember);
-                                    _posConfigBc.SaveCardInfo(metrotbNum.Text.Trim(), metrotbTel.Text.Trim(), 1);
+                                    if (this.DialogResult == DialogResult.OK)
+                                        _posConfigBc.SaveCardInfo(metrotbNum.Text.Trim(), metrotbTel.Text.Trim(), 1);
                                 }
 
 
