@@ -69,7 +69,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
         //确认
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(this.metrotbMemberName.Text))
+            if (string.IsNullOrEmpty(this.metrotbMemberName.Text) || this._posMember == null)
             {
                 PosTrade.View.FrmConfirmDialog confirm = new PosTrade.View.FrmConfirmDialog();
                 confirm.SetInit("会员信息不能为空", false);
@@ -147,7 +147,11 @@ namespace belbebex.wpos.App.Components.PosMember.View
                     temp.remark = this.metroRemark.Text.ToString();
                         if (PosTrade.CurrUserLogin.CurrReadAllOpt.PosOptPrm.VipSysType == 0)
                         {
-                            this._posMember = GetVipInfo();
+                            DAL.CSPos.PosMember refreshedMember = GetVipInfo();
+                            if (refreshedMember != null)
+                            {
+                                this._posMember = refreshedMember;
+                            }
                             if (this._posMember != null)
                             {
                                 this.metrotbMemberName.Text = this._posMember.vipname.ToString();
@@ -165,7 +169,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                             string temp3 = "";
                             if (Index >= 0 && Index1 >= 0)
                             {
-                                temp3 = temp2.Substring(Index + 1, len - 2);
+                                temp3 = temp2.Substring(Index + 1, len - Index - 2);
                             }
                             else
                             {
@@ -188,7 +192,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                             {
                                 if (Index >= 0 && Index1 >= 0)
                                 {
-                                    temp3 = temp2.Substring(Index + 1, len - 2);
+                                    temp3 = temp2.Substring(Index + 1, len - Index - 2);
                                 }
                                 else
                                 {
@@ -338,7 +342,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                 string temp1 = "";
                 if (Index >= 0 && Index1 >= 0)
                 {
-                    temp1 = temp.Substring(Index + 1, len - 2);
+                    temp1 = temp.Substring(Index + 1, len - Index - 2);
                 }
                 else
                 {
@@ -361,7 +365,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                 {
                     if (Index >= 0 && Index1 >= 0)
                     {
-                        temp1 = temp.Substring(Index + 1, len - 2);
+                        temp1 = temp.Substring(Index + 1, len - Index - 2);
                     }
                     else
                     {
@@ -426,7 +430,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                 Newtonsoft.Json.Linq.JObject vipjson = PosWeb.PosApi.JsonToJobject(webGetvip);
                 if ("SUCCESS".Equals((string)vipjson["Result"]) || "SUCCESS".Equals((string)verifyJson["Result"]))
                 {
-                    web1 = (string)vipjson["Vip"];
+                    web1 = "SUCCESS".Equals((string)vipjson["Result"]) ? (string)vipjson["Vip"] : (string)verifyJson["Vip"];
                     string webGetvip2 = PosWeb.PosApi.QryVipById(web1);
                     Newtonsoft.Json.Linq.JObject vipjson2 = PosWeb.PosApi.JsonToJobject(webGetvip2);
                     if ("SUCCESS".Equals((string)vipjson2["result"]))
@@ -538,7 +542,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                             string temp3 = "";
                             if (Index >= 0 && Index1 >= 0)
                             {
-                                temp3 = temp2.Substring(Index + 1, len- 2);
+                                temp3 = temp2.Substring(Index + 1, len- Index - 2);
                             }
                             else
                             {
@@ -561,7 +565,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                             {
                                 if (Index >= 0 && Index1 >= 0)
                                 {
-                                    temp3 = temp2.Substring(Index + 1, len- 2);
+                                    temp3 = temp2.Substring(Index + 1, len- Index - 2);
                                 }
                                 else
                                 {
