@@ -162,10 +162,10 @@ namespace belbebex.wpos.App.Components.PosMember.View
                 string m = "";
                 if (index >= 0 && sign >= 0)
                 {
-                    // Length n - 2 drops one leading and one trailing character, so this fits a
-                    // swiped track whose ';' is first and '?' is last. For example, ";12345?" has
-                    // n = 7 and index = 0, and Substring(1, 5) gives "12345".
-                    m = mzkcode.Substring(index + 1, n - 2);
+                    // Length n - index - 2 drops everything up to the ';' and one trailing
+                    // character, so this fits a swiped track whose '?' is last. For example,
+                    // ";12345?" has n = 7 and index = 0, and Substring(1, 5) gives "12345".
+                    m = mzkcode.Substring(index + 1, n - index - 2);
                 }
                 else
                 {
@@ -279,7 +279,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                     string m = "";
                     if (index >= 0 && sign >= 0)
                     {
-                        m = mzkcode.Substring(index + 1, n - 2);
+                        m = mzkcode.Substring(index + 1, n - index - 2);
                     }
                     else
                     {
@@ -303,7 +303,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                     {
                         if (index >= 0 && sign >= 0)
                         {
-                            m = mzkcode.Substring(index + 1, n - 2);
+                            m = mzkcode.Substring(index + 1, n - index - 2);
                         }
                         else
                         {
@@ -376,7 +376,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                         string m = "";
                         if (index >= 0 && sign >= 0)
                         {
-                            m = mzkcode.Substring(index + 1, n - 2);
+                            m = mzkcode.Substring(index + 1, n - index - 2);
                         }
                         else
                         {
@@ -631,7 +631,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                 string m = "";
                 if (index >= 0 && sign >= 0)
                 {
-                    m = mzkcode.Substring(index + 1, n - 2);
+                    m = mzkcode.Substring(index + 1, n - index - 2);
                 }
                 else
                 {
@@ -652,7 +652,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                 {
                     if (index >= 0 && sign >= 0)
                     {
-                        m = mzkcode.Substring(index + 1, n - 2);
+                        m = mzkcode.Substring(index + 1, n - index - 2);
                     }
                     else
                     {
@@ -805,8 +805,9 @@ namespace belbebex.wpos.App.Components.PosMember.View
 
                 if ("SUCCESS".Equals((string)vipResultJ2["Result"]) || "SUCCESS".Equals((string)vipResultJ["Result"]))
                 {
-                    // The member id always comes from the raw-text response.
-                    memberid = (string)vipResultJ2["Vip"];
+                    // The member id comes from the raw-text response when it succeeded, otherwise
+                    // from the stripped-text response.
+                    memberid = "SUCCESS".Equals((string)vipResultJ2["Result"]) ? (string)vipResultJ2["Vip"] : (string)vipResultJ["Vip"];
 
                     string vipResult3 = PosApi.QryVipById(memberid);
                     JObject vipResult3J = PosApi.JsonToJobject(vipResult3);
