@@ -50,12 +50,11 @@ namespace belbebex.wpos.App.Components.PosMember.View
                 // Setting Text fires metrotbNum_TextChanged, which clears the display boxes before
                 // the lookup starts.
                 this.metrotbNum.Text = cardNum;
-                // The lookup runs on its own thread, which is not added to _threads, so
-                // FormClosing does not abort it.
-                new Thread(() =>
+                // The lookup runs on the UI thread once the form is first shown.
+                this.Shown += (s, ev) =>
                 {
                     this.metroCheck_Click(this.metroCheck, EventArgs.Empty);
-                }).Start();
+                };
             }
         }
 
@@ -85,9 +84,8 @@ namespace belbebex.wpos.App.Components.PosMember.View
                 dig.ShowDialog();
                 return;
             }
-            // vipstore is nullable, as the ?? 0 below shows. When it is null the lifted comparison
-            // is false and this check does not stop the refund.
-            if (_posMember.vipstore < Convert.ToDecimal(this.mtbMemRefundAmount.Text))
+            // vipstore is nullable, as the ?? 0 below shows. A null balance is counted as 0 here.
+            if ((_posMember.vipstore ?? 0) < Convert.ToDecimal(this.mtbMemRefundAmount.Text))
             {
                 FrmConfirmDialog dig = new FrmConfirmDialog();
                 dig.SetInit("退卡金额不能大于当前金额", false);
@@ -246,9 +244,10 @@ namespace belbebex.wpos.App.Components.PosMember.View
                         return;
                     }
                     {
-                        // isAllowRefund changes only when the grade call returns success "0" with
-                        // an object. Otherwise it keeps its previous value, which is false on a
-                        // new form. A JSON false prints as "False", hence both spellings.
+                        // isAllowRefund becomes true only when the grade call returns success "0"
+                        // with an object. Otherwise it stays false. A JSON false prints as
+                        // "False", hence both spellings.
+                        this.isAllowRefund = false;
                         string gradeCard = PosApi.checkVipType(_posMember.gradeid);
                         JObject jo2 = PosApi.JsonToJobject(gradeCard);
                         if ("0".Equals((string)jo2["success"]))
@@ -316,15 +315,15 @@ namespace belbebex.wpos.App.Components.PosMember.View
                 OracleHelper db1 = new OracleHelper(1);
 
                 string code = metrotbNum.Text.Trim();//刷卡或手机号
-                // The length m - 2 assumes ';' is at index 0 and '?' is the last character. For
-                // example, ";12345?" has m = 7 and yields "12345".
+                // The length m - index - 2 drops everything up to the ';' and assumes '?' is the
+                // last character. For example, ";12345?" has m = 7 and yields "12345".
                 int index = code.IndexOf(';');
                 int index2 = code.IndexOf('?');
                 int m = code.Length;
                 string rfm = "";
                 if (index >= 0 && index2 >= 0)
                 {
-                    rfm = code.Substring(index + 1, m - 2);
+                    rfm = code.Substring(index + 1, m - index - 2);
                 }
                 else
                 {
@@ -354,7 +353,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                 {
                     if (index >= 0 && index2 >= 0)
                     {
-                        rfm = code.Substring(index + 1, m - 2);
+                        rfm = code.Substring(index + 1, m - index - 2);
                     }
                     else
                     {
@@ -428,10 +427,11 @@ namespace belbebex.wpos.App.Components.PosMember.View
                 JObject jo = PosApi.JsonToJobject(vipNum);
 
                 // Both the stripped and the raw text are verified, and either SUCCESS is enough.
-                // The member id is always read from the raw-text response jo.
+                // The member id is read from the raw-text response jo when it succeeded, else
+                // from the stripped-text response.
                 if ("SUCCESS".Equals((string)jo["Result"]) || "SUCCESS".Equals((string)joVipNumCard["Result"]))
                 {
-                    vipId = (string)jo["Vip"];
+                    vipId = "SUCCESS".Equals((string)jo["Result"]) ? (string)jo["Vip"] : (string)joVipNumCard["Vip"];
 
                     string vipStr = PosApi.QryVipById(vipId);
                     JObject jvipInfo = PosApi.JsonToJobject(vipStr);
@@ -611,7 +611,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                             string rfm = "";
                             if (index >= 0 && index2 >= 0)
                             {
-                                rfm = code.Substring(index + 1, m - 2);
+                                rfm = code.Substring(index + 1, m - index - 2);
                             }
                             else
                             {
@@ -635,7 +635,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                             {
                                 if (index >= 0 && index2 >= 0)
                                 {
-                                    rfm = code.Substring(index + 1, m - 2);
+                                    rfm = code.Substring(index + 1, m - index - 2);
                                 }
                                 else
                                 {
