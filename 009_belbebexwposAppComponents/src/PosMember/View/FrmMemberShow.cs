@@ -303,12 +303,23 @@ namespace belbebex.wpos.App.Components.PosMember.View
                                 btn.Tag = pp[p];
                                 // Controls are added through Invoke because this code runs on the
                                 // worker thread, not the thread that owns the panel.
-                                TimerCardShowPanel.Invoke(new MethodInvoker(() =>
+                                try
                                 {
-                                    TimerCardShowPanel.SuspendLayout();
-                                    TimerCardShowPanel.Controls.Add(btn);
-                                    TimerCardShowPanel.ResumeLayout();
-                                }));
+                                    TimerCardShowPanel.Invoke(new MethodInvoker(() =>
+                                    {
+                                        TimerCardShowPanel.SuspendLayout();
+                                        TimerCardShowPanel.Controls.Add(btn);
+                                        TimerCardShowPanel.ResumeLayout();
+                                    }));
+                                }
+                                catch (ObjectDisposedException)
+                                {
+                                    return;
+                                }
+                                catch (InvalidOperationException)
+                                {
+                                    return;
+                                }
                                 // Moves to the next card only after a tile was placed.
                                 p++;
                             }
