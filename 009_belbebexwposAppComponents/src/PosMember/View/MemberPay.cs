@@ -236,7 +236,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                     {
                         string json = PosApi.FindVipByCondition(wxid);
                         JObject jsonObject = PosApi.JsonToJobject(json);
-                        if ("SUCCESS".Equals((string)verifyUserCard["result"]))
+                        if ("SUCCESS".Equals((string)jsonObject["result"]) && jsonObject["data"] is JArray && ((JArray)jsonObject["data"]).Count > 0)
                         {
                             JArray jsonArray = (JArray)jsonObject["data"];
                             for (int i = 0; i < jsonArray.Count; i++)
@@ -270,7 +270,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                     }
                     if (!isWX)
                     {
-                        vipID = (string)verifyUserCard["Vip"];
+                        vipID = "SUCCESS".Equals((string)verifyUserCard["Result"]) || "SUCCESS".Equals((string)verifyUserCard["result"]) ? (string)verifyUserCard["Vip"] : (string)PosApi.JsonToJobject(verifyUserCardResults)["Vip"];
                         try
                         {
                             this.TmpPayInfo.VipID = Convert.ToInt32(vipID);
@@ -477,7 +477,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                                 this.TmpPayInfo.VipID = this._posMember.id;
                                 this.TmpPayInfo.vipCode = this._posMember.vipcode;
                                 this.TmpPayInfo.VipName = this._posMember.vipname;
-                                if (!string.IsNullOrEmpty(code))
+                                if (string.IsNullOrEmpty(code) || code.Contains("wx"))
                                 {
                                     this.TmpPayInfo.vipCardNo = "WX";
                                 }
@@ -531,7 +531,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                                         this.TmpPayInfo.vipCode = this._posMember.vipcode;
                                         this.TmpPayInfo.VipName = this._posMember.vipname;
                                         this.TmpPayInfo.OldBalance = deposit;
-                                        if (!string.IsNullOrEmpty(code))
+                                        if (string.IsNullOrEmpty(code) || code.Contains("wx"))
                                         {
                                             this.TmpPayInfo.vipCardNo = "WX";
                                         }
@@ -594,7 +594,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                                     this.TmpPayInfo.vipCode = this._posMember.vipcode;
                                     this.TmpPayInfo.VipName = this._posMember.vipname;
                                     this.TmpPayInfo.OldBalance = deposit;
-                                    if (!string.IsNullOrEmpty(code))
+                                    if (string.IsNullOrEmpty(code) || code.Contains("wx"))
                                     {
                                         this.TmpPayInfo.vipCardNo = "WX";
                                     }
@@ -763,7 +763,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                                     frm.SetInit("卡中余额不足，应支付" + dMoney + "元，卡中余额可支付" + (_canPay - deposit).ToString() + "元，押金" + deposit.ToString() + "元，是否使用卡中余额支付该账单部分金额？"); var result = frm.ShowDialog();
                                     if (DialogResult.OK == result)
                                     {
-                                        this.Tag = this._canPay;
+                                        this.Tag = this._canPay - deposit;
                                         base.DialogResult = DialogResult.OK;
                                     }
                                 }
