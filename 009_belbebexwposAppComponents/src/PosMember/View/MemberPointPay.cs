@@ -166,7 +166,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                         JObject wxVipJsonVip = PosApi.JsonToJobject(wxVip);
                         // Only the lower-case "result" key counts here. A reply carrying only
                         // "Result" goes to the message branch.
-                        if ("SUCCESS".Equals((string)joCheckVip["result"]))
+                        if ("SUCCESS".Equals((string)wxVipJsonVip["result"]) && wxVipJsonVip["data"] is JArray)
                         {
                             var jsonVip = (JArray)wxVipJsonVip["data"];
                             // If several members match, the last one is kept. With an empty array,
@@ -392,17 +392,20 @@ namespace belbebex.wpos.App.Components.PosMember.View
                                         // Declining the password leaves ispwd false, so no payment
                                         // is made and the dialog stays open.
                                         ispwd = false;
+                                        if (TmpPayInfo != null)
+                                        {
                                         TmpPayInfo.VipID = _posMember.id;
                                         TmpPayInfo.vipCode = _posMember.vipcode;
                                         TmpPayInfo.VipName = _posMember.vipname;
                                         TmpPayInfo.OldBalance = 0;
-                                        if (!string.IsNullOrEmpty(code))
+                                        if (string.IsNullOrEmpty(code) || code.Contains("wx"))
                                         {
                                             TmpPayInfo.vipCardNo = "WX";
                                         }
                                         else
                                         {
                                             TmpPayInfo.vipCardNo = code;
+                                        }
                                         }
                                     }
                                 }
@@ -711,7 +714,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                 decimal canpoint;
                 // Text that does not parse leaves canpoint at 0 and takes the reset path.
                 decimal.TryParse(txtCanUsePoint.Text.Trim(), out canpoint);
-                if (canpoint <= 0)
+                if (canpoint <= 0 || canpoint > _canUseScore)
                 {
                     txtCanUsePoint.Text = _canUseScore.ToString("0.00");
                     string text = "兑换积分不足，请重新选择支付方式！";
