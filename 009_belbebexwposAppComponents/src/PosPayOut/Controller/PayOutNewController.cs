@@ -1222,6 +1222,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
         public bool EnterTranOverDeal(HistLsPayDetailEntityInfo tmpPayInfo, decimal paytotal, bool isfinish, int sign, int clickCount, bool bDirectBill = false, decimal YHQamount = 0m)
         {
             WXLog.Debug("选择结算方式-" + tmpPayInfo.PayName);
+            bool completed = true;
             try
             {
                 if (CurrUserLogin.Mstep != "退货")
@@ -1642,9 +1643,9 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                                     if (semicolonIndex >= 0 && questionIndex >= 0)
                                     {
                                         // The track is expected as ";digits?". Starting after ';'
-                                        // and taking length - 2 removes both markers: ";1234?"
-                                        // gives "1234". This assumes ';' is the first character.
-                                        cardNo = track.Substring(semicolonIndex + 1, trackLength - 2);
+                                        // and taking length - index - 2 removes both markers and
+                                        // anything before the ';': ";1234?" gives "1234".
+                                        cardNo = track.Substring(semicolonIndex + 1, trackLength - semicolonIndex - 2);
                                     }
                                     else
                                     {
@@ -1921,13 +1922,14 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
             catch (Exception ext)
             {
                 WXLog.Error("选择结算方式异常-" + tmpPayInfo.PayName, ext);
+                completed = false;
             }
             // Card sequence data is cleared on every path that reaches here, including after an
-            // exception. An exception is only logged, and the method still returns true.
+            // exception. After an exception the method returns false.
             CurrUserLogin.CurrSaleTradeInfo.eFutureVseqno = 0;
             CurrUserLogin.CurrSaleTradeInfo.eFutureCZKVseqno = 0;
             CurrUserLogin.CurrSaleTradeInfo.eFutureCZK = null;
-            return true;
+            return completed;
         }
 
         public bool CardMoneyEnough(HistLsPayDetailEntityInfo Temp_Pay, decimal Amount)
@@ -2334,10 +2336,6 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                     {
                         if (totalPay.CompareTo(yyy) >= 0)
                         {
-                            // Convert.ToInt32 on PayType throws for non-numeric codes. This path
-                            // expects numeric type codes.
-                            int payID = Convert.ToInt32(tmpPayInfo.PayType);
-
                             this.AddPayInfo(ref tmpPayInfo, ref order);
                             CurrUserLogin.CurrSaleTradeInfo.TotalPay = totalPay;
                             CurrUserLogin.CurrSaleTradeInfo.Change = totalPay - yyy;
@@ -3195,11 +3193,9 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                     }
                     else
                     {
-                        // For nCutDegree 3 under nAutoCut 1, the result is cut to 0.1 and may be
-                        // raised by 0.1. The comparison value is built from the truncated tenths
-                        // times 100 plus 5, so only the shown arithmetic decides when the raise
-                        // happens.
-                        if (result.CompareTo((Convert.ToInt32(Math.Truncate(result * 10.0m))) / 10.0m * 100 + 5.00m) >= 0)
+                        // For nCutDegree 3 under nAutoCut 1, the result is rounded to 0.1 at half
+                        // a tenth: 12.35 becomes 12.40 and 12.34 becomes 12.30.
+                        if (result.CompareTo((Convert.ToInt32(Math.Truncate(result * 10.0m))) / 10.0m + 0.05m) >= 0)
                         {
                             result = Math.Truncate(result * 10.0m) / 10.0m + 0.1m;
                         }
