@@ -192,9 +192,8 @@ namespace belbebex.wpos.App.Components.PosPayOut
                         // non-integer type.
                         posOrderDetail.salepriceactual = item.SalePriceActual * (item.DscRate / 100);
                         posOrderDetail.quantity = item.Quantity;
-                        // The line total stores the unit sale price; quantity is not multiplied
-                        // in.
-                        posOrderDetail.totalamount = item.SalePrice;
+                        // The line total stores the unit sale price multiplied by the quantity.
+                        posOrderDetail.totalamount = item.SalePrice * item.Quantity;
                         posOrderDetail.createat = CurrentDateTime.Now;//创建时间
                         basicInfor.PosOrderDetail.InsertOnSubmit(posOrderDetail);//插入订单详情表数据
                         posOrderDetails.Add(posOrderDetail);
