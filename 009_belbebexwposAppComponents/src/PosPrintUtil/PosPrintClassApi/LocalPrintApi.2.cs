@@ -122,7 +122,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                 foreach (var item in _posOrderDetailsListList)
                 {
                     Goods goods = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.FindAll(g => g.id == item.goodsinfoid).FirstOrDefault();
-                    if (goods.ispricetag ?? false)
+                    if (goods != null && (goods.ispricetag ?? false))
                     {
                         string remark = "注:";
                         string em = "";
