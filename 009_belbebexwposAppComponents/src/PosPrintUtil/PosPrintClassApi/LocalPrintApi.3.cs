@@ -96,9 +96,8 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                 p.totalamount = Convert.ToDecimal(item.totalamount);
                 // A zero price on a dish that is not a set meal is filled from the goods catalogue
                 // so the ticket total does not come out negative for delivery orders.
-                // FirstOrDefault is dereferenced directly, so a goodsinfoid missing from the
-                // catalogue throws here.
-                if (item.saleprice == 0 && !item.ispackage)//当saleprice为0的时候给它赋值，解决美团下来总金额为0，打印厨打总金额为负数的问题
+                // A goodsinfoid missing from the catalogue keeps the order's own price.
+                if (item.saleprice == 0 && !item.ispackage && CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.Exists(v => v.id == item.goodsinfoid))//当saleprice为0的时候给它赋值，解决美团下来总金额为0，打印厨打总金额为负数的问题
                     p.saleprice = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.FindAll(v => v.id == item.goodsinfoid).FirstOrDefault().saleprice;
                 else
                     p.saleprice = Convert.ToDecimal(item.saleprice);
