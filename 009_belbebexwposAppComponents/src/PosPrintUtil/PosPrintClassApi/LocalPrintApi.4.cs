@@ -46,7 +46,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
 
             // This overload takes paper type and bottom blank directly and prints even when the
             // detail list is empty.
-            PrintFormatController format = new PrintFormatController(PrintType.TakeGoodPrint, printKind, paperType, _leftMargin, bottomBlankNum, print);
+            PrintFormatController format = new PrintFormatController(PrintType.TurnGoods, printKind, paperType, _leftMargin, bottomBlankNum, print);
             format.TurnGoods(oldTable, newTable, _printPosSale);
 
 
