@@ -71,7 +71,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                         // primeSaleprice, so the same dish at two prices gives two lines.
                         if (detail.isfreeofcharge == false)//非赠单
                         {                          
-                            var _SaleDetail = saleDetail.FindAll(p => p.packageid == 0 && (detail.parentpackagid == null || detail.parentpackagid == 0)
+                            var _SaleDetail = saleDetail.FindAll(p => p.packageid == 0 && (p.parentpackagid == null || p.parentpackagid == 0)
                                 && p.isfreeofcharge == detail.isfreeofcharge).ToList()
                                 .FindAll(p => p.goodsid == detail.goodsid && p.primeSaleprice == detail.primeSaleprice);
                             _SaleDetails = _SaleDetail.ToList();
@@ -79,7 +79,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                         }
                         else//赠单不合并整合菜品
                         {
-                            var _SaleDetail = saleDetail.FindAll(p => p.packageid == 0 && (detail.parentpackagid == null || detail.parentpackagid == 0)
+                            var _SaleDetail = saleDetail.FindAll(p => p.packageid == 0 && (p.parentpackagid == null || p.parentpackagid == 0)
                                 && p.isfreeofcharge == true).ToList()
                                 .FindAll(p => p.goodsid == detail.goodsid && p.primeSaleprice == detail.primeSaleprice);
 
@@ -153,6 +153,10 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                         else
                         {
                             _quantity = _SaleDetails.FindAll(p => p.isrefund == false).Sum(p => p.quantity) - _SaleDetails.FindAll(p => p.isrefund == true).Sum(p => p.quantity);
+                            foreach (PosSaleDetail item in _SaleDetails)
+                            {
+                                item.isHandle = true;
+                            }
                         }
 
                         // A dish that is fully refunded (net 0) is not printed. A negative net is
@@ -203,8 +207,8 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                     {
                         //套餐下00#菜品（展示html主菜品）
                         var _detail_3 = psd.FindAll(p => p.packageid == detail.packageid && (detail.parentpackagid == null || detail.parentpackagid == 0) && (detail.isfreeofcharge == p.isfreeofcharge)).FirstOrDefault();
-                        // This flag takes the header's free state; the component lookups below
-                        // test it against detail.isfreeofcharge, which is the same value.
+                        // This flag takes the header's free state; the component quantity
+                        // lookups below compare it with each component line's free state.
                         bool isfreeofcharge = false;
                         if (_detail_3 == null)
                         {
@@ -239,9 +243,9 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                             _newmdetail.saleprice = detail.saleprice;
                             _newmdetail.salepriceactual = detail.salepriceactual;
                             _newmdetail.primeSaleprice = detail.primeSaleprice;
-                            // totalamount is copied from the first source line and is not scaled
-                            // by the merged quantity.
-                            _newmdetail.totalamount = detail.totalamount;
+                            // totalamount is taken from the list price times the merged
+                            // quantity.
+                            _newmdetail.totalamount = _mseilquantity * detail.primeSaleprice;
                             _newmdetail.isHandle = true;
                             _newmdetail.localid = detail.localid;
                             _newmdetail.tmRemainTimes = detail.tmRemainTimes;
@@ -258,9 +262,9 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                             }
 
                             // Components are matched by the parent package and by the
-                            // DetailLocalCode of the header line that started the group.
+                            // DetailLocalCode of any header line merged into the group.
                             var uddets = saleDetail.FindAll(pp=>pp.parentpackagid == detail.packageid 
-                               && pp.DetailLocalCode == detail.DetailLocalCode );
+                               && _msaledetails.Exists(m => m.DetailLocalCode == pp.DetailLocalCode) );
 
                             foreach(PosSaleDetail g in uddets)
                             {
@@ -287,7 +291,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                                     // DetailLocalCode.
                                     var _dets21 = saleDetail.FindAll(ppp => ppp.parentpackagid == detail.packageid
                                         && ppp.goodsid == g.goodsid
-                                        && detail.isfreeofcharge == isfreeofcharge).ToList();
+                                        && ppp.isfreeofcharge == isfreeofcharge).ToList();
                                     _dets = _dets21.ToList();
 
                                     var _d =new List<PosSaleGoodsSpec>();
@@ -358,10 +362,14 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                                     {
                                         // If no option list was passed, refunds are simply
                                         // subtracted from sales over all lines of this component.
-                                        _qty = saleDetail.FindAll(p => p.parentpackagid == detail.packageid && p.goodsid == g.goodsid && detail.isfreeofcharge == isfreeofcharge
+                                        _qty = saleDetail.FindAll(p => p.parentpackagid == detail.packageid && p.goodsid == g.goodsid && p.isfreeofcharge == isfreeofcharge
                                                 && p.isrefund == false).Sum(p => p.quantity)-
-                                                saleDetail.FindAll(p=>p.parentpackagid == detail.packageid && p.goodsid == g.goodsid && detail.isfreeofcharge == isfreeofcharge 
+                                                saleDetail.FindAll(p=>p.parentpackagid == detail.packageid && p.goodsid == g.goodsid && p.isfreeofcharge == isfreeofcharge 
                                                 && p.isrefund == true).Sum(p => p.quantity);
+                                        foreach (PosSaleDetail det in _dets21)
+                                        {
+                                            det.isHandle = true;
+                                        }
                                     }
 
                                     if (_qty == 0)
