@@ -152,6 +152,10 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                         // The component's goods record is looked up by id, and its ispricetag
                         // decides whether stickers print.
                         var good = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.FindAll(v => v.id == goods.Id).FirstOrDefault();
+                        if (good == null)
+                        {
+                            continue;
+                        }
                         if (good.ispricetag.Value==true)
                         {
                             string des = "注:";
