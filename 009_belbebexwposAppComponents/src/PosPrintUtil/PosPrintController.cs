@@ -426,9 +426,9 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                        _papertype, _bottomblank, payWayName, isTimerCard, timesCardInfo, isPreview, payTime, giftAmount,title);
                    return;
                }
-               // Only a "冲正" reversal goes through the active bill plans. Everything else prints
-               // once, using whatever printer fields the last GetDate or GetPaperType call left,
-               // and it ignores PrintCount.
+               // Only a "冲正" reversal prints on every active bill plan. Everything else prints
+               // once, through the first active bill plan that prints bills, and it ignores
+               // PrintCount.
                if (correctStr == "冲正")
                {
                    List<PosPrintPlan> planList = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlans.FindAll
@@ -451,9 +451,18 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                }
                else
                {
-                   LocalPrintApi printApi = new LocalPrintApi(_leftmargin);
-                   printApi.VipBillPrint(_print, code, payed, pretotal, total, _printKind,
-                       _papertype, _bottomblank, payWayName, isTimerCard, timesCardInfo);
+                   List<PosPrintPlan> planList = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlans.FindAll
+                       (p => p.plantype == (int)PlanType.Bill);
+                   foreach (PosPrintPlan p in planList)
+                   {
+                       if (GetDate(p) && p.isPrintBill == 1)
+                       {
+                           LocalPrintApi printApi = new LocalPrintApi(_leftmargin);
+                           printApi.VipBillPrint(_print, code, payed, pretotal, total, _printKind,
+                               _papertype, _bottomblank, payWayName, isTimerCard, timesCardInfo);
+                           break;
+                       }
+                   }
                }
            }
        }
