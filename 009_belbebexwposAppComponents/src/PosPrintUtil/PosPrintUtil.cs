@@ -81,9 +81,6 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                     statusStr = "已连接";
                     break;
                 case 4://正在打印
-                // Code 7 is grouped with printing here, and IsPrinterEnable also counts 7 as
-                // usable. Keep the two in step.
-                case 7:
                     statusStr = "正在打印";
                     break;
                 case 5:
@@ -92,6 +89,9 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                 case 6://已停止打印
                     statusStr = "暂停";
                     break;
+                // Code 7 means offline and is grouped with 8 here, and IsPrinterEnable does not
+                // count 7 as usable. Keep the two in step.
+                case 7:
                 case 8:
                     statusStr = "离线";
                     break;
@@ -227,9 +227,9 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                 tempName = oMachine["Name"].ToString();
                 if (tempName.ToLower() == PrinterName.ToLower())
                 {
-                    // Only status codes 3, 4 and 7 count as usable. A printer that is not found
+                    // Only status codes 3 and 4 count as usable. A printer that is not found
                     // returns false.
-                    return System.Linq.Enumerable.Contains<string>(new string[] { "3", "4", "7" }, oMachine["PrinterStatus"].ToString().ToLower());
+                    return System.Linq.Enumerable.Contains<string>(new string[] { "3", "4" }, oMachine["PrinterStatus"].ToString().ToLower());
                 }
             }
 
@@ -260,7 +260,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
             // Level 1 returns JOB_INFO_1 records packed one after another, so each is read at a
             // fixed stride.
             JOB_INFO_1[] array = new JOB_INFO_1[(int)jobsReturned];
-            int address = intPtr.ToInt32();
+            long address = intPtr.ToInt64();
             for (int i = 0; i < (int)jobsReturned; i++)
             {
                 array[i] = (JOB_INFO_1)Marshal.PtrToStructure(new IntPtr(address), typeof(JOB_INFO_1));
