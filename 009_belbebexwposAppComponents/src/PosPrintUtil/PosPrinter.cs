@@ -215,6 +215,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
         {
             // StandardPrintController prints without showing the system progress dialog.
             printd_pos.PrintController = new StandardPrintController();
+            printd_pos.PrintPage -= new PrintPageEventHandler(printd_pos_PrintPage);
             printd_pos.PrintPage += new PrintPageEventHandler(printd_pos_PrintPage);
             Margins m = new Margins(5, 5, 5, 5);
             printd_pos.DefaultPageSettings.Margins = m;
@@ -322,7 +323,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
             isLogo = true;
             printd_pos.PrintController = new StandardPrintController();
             printd_pos.PrintPage += new PrintPageEventHandler(printd_pos_PrintPages);
-            Margins m = new Margins(5 + leftMargin, 0, 0, 0);
+            Margins m = new Margins(Math.Max(0, 5 + leftMargin), 0, 0, 0);
             printd_pos.DefaultPageSettings.Margins = m;
             printd_pos.PrinterSettings.PrinterName = _printName;
             if (!printd_pos.PrinterSettings.IsValid)     //判断打印机是否安装
@@ -443,7 +444,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
             }
 
             //如果封装打印，启用电子发票，打印小票上会自动印发票抬头二维码
-            if (ElectronicInvoiceUtil.isprintQr && !string.IsNullOrEmpty(ElectronicInvoiceUtil.ApplyElecInvoiceRetrunObject.url))
+            if (ElectronicInvoiceUtil.isprintQr && ElectronicInvoiceUtil.ApplyElecInvoiceRetrunObject != null && !string.IsNullOrEmpty(ElectronicInvoiceUtil.ApplyElecInvoiceRetrunObject.url))
             {
                 // The QR code goes just below the last receipt row, at y = ps.Count × 15.
                 Bitmap imageSrc = new Bitmap(QrCodeUtil.CreateQr.Image_Qr(ElectronicInvoiceUtil.ApplyElecInvoiceRetrunObject.url));
@@ -473,7 +474,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
             // For a 200×90 box and a 400×200 image: aspect 0.5, width 180, x from 13 to 193, so
             // the result is (13, 0, 180, 90).
             bool wider = false;
-            if (toContain.Width > toContain.Height)
+            if ((float)toContain.Height * objectSize.Width < (float)toContain.Width * objectSize.Height)
                 wider = true;
 
             float aspect = (float)objectSize.Height / ((float)objectSize.Width);
@@ -487,8 +488,8 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
             var v0 = 0;
             var v1 = 0;
 
-            // A box that is tall or square keeps its full width and centres the scaled height
-            // vertically.
+            // An image relatively wider than the box keeps the box's full width and centres the
+            // scaled height vertically.
             if (!wider)
             {
                 hdelta = toContain.Left;
