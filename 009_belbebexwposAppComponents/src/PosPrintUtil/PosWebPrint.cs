@@ -19,7 +19,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
         /// <summary>
         /// 网口端口
         /// </summary>
-        private static Socket soc = null;
+        private Socket soc = null;
         /// <summary>
         /// 是否打印连接
         /// </summary>
@@ -52,12 +52,12 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
             try
             {
                 ip_addresss = IPAddress.Parse(ip);
+                _ipe = new IPEndPoint(ip_addresss, Port);
             }
             catch (Exception)
             {
                 WindowsControl.ShowTextWindows("打印机连接失败");
             }
-            _ipe = new IPEndPoint(ip_addresss, Port);
 
             //创建Socket
             soc = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
