@@ -72,8 +72,8 @@ namespace belbebex.wpos.App.Components.PosReport
                         cx.goodscat = f.catname;
                         cx.goodsname = f.goodsname;
                         cx.standername = f.standardname;
-                        cx.mount = result2.ToList().FindAll(poss => poss.sd.goodsid == p.goodsid).Sum(poss => poss.sd.quantity) - result2.ToList().FindAll(poss => poss.sd.goodsid == p.goodsid).Sum(poss => poss.sd.quantity);
-                        cx.total = Convert.ToDecimal(result2.ToList().FindAll(poss => poss.sd.goodsid == p.goodsid).Sum(poss => poss.sd.receivedamount) - result2.ToList().FindAll(poss => poss.sd.goodsid == p.goodsid).Sum(poss => poss.sd.receivedamount));
+                        cx.mount = result2.ToList().FindAll(poss => poss.sd.goodsid == p.goodsid && !Convert.ToBoolean(poss.iscancel) && !Convert.ToBoolean(poss.isrefund)).Sum(poss => poss.sd.quantity) - result2.ToList().FindAll(poss => poss.sd.goodsid == p.goodsid && !Convert.ToBoolean(poss.iscancel) && Convert.ToBoolean(poss.isrefund)).Sum(poss => poss.sd.quantity);
+                        cx.total = Convert.ToDecimal(result2.ToList().FindAll(poss => poss.sd.goodsid == p.goodsid && !Convert.ToBoolean(poss.iscancel) && !Convert.ToBoolean(poss.isrefund)).Sum(poss => poss.sd.receivedamount) - result2.ToList().FindAll(poss => poss.sd.goodsid == p.goodsid && !Convert.ToBoolean(poss.iscancel) && Convert.ToBoolean(poss.isrefund)).Sum(poss => poss.sd.receivedamount));
                         data.Add(cx);
                     }
                 }
@@ -100,8 +100,8 @@ namespace belbebex.wpos.App.Components.PosReport
                         // category row of their own.
                         cx.goodscat = "套餐";
                         cx.goodsname = package.packagename;
-                        cx.mount = all.ToList().FindAll(p => p.packageid == package.id).Sum(p => p.quantity) - all.ToList().FindAll(p => p.packageid == package.id).Sum(p => p.quantity);
-                        cx.total = Convert.ToDecimal(all.ToList().FindAll(t => t.packageid == package.id).Sum(t => t.receivedamount) - all.ToList().FindAll(t => t.packageid == package.id).Sum(t => t.receivedamount));
+                        cx.mount = all.ToList().FindAll(p => p.packageid == package.id && !Convert.ToBoolean(p.iscancel) && !Convert.ToBoolean(p.isrefund)).Sum(p => p.quantity) - all.ToList().FindAll(p => p.packageid == package.id && !Convert.ToBoolean(p.iscancel) && Convert.ToBoolean(p.isrefund)).Sum(p => p.quantity);
+                        cx.total = Convert.ToDecimal(all.ToList().FindAll(t => t.packageid == package.id && !Convert.ToBoolean(t.iscancel) && !Convert.ToBoolean(t.isrefund)).Sum(t => t.receivedamount) - all.ToList().FindAll(t => t.packageid == package.id && !Convert.ToBoolean(t.iscancel) && Convert.ToBoolean(t.isrefund)).Sum(t => t.receivedamount));
                         data.Add(cx);
                     }
                 }
