@@ -77,7 +77,7 @@ namespace belbebex.wpos.App.Components.PosReport
                             // Open-price goods use what was actually charged plus discount,
                             // because the catalogue sale price does not reflect the price entered
                             // at the till.
-                            change.goodsprice = Convert.ToDecimal(p.sd.receivedamount + p.sd.discountamount);
+                            change.goodsprice = Convert.ToDecimal(p.sd.receivedamount) + Convert.ToDecimal(p.sd.discountamount);
                         }
                         else
                         {
@@ -109,7 +109,7 @@ namespace belbebex.wpos.App.Components.PosReport
                                         // displayed price is recomputed as (received + discount) /
                                         // quantity, the average before discount; for example
                                         // totals of 18 and discounts of 2 over 4 items give 5.
-                                        model.goodsprice = Convert.ToDecimal(((model.total + model.discountamount) / Convert.ToDecimal(model.mount)).ToString("0.##"));
+                                        model.goodsprice = Convert.ToDecimal(model.mount) != 0 ? Convert.ToDecimal(((model.total + model.discountamount) / Convert.ToDecimal(model.mount)).ToString("0.##")) : 0;
                                     }
                                 }
                                 model.Tastesprice += change.Tastesprice;
@@ -140,7 +140,7 @@ namespace belbebex.wpos.App.Components.PosReport
                                         // check keeps the average from dividing by zero.
                                         if (Convert.ToDecimal(model.mount) != 0)
                                         {
-                                            model.goodsprice = Convert.ToDecimal((model.total / Convert.ToDecimal(model.mount)).ToString("0.##"));
+                                            model.goodsprice = Convert.ToDecimal(((model.total + model.discountamount) / Convert.ToDecimal(model.mount)).ToString("0.##"));
                                         }
                                         else
                                         {
@@ -180,19 +180,18 @@ namespace belbebex.wpos.App.Components.PosReport
                         change.Tastesprice = cancelList.FindAll(p => p.packageid == packageid).Sum(p => p.flavorprice == null ? 0 : p.flavorprice.Value);
                         change.goodsname = package.packagename;
                         var cancelListpackage = cancelList.FindAll(p => p.packageid == packageid);
-                        // Net quantity of a package is all rows minus refunded rows, so refunded
-                        // rows are counted once as sold and once as returned; for example rows of
-                        // 3 sold and 1 refunded give 3+1-1 = 3.
-                        var maount = cancelListpackage.Sum(p => p.quantity) - cancelListpackage.FindAll(p => p.isrefund == true).Sum(p => p.quantity);
+                        // Net quantity of a package is non-refunded rows minus refunded rows; for
+                        // example rows of 3 sold and 1 refunded give 3-1 = 2.
+                        var maount = cancelListpackage.FindAll(p => p.isrefund != true).Sum(p => p.quantity) - cancelListpackage.FindAll(p => p.isrefund == true).Sum(p => p.quantity);
                         var isrefundpacklist = cancelList.FindAll(p => p.packageid == packageid);
                         decimal cancelamount = 0;
                         if (isrefundpacklist != null && isrefundpacklist.Count > 0)
                         {
                             foreach (var refund in isrefundpacklist)
                             {
-                                // Every package row must carry a non-null isrefund here, because
-                                // .Value on a null flag throws.
-                                if (refund.isrefund.Value)
+                                // A null isrefund flag counts as not refunded, as in the goods
+                                // loop above.
+                                if (refund.isrefund == true)
                                 {
                                     // Refunded rows subtract saleprice times quantity and others
                                     // add it, so cancelamount is the net list value; for example 2
