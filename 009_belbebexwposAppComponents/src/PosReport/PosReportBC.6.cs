@@ -141,8 +141,8 @@ namespace belbebex.wpos.App.Components.PosReport
                     // The report row reuses goods-style fields: id holds the cashier id as text,
                     // bar holds the employee code and goodsname holds the employee name.
                     bb.id = Convert.ToString(p.cc);
-                    bb.bar = employee.code;
-                    bb.goodsname = employee.name;
+                    bb.bar = employee != null ? employee.code : "";
+                    bb.goodsname = employee != null ? employee.name : "";
                     // Sales with status 4 or 3 count as received and status 2 counts as refund.
                     // Other statuses are left out of all three totals.
                     bb.recivedtotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cc && (poss.orderstatus ==4 || poss.orderstatus ==3)).Sum(poss => poss.totalamount));
