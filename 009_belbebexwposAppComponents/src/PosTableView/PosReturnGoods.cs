@@ -494,24 +494,25 @@ namespace belbebex.wpos.App.Components.PosTableView
                                 price = canReturnGive - haveGive;
                                 while (bb)
                                 {
-                                    if ((tempRpis[j].Quantity - tempRpis[j].ReFundAmount) >= (canReturnGive - haveGive))
+                                    if ((tempRpis[j].Quantity - tempRpis[j].ReFundAmount) >= price)
                                     {
                                         //假如有存在多个赠送子菜，则只是修改第tempRef.ID的赠送子菜退货数量
-                                        _retailProdInfos.Find(p => p.DetailId == tempRpis[j].DetailId).ReFundAmount += (canReturnGive - haveGive);
+                                        _retailProdInfos.Find(p => p.DetailId == tempRpis[j].DetailId).ReFundAmount += price;
                                         bb = false;
                                         returnRetailProdInfo.DetailOldId = tempRpis[j].DetailId;
-                                        returnRetailProdInfo.Quantity = canReturnGive - haveGive;
+                                        returnRetailProdInfo.Quantity = price;
                                         returnGiveRetailProds.Add(returnRetailProdInfo);
                                     }
                                     else
                                     {
+                                        var partRetailProdInfo = PosApi.CopyToT<RetailProdInfo>(returnRetailProdInfo, new RetailProdInfo());
+                                        partRetailProdInfo.DetailOldId = tempRpis[j].DetailId;
+                                        partRetailProdInfo.Quantity = tempRpis[j].Quantity - tempRpis[j].ReFundAmount;
                                         tempRpis[j].ReFundAmount = tempRpis[j].Quantity;
                                         _retailProdInfos.Find(p => p.DetailId == tempRpis[j].DetailId).ReFundAmount = tempRpis[j].Quantity;
-                                        price -= tempRpis[j].Quantity;
+                                        price -= partRetailProdInfo.Quantity;
+                                        returnGiveRetailProds.Add(partRetailProdInfo);
                                         j++;
-                                        returnRetailProdInfo.DetailOldId = tempRpis[j].DetailId;
-                                        returnRetailProdInfo.Quantity = tempRpis[j].ReFundAmount;
-                                        returnGiveRetailProds.Add(returnRetailProdInfo);
                                     }
                                 }
                                 // The stock lock row used is the last one for the gift goods
@@ -530,21 +531,22 @@ namespace belbebex.wpos.App.Components.PosTableView
                                     if ((tempRpis[j].Quantity - tempRpis[j].ReFundAmount) >= price)
                                     {
                                         //假如有存在多个赠送子菜，则只是修改第tempRef.ID的赠送子菜退货数量
-                                        _retailProdInfos.Find(p => p.DetailId == tempRpis[j].DetailId).ReFundAmount += (canReturnGive - haveGive);
+                                        _retailProdInfos.Find(p => p.DetailId == tempRpis[j].DetailId).ReFundAmount += price;
                                         bb = false;
                                         returnRetailProdInfo.DetailOldId = tempRpis[j].DetailId;
-                                        returnRetailProdInfo.Quantity = CanReFundAmount;
+                                        returnRetailProdInfo.Quantity = price;
                                         returnGiveRetailProds.Add(returnRetailProdInfo);
                                     }
                                     else
                                     {
+                                        var partRetailProdInfo = PosApi.CopyToT<RetailProdInfo>(returnRetailProdInfo, new RetailProdInfo());
+                                        partRetailProdInfo.DetailOldId = tempRpis[j].DetailId;
+                                        partRetailProdInfo.Quantity = tempRpis[j].Quantity - tempRpis[j].ReFundAmount;
                                         tempRpis[j].ReFundAmount = tempRpis[j].Quantity;
                                         _retailProdInfos.Find(p => p.DetailId == tempRpis[j].DetailId).ReFundAmount = tempRpis[j].Quantity;
-                                        price -= tempRpis[j].Quantity;
+                                        price -= partRetailProdInfo.Quantity;
+                                        returnGiveRetailProds.Add(partRetailProdInfo);
                                         j++;
-                                        returnRetailProdInfo.DetailOldId = tempRpis[j].DetailId;
-                                        returnRetailProdInfo.Quantity = tempRpis[j].ReFundAmount;
-                                        returnGiveRetailProds.Add(returnRetailProdInfo);
                                     }
                                 }
 
@@ -553,7 +555,6 @@ namespace belbebex.wpos.App.Components.PosTableView
                                 {
                                     PosStackSellForGood.lockquantity = PosStackSellForGood.lockquantity - CanReFundAmount;
                                 }
-                                returnRetailProdInfo.Quantity = CanReFundAmount;
                                
                             }
                             return returnGiveRetailProds;
@@ -569,6 +570,10 @@ namespace belbebex.wpos.App.Components.PosTableView
                                       a.pp.promotionstatus == 0 && !Convert.ToBoolean(a.pp.isdeleted) && a.pp.promotiontype == 7 && a.pp.forscopetype != 2)
                                      .Select(a => a.o).Select(x => x).ToList().FirstOrDefault();
                 var freePackCutInfo = freePackCutList;//符合的结果如套餐只有一份,资料只有一份，则只用第一份即可
+                if (freePackCutInfo == null)
+                {
+                    return null;
+                }
                 //退了按先后退
                 decimal oldPrice = Math.Floor((_retailProdInfos.FindAll(p => p.GoodsId == tempRetailProInfo.GoodsId && !p.IsRefund && !p.IsFree && p.Status != 0).Sum(p => p.Quantity) - nOldReFundAmount) * tempRetailProInfo.SalePrice / Convert.ToDecimal(freePackCutInfo.satisfy)) * Convert.ToDecimal(freePackCutInfo.reduction);
                 decimal quantityTemp = Math.Floor((_retailProdInfos.FindAll(p => p.GoodsId == tempRetailProInfo.GoodsId && !p.IsRefund && !p.IsFree && p.Status != 0).Sum(p => p.Quantity) - _retailProdInfos.FindAll(p => p.GoodsId == tempRetailProInfo.GoodsId && !p.IsRefund && !p.IsFree && p.Status != 0).Sum(p => p.ReFundAmount)) * tempRetailProInfo.SalePrice / Convert.ToDecimal(freePackCutInfo.satisfy)) * Convert.ToDecimal(freePackCutInfo.reduction);
@@ -629,10 +634,10 @@ namespace belbebex.wpos.App.Components.PosTableView
                         {
                             if ((tempRpis[i].Quantity - tempRpis[i].ReFundAmount) >= price)
                             {
-                                CurrUserLogin.CurrRetailProdInfo.Find(p => p.DetailId == tempRpis[i].DetailId).ReFundAmount = discountNumber + packAmount;
+                                CurrUserLogin.CurrRetailProdInfo.Find(p => p.DetailId == tempRpis[i].DetailId).ReFundAmount += price;
                                 bb = false;
                                 discountReturnRetailProdInfo.DetailOldId = tempRpis[i].DetailId;
-                                discountReturnRetailProdInfo.Quantity = discountNumber - packAmount;
+                                discountReturnRetailProdInfo.Quantity = price;
 
                                 // Total is the discounted price and DscTotal the discount given.
                                 // Example: Qty 1, SalePrice 40, DscRate 80 gives Total 32 and
@@ -643,15 +648,17 @@ namespace belbebex.wpos.App.Components.PosTableView
                             }
                             else
                             {
+                                var partReturnRetailProdInfo = PosApi.CopyToT<RetailProdInfo>(discountReturnRetailProdInfo, new RetailProdInfo());
+                                partReturnRetailProdInfo.DetailOldId = tempRpis[i].DetailId;
+                                partReturnRetailProdInfo.Quantity = tempRpis[i].Quantity - tempRpis[i].ReFundAmount;
                                 tempRpis[i].ReFundAmount = tempRpis[i].Quantity;
                                 CurrUserLogin.CurrRetailProdInfo.Find(p => p.DetailId == tempRpis[i].DetailId).ReFundAmount = tempRpis[i].Quantity;
-                                price -= tempRpis[i].Quantity;
+                                price -= partReturnRetailProdInfo.Quantity;
+                                partReturnRetailProdInfo.Total = partReturnRetailProdInfo.Quantity * partReturnRetailProdInfo.SalePrice * partReturnRetailProdInfo.DscRate / 100;
+                                partReturnRetailProdInfo.DscTotal = partReturnRetailProdInfo.Quantity * partReturnRetailProdInfo.SalePrice * (100 - partReturnRetailProdInfo.DscRate) / 100;
+                                returnGiveRetailProds.Add(partReturnRetailProdInfo);
                                 i++;
-                                discountReturnRetailProdInfo.DetailOldId = tempRpis[i].DetailId;
-                                discountReturnRetailProdInfo.Quantity = tempRpis[i].ReFundAmount;
-                                discountReturnRetailProdInfo.Total = discountReturnRetailProdInfo.Quantity * discountReturnRetailProdInfo.SalePrice * discountReturnRetailProdInfo.DscRate / 100;
-                                discountReturnRetailProdInfo.DscTotal = discountReturnRetailProdInfo.Quantity * discountReturnRetailProdInfo.SalePrice * (100 - discountReturnRetailProdInfo.DscRate) / 100;
-                                returnGiveRetailProds.Add(discountReturnRetailProdInfo);
+                                bb = i < tempRpis.Count;
                             }
                         }
                         // This lowers the lock on the paid goods itself, by the number of
@@ -674,6 +681,10 @@ namespace belbebex.wpos.App.Components.PosTableView
                                      a.pp.promotionstatus == 0 && !Convert.ToBoolean(a.pp.isdeleted) && a.pp.promotiontype == 11 && a.pp.forscopetype != 2)
                 .Select(a => a.o).ToList().FirstOrDefault();
                 var timeLimitInfo = timeLimitList;
+                if (timeLimitInfo == null)
+                {
+                    return null;
+                }
                 // Math.Floor applies to the quantity, not to the amount. Example: SalePrice 30,
                 // promotionprice 25, 4 bought, 1 returned: 4×5 = 20 before, 3×5 = 15 after, so 5
                 // is returned.
