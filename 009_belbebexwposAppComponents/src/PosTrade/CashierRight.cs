@@ -201,7 +201,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                     _posConfigBc = new PosConfigBC();
                     //创建新授权卡成功
                     CurrUserLogin.AuthCard = CurrUserLogin.PosTenant + CurrUserLogin.BranchCode +
-                                             CurrUserLogin.BranchId;
+                                             cashierId;
                     _posConfigBc.SaveSecretKey(CurrUserLogin.SecretKey);
                     _posConfigBc.SaveAuthCard(CurrUserLogin.AuthCard);
                     return true;
