@@ -2390,6 +2390,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
             // The weighing flag is reset on every tap, so a previous weighed item does not mark
             // this one.
             CurrUserLogin.CurrReadAllOpt.PosOptPrm.isWeight = false;//进来先设置为false，重置
+            tempBalanceLastWeight = 0;
             WXLog.Debug("点击了商品【" + ((sender as MetroButton).Tag as GoodTemp).ProdName + "】");
             try
             {
