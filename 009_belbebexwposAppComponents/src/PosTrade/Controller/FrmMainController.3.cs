@@ -96,7 +96,11 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                             // the whole product totals ManZheFlagTotal. For
                                             // example, a total of 20 with 10 already granted
                                             // leaves 10 on this line.
-                                            cpItem.FindAll(p => p.Status == 0).LastOrDefault().MljTotal = ManZheFlagTotal - ManzheTotalPrice;
+                                            RetailProdInfo lastUnsaved = cpItem.FindAll(p => p.Status == 0).LastOrDefault();
+                                            if (lastUnsaved != null)
+                                            {
+                                                lastUnsaved.MljTotal = ManZheFlagTotal - ManzheTotalPrice;
+                                            }
                                         }
                                         else
                                         {
@@ -153,8 +157,8 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                             PosStackSellForGood.lockquantity -= prod.Quantity;
                                         }
                                     }
-                                    return;
                                 }
+                                return;
                             }
                             #endregion
 
