@@ -385,9 +385,9 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
 					// case. The lock is overwritten, not added to.
 					decimal freeQuantity = list.Where((RetailProdInfo p) => !p.IsDel && p.IsFree && p.GoodsId == nCurrentProId).Sum((RetailProdInfo p) => p.Quantity);
 					// A live child line already tied to this parent means the second item was
-					// placed, so nothing is recalculated.
+					// placed, so nothing is recalculated unless the parent itself was deleted.
 					RetailProdInfo existingChild = list.Where((RetailProdInfo v) => !v.IsDel && v.ParentRetailLocalId == lastOrDefault.RetailLocalId).FirstOrDefault();
-					if (existingChild != null)
+					if (existingChild != null && !lastOrDefault.IsDel)
 					{
 						break;
 					}
