@@ -119,7 +119,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                                     tempRetailProdInfos.FindAll(p => p.IsFree).Sum(p => p.DscZhengDan) - retailProdInfos.FindAll(p => !p.IsDel && p.IsFree && p.IsRefund).Sum(p => p.DscZhengDan); //计算赠送商品所抵扣的金额
 
                     tempCurrTradeInfo.DscTotal = tempRetailProdInfos.Sum(p => p.DscTotal) + tempRetailProdInfos.Sum(p => p.MljTotal) + tempRetailProdInfos.Sum(p => p.DscZhengDan) -
-                                          retailProdInfos.FindAll(p => !p.IsDel && p.IsRefund).Sum(p => p.DscTotal) - retailProdInfos.FindAll(p => !p.IsDel && p.IsRefund).Sum(p => p.MljTotal) +
+                                          retailProdInfos.FindAll(p => !p.IsDel && p.IsRefund).Sum(p => p.DscTotal) - retailProdInfos.FindAll(p => !p.IsDel && p.IsRefund).Sum(p => p.MljTotal) -
                                           retailProdInfos.FindAll(p => !p.IsDel && p.IsRefund).Sum(p => p.DscZhengDan);
 
                     // Member discount is price times quantity per line, rounded to 2 decimals.
