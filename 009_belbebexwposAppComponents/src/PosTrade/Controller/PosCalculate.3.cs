@@ -341,9 +341,10 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                     WXLog.Error("数据库操作失败", ex);
                     WXLog.Info("重新开始结算  PosCalculate SaveSaleInfo");
                     // After a failure the whole save is run once more. An exception thrown inside
-                    // that call is caught by its own handler, which retries again, so the inner
-                    // catch below only sees errors raised from the logging calls.
-                    return SaveSaleInfo(sign, retailProdInfos, bDirectBill);
+                    // that second attempt is caught by the inner catch below, which returns false.
+                    return CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable
+                        ? (bDirectBill == false ? SaveSaleInfoTable(sign, retailProdInfos) : SaveSaleInfoTableDirectBill(sign, retailProdInfos))
+                        : SaveSaleInfoNotTable(retailProdInfos);
                 }
                 catch (Exception ex1)
                 {
