@@ -410,11 +410,10 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                                                      p.MljTotal - p.DscZhengDan - p.DscTran) / p.Quantity;
                                 }
                                 posSaleDetail.totalamount = posSaleDetail.quantity * posSaleDetail.primeSaleprice + primeSalePrice;
-                                // The received amount subtracts both p.DscZhengDan and
-                                // v_dscZhengdan, the sum over all lines with the same
-                                // RetailLocalId. When p is the only such line, its whole-order
-                                // discount is subtracted twice.
-                                posSaleDetail.receivedamount = posSaleDetail.totalamount - p.DscTran - p.Quantity * p.VipDscPrice - p.DscZhengDan - p.MljTotal - v_dscZhengdan - p.Quantity * p.SalePrice * (100 - p.DscRate) / 100;
+                                // The received amount subtracts v_dscZhengdan, the sum of the
+                                // whole-order discount over all lines with the same
+                                // RetailLocalId, which already includes this line's own.
+                                posSaleDetail.receivedamount = posSaleDetail.totalamount - p.DscTran - p.Quantity * p.VipDscPrice - p.MljTotal - v_dscZhengdan - p.Quantity * p.SalePrice * (100 - p.DscRate) / 100;
                             }
                             decimal modify = 0;//修整值
                             // bc starts as the sale's whole truncation amount (AutoDscTotal) and
@@ -611,7 +610,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                     // The correction goes onto one upload row found by maxId. That
                                     // row's price, total, discount and received amount are
                                     // recomputed from the adjusted unit prices.
-                                    var maxId = saleDetailTableSList.FindAll(v => v.goodsId == p.GoodsId).ToList().Select(v => v.goodsId).Max();
+                                    var maxId = saleDetailTableSList.FindAll(v => v.RetailLocalId == p.RetailLocalId && p.GoodTemps.Exists(g => g.Id == v.goodsId)).ToList().Select(v => v.goodsId).Max();
                                     var quantityS = saleDetailTableSList.FindAll(a => a.goodsId == maxId).FirstOrDefault().quantity;
                                     // A zero quantity is treated as 1 so the per-unit spreading of
                                     // the gap cannot divide by zero.
