@@ -415,6 +415,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                 // The sale id follows the existing order row, so the sale inserted
                                 // below and all its details share that id.
                                 IDNew = row.id;
+                                posSale.id = row.id;
                                 basicInfor.SubmitChanges();
                             }
                         }
@@ -491,11 +492,10 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         }
                         else
                         {
-                            // Where never returns null. If no matching parent exists,
-                            // FirstOrDefault returns null and .id throws, which rolls back the
-                            // bill.
+                            // Where never returns null. If no matching parent exists, the
+                            // item's own id is kept.
                             var query = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.Where(aa => aa.id == goods.parentid && aa.goodstypeid == 1);
-                            if (query != null)
+                            if (query.FirstOrDefault() != null)
                             {
                                 goodsid = query.FirstOrDefault().id;
                             }
@@ -853,12 +853,13 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             var salePriceActualValue = Convert.ToDecimal(posSaleDetail.quantity * posSaleDetail.primeSaleprice) - jianAmount;
                             var receivedAmountValue = Convert.ToDecimal(posSaleDetail.receivedamount) - jianReceivedAmount;
 
-                            if ((salePriceActualValue != 0 || receivedAmountValue != 0) && (saleDetail != null && saleDetail.Count > 0))
+                            if ((salePriceActualValue != 0 || receivedAmountValue != 0) && (saleDetail != null && saleDetail.Count > 0)
+                                && saleDetail.Exists(v => v.goodsId != 0 && p.GoodTemps.Any(t => t.Id == v.goodsId)))
                             {
-                                // Only upload rows whose goods id equals the menu's id are
-                                // considered. When there are none, Max throws on the empty list
-                                // and the bill rolls back.
-                                int maxId = saleDetail.FindAll(v => v.goodsId != 0 && v.goodsId == posSaleDetail.packageid).ToList().Max(v => v.goodsId);
+                                // Only upload rows whose goods id is one of this menu's
+                                // components are considered. When there are none, this block is
+                                // skipped.
+                                int maxId = saleDetail.FindAll(v => v.goodsId != 0 && p.GoodTemps.Any(t => t.Id == v.goodsId)).ToList().Max(v => v.goodsId);
                                 decimal packageQuantity = saleDetail.FindAll(m => m.goodsId == maxId).FirstOrDefault().quantity;
 
                                 SaleDetailTableS maxIddetail = saleDetail.FindAll(m => m.goodsId == maxId).FirstOrDefault();
@@ -1403,7 +1404,11 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
             catch (Exception ex)
             {
                 // Also rolls back the writes already submitted inside the loops. The cached order
-                // removed near the start is not put back on this path.
+                // removed near the start is put back on this path.
+                if (!string.IsNullOrEmpty(seldecOrder.salecode) && !CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrders.Contains(seldecOrder))
+                {
+                    CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrders.Add(seldecOrder);
+                }
                 basicInfor.Transaction.Rollback();
                 WXLog.Error("写入流失失败错误原因。", ex);
                 return false;
