@@ -87,10 +87,14 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         // this row or that line has status 1, the total is taken at the plain sale
                         // price with no rate applied.
                         PosSaleOrderDetail posSaleOrderDetail1 = posSaleOrderDetails.FindAll(o => o.id == posSaleOrderDetail.detailoldid).FirstOrDefault();
-                        if (posSaleOrderDetail.status == 1 || (posSaleOrderDetail1 != null && posSaleOrderDetail1.status == 1))
+                        if (retailProdInfoItem.IsFree)
                         {
-                            // This replaces the zero total set above for a free line. Here the
-                            // total is quantity times sale price, whatever the free flag.
+                            retailProdInfoItem.Total = 0;
+                        }
+                        else if (posSaleOrderDetail.status == 1 || (posSaleOrderDetail1 != null && posSaleOrderDetail1.status == 1))
+                        {
+                            // A free line keeps the zero total set above. Otherwise the
+                            // total here is quantity times sale price.
                             retailProdInfoItem.Total = posSaleOrderDetail.quantity * (retailProdInfoItem.SalePrice);
                         }
                         else
@@ -119,8 +123,9 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                 goodTemp.ProdName = orderDetail.datailname;
                                 // The component price comes from the loaded goods catalogue, not
                                 // from the stored row. If the goods id is not in the catalogue,
-                                // FirstOrDefault returns null and reading saleprice throws.
-                                goodTemp.SalePrice = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.FindAll(v => v.id == orderDetail.goodsid).FirstOrDefault().saleprice;
+                                // the price stored on the row is used instead.
+                                var catalogueGoods = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.FindAll(v => v.id == orderDetail.goodsid).FirstOrDefault();
+                                goodTemp.SalePrice = catalogueGoods != null ? catalogueGoods.saleprice : orderDetail.saleprice;
                                 listGoodTemp.Add(goodTemp);
                             }
                         }
@@ -281,9 +286,9 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         retailProdInfoItem.SalePriceActual = posSaleOrderDetail.salepriceactual;
                         retailProdInfoItem.VipDscPrice = posSaleOrderDetail.VipDscPrice == null ? 0 : Convert.ToDecimal(posSaleOrderDetail.VipDscPrice);
                         // The rate is derived from the two prices. For example, an actual price of
-                        // 40 over a sale price of 50 gives 80. A sale price of 0 makes this
-                        // division throw for decimals.
-                        retailProdInfoItem.DscRate = posSaleOrderDetail.salepriceactual / posSaleOrderDetail.saleprice * 100;
+                        // 40 over a sale price of 50 gives 80. A sale price of 0 uses the
+                        // stored rate instead.
+                        retailProdInfoItem.DscRate = posSaleOrderDetail.saleprice == 0 ? posSaleOrderDetail.DscRate : posSaleOrderDetail.salepriceactual / posSaleOrderDetail.saleprice * 100;
                         if (posSaleOrderDetail.salepriceactual != posSaleOrderDetail.saleprice)
                         {
                             // The discount is set only when the actual price differs from the sale
