@@ -81,7 +81,7 @@ namespace belbebex.wpos.App.Components.PosTrade
 
                 string pass = UseMD5.UserMd5(txtPwd);
                 PosEmployee pp = (from o in mybasicMsg.PosEmployee
-                                  where o.code == txtCode && o.passwordforlocal == pass 
+                                  where o.code == txtCode && o.passwordforlocal == pass && o.isdeleted != true
                                   select o).ToList().FirstOrDefault();
                return pp;
             }
