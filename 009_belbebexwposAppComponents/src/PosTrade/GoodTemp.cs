@@ -100,10 +100,9 @@ namespace belbebex.wpos.App.Components.PosTrade
       Id = package.id;
       ProdName = package.packagename;
       SalePrice = package.saleprice;
-      // .Value throws InvalidOperationException when the bundle has no member price, so both
-      // member prices must be set before a bundle line is built.
-      Memprice = package.vipprice.Value;
-      Memprice2 = package.vipPrice2.Value;
+      // A member price that the bundle does not set falls back to the bundle's sale price.
+      Memprice = package.vipprice ?? package.saleprice;
+      Memprice2 = package.vipPrice2 ?? package.saleprice;
       From = 1;
       UnitName = "组";
       Amount = new decimal(1);
