@@ -1218,6 +1218,8 @@ namespace belbebex.wpos.App.Components.PosTrade
             {
                 isupdate = true;
                 WXLog.Debug("isupdate:    TRUE");
+                try
+                {
                 WebClient wc = new WebClient();
                 string uploadpath = string.Empty;
 
@@ -1408,8 +1410,12 @@ namespace belbebex.wpos.App.Components.PosTrade
                         File.Delete(OrdpathTempDB);
                     }
                 }
+                }
+                finally
+                {
                 isupdate = false;
                 WXLog.Debug("isupdate:    FALSE");
+                }
             }
 
             return result;
@@ -1479,9 +1485,13 @@ namespace belbebex.wpos.App.Components.PosTrade
                                 saledetail.salePriceActual = detail.packagerealprice;
                                 saledetail.totalAmount = (decimal)detail.totalamount;
 
-                                saledetail.quantity = saledetail.quantity * listPosOrderDetails.Where(p =>
+                                var parentLine = listPosOrderDetails.Where(p =>
                                 p.ispackage == true && p.packageid == detail.parentpackagid && p.DetailLocalCode == detail.DetailLocalCode)
-                                    .FirstOrDefault().quantity;
+                                    .FirstOrDefault();
+                                if (parentLine != null)
+                                {
+                                    saledetail.quantity = saledetail.quantity * parentLine.quantity;
+                                }
                             }
 
                             // Every detail carries the sale code of its header so that the service
