@@ -436,6 +436,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                 }
 
 
+                mybasicMsg.SubmitChanges();
                 WXLog.Info("开始提交");
                 mybasicMsg.Transaction.Commit();
 
