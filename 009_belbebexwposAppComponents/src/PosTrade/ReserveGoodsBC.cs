@@ -349,7 +349,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                         Int32 end = Convert.ToInt32(maxLsNo.Substring(9)) + 1;
                         // The new sequence is padded to six characters with the fill character
                         // passed here.
-                        strend = Common.PosPublic.PosPub.StrByRightFormat(Convert.ToString(end), 6, " ");
+                        strend = Common.PosPublic.PosPub.StrByRightFormat(Convert.ToString(end), 6, "0");
                     }
                     catch (Exception)
                     {
