@@ -164,6 +164,14 @@ namespace belbebex.wpos.App.Components.PosTrade
                 }
             }
             #endregion
+            if (HaveWeight)
+            {
+                myProdInfo.Quantity = amount;
+                myProdInfo.Total = SubTotal;
+                myProdInfo.IsBarCodeProd = IsBarWeight;
+                myProdInfo.SalePrice = price;
+                myProdInfo.SalePriceActual = price;
+            }
             // Flag sets the sign of the line. A negative Flag turns the quantity and total into a
             // return.
             myProdInfo.Quantity = myProdInfo.Quantity * Flag;
