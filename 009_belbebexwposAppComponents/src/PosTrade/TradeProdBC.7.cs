@@ -234,8 +234,8 @@ namespace belbebex.wpos.App.Components.PosTrade
                     if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.ScaleTotalType != 1)
                     {
                         // When the weighing flag isn't "1" and the scaled weight is under 1, it is
-                        // turned back into the raw count from the code. This value is never
-                        // written to amount, so the caller does not receive it.
+                        // turned back into the raw count from the code. This value is then
+                        // written to amount below, so the caller receives it.
                         if (sProdCode != "1" && weight.CompareTo(1.0M) < 0)
                         {
                             weight = weight / WQty;
@@ -246,10 +246,20 @@ namespace belbebex.wpos.App.Components.PosTrade
                     {
                         IsBarWeight = "1";
                     }
+                    if (price.CompareTo(0.00M) == 0)
+                    {
+                        price = SubTotal;
+                        amount = 1;
+                    }
+                    else
+                    {
+                        amount = weight;
+                    }
                     rProdCode = prodCode;
+                    TiWeight = true;
 
-                    // Unlike the 13-character branches, this one never sets price or amount from
-                    // the code and never sets TiWeight.
+                    // Like the 13-character branches, this one sets price and amount from the
+                    // code and sets TiWeight.
                     return true;
                 }
             }
