@@ -101,14 +101,14 @@ namespace belbebex.wpos.App.Components.PosTrade.View.Common
                     AddControl(newgoodsChooses[newgoodsChooses.Count - 1 - k]);
                 }
                 _goodsChooses = newgoodsChooses;
-                CurrentIndex = newgoodsChooses.Count - 1;
+                CurrentIndex = newgoodsChooses[newgoodsChooses.Count - 1].Row;
             }
             else if (newgoodsChooses.Count < _goodsChooses.Count)
             {
                 if (newgoodsChooses.Count == 0)
                 {
                     metroPanel1.Controls.Clear();
-                    newgoodsChooses.Clear();
+                    _goodsChooses.Clear();
                     _totalHigh = 0;
                     return;
                 }
@@ -158,7 +158,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View.Common
             // Height stays 0 until the removed row is reached. Rows enumerated before it keep
             // their Top, and rows after it move up by its height.
             int h = 0;
-            foreach (var item in metroPanel1.Controls)
+            foreach (var item in metroPanel1.Controls.Cast<Control>().ToList())
             {
                 if (item is GoodsViewforFood)
                 {
@@ -167,7 +167,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View.Common
                     if (Convert.ToInt32(goodsViewforFood.Name).Equals(i.Row))
                     {
                         h = goodsViewforFood.Height;
-                        Controls.Remove(goodsViewforFood);
+                        metroPanel1.Controls.Remove(goodsViewforFood);
                         _totalHigh -= h;
                     }
                     else
