@@ -414,12 +414,12 @@ namespace belbebex.wpos.App.Components.PosTrade.View
         {
 
             // Priced options use 130 px buttons and priceline rows per page, so the page total
-            // divides by 10 even when priceline differs from 10.
+            // divides by priceline.
             int wwidth = _periceFlavorPanel.Width;
             _pricebigPageSize = wwidth / _priceProdBtnW;
 
             _pricebigPageCount = (_pricebigNMax % _pricebigPageSize > 0) ? ((_pricebigNMax / _pricebigPageSize) + 1) : (_pricebigNMax / _pricebigPageSize);
-            _pricenPageTotal = (int)(Math.Ceiling(_pricebigPageCount / (10.0))) == 0 ? 1 : (int)(Math.Ceiling(_pricebigPageCount / (10.0)));
+            _pricenPageTotal = (int)(Math.Ceiling(_pricebigPageCount / ((double)priceline))) == 0 ? 1 : (int)(Math.Ceiling(_pricebigPageCount / ((double)priceline)));
             if (_pricebigNMax % _pricebigPageSize > 0)
             {
                 _pricebigPageCount++;
@@ -1510,7 +1510,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                     // Free quantity still earned = floor((sold − refunded − deleted) / buynum) ×
                     // givenum over the other lines. Example: 5 sold, buy 2 get 1, gives floor(5/2)
                     // = 2 free. A buynum of 0 throws here.
-                    int retailbg = Convert.ToInt32(Math.Floor(((cc.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity) - bb.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity)) - (aa.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity)))) / Convert.ToInt32(p.buynum) * Convert.ToInt32(p.givenum));//上一次的赠送数量 
+                    int retailbg = Convert.ToInt32(Math.Floor(((cc.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity) - bb.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity)) - (aa.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity))) / Convert.ToInt32(p.buynum)) * Convert.ToInt32(p.givenum));//上一次的赠送数量 
 
                     var pc = CurrUserLogin.CurrReadAllOpt.PosStackList
                         .FindAll(a => a.goodsid == p.givegoodsid && a.created
@@ -1996,7 +1996,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                 if (pProdRow.IsFree)
                 {
                     pProdRow.SalePriceActual = pProdRow.flavor_price;
-                    pProdRow.DscTotal = pProdRow.SalePrice;
+                    pProdRow.DscTotal = pProdRow.SalePrice * pProdRow.Quantity;
 
                 }
                 else
