@@ -428,13 +428,13 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                     var temp = _goodses.Find(p => p.Id == good.Id);
                     if (temp != null)
                     {
-                        // An entry above 0 is decremented. An entry already at 0 is removed from
-                        // the list.
+                        // An entry above 0 is decremented. An entry that is then at 0 is removed
+                        // from the list.
                         if (temp.Amount > 0)
                         {
                             temp.Amount--;
                         }
-                        else
+                        if (temp.Amount <= 0)
                         {
                             _goodses.Remove(temp);
                         }
@@ -541,6 +541,10 @@ namespace belbebex.wpos.App.Components.PosTrade.View
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            if (this.DialogResult == DialogResult.OK)
+            {
+                return;
+            }
             List<PackageGroup> packageGroups = _tradeProdBc.GetPackageGroups(_packageTemp.Id);
 
             foreach (PackageGroup packageGroup in packageGroups)
