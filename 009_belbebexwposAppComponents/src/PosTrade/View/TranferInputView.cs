@@ -49,9 +49,9 @@ namespace belbebex.wpos.App.Components.PosTrade.View
             _payments = CurrUserLogin.CurrReadAllOpt.PayInfoList.FindAll(p => p.paymentstatus == 0).ToList();
             _newPayments.Add(_pay);
             _newPayments.AddRange(_payments);
-            // FindAll(p => true) hands the combo its own copy of the list. The first combo gets no
-            // blank entry.
-            metroComboBox01.DataSource = _payments.FindAll(p => true);
+            // The combo gets its own copy of the list, with cash moved to the front. The first
+            // combo gets no blank entry.
+            metroComboBox01.DataSource = _payments.OrderBy(p => p.paymentcode == "CSH" ? 0 : 1).ToList();
             metroComboBox01.DisplayMember = "paymentname";
             // Wired after DataSource is set, so the initial selection does not create or change a
             // record.
@@ -392,6 +392,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
             mb.Name = "metroButton" + (i + 1);
             mb.BackgroundImage = Resources.减一行;
             mb.Click += new EventHandler(MinusClick);
+            _IsReSelect = false;
             this.metroPanel1.Invoke(new MethodInvoker(() =>
             {
                 this.metroPanel1.SuspendLayout();
