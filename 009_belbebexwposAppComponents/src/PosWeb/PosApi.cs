@@ -2022,12 +2022,11 @@ namespace belbebex.wpos.App.Components.PosWeb
             packageInfos.packageGoods = new InterPackage();
             //根据套餐ID查询分组
             packageInfos.groups = new List<object>();
-            // One main-group object and one other-group object are created before the loop and
-            // reused for every group. Each pass replaces their group and groupGoods.
-            PackageGroupMainInfo group = new PackageGroupMainInfo();
-            PackageGroupInfo groupother = new PackageGroupInfo();
             foreach (PackageGroup gp in packageGroups)
             {
+                // A new main-group object and a new other-group object are created for every group.
+                PackageGroupMainInfo group = new PackageGroupMainInfo();
+                PackageGroupInfo groupother = new PackageGroupInfo();
                 //1.放分组
                 if (gp.ismain)
                 {
@@ -2198,6 +2197,8 @@ namespace belbebex.wpos.App.Components.PosWeb
             diclist.Add("startDate", startTime);
             diclist.Add("orderType", status);
             diclist.Add("endDate", endtime);
+            diclist.Add("page", page);
+            diclist.Add("rows", row);
 
             para = para + "&paramsJson=" + ParamToStringObj(diclist);
 
