@@ -213,8 +213,8 @@ namespace belbebex.wpos.App.Components.PosWeb
             orderInfoS.isFreeOfCharge = Convert.ToBoolean(posOrderInfo.isfreeofcharge);
             orderInfoS.isDeleted = Convert.ToBoolean(posOrderInfo.isdeleted);
             orderInfoS.totalAmount = Convert.ToDecimal(posOrderInfo.totalamount);
-            // remark must be non-null here, or ToString throws.
-            orderInfoS.remark = posOrderInfo.remark.ToString();
+            // A missing remark is sent as an empty string.
+            orderInfoS.remark = posOrderInfo.remark == null ? "" : posOrderInfo.remark.ToString();
             orderInfoS.orderStatus = 1;
             orderInfoS.payStatus = 0;
             // The order id is fixed at 1, and every detail's orderInfoId below uses the same 1 to
@@ -457,7 +457,7 @@ namespace belbebex.wpos.App.Components.PosWeb
             data.Add(IsAutoMerge);
             RedisConfigOpt IsPrintPrefix = new RedisConfigOpt
             {
-                name = "IsAutoMerge",
+                name = "IsPrintPrefix",
                 value = PosTrade.CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsPrintPrefix.ToString(),
             };
             data.Add(IsPrintPrefix);
