@@ -165,7 +165,8 @@ namespace belbebex.wpos.App.Components.PosWeb
                                     // through the context, and its localid is copied. If no
                                     // package matches, parentlocalid stays an empty string rather
                                     // than null.
-                                    var ey = mybasicMsg.Package.Where((p) => p.id == pacakgeGroup.packageid).ToList().FirstOrDefault();
+                                    var ey = mybasicMsg.Package.Where((p) => p.id == pacakgeGroup.packageid).ToList().FirstOrDefault()
+                                        ?? mybasicMsg.GetChangeSet().Inserts.OfType<Package>().FirstOrDefault((p) => p.id == pacakgeGroup.packageid);
                                     if (ey != null)
                                     {
                                         parentlocalid = ey.localid;
@@ -192,7 +193,8 @@ namespace belbebex.wpos.App.Components.PosWeb
                                     // Same pattern one level down: a group item takes the localid
                                     // of the group whose server id equals groupid. If no group
                                     // matches, the link is an empty string.
-                                    var ey = mybasicMsg.PackageGroup.Where((p) => p.id == pacakgeGroupgoods.groupid).ToList().FirstOrDefault();
+                                    var ey = mybasicMsg.PackageGroup.Where((p) => p.id == pacakgeGroupgoods.groupid).ToList().FirstOrDefault()
+                                        ?? mybasicMsg.GetChangeSet().Inserts.OfType<PackageGroup>().FirstOrDefault((p) => p.id == pacakgeGroupgoods.groupid);
                                     if (ey != null)
                                     {
                                         parentlocalid = ey.localid;
@@ -245,10 +247,9 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 List<PosConfig> t = new List<PosConfig>();
                                 for (int i = 0; i < sync.obj.Count; i++)
                                 {
-                                    // The inserted row is a new object that carries only a fresh
-                                    // localid. None of the fields of the received item are copied
-                                    // into it.
-                                    var tb = new PosConfig();
+                                    // The inserted row is the received item, given a fresh
+                                    // localid.
+                                    var tb = (PosConfig)sync.obj[i];
                                     tb.localid = Guid.NewGuid().ToString();
                                     t.Add(tb);
                                 }
