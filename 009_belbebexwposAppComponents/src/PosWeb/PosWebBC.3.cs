@@ -137,6 +137,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                     posnewlist.FirstOrDefault().state = posnew.state;
                     posnewlist.FirstOrDefault().discountamount = posnew.discountamount;
                     posnewlist.FirstOrDefault().discountrate = posnew.discountrate;
+                    posnewlist.FirstOrDefault().isdeleted = posnew.isdeleted;
                 }
                 else if (posnewlist.FirstOrDefault() == null && posnew.isdeleted == false)
                 {
