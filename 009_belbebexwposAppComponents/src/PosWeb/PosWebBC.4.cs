@@ -196,7 +196,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                         mylist.FirstOrDefault().packagecode = posnew.packagecode;
                         mylist.FirstOrDefault().packagename = posnew.packagename;
                         mylist.FirstOrDefault().packagestatus = posnew.packagestatus;
-                        mylist.FirstOrDefault().parentlocalid = posnew.parentlocalid;
+                        mylist.FirstOrDefault().parentlocalid = mylist.FirstOrDefault().localid;
                         mylist.FirstOrDefault().saleprice = posnew.saleprice;
                         mylist.FirstOrDefault().takeoutprice = posnew.takeoutprice;
                         mylist.FirstOrDefault().totalprice = posnew.totalprice;
