@@ -144,8 +144,9 @@ namespace belbebex.wpos.App.Components.PosWeb
 
                 if (oRetP.FirstOrDefault() != null)
                 {
-                    // On replace the stored localid is not copied across, so the new row keeps
-                    // whatever localid it arrived with; only an unmatched record gets a fresh one.
+                    // On replace the stored localid is copied across; only an unmatched record
+                    // gets a fresh one.
+                    posnew.localid = oRetP.FirstOrDefault().localid;
                     mybasicMsg.PosConfig.DeleteOnSubmit(oRetP.FirstOrDefault());
                 }
                 else
