@@ -28,7 +28,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                     {
                         posnew.localid = Guid.NewGuid().ToString();
                         mybasicMsg.Goods.InsertOnSubmit(posnew);
-                        return;
+                        continue;
                     }
                     else
                     {
