@@ -244,7 +244,7 @@ namespace belbebex.wpos.App.Components.PosWeb.Util.DownloadData
                         tmpGoods.ishotgood = (bool)tmpObj["isRecommended"];
                         tmpGoods.istemp = (bool)tmpObj["isTemp"];
                         tmpGoods.istakeout = (bool)tmpObj["isTakeout"];
-                        tmpGoods.isdsc = (bool)tmpObj["isForPoints"];
+                        tmpGoods.isdsc = (bool)tmpObj["isDsc"];
                         tmpGoods.memo = (string)tmpObj["goodsDesc"];
                         tmpGoods.isstore = (bool)tmpObj["isStore"];
                         tmpGoods.goodsunitname = (string)tmpObj["goodsUnitName"];
@@ -392,6 +392,7 @@ namespace belbebex.wpos.App.Components.PosWeb.Util.DownloadData
                                 }
 
                                 ddb.GoodsGoodsSpecr.InsertAllOnSubmit(tmpGoodsGoodsSpecrList);
+                                ddb.SubmitChanges();
                                 ddb.Transaction.Commit();
                                 WXLog.Info("同步品项和口味关联数据提交结束");
 
@@ -1765,7 +1766,7 @@ namespace belbebex.wpos.App.Components.PosWeb.Util.DownloadData
             tmpGoods.lastupdateat = Convert.ToDateTime((string)tmpObj["lastUpdateAt"]);
             tmpGoods.isdeleted = (bool)tmpObj["isDeleted"];
             tmpGoods.isforpoints = (bool)tmpObj["isForPoints"];
-            tmpGoods.toweigh = (int)tmpObj["isForPoints"];
+            tmpGoods.toweigh = tmpIsWeigh ? 1 : 0;
             tmpGoods.ispricetag = (bool)tmpObj["isPricetag"];
             tmpGoods.ischangeprice = (bool)tmpObj["isChangeprice"];
             return tmpGoods;
