@@ -208,14 +208,14 @@ namespace belbebex.wpos.App.Components.PosWeb.Util.PosOrder
                 try
                 {
                     JObject jMap = (JObject)jbject["object"];
-                    arrayJson = (JArray)jMap["dietOrderDetailShowVoList"];
+                    arrayJson = (JArray)jMap["dietOrderDetailShowVoList"] ?? new JArray();
                 }
                 catch (Exception ex)
                 {
                     WXLog.Error("订单明细转换失误" , ex);
                 }
-                // A null dietOrderDetailShowVoList leaves arrayJson null, and reading Count then
-                // throws.
+                // A null dietOrderDetailShowVoList falls back to an empty array, so reading Count
+                // is safe.
                 for (int i = 0; i < arrayJson.Count; i++)
                 {
                     JObject j = (JObject)arrayJson[i];
@@ -282,9 +282,9 @@ namespace belbebex.wpos.App.Components.PosWeb.Util.PosOrder
                     }
                     catch
                     {
-                        // Calling ToString on a missing totalPrice token throws inside this catch,
-                        // so only a value that is present but not a number gets logged here.
-                        WXLog.Info("订单的totalAmount：" + j["totalPrice"].ToString() + "/");
+                        // A missing totalPrice token is logged as empty text, and a value that is
+                        // present but not a number is logged as is.
+                        WXLog.Info("订单的totalAmount：" + j["totalPrice"] + "/");
                         p.totalamount = 0;
                     }
                     p.tasteName = (string)j["tasteName"];
