@@ -57,17 +57,17 @@ namespace belbebex.wpos.App.Components
     {    
         public string posSaleOrdercode;            //订单号
         /// <summary>
-        /// A new CurrTable starts with these preset table, guest count and desk number values;
-        /// callers that build one must overwrite all three or the preset values go out.
+        /// A new CurrTable starts with empty table, guest count and desk number values;
+        /// callers that build one set the fields they need.
         /// </summary>
-        public int tableId = 183;                //餐桌Id
+        public int tableId;                //餐桌Id
 
-        public int peopleAmount = 8;         //就餐人数
+        public int peopleAmount;         //就餐人数
 
         /// <summary>
         /// 餐号
         /// </summary>
-        public String deskNo = "3e";
+        public String deskNo;
     }
 
     public class PrePrintClass
