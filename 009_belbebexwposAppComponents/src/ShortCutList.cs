@@ -190,11 +190,11 @@ namespace belbebex.wpos.App.Components
 
             try
             {
-                // If any row, under any name, already holds this key text, the method saves
-                // nothing and still reports success.
-                if (basicInfor.UserShortCut.Where(oo => oo.keyString == shortcut.keyString).Count() > 0)
+                // If a row under another name already holds this key text, the method saves
+                // nothing and reports failure.
+                if (basicInfor.UserShortCut.Where(oo => oo.keyString == shortcut.keyString && oo.name != shortcut.name).Count() > 0)
                 {
-                    return true;
+                    return false;
                 }
                 // Rows are matched by name. A new name is inserted as a new row, and a known name
                 // has its existing row updated in place.
