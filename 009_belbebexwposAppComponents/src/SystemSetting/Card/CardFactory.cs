@@ -8,11 +8,27 @@ namespace belbebex.wpos.App.Components.SystemSetting.Card
     {
         public bool ComIsOpen(string PortName, int BaudRate)
         {
-            return new SerialPort
+            using (SerialPort port = new SerialPort
             {
                 PortName = PortName,
                 BaudRate = BaudRate
-            }.IsOpen;
+            })
+            {
+                try
+                {
+                    port.Open();
+                    port.Close();
+                    return false;
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    return true;
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            }
         }
         /// <summary>
         /// Returns null when Name matches no type (not logged) or when creating or casting the
