@@ -897,7 +897,7 @@ namespace belbebex.wpos.App.Components.Util
                     // SQLite's ALTER TABLE cannot change a column definition, so the table is
                     // rebuilt: rename, create with the new layout, copy rows, then drop the old
                     // table. The four statements must stay in this order. If the create or copy
-                    // fails, the drop still runs.
+                    // fails, the drop is skipped.
                     const String sql6 = @"ALTER TABLE Pos_Sale__Order_Detail RENAME TO Pos_Sale__Order_DetailOld";
                     result = AddTable(sql6, "将原来的表进行重命名");
 
@@ -913,7 +913,10 @@ namespace belbebex.wpos.App.Components.Util
                     result = AddTable(sql8, "将旧表的内容插入到新表中");
 
                     const String sql9 = @"DROP TABLE Pos_Sale__Order_DetailOld";
-                    result = AddTable(sql9, "删除旧表");
+                    if (result)
+                    {
+                        result = AddTable(sql9, "删除旧表");
+                    }
 
                     const String sql10 = @"ALTER TABLE  Branch  ADD  meituan_token text";
                     result = AddTable(sql10, "增加美团token字段");
@@ -1531,13 +1534,13 @@ alter table Pos_Sale__Order_Detail add  Trans_Terminal  int DEFAULT 1;alter tabl
                 if (dbVersion < 49)
                 {
                     {
-                        // A batch of UPDATEs. The two Pos_Menu_Goods statements follow a statement
-                        // that has no terminating semicolon.
+                        // A batch of UPDATEs. The two Pos_Menu_Goods statements take the sale price
+                        // from their own rows.
                         string sql = @"update goods set mem_price=goods.[sale_price]  where mem_price=0;update goods set mem_price2=goods.[sale_price]  where mem_price2=0;
 update Package set vip_price=Package.[sale_price]  where vip_price=0;
-update Package set vipPrice2=Package.[sale_price]  where vipPrice2=0
-update Pos_Menu_Goods set vip_price=Package.[sale_price]  where vip_price=0;
-update Pos_Menu_Goods set vipPrice2=Package.[sale_price]  where vipPrice2=0";
+update Package set vipPrice2=Package.[sale_price]  where vipPrice2=0;
+update Pos_Menu_Goods set vip_price=Pos_Menu_Goods.[sale_price]  where vip_price=0;
+update Pos_Menu_Goods set vip_price2=Pos_Menu_Goods.[sale_price]  where vip_price2=0";
                         result = AddTable(sql, "更新会员价为0的商品或套餐");
 
                         sql = @"alter table Pos_PrintPlan ADD COLUMN isAutoAddPaint TINYINT default 1";
