@@ -54,9 +54,8 @@ namespace belbebex.wpos.App.Components.Util
 			}
 			else
 			{
-				// SelectedText replaces the highlighted text in the edit box; it does not pick a
-				// list item.
-				cbx.SelectedText = Convert.ToString(value);
+				// Setting Text selects the list item whose text matches the given value.
+				cbx.Text = Convert.ToString(value);
 			}
 		}
 	}
