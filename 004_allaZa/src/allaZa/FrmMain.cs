@@ -179,9 +179,16 @@ namespace allaZa
                             // wait for its result.
                             new Thread(() =>
                             {
-                                int nBindTagus = GetShopBindStatus();
-                                CurrUserLogin.nBindingStatus = nBindTagus;
-                                _orderDataBc.SavePosOptInfo("nBindStatus", nBindTagus.ToString());
+                                try
+                                {
+                                    int nBindTagus = GetShopBindStatus();
+                                    CurrUserLogin.nBindingStatus = nBindTagus;
+                                    _orderDataBc.SavePosOptInfo("nBindStatus", nBindTagus.ToString());
+                                }
+                                catch (Exception ex)
+                                {
+                                    WXLog.Error("查询绑定状态时发生异常", ex);
+                                }
                             }).Start();
                         }
                     }
