@@ -1190,9 +1190,9 @@ namespace allaZa
                 catch (Exception ex)
                 { }
                 WXLog.Debug("完成打厨打if");
-                // The extra order copy prints when the shared _printOrderInfo has ordermode 7 or
+                // The extra order copy prints when this order has ordermode 7 or
                 // isPrintAfterRecive is set.
-                if (CurrUserLogin.CurrReadAllOpt._printOrderInfo.ordermode == 7 || CurrUserLogin.isPrintAfterRecive)
+                if (info.order.ordermode == 7 || CurrUserLogin.isPrintAfterRecive)
                 {
                     try
                     {
@@ -1249,7 +1249,7 @@ namespace allaZa
                 catch (Exception ex)
                 { }
                 WXLog.Debug("完成打厨打else");
-                if (CurrUserLogin.CurrReadAllOpt._printOrderInfo.ordermode == 7 || CurrUserLogin.isPrintAfterRecive)
+                if (info.order.ordermode == 7 || CurrUserLogin.isPrintAfterRecive)
                 {
                     try
                     {

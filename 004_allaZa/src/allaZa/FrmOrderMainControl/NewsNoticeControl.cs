@@ -707,9 +707,9 @@ namespace allaZa.FrmOrderMainControl
                     }
                 }
 
-                // The receipt is printed based on the globally stored last-printed order's mode,
-                // not this order's mode, or when printing after receipt is turned on.
-                if (CurrUserLogin.CurrReadAllOpt._printOrderInfo.ordermode == (int)PosOrderMode.Delicacy || CurrUserLogin.isPrintAfterRecive)
+                // The receipt is printed based on this order's mode, or when printing after
+                // receipt is turned on.
+                if (pars.order.ordermode == (int)PosOrderMode.Delicacy || CurrUserLogin.isPrintAfterRecive)
                 {
                     controller.OrderPrint(pars.order, pars.orderDetails, "");
                 }
