@@ -185,5 +185,21 @@ namespace Tests
             Assert.True(refund.Visible);
             Assert.Equal("MT003", refund.order.ordercode);
         }
+
+        [Fact]
+        public void AnOrdersLinesAreReadWhenTheCloudSaysSuccessAsABoolean()
+        {
+            var details = allaZa.PosWeb.DownloadPosOrder.ConvertPosOrderDetails("{\"success\":true,\"object\":{\"dietOrderDetailShowVoList\":[{\"goodsId\":1,\"goodsName\":\"Noodles\",\"isPackage\":false,\"price\":19,\"quantity\":2,\"totalPrice\":38}]}}");
+            Assert.Equal("Noodles", Assert.Single(details).goodsinfoname);
+        }
+
+        [Fact]
+        public void ASerialKitchenTicketShowsEachPortionOfAGroupOrder()
+        {
+            var order = new OrderDal.PosOrderInfo { id = "9", ordercode = "G009", ordermode = 6 };
+            var details = new[] { "a", "b" }.Select(g => new OrderDal.PosOrderDetail { goodsinfoid = 1, goodsinfoname = "Rice " + g, quantity = 1m, groupId = g }).ToList();
+            new OrderPrint.PosPrintController.PosPrintController().ChudaOrder(order, details, 1, "厨打单");
+            Assert.Contains(printer.Lines("Rice b"), l => l.Contains("第2份"));
+        }
     }
 }
