@@ -72,6 +72,22 @@ namespace Tests
         }
 
         [Fact]
+        public void APhoneOrderStoresEachLineTotalAsPriceTimesQuantity()
+        {
+            MemberTrade();
+            PosCalculate.CalTotal(false, CurrUserLogin.CurrRetailProdInfo);
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            db.ExecuteCommand("DELETE FROM Pos_Order_Detail");
+            string dataFile;
+            using (TestCloud.Start(out dataFile))
+            {
+                Assert.True(new PosPayOutNewBC().SaveOrder());
+            }
+            System.IO.File.Delete(dataFile);
+            Assert.Equal(new[] { 19.2m, 20m }, db.PosOrderDetail.ToList().OrderBy(d => d.goodsinfoid).Select(d => (decimal)d.totalamount));
+        }
+
+        [Fact]
         public void TheSaleListShowsTheLinesItIsGivenWithTheirTotals()
         {
             MemberTrade();
