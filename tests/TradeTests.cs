@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using belbebex.wpos.App.Components.PosPayOut;
+using belbebex.wpos.App.Components.PosPayOut.Controller;
 using belbebex.wpos.App.Components.PosPayOut.Info;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.Controller;
@@ -85,6 +86,20 @@ namespace Tests
             }
             System.IO.File.Delete(dataFile);
             Assert.Equal(new[] { 19.2m, 20m }, db.PosOrderDetail.ToList().OrderBy(d => d.goodsinfoid).Select(d => (decimal)d.totalamount));
+        }
+
+        [Fact]
+        public void AnAmountRoundedToTenthsGoesUpFromHalfATenth()
+        {
+            NewTrade();
+            CurrUserLogin.Mstep = "交易";
+            CurrUserLogin.CurrSaleTradeInfo.Total = 12.35m;
+            CurrUserLogin.CurrReadAllOpt.PosOptPrm.nAutoCut = 1;
+            CurrUserLogin.CurrReadAllOpt.PosOptPrm.nCutDegree = 3;
+            CurrUserLogin.CurrReadAllOpt.PosOptPrm.CutLevel = 5;
+            decimal rounded = new PayOutNewController(null, null).CalcWBTotal(12.35m, 100m);
+            CurrUserLogin.CurrReadAllOpt.PosOptPrm.nAutoCut = 0;
+            Assert.Equal(12.4m, rounded);
         }
 
         [Fact]
