@@ -101,6 +101,31 @@ namespace Tests
             }
         }
 
+        /// <summary>A table's bill merges the lines of one dish, and two equal set meals, into one line each, with the quantity
+        /// and amount of all of them.</summary>
+        [Fact]
+        public void TableBillMergesRepeatedDishesAndSetMealsOnce()
+        {
+            using (var printer = new PtyPrinter())
+            {
+                BillPlanOn(printer);
+                CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable = true;
+                var sale = new PosSale { id = "s4", salecode = "T0004", tablecode = "A02", totalamount = 84m, receivedamount = 84m, checkoutat = DateTime.Now };
+                Func<int, int, int, int?, string, string, decimal, PosSaleDetail> line = (id, goods, package, parent, code, name, price) => new PosSaleDetail { id = id, saleid = "s4", goodsid = goods, packageid = package, parentpackagid = parent, ispackage = package > 0, DetailLocalCode = code, datailname = name, quantity = 1m, saleprice = price, salepriceactual = price, primeSaleprice = price, totalamount = price, isrefund = false, isfreeofcharge = false };
+                var details = new List<PosSaleDetail>
+                {
+                    line(1, 1, 0, null, "t1", "Tea", 12m), line(2, 1, 0, null, "t2", "Tea", 12m),
+                    line(3, 0, 5, null, "m1", "SetA", 30m), line(4, 3, 0, 5, "m1", "Fries", 0m),
+                    line(5, 0, 5, null, "m2", "SetA", 30m), line(6, 3, 0, 5, "m2", "Fries", 0m),
+                };
+                new PosPrintController().PayOutPrint(sale, details, new List<PosSalePayment> { new PosSalePayment { pospaymentname = "现金", paymentcode = "CSH", amount = 84m } }, null);
+
+                var lines = printer.Lines("Thank you").Select(l => PtyPrinter.Text(l).Replace(" ", "")).ToList();
+                Assert.Equal(new[] { "Tea2.0012.0024.00" }, lines.Where(l => l.StartsWith("Tea")));
+                Assert.Equal(new[] { "SetA2.0030.0060.00" }, lines.Where(l => l.StartsWith("SetA")));
+            }
+        }
+
         /// <summary>交班 as FrmMainChoose closes the shift (MainClose's payments, then TransferPrint): the slip's 销售金额 sums the
         /// sales' totals, not the cash tendered, with no refunds among them, and the detail report's rows sum each goods' own lines.</summary>
         [Fact]
