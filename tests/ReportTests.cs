@@ -25,5 +25,37 @@ namespace Tests
             var row = new PosReportBC().GetCashierByTime(day.Date, day.Date.AddDays(1).AddSeconds(-1)).Single();
             Assert.Equal(new object[] { "1007", 50m, 5m, 45m }, new object[] { row.bar, row.recivedtotal, row.refundtotal, row.total });
         }
+
+        /// <summary>The sales of a cashier whose employee record was since removed keep their row, without a code.</summary>
+        [Fact]
+        public void CashierReportKeepsTheSalesOfARemovedEmployee()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            db.ExecuteCommand("DELETE FROM Pos_Sale");
+            db.ExecuteCommand("DELETE FROM Pos_Employee");
+            var day = new DateTime(2024, 5, 3, 12, 0, 0);
+            db.PosSale.InsertOnSubmit(new PosSale { id = "e", cashier = 9, orderstatus = 4, totalamount = 30m, createat = day, checkoutat = day, tableopenat = day });
+            db.SubmitChanges();
+
+            var row = new PosReportBC().GetCashierByTime(day.Date, day.Date.AddDays(1).AddSeconds(-1)).Single();
+            Assert.Equal(new object[] { "9", "", 30m }, new object[] { row.id, row.bar, row.total });
+        }
+
+        /// <summary>The goods report nets a set meal's refunds from its quantity, and reads a row without a refund flag as sold.</summary>
+        [Fact]
+        public void GoodsReportNetsTheRefundsOfASetMeal()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (var table in new[] { "Pos_Sale", "Pos_Sale_Detail", "Package" }) db.ExecuteCommand("DELETE FROM " + table);
+            var day = new DateTime(2024, 5, 3, 12, 0, 0);
+            db.Package.InsertOnSubmit(new Package { localid = "p5", id = 5, packagecode = "P05", packagename = "SetA" });
+            db.PosSale.InsertOnSubmit(new PosSale { id = "g", totalamount = 30m, createat = day, checkoutat = day, tableopenat = day });
+            // sold twice (one row without a refund flag, as a downloaded sale may have it), refunded once
+            db.PosSaleDetail.InsertAllOnSubmit(new bool?[] { null, false, true }.Select((refund, i) => new PosSaleDetail { localid = "d" + i, saleid = "g", packageid = 5, goodsid = 0, ispackage = true, quantity = 1m, saleprice = 30m, receivedamount = 30m, isrefund = refund, createat = day }));
+            db.SubmitChanges();
+
+            var row = new PosReportBC().GetGoodsesByTimeNew(day.Date, day.Date.AddDays(1).AddSeconds(-1)).Single();
+            Assert.Equal(new object[] { "SetA", 1m, 30m }, new object[] { row.goodsname, row.mount, row.goodsprice });
+        }
     }
 }
