@@ -46,16 +46,23 @@ namespace Tests
         public void GoodsReportNetsTheRefundsOfASetMeal()
         {
             var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
-            foreach (var table in new[] { "Pos_Sale", "Pos_Sale_Detail", "Package" }) db.ExecuteCommand("DELETE FROM " + table);
+            foreach (var table in new[] { "Pos_Sale", "Pos_Sale_Detail" }) db.ExecuteCommand("DELETE FROM " + table);
             var day = new DateTime(2024, 5, 3, 12, 0, 0);
-            db.Package.InsertOnSubmit(new Package { localid = "p5", id = 5, packagecode = "P05", packagename = "SetA" });
+            db.Package.InsertOnSubmit(new Package { localid = "p905", id = 905, packagecode = "P905", packagename = "SetA" });
             db.PosSale.InsertOnSubmit(new PosSale { id = "g", totalamount = 30m, createat = day, checkoutat = day, tableopenat = day });
             // sold twice (one row without a refund flag, as a downloaded sale may have it), refunded once
-            db.PosSaleDetail.InsertAllOnSubmit(new bool?[] { null, false, true }.Select((refund, i) => new PosSaleDetail { localid = "d" + i, saleid = "g", packageid = 5, goodsid = 0, ispackage = true, quantity = 1m, saleprice = 30m, receivedamount = 30m, isrefund = refund, createat = day }));
+            db.PosSaleDetail.InsertAllOnSubmit(new bool?[] { null, false, true }.Select((refund, i) => new PosSaleDetail { localid = "d" + i, saleid = "g", packageid = 905, goodsid = 0, ispackage = true, quantity = 1m, saleprice = 30m, receivedamount = 30m, isrefund = refund, createat = day }));
             db.SubmitChanges();
-
-            var row = new PosReportBC().GetGoodsesByTimeNew(day.Date, day.Date.AddDays(1).AddSeconds(-1)).Single();
-            Assert.Equal(new object[] { "SetA", 1m, 30m }, new object[] { row.goodsname, row.mount, row.goodsprice });
+            try
+            {
+                var row = new PosReportBC().GetGoodsesByTimeNew(day.Date, day.Date.AddDays(1).AddSeconds(-1)).Single();
+                Assert.Equal(new object[] { "SetA", 1m, 30m }, new object[] { row.goodsname, row.mount, row.goodsprice });
+            }
+            finally
+            {
+                // the other tests' goods lists know no such set meal
+                db.ExecuteCommand("DELETE FROM Package WHERE local_id = {0}", "p905");
+            }
         }
     }
 }
