@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using belbebex.wpos.App.Components;
 using belbebex.wpos.App.Components.PosPayOut.Info;
@@ -10,6 +11,7 @@ using belbebex.wpos.App.Components.PosTrade.Controller;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.DAL.CSPos;
+using belbebex.wpos.App.POS;
 using belbebex.wpos.App.POS.PosTableView;
 using Xunit;
 
@@ -50,6 +52,30 @@ namespace Tests
             Assert.Equal(5, order.tableid);
             Assert.Equal(new[] { "Noodles", "Rice", "Tea" }, read.PosSaleOrderDetail.Where(d => d.saleid == order.id).ToList().Select(d => d.datailname).OrderBy(n => n));
             Assert.Equal(new[] { "Noodles", "Rice", "Tea" }, CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrderDetails.Where(d => d.saleid == order.id).Select(d => d.datailname).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void DirectBillOfATableOrderSavesItsChangedLines()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in new[] { "Pos_Sale_Order", "Pos_Sale__Order_Detail", "Goods" }) db.ExecuteCommand("DELETE FROM " + table);
+            db.Goods.InsertOnSubmit(new Goods { localid = "g1", id = 1, goodsname = "Noodles" });
+            db.SubmitChanges();
+            SaleScreenTests.LogIn("001", true);
+            CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo { LsNo = "T0002", TableId = 5, DeskNo = "A5", PeopleAmount = 2, TableopenAt = DateTime.Now };
+            Assert.True(PosCalculate.SaveSaleInfo(3, new List<RetailProdInfo> { new RetailProdInfo { GoodsId = 1, GoodsName = "Noodles", Quantity = 2, SalePrice = 10m, SalePriceActual = 10m, Total = 20m } }));
+            PosSaleOrder open = CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrders.Single(o => o.salecode == "T0002");
+            PosCalculate.BindingData(open, CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrderDetails.Where(d => d.saleid == open.id).ToList());
+            // Half a bowl is returned before the table pays: the placed line is written again by the direct bill (直接结账).
+            RetailProdInfo noodles = CurrUserLogin.CurrRetailProdInfo.Single();
+            noodles.Quantity = 1.5m;
+            noodles.ReFundAmount = 0.5m;
+
+            var args = new object[] { new PosSaleOrder(), new List<PosSaleOrderDetail>(), true };
+            typeof(FormMain).GetMethod("GetOrderInfo", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new FormMain(), args);
+
+            PosSaleOrderDetail saved = new BasicInfor(ReadAllOpt.GetConnectionNew()).PosSaleOrderDetail.Single(d => d.saleid == open.id);
+            Assert.Equal(new[] { 1.5m, 0.5m }, new[] { saved.quantity, saved.refundamount.GetValueOrDefault() });
         }
 
         [Fact]
