@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using belbebex.wpos.App.Components.PosInventory;
 using belbebex.wpos.App.Components.PosTrade;
@@ -11,11 +13,12 @@ using belbebex.wpos.App.Components.PosWeb.Util;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.POS.PosInventory;
 using CloudService;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Tests
 {
-    /// <summary>The POS stock query screen lists the stock the cloud service keeps.</summary>
+    /// <summary>The POS stock screens: the stock query lists the stock the cloud service keeps, a purchase sends only its kept lines.</summary>
     public class InventoryScreenTests
     {
         [Fact]
@@ -41,6 +44,33 @@ namespace Tests
                 while (grid.Rows.Count == 0 && wait.Elapsed < TimeSpan.FromSeconds(20)) Application.DoEvents();
                 Assert.Equal(new object[] { "6900000001", "牛肉面", 5m, 36m }, new[] { grid.Rows[0].Cells[0].Value, grid.Rows[0].Cells[1].Value, grid.Rows[0].Cells[4].Value, grid.Rows[0].Cells[5].Value });
                 screen.Close();
+            }
+            File.Delete(dataFile);
+        }
+
+        [Fact]
+        public void PurchaseSubmittedAfterADeleteStocksOnlyTheKeptGoods()
+        {
+            string dataFile;
+            using (var server = TestCloud.Start(out dataFile))
+            using (var host = new Form())
+            {
+                CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+                CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo();
+                CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
+                // 采购进货: two goods keyed in, the second deleted (its line flagged) before 提交.
+                CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses = new List<Goods>();
+                var purchase = new InventoryControl(0);
+                host.Controls.Add(purchase);
+                purchase.SetmyControl();
+                int row = 0;
+                purchase._tradeProdBC.AddEntity(1, new GoodTemp(new Goods { id = 1, goodsname = "牛肉面", barcode = "6900000001", takeoutprice = 7.2m }) { Amount = 5 }, ref row);
+                purchase._tradeProdBC.AddEntity(1, new GoodTemp(new Goods { id = 2, goodsname = "炒饭", barcode = "6900000002", takeoutprice = 3m }) { Amount = 4 }, ref row);
+                purchase._retailProdInfo[1].IsDel = true;
+                Assert.True((bool)typeof(InventoryControl).GetMethod("UploadStoreOrder", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(purchase, null));
+
+                JArray stock = (JArray)JObject.Parse(new InventoryReportBc().QueryStorePager(1, 20, null))["data"]["rows"];
+                Assert.Equal(new[] { "牛肉面 5" }, stock.Select(x => x["goodsName"] + " " + (decimal)x["quantity"]));
             }
             File.Delete(dataFile);
         }
