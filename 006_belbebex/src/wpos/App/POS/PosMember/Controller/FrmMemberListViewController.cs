@@ -315,8 +315,8 @@ namespace belbebex.wpos.App.POS.PosMember.Controller {
                             return;
                         }
                         _posConfigBc.SaveCardInfo(vipCode, posmember.phone1, 0);
-                        HandleExistAndUserCardVip(posmember, cardNo);
-                        _posConfigBc.SaveCardInfo(cardNo, posmember.phone1, 1);
+                        if (HandleExistAndUserCardVip(posmember, cardNo))
+                            _posConfigBc.SaveCardInfo(cardNo, posmember.phone1, 1);
                     }
                 }
 
@@ -340,8 +340,8 @@ namespace belbebex.wpos.App.POS.PosMember.Controller {
                     }
                     //绑定后修改卡片有效性
                     if (cardNo != null && cardNo != "") {
-                        HandleExistAndUserCardVip(posmember, cardNo);
-                        _posConfigBc.SaveCardInfo(cardNo, posmember.phone1, 1);
+                        if (HandleExistAndUserCardVip(posmember, cardNo))
+                            _posConfigBc.SaveCardInfo(cardNo, posmember.phone1, 1);
                     }
                 }
             }
@@ -349,10 +349,10 @@ namespace belbebex.wpos.App.POS.PosMember.Controller {
 
         /// <summary>
         /// Binds the card to the member on the server and reports the outcome in a dialog.
-        /// Failures, including thrown exceptions, are shown to the user and never rethrown. The
-        /// caller carries on with its local save either way.
+        /// Failures, including thrown exceptions, are shown to the user and never rethrown. It returns
+        /// whether the card was bound; only then does the caller save it locally.
         /// </summary>
-        private void HandleExistAndUserCardVip(DAL.CSPos.PosMember posmember, string cardId) {
+        private bool HandleExistAndUserCardVip(DAL.CSPos.PosMember posmember, string cardId) {
             try {
                 //绑定
                 string getVipCard = PosApi.InitUserCard(cardId, CurrUserLogin.AuthCard, posmember.id.ToString(), CurrUserLogin.SecretKey);
@@ -365,13 +365,14 @@ namespace belbebex.wpos.App.POS.PosMember.Controller {
                     FrmConfirmDialog msgDialog = new FrmConfirmDialog();
                     msgDialog.SetInit(updateResult, false);
                     msgDialog.ShowDialog();
-                    return;
+                    return false;
                 }
                 else {
                     string updateResult = "会员卡补卡成功";
                     FrmConfirmDialog msgDialog = new FrmConfirmDialog();
                     msgDialog.SetInit(updateResult, false);
                     msgDialog.ShowDialog();
+                    return true;
                 }
             }
             catch (Exception p) {
@@ -379,6 +380,7 @@ namespace belbebex.wpos.App.POS.PosMember.Controller {
                 FrmConfirmDialog msgDialog = new FrmConfirmDialog();
                 msgDialog.SetInit(stmd, false);
                 msgDialog.ShowDialog();
+                return false;
             }
         }
 
