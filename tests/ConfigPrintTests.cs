@@ -47,6 +47,23 @@ namespace Tests
         }
 
         [Fact]
+        public void GoodsPickedAgainForAKitchenPlanReplacesItsOldLink()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            db.ExecuteCommand("DELETE FROM Pos_PrintPlan_Good_r");
+            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+            var bc = new PosConfigBC();
+            bc.InsertPosPrintPlanGoodsR(new PosPrintPlanGoodr { localid = "old", chooseid = 21, idtype = 2, choosename = "Tea", newplanid = "plan1" });
+            bc.InitPrintPlan();
+
+            bc.DeletePosPrintPlanGoodsR(new List<PosPrintPlanGoodr> { new PosPrintPlanGoodr { chooseid = 21, idtype = 2, choosename = "Tea" } }, new PosPrintPlan { localid = "plan1" });
+
+            var links = new BasicInfor(ReadAllOpt.GetConnectionNew()).PosPrintPlanGoodr.ToList();
+            Assert.Equal(new[] { "Tea plan1" }, links.Select(g => g.choosename + " " + g.newplanid));
+            Assert.NotEqual("old", links[0].localid);
+        }
+
+        [Fact]
         public void ReceiptOfAFinishedTradeIsFormattedOnTheBillPlansPrinter()
         {
             using (var printer = new PtyPrinter())
