@@ -17,6 +17,22 @@ namespace Tests
     public class PayInfoConfigTests
     {
         [Fact]
+        public void PaymentDeletedIsRemovedFromTheLocalStore()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            db.ExecuteCommand("DELETE FROM Pos_Payment");
+            db.PosPayment.InsertOnSubmit(new PosPayment { id = 1, localid = "p1", paymentcode = "CSH", paymentname = "现金", paymentstatus = 1, isdeleted = false });
+            db.PosPayment.InsertOnSubmit(new PosPayment { id = 2, localid = "p2", paymentcode = "CRD", paymentname = "银行卡", paymentstatus = 1, isdeleted = false });
+            db.SubmitChanges();
+            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+            CurrUserLogin.CurrReadAllOpt.PayInfoList = new PosConfigBC().Payments();
+
+            new PosConfigBC().DeletePosPayment(new PosConfigBC().ReadPosPayment().FindAll(p => p.id == 2));
+
+            Assert.Equal(new[] { "现金" }, new BasicInfor(ReadAllOpt.GetConnectionNew()).PosPayment.ToList().Select(p => p.paymentname));
+        }
+
+        [Fact]
         public void PaymentAddedOnThePaymentPageIsSavedInTheCloudAndLocally()
         {
             var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
