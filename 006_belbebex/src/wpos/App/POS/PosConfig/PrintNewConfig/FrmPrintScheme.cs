@@ -1035,7 +1035,7 @@ namespace belbebex.wpos.App.POS.PosConfig.PrintNewConfig
                 return false;
             }
             Stream input = response.GetResponseStream();
-            FileStream output = new FileStream(filePath + @"\LOGO.jpg", FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream output = new FileStream(filePath + @"\LOGO.jpg", FileMode.Create, FileAccess.Write);
             try
             {
                 // Copies in 512-byte chunks until Read returns 0.
