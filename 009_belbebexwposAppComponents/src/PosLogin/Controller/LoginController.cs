@@ -260,7 +260,7 @@ namespace belbebex.wpos.App.Components.PosLogin.Controller
                 }
             }
             Stream stream = webRs.GetResponseStream();//文件流
-            FileStream fs = new FileStream(filePath + "\\LOGO.jpg", FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream fs = new FileStream(filePath + "\\LOGO.jpg", FileMode.Create, FileAccess.Write);
 
             try
             {
