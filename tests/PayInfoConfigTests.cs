@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using belbebex.wpos.App.Components.PosConfig;
+using belbebex.wpos.App.Components.PosConfig.View;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.Components.PosWeb.Util;
@@ -16,6 +17,29 @@ namespace Tests
     /// <summary>The POS payment settings page (FrmPayInfoConfig and its PayInfoConfigController) over the cloud stand-in.</summary>
     public class PayInfoConfigTests
     {
+        [Fact]
+        public void VoucherWithAFaceValueInCentsIsSavedFromThePaymentDialog()
+        {
+            string dataFile;
+            using (var server = TestCloud.Start(out dataFile))
+            {
+                var form = new CreateorUpdatePayment();
+                form.SetInit(0);
+                form.Show();
+                form.Controls.Find("metrotbPayName", true)[0].Text = "代金券";
+                ((Button)form.Controls.Find("btnIsDjq", true)[0]).PerformClick();
+                form.Controls.Find("metrotbFixValue", true)[0].Text = "12.5";
+                form.Controls.Find("metrotbFixNum", true)[0].Text = "2";
+                ((Button)form.Controls.Find("metrobtnSave", true)[0]).PerformClick();
+                for (int i = 0; i < 100 && form.DialogResult == DialogResult.None; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                form.Close();
+
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal(12.5m, ((PosPayment)form.Tag).fixvalue);
+            }
+            File.Delete(dataFile);
+        }
+
         [Fact]
         public void PaymentDeletedIsRemovedFromTheLocalStore()
         {
