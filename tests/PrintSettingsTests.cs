@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
 using belbebex.wpos.App.Components.PosConfig.View;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.View;
@@ -46,6 +47,28 @@ namespace Tests
             ReadAllOpt.ReadPosConfig(new BasicInfor(ReadAllOpt.GetConnectionNew()));
             Assert.Equal("Noodle House", CurrUserLogin.CurrReadAllOpt.PosConfig.BillPrint.Head);
             Assert.False(CurrUserLogin.CurrReadAllOpt.PosConfig.BillPrint.IsPrintMember);
+        }
+
+        [Fact]
+        public void NetworkPrinterEditThatCannotConnectLeavesThePrinterAsItWas()
+        {
+            var printer = new WebPrintS { ID = "w1", name = "Bar", host = "127.0.0.2", type = "0", State = "0" };
+            var edit = new AddWebPrintConfig { Tag = printer, WebPrintses = new System.Collections.Generic.List<WebPrintS> { printer } };
+            edit.SetChangeInit();
+            edit.Show();
+            edit.Controls.Find("txtName", true)[0].Text = "Kitchen";
+            edit.Controls.Find("txtIP", true)[0].Text = "127.0.0.3";
+            bool told = false;
+            var ok = new Timer { Interval = 200 };
+            ok.Tick += (s, e) => { foreach (var d in Application.OpenForms.OfType<FrmConfirmDialog>().ToList()) { told = true; d.DialogResult = DialogResult.OK; } };
+            ok.Start();
+            ((Button)edit.Controls.Find("btnOK", true)[0]).PerformClick();
+            for (int i = 0; i < 200 && !told; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            ok.Stop();
+            edit.Close();
+
+            Assert.True(told);
+            Assert.Equal("Bar 127.0.0.2", printer.name + " " + printer.host);
         }
 
         static T Find<T>(Control parent) where T : Control
