@@ -106,7 +106,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         + Math.Round(retailPrds.FindAll(p => p.IsFree == false).Sum(p => p.VipDscPrice * p.Quantity), 2)
                         - Math.Round(retailProdInfos.FindAll(p => p.IsDel == false && p.IsFree == false && p.IsRefund == true).Sum(p => p.VipDscPrice * p.Quantity), 2)
                         - retailProdInfos.FindAll(p => p.IsDel == false && p.IsRefund == true).Sum(p => p.MljTotal)
-                        + retailProdInfos.FindAll(p => p.IsDel == false && p.IsRefund == true).Sum(p => p.DscZhengDan);
+                        - retailProdInfos.FindAll(p => p.IsDel == false && p.IsRefund == true).Sum(p => p.DscZhengDan);
 
                     CurrUserLogin.CurrSaleTradeInfo.VipDscTotal = 
                         Math.Round(retailPrds.Sum(p => p.VipDscPrice * p.Quantity), 2);
