@@ -103,6 +103,72 @@ namespace Tests
         }
 
         [Fact]
+        public void ARefundedLinesOrderDiscountIsTakenOffTheTradesDiscount()
+        {
+            NewTrade();
+            CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable = true;
+            CurrUserLogin.CurrRetailProdInfo.Add(new RetailProdInfo { GoodsName = "Tea", Quantity = 2, SalePrice = 10m, Total = 18m, DscZhengDan = 2m });
+            CurrUserLogin.CurrRetailProdInfo.Add(new RetailProdInfo { GoodsName = "Tea", Quantity = 1, SalePrice = 10m, Total = 9m, DscZhengDan = 1m, IsRefund = true });
+            CurrTradeInfo info = new CurrTradeInfo();
+            PosCalculate.CalTotal(false, CurrUserLogin.CurrRetailProdInfo, ref info);
+            PosCalculate.CalTotal(false, CurrUserLogin.CurrRetailProdInfo);
+            Assert.Equal(new[] { 1m, 1m }, new[] { info.DscTotal, CurrUserLogin.CurrSaleTradeInfo.DscTotal });
+        }
+
+        /// <summary>A set meal of 10.00 (parts listed at 1.00 and 2.00) with 1.00 off the whole order: its parts' prices, cut to cents, leave 0.01 over.</summary>
+        [Fact]
+        public void ASetMealWithAnOrderDiscountIsSavedWithWhatWasReceived()
+        {
+            NewTrade();
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in new[] { "Pos_Sale", "Pos_Sale_Detail", "Pos_Sale_Payment" }) db.ExecuteCommand("DELETE FROM " + table);
+            CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses = new List<Goods>();
+            CurrUserLogin.CurrRetailProdInfo.Add(new RetailProdInfo { IsPackage = true, GoodsId = 100, GoodsName = "Set", Quantity = 1, SalePrice = 10m, PrimeSalePrice = 10m, SalePriceActual = 10m, DscRate = 100, Total = 9m, DscZhengDan = 1m,
+                GoodTemps = new List<GoodTemp> { new GoodTemp { Id = 1, ProdName = "Tea", Amount = 1, SalePrice = 1m }, new GoodTemp { Id = 2, ProdName = "Cake", Amount = 1, SalePrice = 2m } } });
+            PosCalculate.CalTotal(false, CurrUserLogin.CurrRetailProdInfo);
+            CurrUserLogin.CurrHistLsPayDetailEntityInfo.Add(new HistLsPayDetailEntityInfo { PayType = "CSH", PayName = "现金", PayTotal = 9m, ExchgRate = 1, IsNeedInsert = true });
+            Assert.True(new PosPayOutNewBC().SaveSaleInfo(0, CurrUserLogin.CurrRetailProdInfo));
+            PosSale sale = db.PosSale.Single(s => s.salecode == "T0001");
+            List<PosSaleDetail> details = db.PosSaleDetail.Where(d => d.saleid == sale.id).ToList();
+            Assert.Equal(9m, details.Single(d => d.goodsid == 0).receivedamount);
+            Assert.Equal(10m, details.Where(d => d.goodsid != 0).Sum(d => d.totalamount));
+        }
+
+        [Fact]
+        public void AHeldFreeSetMealIsBoundBackAtNoCharge()
+        {
+            NewTrade();
+            CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses = new List<Goods>();
+            PosCalculate.BindingDataDetail(new List<PosSaleOrderDetail>
+            {
+                new PosSaleOrderDetail { id = 1, ispackage = true, goodsid = 0, packageid = 100, datailname = "Set", quantity = 2, saleprice = 10m, primeSaleprice = 10m, salepriceactual = 10m, DscRate = 100, VipDscPrice = 0, isfreeofcharge = true, status = 0, DetailLocalCode = "L1" },
+                new PosSaleOrderDetail { id = 2, ispackage = true, goodsid = 7, packageid = 100, parentpackagid = 100, datailname = "Tea", quantity = 1, saleprice = 10m, DscRate = 100, VipDscPrice = 0, status = 0, DetailLocalCode = "L1" },
+            });
+            RetailProdInfo meal = CurrUserLogin.CurrRetailProdInfo.Single();
+            Assert.Equal(0m, meal.Total);
+            Assert.Equal(10m, meal.GoodTemps.Single().SalePrice);
+        }
+
+        /// <summary>An 18-digit scale label: prefix 27, PLU 00123, 1.250 kg, 10.00.</summary>
+        [Fact]
+        public void ALongScaleLabelGivesItsWeightAsTheQuantity()
+        {
+            TradeProdBC trade = NewTrade();
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            db.ExecuteCommand("DELETE FROM Goods");
+            db.Goods.InsertOnSubmit(new Goods { localid = "w1", id = 9, goodsname = "Apples", weighplu = "123", saleprice = 8m, toweigh = 1, isdeleted = false });
+            db.SubmitChanges();
+            var opt = CurrUserLogin.CurrReadAllOpt.PosOptPrm;
+            opt.optScalePreFlag = "27"; opt.optScalePluLength = 5; opt.WeightLen = 5; opt.WeightQty = 3; opt.sBarPrice = "分"; opt.ScaleBarMode = 0; opt.ScaleTotalType = 0;
+            string code = "", weighFlag = "", color = "", size = "", msg = "";
+            decimal subTotal = 0, price = 0, amount = 0;
+            bool tiWeight = false;
+            Assert.True(trade.GetScaleInfo("270012301250010000", ref code, ref weighFlag, ref subTotal, ref price, ref amount, ref color, ref size, ref msg, ref tiWeight));
+            Assert.Equal(new[] { 1.25m, 8m, 10m }, new[] { amount, price, subTotal });
+            Assert.True(tiWeight);
+        }
+
+        [Fact]
         public void TheSaleListShowsTheLinesItIsGivenWithTheirTotals()
         {
             MemberTrade();
