@@ -54,6 +54,29 @@ namespace Tests
             Assert.Equal(new[] { "Noodles", "Rice", "Tea" }, CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrderDetails.Where(d => d.saleid == order.id).Select(d => d.datailname).OrderBy(n => n));
         }
 
+        /// <summary>A table's bill settled at once: Tea, whose parent goods is gone, and a set meal of 10.00 whose parts, listed at 1.00 and 2.00, leave a cent over.</summary>
+        [Fact]
+        public void ABillSettledAtOnceIsSavedWithItsSetMealAndAChildGoods()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in new[] { "Pos_Sale", "Pos_Sale_Detail", "Pos_Sale_Payment", "Pos_Sale_Order", "Pos_Sale__Order_Detail" }) db.ExecuteCommand("DELETE FROM " + table);
+            SaleScreenTests.LogIn("001", true);
+            CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses = new List<Goods> { new Goods { id = 1, goodsname = "Tea", parentid = 50 } };
+            CurrUserLogin.CurrHistLsPayDetailEntityInfo.Add(new HistLsPayDetailEntityInfo { PayType = "CSH", PayName = "现金", PayTotal = 20m, ExchgRate = 1, IsNeedInsert = true });
+            var lines = new List<RetailProdInfo>
+            {
+                new RetailProdInfo { GoodsId = 1, GoodsName = "Tea", Quantity = 1, SalePrice = 10m, PrimeSalePrice = 10m, SalePriceActual = 10m, DscRate = 100, Total = 10m },
+                new RetailProdInfo { IsPackage = true, GoodsId = 100, GoodsName = "Set", Quantity = 1, SalePrice = 10m, PrimeSalePrice = 10m, SalePriceActual = 10m, DscRate = 100, Total = 10m,
+                    GoodTemps = new List<GoodTemp> { new GoodTemp { Id = 2, ProdName = "Rice", Amount = 1, SalePrice = 1m }, new GoodTemp { Id = 3, ProdName = "Soup", Amount = 1, SalePrice = 2m } } },
+            };
+            PosCalculate.CalTotal(false, lines);
+            Assert.True(PosCalculate.SaveSaleInfo(0, lines, true));
+            PosSale sale = db.PosSale.Single(s => s.salecode == "T0001");
+            List<PosSaleDetail> details = db.PosSaleDetail.Where(d => d.saleid == sale.id).ToList();
+            Assert.Equal(new[] { "Rice", "Set", "Soup", "Tea" }, details.Select(d => d.datailname).OrderBy(n => n));
+            Assert.Equal(10m, details.Where(d => d.packageid == 100 && d.goodsid != 0).Sum(d => d.totalamount));
+        }
+
         [Fact]
         public void DirectBillOfATableOrderSavesItsChangedLines()
         {
