@@ -970,7 +970,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                     //所以，需要算出尾数应该补多少，才是下一步的工作了。
                                     if (t1 != 0 || t2 != 0)
                                     {
-                                        int maxId = saleDs.FindAll(v => (v.goodsId == psaled.goodsid)).ToList().Max(v => v.goodsId);
+                                        int maxId = saleDs.FindAll(v => v.goodsId != 0 && p.GoodTemps.Any(gt => gt.Id == v.goodsId)).ToList().Max(v => v.goodsId);
                                         decimal Quantity = saleDs.FindAll(v => (v.goodsId == maxId)).FirstOrDefault().quantity;
                                         decimal salePrice = 0;
                                         decimal salePriceActual = 0;
