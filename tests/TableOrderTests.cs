@@ -102,6 +102,22 @@ namespace Tests
         }
 
         [Fact]
+        public void ATableBillWithASetMealKeepsTheSetMealsPriceOnItsOwnLine()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in new[] { "Pos_Sale", "Pos_Sale_Detail", "Pos_Sale_Payment", "Pos_Sale_Order", "Pos_Sale__Order_Detail" }) db.ExecuteCommand("DELETE FROM " + table);
+            SaleScreenTests.LogIn("001", true);
+            CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses = new List<Goods>();
+            CurrUserLogin.CurrHistLsPayDetailEntityInfo.Add(new HistLsPayDetailEntityInfo { PayType = "CSH", PayName = "现金", PayTotal = 10m, ExchgRate = 1, IsNeedInsert = true });
+            var lines = new List<RetailProdInfo> { new RetailProdInfo { IsPackage = true, GoodsId = 100, GoodsName = "Set", Quantity = 1, SalePrice = 10m, PrimeSalePrice = 10m, SalePriceActual = 10m, DscRate = 100, Total = 10m, Status = 1,
+                GoodTemps = new List<GoodTemp> { new GoodTemp { Id = 2, ProdName = "Rice", Amount = 1, SalePrice = 1m }, new GoodTemp { Id = 3, ProdName = "Soup", Amount = 1, SalePrice = 2m } } } };
+            PosCalculate.CalTotal(false, lines);
+            Assert.True(PosCalculate.SaveSaleInfo(0, lines, false));
+            List<PosSaleDetail> details = db.PosSaleDetail.ToList();
+            Assert.Equal(new[] { 10m, 10m }, new[] { details.Single(d => d.goodsid == 0).totalamount, details.Where(d => d.goodsid != 0).Sum(d => d.totalamount) });
+        }
+
+        [Fact]
         public void AnOrderMovedOntoAnOpenTableAsksFirstAndJoinsItsOrders()
         {
             var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
