@@ -160,6 +160,7 @@ namespace Tests
             db.SubmitChanges();
             var opt = CurrUserLogin.CurrReadAllOpt.PosOptPrm;
             opt.optScalePreFlag = "27"; opt.optScalePluLength = 5; opt.WeightLen = 5; opt.WeightQty = 3; opt.sBarPrice = "分"; opt.ScaleBarMode = 0; opt.ScaleTotalType = 0;
+            CurrUserLogin.CurrReadAllOpt.PosOptPrm = opt;
             string code = "", weighFlag = "", color = "", size = "", msg = "";
             decimal subTotal = 0, price = 0, amount = 0;
             bool tiWeight = false;
