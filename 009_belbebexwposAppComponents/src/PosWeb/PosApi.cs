@@ -976,13 +976,15 @@ namespace belbebex.wpos.App.Components.PosWeb
                     }
                     else if (ctype.Contains("Decimal"))
                     {
-                        // Decimal and Boolean have no fallback. Text that cannot be converted
-                        // throws out of the method.
+                        // Decimal and Boolean skip an empty value. Other text that cannot be
+                        // converted throws out of the method.
+                        if (string.IsNullOrEmpty(value)) continue;
                         newobject = Convert.ToDecimal(value);
                         pi.SetValue(t, newobject, null);
                     }
                     else if (ctype.Contains("Bool"))
                     {
+                        if (string.IsNullOrEmpty(value)) continue;
                         newobject = Convert.ToBoolean(value);
                         pi.SetValue(t, newobject, null);
                     }
