@@ -22,9 +22,9 @@ namespace belbebex.wpos.App.Components.PosWeb.Util.PosOrder
             try
             {
                 JObject jbject = PosApi.JsonToJobject(json);
-                // Only the exact string "true" counts as success, so a missing flag or any other
-                // value yields no orders.
-                if ("true".Equals((string)jbject["success"]))
+                // A JSON boolean true and the string "true" count as success, so a missing flag or
+                // any other value yields no orders.
+                if ("true".Equals((string)jbject["success"], StringComparison.OrdinalIgnoreCase))
                 {/// 如果请求结果成功
                     JObject jMap = (JObject)jbject["jsonMap"];//请求的数据存放在　jsonMap里面，tip：里面还可以直接取PosConvert.GetValueByObj(jMap,"total")
                     // nTotal is the server's total row count, which can differ from the number of
@@ -200,7 +200,7 @@ namespace belbebex.wpos.App.Components.PosWeb.Util.PosOrder
             List<PosOrderDetail> listDetail = new List<PosOrderDetail>();
 
             JObject jbject = PosApi.JsonToJobject(json);
-            if ("true".Equals((string)jbject["success"]))
+            if ("true".Equals((string)jbject["success"], StringComparison.OrdinalIgnoreCase))
             {
                 // Starts as an empty array, so if object or dietOrderDetailShowVoList is missing
                 // the loop runs zero times.
