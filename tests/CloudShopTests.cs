@@ -78,6 +78,79 @@ namespace Tests
         }
 
         [Fact]
+        public void StockInOrdersAreListedPageByPage()
+        {
+            PosApi.SaveStoreOrder(Lines(1, 2, 6m), 1);
+            PosApi.SaveStoreOrder(Lines(1, 2, 8m), 1);
+
+            JArray second = (JArray)JObject.Parse(new InventoryReportBc().QueryOrderPagesIn(DateTime.Today, DateTime.Today.AddDays(1), 2, 1))["data"]["rows"];
+            Assert.Equal(new[] { 16m }, second.Select(x => (decimal)x["amount"]));
+        }
+
+        [Fact]
+        public void DownloadedGoodsKeepTheirOwnDiscountFlag()
+        {
+            // 牛肉面 counts for points but takes no discount
+            JObject shop = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo-shop.json")));
+            shop["tables"]["Goods"][0]["isDsc"] = false;
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, shop.ToString());
+            int port = TestCloud.FreePort();
+            using (var own = new CloudServer(port, file, null))
+            {
+                own.Start();
+                PosServiceConfig.PosServicePort = port.ToString();
+                Assert.False(DowloadBaseDate.GetNewData("Goods", true).Cast<Goods>().Single(g => g.goodsname == "牛肉面").isdsc);
+            }
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void AFirstSyncLinksPackageGroupsAndItemsAndKeepsConfigValues()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in new[] { "Package", "Package_Group", "Package_Group_Goods", "Pos_Config" }) db.ExecuteCommand("DELETE FROM " + table + " WHERE id = 9001");
+            // packages, their groups and the groups' items come in one batch, as a first download brings them
+            var bc = new PosWebBC();
+            bc.SyncEmployee(new List<object> { new Package { id = 9001, packagename = "双人餐" } }, "2026-01-01 00:00:00", "Tests", true);
+            bc.SyncEmployee(new List<object> { new PackageGroup { id = 9001, packageid = 9001 } }, "2026-01-01 00:00:00", "Tests", true);
+            bc.SyncEmployee(new List<object> { new PackageGroupGoods { id = 9001, groupid = 9001, goodsid = 1 } }, "2026-01-01 00:00:00", "Tests", true);
+            bc.SyncEmployee(new List<object> { new PosConfig { id = 9001, config = "menu" } }, "2026-01-01 00:00:00", "Tests", true);
+            bc.SyncEmployee();
+
+            var check = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            PackageGroup group = check.PackageGroup.Single(g => g.id == 9001);
+            Assert.Equal(check.Package.Single(p => p.id == 9001).localid, group.parentlocalid);
+            Assert.Equal(group.localid, check.PackageGroupGoods.Single(g => g.id == 9001).parentlocalid);
+            Assert.Equal("menu", check.PosConfig.Single(c => c.id == 9001).config);
+            foreach (string table in new[] { "Package", "Package_Group", "Package_Group_Goods", "Pos_Config" }) db.ExecuteCommand("DELETE FROM " + table + " WHERE id = 9001");
+            db.ExecuteCommand("DELETE FROM Pos_Download WHERE tablename = {0}", "Tests");
+        }
+
+        [Fact]
+        public void ALaterSyncMarksAnEmployeeDeletedAndKeepsThePackageSelfLink()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            db.ExecuteCommand("DELETE FROM Pos_Employee WHERE id = 9001");
+            db.ExecuteCommand("DELETE FROM Package WHERE id = 9001");
+            db.PosEmployee.InsertOnSubmit(new PosEmployee { localid = "e9001", id = 9001, code = "9001", loginname = "9001", passwordforlocal = "123456", isdeleted = false });
+            db.Package.InsertOnSubmit(new Package { localid = "p9001", parentlocalid = "p9001", id = 9001, packagename = "双人餐" });
+            db.SubmitChanges();
+            // head office has since deleted the employee and renamed the package
+            var bc = new PosWebBC();
+            bc.SyncEmployee(new List<object> { new PosEmployee { id = 9001, code = "9001", loginname = "9001", passwordforlocal = "123456", isdeleted = true } }, "2026-01-02 00:00:00", "Tests", false);
+            bc.SyncEmployee(new List<object> { new Package { id = 9001, packagename = "三人餐" } }, "2026-01-02 00:00:00", "Tests", false);
+            bc.SyncEmployee();
+
+            var check = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            Assert.True(check.PosEmployee.Single(e => e.id == 9001).isdeleted);
+            Assert.Equal("p9001", check.Package.Single(p => p.id == 9001).parentlocalid);
+            db.ExecuteCommand("DELETE FROM Pos_Employee WHERE id = 9001");
+            db.ExecuteCommand("DELETE FROM Package WHERE id = 9001");
+            db.ExecuteCommand("DELETE FROM Pos_Download WHERE tablename = {0}", "Tests");
+        }
+
+        [Fact]
         public void PackingMovesStockAtItsCostAndIsInTheStockAccount()
         {
             PosApi.SaveStoreOrder(Lines(1, 2, 6m), 1);
