@@ -59,5 +59,25 @@ namespace Tests
             }
             File.Delete(dataFile);
         }
+
+        [Fact]
+        public void ATakeoutOrderWithoutRemarkIsConvertedForUpload()
+        {
+            // as the take-out payment (PosPayOutNewBC) saves an order: no remark is set
+            CurrUserLogin.PosCode = "001";
+            CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
+            var order = new PosOrderInfo { ordercode = "T0002", totalamount = 18m, amount = 1 };
+            Assert.Equal("", PosConvert.NewOrderInfoS(order, new List<PosOrderDetail>()).remark);
+        }
+
+        [Fact]
+        public void AnOrderDetailWithoutTotalPriceIsStillRead()
+        {
+            string reply = "{\"success\":\"true\",\"object\":{\"dietOrderDetailShowVoList\":[{\"goodsId\":1,\"goodsName\":\"牛肉面\",\"isPackage\":false,\"price\":18,\"quantity\":2}]}}";
+            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+            CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses = new List<Goods>();
+            PosOrderDetail detail = DownloadPosOrder.ConvertPosOrderDetails(reply).Single();
+            Assert.Equal(new object[] { "牛肉面", 2m, 0m }, new object[] { detail.goodsinfoname, detail.quantity, detail.totalamount });
+        }
     }
 }
