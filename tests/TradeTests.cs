@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using belbebex.wpos.App.Components.PosPayOut;
 using belbebex.wpos.App.Components.PosPayOut.Controller;
 using belbebex.wpos.App.Components.PosPayOut.Info;
@@ -183,6 +186,30 @@ namespace Tests
             Assert.Equal(1, view.GetCurrRow());
             view.UpProdGridView();
             Assert.Equal(0, view.GetCurrRow());
+        }
+
+        /// <summary>Enter on the set-meal choice's 确定: the form (KeyPreview) sees the key go down and up.</summary>
+        [Fact]
+        public void ASetMealConfirmedWithEnterTakesItsSurchargeOnce()
+        {
+            NewTrade();
+            var info = CurrUserLogin.CurrReadAllOpt.GoodsInfo;
+            info.Goodses = new List<Goods> { new Goods { id = 1, goodsname = "Tea", goodscode = "G1", saleprice = 12m } };
+            info.PackageGroups = new List<PackageGroup> { new PackageGroup { id = 1, packageid = 7, groupname = "Drinks", quantityrequired = 0 } };
+            info.PackageGroupGoodses = new List<PackageGroupGoods> { new PackageGroupGoods { groupid = 1, goodsid = 1, quantity = 2, addprice = 3m } };
+            var meal = new GoodTemp { Id = 7, ProdName = "Set", SalePrice = 30m };
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            using (var choice = new FrmPackageChoice(new TradeProdBC(), meal))
+            {
+                choice.Shown += (s, e) => choice.BeginInvoke(new Action(() =>
+                {
+                    Control ok = choice.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).Single(c => c.Text == "确定");
+                    foreach (int msg in new[] { 0x100, 0x101 })
+                        wndProc.Invoke(ok, new object[] { Message.Create(ok.Handle, msg, (IntPtr)Keys.Return, IntPtr.Zero) });
+                }));
+                Assert.Equal(DialogResult.OK, choice.ShowDialog());
+            }
+            Assert.Equal(36m, meal.SalePrice);
         }
     }
 }
