@@ -143,6 +143,35 @@ namespace Tests
             }
         }
 
+        /// <summary>交班's hand-over amounts (TranferInputView, as FrmMainChoose opens it): row 1 shows the cash its record holds
+        /// though cash is not first among the payments, and a row kept when the one above it is removed keeps its method.</summary>
+        [Fact]
+        public void HandOverRowsShowTheMethodsTheirRecordsHold()
+        {
+            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+            var wx = new PosPayment { id = 2, paymentcode = "WX", paymentname = "微信", paymentstatus = 0 };
+            var ali = new PosPayment { id = 3, paymentcode = "ALI", paymentname = "支付宝", paymentstatus = 0 };
+            CurrUserLogin.CurrReadAllOpt.PayInfoList = new List<PosPayment> { wx, new PosPayment { id = 1, paymentcode = "CSH", paymentname = "现金", paymentstatus = 0 }, ali };
+            string[] shown = null;
+            using (var view = new TranferInputView())
+            {
+                view.SetInit();
+                Func<string, System.Windows.Forms.Control> named = name => view.Controls.Find(name, true).Single();
+                view.Shown += (s, e) => view.BeginInvoke(new Action(() =>
+                {
+                    ((System.Windows.Forms.Button)named("metroButton01")).PerformClick();
+                    ((System.Windows.Forms.ComboBox)named("metroComboBox2")).SelectedItem = wx;
+                    ((System.Windows.Forms.Button)named("metroButton01")).PerformClick();
+                    ((System.Windows.Forms.ComboBox)named("metroComboBox3")).SelectedItem = ali;
+                    ((System.Windows.Forms.Button)named("metroButton2")).PerformClick();
+                    shown = new[] { named("metroComboBox01").Text, named("metroComboBox2").Text };
+                    view.Close();
+                }));
+                view.ShowDialog();
+            }
+            Assert.Equal(new[] { "现金", "支付宝" }, shown);
+        }
+
         /// <summary>交班 as FrmMainChoose closes the shift (MainClose's payments, then TransferPrint): the slip's 销售金额 sums the
         /// sales' totals, not the cash tendered, with no refunds among them, and the detail report's rows sum each goods' own lines.</summary>
         [Fact]
