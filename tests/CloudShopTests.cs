@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using belbebex.wpos.App.Components.PosInventory;
 using belbebex.wpos.App.Components.PosPayOut.Info;
 using belbebex.wpos.App.Components.PosTrade;
@@ -103,6 +104,10 @@ namespace Tests
                 Assert.False(DowloadBaseDate.GetNewData("Goods", true).Cast<Goods>().Single(g => g.goodsname == "牛肉面").isdsc);
             }
             File.Delete(file);
+            // the download queued these goods for a commit (DowloadBaseDate.CommitData) that this test does not make
+            object queue = typeof(DowloadBaseDate).GetField("posWebBc", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var batches = (System.Collections.IList)typeof(PosWebBC).GetField("_syncInfos", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(queue);
+            batches.RemoveAt(batches.Count - 1);
         }
 
         [Fact]
