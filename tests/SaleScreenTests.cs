@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using belbebex.wpos.App.Components.PosPayOut.Info;
 using belbebex.wpos.App.Components.PosPayOut.View;
@@ -9,6 +10,7 @@ using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.POS;
+using belbebex.wpos.App.POS.PosTrade;
 using MetroFramework.Controls;
 using Xunit;
 
@@ -94,6 +96,41 @@ namespace Tests
                 Assert.Empty(CurrUserLogin.CurrRetailProdInfo);
                 Assert.Equal("0.00", main.myretailListProdView.labTotal.Text);
             }
+        }
+
+        /// <summary>取单 (FrmRemainProd): with the list sorted by a column header, the parked sale clicked is the one restored and deleted.</summary>
+        [Fact]
+        public void ParkedSaleClickedInTheSortedListIsTheOneRestored()
+        {
+            new BasicInfor(ReadAllOpt.GetConnectionNew()).ExecuteCommand("DELETE FROM RSum");
+            LogIn("009", false);
+            CurrUserLogin.CurrSaleTradeInfo.CustType = "0";
+            string message, first, second;
+            CurrUserLogin.CurrRetailProdInfo = new List<RetailProdInfo> { new RetailProdInfo { GoodsName = "Tea", Quantity = 1m, SalePrice = 12m, SalePriceActual = 12m, Total = 12m } };
+            Assert.True(new RemainProdBC().RemainProdWrite(new RetailListProdView(), out message, out first));
+            CurrUserLogin.CurrRetailProdInfo = new List<RetailProdInfo> { new RetailProdInfo { GoodsName = "Cake", Quantity = 1m, SalePrice = 20m, SalePriceActual = 20m, Total = 20m } };
+            Assert.True(new RemainProdBC().RemainProdWrite(new RetailListProdView(), out message, out second));
+            CurrUserLogin.CurrRetailProdInfo = new List<RetailProdInfo>();
+            using (var form = new FrmRemainProd(new RetailListProdView(), true, false))
+            {
+                form.Show();
+                var lv = (DataGridView)form.Controls.Find("lv", true)[0];
+                // 挂账号 sorted from the last parked down, the top row (the Cake) clicked, then 确认 and its confirmation
+                lv.Sort(lv.Columns[1], System.ComponentModel.ListSortDirection.Descending);
+                lv.CurrentCell = lv.Rows[0].Cells[1];
+                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lv, new object[] { new DataGridViewCellEventArgs(1, 0) });
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var confirm = Application.OpenForms.OfType<FrmConfirmDialog>().FirstOrDefault(f => f.Visible);
+                    if (confirm != null) confirm.BeginInvoke(new Action(() => Find<Button>(confirm, "确定").PerformClick()));
+                };
+                timer.Start();
+                Find<Button>(form, "确认").PerformClick();
+                timer.Stop();
+            }
+            Assert.Equal(new[] { "Cake" }, CurrUserLogin.CurrRetailProdInfo.Select(p => p.GoodsName));
+            Assert.Equal(new[] { first }, new BasicInfor(ReadAllOpt.GetConnectionNew()).RSum.Select(r => r.OrderNo).ToList());
         }
 
         static T Find<T>(Control c, string text) where T : Control
