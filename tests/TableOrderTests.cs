@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -12,7 +13,13 @@ using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.POS;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Components.PosWeb.Util;
+using belbebex.wpos.App.Components.PosWeb.Util.PosOrder;
+using belbebex.wpos.App.POS.PosOrder;
 using belbebex.wpos.App.POS.PosTableView;
+using CloudService;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Tests
@@ -173,6 +180,45 @@ namespace Tests
                 detail.SetInit();
                 Assert.Equal(new[] { "M0001", "M0002" }, all(detail).OfType<PosSaleInfoShow>().Select(r => r.PosSaleInfoForTable.SaleCode).OrderBy(c => c));
             }
+        }
+
+        /// <summary>A scan-to-order order for table A01, paid later, booked onto the table by the order scan (OrderAutoPrint): its line given
+        /// free of charge adds nothing to the table's bill.</summary>
+        [Fact]
+        public void ScannedOrderBookedOntoItsTableChargesNothingForAFreeLine()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in new[] { "Pos_Sale_Order", "Pos_Sale__Order_Detail", "Pos_Table", "Goods" }) db.ExecuteCommand("DELETE FROM " + table);
+            db.Goods.InsertAllOnSubmit(new[] { new Goods { localid = "g1", id = 1, goodsname = "Noodles", saleprice = 18m, memprice = 18m, memprice2 = 18m, ispricetag = false }, new Goods { localid = "g2", id = 2, goodsname = "Tea", saleprice = 5m, memprice = 5m, memprice2 = 5m, ispricetag = false } });
+            db.PosTable.InsertOnSubmit(new PosTable { localid = "t1", id = 1, code = "A01", name = "A1", status = 1, isdeleted = false });
+            db.SubmitChanges();
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            JObject data = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo-shop.json")));
+            data["tables"]["OrderInfo"] = new JArray(new JObject { ["id"] = 1, ["orderCode"] = "WX001", ["orderMode"] = 1, ["orderStatus"] = 1, ["payStatus"] = 0, ["payWay"] = 5, ["tableCode"] = "A01", ["createAt"] = DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss"), ["totalAmount"] = 18m });
+            data["tables"]["OrderDetail"] = new JArray(
+                new JObject { ["id"] = 1, ["orderInfoId"] = "1", ["goodsId"] = 1, ["goodsName"] = "Noodles", ["salePrice"] = 18m, ["quantity"] = 1m, ["totalAmount"] = 18m },
+                new JObject { ["id"] = 2, ["orderInfoId"] = "1", ["goodsId"] = 2, ["goodsName"] = "Tea", ["salePrice"] = 5m, ["quantity"] = 2m, ["totalAmount"] = 0m, ["isFreeOfCharge"] = true });
+            File.WriteAllText(Path.Combine(folder, "seed.json"), data.ToString());
+            int port = TestCloud.FreePort();
+            using (var server = new CloudServer(port, Path.Combine(folder, "cloud.json"), Path.Combine(folder, "seed.json")))
+            {
+                server.Start();
+                PosServiceConfig.PosHome = "http://127.0.0.1:";
+                PosServiceConfig.PosServicePort = port.ToString();
+                TakenInfo.PosRegisterEd = new PosRegister { client_id = "demo-pos-001", client_secret = "demo-secret-001" };
+                SaleScreenTests.LogIn("001", true);
+                CurrUserLogin.CurrReadAllOpt.PosOptPrm.ReceviceWxOrder = 1;
+                CurrUserLogin.CurrReadAllOpt.RefreshTable();
+                new OrderAutoPrint().SetInit(new BasicInfor(ReadAllOpt.GetConnectionNew()));
+                // the order is acknowledged (已接单, status 2) on a thread of its own: the cloud stays up until it shows so
+                int total = 0;
+                for (int i = 0; i < 50 && DownloadPosOrder.ConvertToPosOrder(PosApi.DownloadOrder(DateTime.Now.AddHours(-1), DateTime.Now, 1, "100"), ref total).Single().orderstatus != 2; i++) System.Threading.Thread.Sleep(100);
+            }
+            Directory.Delete(folder, true);
+            PosSaleOrder order = new BasicInfor(ReadAllOpt.GetConnectionNew()).PosSaleOrder.Single();
+            Assert.Equal(1, order.tableid);
+            Assert.Equal(18m, order.totalamount);
         }
     }
 }
