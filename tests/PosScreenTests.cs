@@ -105,5 +105,25 @@ namespace Tests
             }
             File.Delete(dataFile);
         }
+
+        /// <summary>The customer display's picture rotation over a folder whose only picture cannot be read says that there is no
+        /// picture instead of trying it again without end.</summary>
+        [Fact]
+        public void CustomerDisplayOverAnUnreadablePictureSaysThereIsNone()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "a.jpg"), "not a picture");
+            CurrUserLogin.CurrReadAllOpt.DoubleScreen = new belbebex.wpos.App.Components.PosConfig.PosConfigUtil.DoubleScreenModel.DoubleScreenS { Dir = dir, ShowTime = 1, VideoInfos = new System.Collections.Generic.List<belbebex.wpos.App.Components.PosConfig.PosConfigUtil.DoubleScreenModel.VideoInfo>() };
+            using (var screen = new DoubleScreen())
+            {
+                screen.SetInit(1024, 768);
+                screen.Show();
+                Control note = screen.Controls.Find("labNote", true)[0];
+                for (int i = 0; i < 40 && note.Text != "文件夹不存在图片"; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(100); }
+                Assert.Equal("文件夹不存在图片", note.Text);
+            }
+            Directory.Delete(dir, true);
+        }
     }
 }
