@@ -69,6 +69,15 @@ namespace Tests
             Assert.False(AccessController.Validate(context, OperationType.AllowMergeInterlinearOnManuscript));
         }
 
+        /// <summary>The version check of the POS and the live updater (1: A is older, -1: B is older) takes the parts in turn, so a
+        /// build or minor part of 100 or more does not run into the next one.</summary>
+        [Fact]
+        public void VersionsCompareByTheirPartsInTurn()
+        {
+            Assert.Equal(1, APPVersionInfo.Compare(new APPVersionInfo("1.0.100"), new APPVersionInfo("1.1.0")));
+            Assert.Equal(-1, APPVersionInfo.Compare(new APPVersionInfo("1.2.0"), new APPVersionInfo("1.1.150")));
+        }
+
         // The operation table and an operation's rule are internal to Common; they are set the way Common sets them.
         private static void Give(OperationType type, IRules rule)
         {
