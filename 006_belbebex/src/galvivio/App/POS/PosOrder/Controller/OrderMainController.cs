@@ -337,7 +337,9 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                             DealTangshiOrder(posSale, ref tempCurrSaleTradeInfo, ref tempCurrRetailProdInfo, mybasicMsg);
                         }
 
-                        // No table code means no desk number is asked for or printed.
+                        // No table code means no desk number is asked for or printed while its
+                        // tickets print; the setting is restored afterwards.
+                        var oldNeedDeskNum = LoginInfo.CurrReadAllOpt.PosOptPrm.IsNeedDeskNum;
                         if (string.IsNullOrEmpty(posSale.tablecode))
                         {
                             LoginInfo.CurrReadAllOpt.PosOptPrm.IsNeedDeskNum = 0;
@@ -429,6 +431,7 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
 
                                 _dataGridView.Invoke(new ThreadStart(ShowResult));
                             }
+                            LoginInfo.CurrReadAllOpt.PosOptPrm.IsNeedDeskNum = oldNeedDeskNum;
                         }).Start();
                     }
                     else if (posSale.orderstatus == OrderStatusPaiSonging && posSale.paystatus == PayStatusYiZhiFu ||
@@ -2017,6 +2020,7 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                                         // order's lines can be added to the table's sale a second
                                         // time.
                                         DealTangshiOrder(po, ref tempCurrSaleTradeInfo, ref tempCurrRetailProdInfo, mybasicMsg);
+                                        var oldNeedDeskNum = LoginInfo.CurrReadAllOpt.PosOptPrm.IsNeedDeskNum;
                                         if (string.IsNullOrEmpty(po.tablecode))
                                         {
                                             LoginInfo.CurrReadAllOpt.PosOptPrm.IsNeedDeskNum = 0;
@@ -2071,6 +2075,7 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                                                 printController.ChudaOrder(po, PosConvert.ConvertToListObject(LoginInfo.PosOrderDetails.FindAll(v => v.goodsinfoid != -9999).ToList()), 1);
                                                 printController.WaiMaijieDanLabel(LoginInfo.PosOrderDetails.FindAll(v => v.ispricetag == true), po.ordercode, tableName);
                                             }
+                                            LoginInfo.CurrReadAllOpt.PosOptPrm.IsNeedDeskNum = oldNeedDeskNum;
                                             _dataGridView.Invoke(new ThreadStart(ShowResult));
                                         }).Start();
                                     }
