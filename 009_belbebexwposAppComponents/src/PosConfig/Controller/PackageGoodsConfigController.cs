@@ -600,20 +600,12 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
                     Image yx = Resources._123;
                     // Overlays the band image on the bottom 40 % of the picture, where the white
                     // caption text sits. For a 200×150 picture, the band covers y 90 to 150 at
-                    // full width. Graphics.FromImage throws for indexed-pixel images, so such an
-                    // image is first copied to a new bitmap.
-                    Graphics gra;
-                    try
-                    {
-                        gra = Graphics.FromImage(loadImage);
-                    }
-                    catch (Exception)
-                    {
-                        Image copy = new Bitmap(loadImage);
-                        loadImage.Dispose();
-                        loadImage = copy;
-                        gra = Graphics.FromImage(loadImage);
-                    }
+                    // full width. Graphics.FromImage throws for indexed-pixel images, so the band is
+                    // drawn on a bitmap copy of the picture, which also lets go of the picture file.
+                    Image copy = new Bitmap(loadImage);
+                    loadImage.Dispose();
+                    loadImage = copy;
+                    Graphics gra = Graphics.FromImage(loadImage);
                     try
                     {
                         var imgSize = new Size(loadImage.Width, Convert.ToInt32(loadImage.Height * 0.4));

@@ -520,19 +520,11 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
                 // Draws the Resources._123 image over the lower 40% of the picture, as a band
                 // behind the bottom-left name, status and price text. For a 200 px high image the
                 // band covers y = 120 to 200. Graphics.FromImage throws for indexed-pixel images,
-                // so such an image is first copied to a new bitmap.
-                Graphics g;
-                try
-                {
-                    g = Graphics.FromImage(img);
-                }
-                catch (Exception)
-                {
-                    Image copy = new Bitmap(img);
-                    img.Dispose();
-                    img = copy;
-                    g = Graphics.FromImage(img);
-                }
+                // so the band is drawn on a bitmap copy of the picture, which also lets go of its file.
+                Image copy = new Bitmap(img);
+                img.Dispose();
+                img = copy;
+                Graphics g = Graphics.FromImage(img);
 
                 try
                 {
