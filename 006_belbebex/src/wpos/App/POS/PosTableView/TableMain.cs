@@ -567,12 +567,7 @@ namespace belbebex.wpos.App.POS.PosTableView
         {
             // Only TableButton controls are removed. labUpdateText and the change panel
             // mychangeStr also live in pBody and stay in place across a page redraw.
-            List<TableButton> btnsBody = pBody.Controls.OfType<TableButton>().Select(c => c).ToList();
-            foreach (TableButton control in btnsBody)
-            {
-                pBody.Controls.Remove(control);
-                control.Dispose();
-            }
+            ClearTableButtons();
 
             int bodyi = 0;
             int BodyCount = 0;
