@@ -72,8 +72,12 @@ namespace belbebex.wpos.App.Components.PosReport
                         cx.goodscat = f.catname;
                         cx.goodsname = f.goodsname;
                         cx.standername = f.standardname;
-                        cx.mount = result2.ToList().FindAll(poss => poss.sd.goodsid == p.goodsid && !Convert.ToBoolean(poss.iscancel) && !Convert.ToBoolean(poss.isrefund)).Sum(poss => poss.sd.quantity) - result2.ToList().FindAll(poss => poss.sd.goodsid == p.goodsid && !Convert.ToBoolean(poss.iscancel) && Convert.ToBoolean(poss.isrefund)).Sum(poss => poss.sd.quantity);
-                        cx.total = Convert.ToDecimal(result2.ToList().FindAll(poss => poss.sd.goodsid == p.goodsid && !Convert.ToBoolean(poss.iscancel) && !Convert.ToBoolean(poss.isrefund)).Sum(poss => poss.sd.receivedamount) - result2.ToList().FindAll(poss => poss.sd.goodsid == p.goodsid && !Convert.ToBoolean(poss.iscancel) && Convert.ToBoolean(poss.isrefund)).Sum(poss => poss.sd.receivedamount));
+                        // Cancelled sales are left out, and refund sales are taken off what was sold.
+                        var rows = result2.FindAll(poss => poss.sd.goodsid == p.goodsid && !Convert.ToBoolean(poss.iscancel));
+                        var sold = rows.FindAll(poss => !Convert.ToBoolean(poss.isrefund));
+                        var refunded = rows.FindAll(poss => Convert.ToBoolean(poss.isrefund));
+                        cx.mount = sold.Sum(poss => poss.sd.quantity) - refunded.Sum(poss => poss.sd.quantity);
+                        cx.total = Convert.ToDecimal(sold.Sum(poss => poss.sd.receivedamount) - refunded.Sum(poss => poss.sd.receivedamount));
                         data.Add(cx);
                     }
                 }
@@ -100,8 +104,11 @@ namespace belbebex.wpos.App.Components.PosReport
                         // category row of their own.
                         cx.goodscat = "套餐";
                         cx.goodsname = package.packagename;
-                        cx.mount = all.ToList().FindAll(p => p.packageid == package.id && !Convert.ToBoolean(p.iscancel) && !Convert.ToBoolean(p.isrefund)).Sum(p => p.quantity) - all.ToList().FindAll(p => p.packageid == package.id && !Convert.ToBoolean(p.iscancel) && Convert.ToBoolean(p.isrefund)).Sum(p => p.quantity);
-                        cx.total = Convert.ToDecimal(all.ToList().FindAll(t => t.packageid == package.id && !Convert.ToBoolean(t.iscancel) && !Convert.ToBoolean(t.isrefund)).Sum(t => t.receivedamount) - all.ToList().FindAll(t => t.packageid == package.id && !Convert.ToBoolean(t.iscancel) && Convert.ToBoolean(t.isrefund)).Sum(t => t.receivedamount));
+                        var rows = all.ToList().FindAll(t => t.packageid == package.id && !Convert.ToBoolean(t.iscancel));
+                        var sold = rows.FindAll(t => !Convert.ToBoolean(t.isrefund));
+                        var refunded = rows.FindAll(t => Convert.ToBoolean(t.isrefund));
+                        cx.mount = sold.Sum(t => t.quantity) - refunded.Sum(t => t.quantity);
+                        cx.total = Convert.ToDecimal(sold.Sum(t => t.receivedamount) - refunded.Sum(t => t.receivedamount));
                         data.Add(cx);
                     }
                 }
