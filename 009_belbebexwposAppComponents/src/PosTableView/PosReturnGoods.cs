@@ -489,73 +489,37 @@ namespace belbebex.wpos.App.Components.PosTableView
                             // exactly the drop is returned. Otherwise all unreturned gifts are
                             // returned. Gift rows are walked in order, and earlier rows are filled
                             // to their Quantity first.
-                            if (canReturnGive - haveGive <= CanReFundAmount)
+                            price = canReturnGive - haveGive <= CanReFundAmount ? canReturnGive - haveGive : CanReFundAmount;
+                            decimal returnGive = price;
+                            while (bb)
                             {
-                                price = canReturnGive - haveGive;
-                                while (bb)
+                                if ((tempRpis[j].Quantity - tempRpis[j].ReFundAmount) >= price)
                                 {
-                                    if ((tempRpis[j].Quantity - tempRpis[j].ReFundAmount) >= price)
-                                    {
-                                        //假如有存在多个赠送子菜，则只是修改第tempRef.ID的赠送子菜退货数量
-                                        _retailProdInfos.Find(p => p.DetailId == tempRpis[j].DetailId).ReFundAmount += price;
-                                        bb = false;
-                                        returnRetailProdInfo.DetailOldId = tempRpis[j].DetailId;
-                                        returnRetailProdInfo.Quantity = price;
-                                        returnGiveRetailProds.Add(returnRetailProdInfo);
-                                    }
-                                    else
-                                    {
-                                        var partRetailProdInfo = PosApi.CopyToT<RetailProdInfo>(returnRetailProdInfo, new RetailProdInfo());
-                                        partRetailProdInfo.DetailOldId = tempRpis[j].DetailId;
-                                        partRetailProdInfo.Quantity = tempRpis[j].Quantity - tempRpis[j].ReFundAmount;
-                                        tempRpis[j].ReFundAmount = tempRpis[j].Quantity;
-                                        _retailProdInfos.Find(p => p.DetailId == tempRpis[j].DetailId).ReFundAmount = tempRpis[j].Quantity;
-                                        price -= partRetailProdInfo.Quantity;
-                                        returnGiveRetailProds.Add(partRetailProdInfo);
-                                        j++;
-                                    }
+                                    //假如有存在多个赠送子菜，则只是修改第tempRef.ID的赠送子菜退货数量
+                                    _retailProdInfos.Find(p => p.DetailId == tempRpis[j].DetailId).ReFundAmount += price;
+                                    bb = false;
+                                    returnRetailProdInfo.DetailOldId = tempRpis[j].DetailId;
+                                    returnRetailProdInfo.Quantity = price;
+                                    returnGiveRetailProds.Add(returnRetailProdInfo);
                                 }
-                                // The stock lock row used is the last one for the gift goods
-                                // created today (yyyyMMdd). When none exists, no lock is changed.
-                                PosStackSellForGood = CurrUserLogin.CurrReadAllOpt.PosStackList.FindAll(p => p.goodsid == info.givegoodsid && p.created == CurrentDateTime.Now.ToString("yyyyMMdd")).LastOrDefault();
-                                if (PosStackSellForGood != null)
+                                else
                                 {
-                                    PosStackSellForGood.lockquantity = PosStackSellForGood.lockquantity - canReturnGive + haveGive;
+                                    var partRetailProdInfo = PosApi.CopyToT<RetailProdInfo>(returnRetailProdInfo, new RetailProdInfo());
+                                    partRetailProdInfo.DetailOldId = tempRpis[j].DetailId;
+                                    partRetailProdInfo.Quantity = tempRpis[j].Quantity - tempRpis[j].ReFundAmount;
+                                    tempRpis[j].ReFundAmount = tempRpis[j].Quantity;
+                                    _retailProdInfos.Find(p => p.DetailId == tempRpis[j].DetailId).ReFundAmount = tempRpis[j].Quantity;
+                                    price -= partRetailProdInfo.Quantity;
+                                    returnGiveRetailProds.Add(partRetailProdInfo);
+                                    j++;
                                 }
                             }
-                            else
+                            // The stock lock row used is the last one for the gift goods
+                            // created today (yyyyMMdd). When none exists, no lock is changed.
+                            PosStackSellForGood = CurrUserLogin.CurrReadAllOpt.PosStackList.FindAll(p => p.goodsid == info.givegoodsid && p.created == CurrentDateTime.Now.ToString("yyyyMMdd")).LastOrDefault();
+                            if (PosStackSellForGood != null)
                             {
-                                price = CanReFundAmount;
-                                while (bb)
-                                {
-                                    if ((tempRpis[j].Quantity - tempRpis[j].ReFundAmount) >= price)
-                                    {
-                                        //假如有存在多个赠送子菜，则只是修改第tempRef.ID的赠送子菜退货数量
-                                        _retailProdInfos.Find(p => p.DetailId == tempRpis[j].DetailId).ReFundAmount += price;
-                                        bb = false;
-                                        returnRetailProdInfo.DetailOldId = tempRpis[j].DetailId;
-                                        returnRetailProdInfo.Quantity = price;
-                                        returnGiveRetailProds.Add(returnRetailProdInfo);
-                                    }
-                                    else
-                                    {
-                                        var partRetailProdInfo = PosApi.CopyToT<RetailProdInfo>(returnRetailProdInfo, new RetailProdInfo());
-                                        partRetailProdInfo.DetailOldId = tempRpis[j].DetailId;
-                                        partRetailProdInfo.Quantity = tempRpis[j].Quantity - tempRpis[j].ReFundAmount;
-                                        tempRpis[j].ReFundAmount = tempRpis[j].Quantity;
-                                        _retailProdInfos.Find(p => p.DetailId == tempRpis[j].DetailId).ReFundAmount = tempRpis[j].Quantity;
-                                        price -= partRetailProdInfo.Quantity;
-                                        returnGiveRetailProds.Add(partRetailProdInfo);
-                                        j++;
-                                    }
-                                }
-
-                                PosStackSellForGood = CurrUserLogin.CurrReadAllOpt.PosStackList.FindAll(p => p.goodsid == info.givegoodsid && p.created == CurrentDateTime.Now.ToString("yyyyMMdd")).LastOrDefault();
-                                if (PosStackSellForGood != null)
-                                {
-                                    PosStackSellForGood.lockquantity = PosStackSellForGood.lockquantity - CanReFundAmount;
-                                }
-                               
+                                PosStackSellForGood.lockquantity = PosStackSellForGood.lockquantity - returnGive;
                             }
                             return returnGiveRetailProds;
                         }
