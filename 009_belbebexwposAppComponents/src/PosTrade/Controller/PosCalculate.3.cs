@@ -312,27 +312,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
         {
             try
             {
-                // Restaurant mode chooses between paying later and printing the bill directly;
-                // retail mode has one path.
-                if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable)//餐饮情形
-                {
-                    if (bDirectBill == false)
-                    {
-                        WXLog.Info("开始后结结算");
-                        return SaveSaleInfoTable(sign, retailProdInfos);
-
-                    }
-                    else
-                    {
-                        return SaveSaleInfoTableDirectBill(sign, retailProdInfos);
-                    }
-                    
-                }
-                else//零售情形
-                {
-                    return SaveSaleInfoNotTable(retailProdInfos);
-                }
-
+                return SaveSaleInfoOnce(sign, retailProdInfos, bDirectBill);
             }
             catch (Exception ex)
             {
@@ -342,9 +322,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                     WXLog.Info("重新开始结算  PosCalculate SaveSaleInfo");
                     // After a failure the whole save is run once more. An exception thrown inside
                     // that second attempt is caught by the inner catch below, which returns false.
-                    return CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable
-                        ? (bDirectBill == false ? SaveSaleInfoTable(sign, retailProdInfos) : SaveSaleInfoTableDirectBill(sign, retailProdInfos))
-                        : SaveSaleInfoNotTable(retailProdInfos);
+                    return SaveSaleInfoOnce(sign, retailProdInfos, bDirectBill);
                 }
                 catch (Exception ex1)
                 {
@@ -360,6 +338,33 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                 CurrUserLogin.CurrReadAllOpt.CurrGuide = new PosEmployee();
             }
 
+        }
+
+        /// <summary>
+        /// One attempt of SaveSaleInfo, made again once by SaveSaleInfo after a failure.
+        /// </summary>
+        private static bool SaveSaleInfoOnce(int sign, List<RetailProdInfo> retailProdInfos, bool bDirectBill)
+        {
+            // Restaurant mode chooses between paying later and printing the bill directly;
+            // retail mode has one path.
+            if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable)//餐饮情形
+            {
+                if (bDirectBill == false)
+                {
+                    WXLog.Info("开始后结结算");
+                    return SaveSaleInfoTable(sign, retailProdInfos);
+
+                }
+                else
+                {
+                    return SaveSaleInfoTableDirectBill(sign, retailProdInfos);
+                }
+                
+            }
+            else//零售情形
+            {
+                return SaveSaleInfoNotTable(retailProdInfos);
+            }
         }
     }
 }
