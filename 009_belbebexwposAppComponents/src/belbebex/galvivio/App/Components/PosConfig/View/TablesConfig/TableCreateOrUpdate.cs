@@ -106,8 +106,17 @@ namespace belbebex.wpos.App.Components.PosConfig.View.TablesConfig
                 frmX.ShowDialog();
                 return;
             }
+            int tableNum;
+            if (!int.TryParse(metrotbTableNum.Text.Trim(), out tableNum))
+            {
+                string x = "请输入桌台人数";
+                FrmConfirmDialog frmX = new FrmConfirmDialog();
+                frmX.SetInit(x, false);
+                frmX.ShowDialog();
+                return;
+            }
             // The limit is inclusive: 30 is accepted and 31 is rejected.
-            if (Convert.ToInt32(metrotbTableNum.Text.Trim()) > 30)
+            if (tableNum > 30)
             {
                 string x = "桌台人数超限";
                 FrmConfirmDialog frmX = new FrmConfirmDialog();
