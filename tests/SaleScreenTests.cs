@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -8,6 +9,7 @@ using belbebex.wpos.App.Components.PosPayOut.View;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosTrade.View;
+using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.POS;
 using belbebex.wpos.App.POS.PosTrade;
@@ -131,6 +133,114 @@ namespace Tests
             }
             Assert.Equal(new[] { "Cake" }, CurrUserLogin.CurrRetailProdInfo.Select(p => p.GoodsName));
             Assert.Equal(new[] { first }, new BasicInfor(ReadAllOpt.GetConnectionNew()).RSum.Select(r => r.OrderNo).ToList());
+        }
+
+        /// <summary>整单折扣 at 80, then 整单折扣 again and cancelled: the pay window shows the undiscounted amount due again.</summary>
+        [Fact]
+        public void DiscountCancelledOnThePayWindowShowsTheAmountDueAgain()
+        {
+            string discounted = null, after = null;
+            int step = 0;
+            Checkout((pay, dsc) =>
+            {
+                if (dsc != null)
+                {
+                    // the first entry 80, the second cancelled
+                    dsc.DscPer = 80;
+                    dsc.DialogResult = step++ == 1 ? DialogResult.OK : DialogResult.Cancel;
+                }
+                else if (step == 0 || step == 2)
+                {
+                    if (step++ == 2) discounted = pay.payOutKeyView1.labWF.Text;
+                    pay.BeginInvoke(new Action(() => Find<MetroButton>(pay, "整单折扣").PerformClick()));
+                }
+                else if (step == 4)
+                {
+                    step++;
+                    after = pay.payOutKeyView1.labWF.Text + " " + pay.payOutKeyView1.txtPayOut.Text;
+                    pay.BeginInvoke(new Action(pay.Close));
+                }
+            });
+            Assert.Equal("19.20", discounted);
+            Assert.Equal("24.00 24.00", after);
+        }
+
+        /// <summary>Closing the pay window while an Alipay payment is listed whose refund the provider refuses: the window stays open with the payment.</summary>
+        [Fact]
+        public void PayWindowStaysOpenWhenTheRefundOnClosingIsRefused()
+        {
+            string dataFile, refused = null;
+            bool stayedOpen = false;
+            int step = 0;
+            using (TestCloud.Start(out dataFile))
+            {
+                // The customer has not paid this order, so the provider refuses its refund.
+                PosApi.AlipayBar("T9", "24.00", "280000");
+                var paid = new HistLsPayDetailEntityInfo { PayType = "ZFB", PayName = "支付宝", PayTotal = 24m, OutTradeNo = "T9" };
+                Checkout((pay, dsc) =>
+                {
+                    if (step == 0)
+                    {
+                        CurrUserLogin.CurrHistLsPayDetailEntityInfo.Add(paid);
+                    }
+                    else if (step == 1)
+                    {
+                        // back on the pay window after the refusal; without the payment it closes
+                        stayedOpen = CurrUserLogin.CurrHistLsPayDetailEntityInfo.Remove(paid);
+                    }
+                    else return;
+                    step++;
+                    pay.BeginInvoke(new Action(pay.Close));
+                }, text => refused = refused ?? (text.Contains("退款") ? text : null));
+            }
+            File.Delete(dataFile);
+            Assert.Equal("支付宝退款失败", refused);
+            Assert.True(stayedOpen);
+        }
+
+        /// <summary>Two Tea (12.00, discount allowed) keyed on the sale screen and 结账 pressed; tick runs on the open pay window (with the discount dialog if up) while
+        /// each confirmation is answered 确定 and its text passed to told.</summary>
+        static void Checkout(Action<FrmPayOutNew, FrmProdDsc> tick, Action<string> told = null)
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in new[] { "Goods", "Pos_Payment", "Pos_Sale", "Pos_Sale_Payment" }) db.ExecuteCommand("DELETE FROM " + table);
+            db.Goods.InsertOnSubmit(new Goods { localid = "g1", id = 1, goodsname = "Tea", goodscode = "G1", barcode = "6900001", mnemonic = "CHA", saleprice = 12m, memprice = 12m, memprice2 = 12m, isdsc = true });
+            db.PosPayment.InsertOnSubmit(new PosPayment { id = 31, paymentname = "现金", paymentcode = "CSH", paymentstatus = 0, currencyrate = 100, tochange = true });
+            // a receipt of today's, so the next number is found here and not asked of the cloud
+            db.PosSale.InsertOnSubmit(new PosSale { id = "s7", salecode = "009" + DateTime.Now.ToString("yyMMdd") + "0007", createat = DateTime.Now, payat = DateTime.Now });
+            db.SubmitChanges();
+            LogIn("009", false);
+            CurrUserLogin.CurrentUserRight.Authority.AddRange(new[] { AuthorityRight.jiesuan, AuthorityRight.zhengdanzhekou });
+            CurrUserLogin.CurrentUserRight.HDscRate = 50;
+            using (var host = new Form { Width = 1024, Height = 768 })
+            {
+                var main = new FormMain { Dock = DockStyle.Fill };
+                host.Controls.Add(main);
+                main.SetInit(0);
+                main.BindEvent();
+                host.Show();
+                foreach (string code in new[] { "G1", "G1" })
+                {
+                    main.keyCodeSaleView1.metroTextBox1.Text = code;
+                    main._frmMainController.CodeSaleClick();
+                }
+                var timer = new Timer { Interval = 300 };
+                timer.Tick += (s, e) =>
+                {
+                    var confirm = Application.OpenForms.OfType<FrmConfirmDialog>().FirstOrDefault(f => f.Visible);
+                    var dsc = Application.OpenForms.OfType<FrmProdDsc>().FirstOrDefault(f => f.Visible);
+                    var pay = Application.OpenForms.OfType<FrmPayOutNew>().FirstOrDefault(f => f.Visible);
+                    if (confirm != null)
+                    {
+                        if (told != null) told(confirm.lbltext.Text);
+                        confirm.BeginInvoke(new Action(() => Find<Button>(confirm, "确定").PerformClick()));
+                    }
+                    else if (pay != null) tick(pay, dsc);
+                };
+                timer.Start();
+                main.bottomControllView1.btnjiezhang.PerformClick();
+                timer.Stop();
+            }
         }
 
         static T Find<T>(Control c, string text) where T : Control

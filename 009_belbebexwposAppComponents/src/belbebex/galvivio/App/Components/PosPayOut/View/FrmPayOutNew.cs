@@ -162,7 +162,9 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
             LsId = lsId;
             Sign = sign;
             TotalNew = totalNew;
+            _tradeProdBC = new TradeProdBC();
             InitializeComponent();
+            _retailProdInfos = CurrUserLogin.CurrRetailProdInfo;
         }
         #endregion
 
@@ -907,12 +909,26 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                     }
                 }
             }
-            finally { _tradeFlag = false; }
-
-            payOutKeyView1.labWF.Text = CurrUserLogin.CurrSaleTradeInfo.TradeFlag == "R" ? (-CurrUserLogin.CurrSaleTradeInfo.Total).ToString("0.00") : CurrUserLogin.CurrSaleTradeInfo.Total.ToString("0.00");
-            retailListProdView1.payOutInforView1.lblyouhui.Text = (CurrUserLogin.CurrSaleTradeInfo.DscTotal + CurrUserLogin.CurrSaleTradeInfo.AutoDscTotal - CurrUserLogin.CurrSaleTradeInfo.FreeTotal).ToString("0.00");
-            retailListProdView1.payOutInforView1.lblGet.Text = CurrUserLogin.CurrSaleTradeInfo.TradeFlag == "R" ? (-CurrUserLogin.CurrSaleTradeInfo.Total).ToString("0.00") : CurrUserLogin.CurrSaleTradeInfo.Total.ToString("0.00");
-            retailListProdView1.payOutInforView1.lblTotal.Text = (CurrUserLogin.CurrSaleTradeInfo.TradeFlag == "R" ? -PreTotal : PreTotal).ToString("0.00");
+            finally
+            {
+                _tradeFlag = false;
+                // Shown after a cancelled or refused entry too, as the caller has already put back
+                // the earlier state. With a payment recorded, the amounts stay as that payment left
+                // them.
+                if (CurrUserLogin.CurrHistLsPayDetailEntityInfo.Count == 0)
+                {
+                    unPayWBTotal = Math.Abs(CurrUserLogin.CurrSaleTradeInfo.Total);
+                    if (tmpPayInfo.ExchgRate.CompareTo(new Decimal(100)) != 0)
+                    {
+                        unPayWBTotal = _payOutNewController.CalcWBTotal(unPayWBTotal, tmpPayInfo.ExchgRate);
+                    }
+                    payOutKeyView1.txtPayOut.Text = CurrUserLogin.CurrSaleTradeInfo.TradeFlag == "R" ? (-unPayWBTotal).ToString("0.00") : unPayWBTotal.ToString("0.00");
+                    payOutKeyView1.labWF.Text = CurrUserLogin.CurrSaleTradeInfo.TradeFlag == "R" ? (-CurrUserLogin.CurrSaleTradeInfo.Total).ToString("0.00") : CurrUserLogin.CurrSaleTradeInfo.Total.ToString("0.00");
+                    retailListProdView1.payOutInforView1.lblyouhui.Text = (CurrUserLogin.CurrSaleTradeInfo.DscTotal + CurrUserLogin.CurrSaleTradeInfo.AutoDscTotal - CurrUserLogin.CurrSaleTradeInfo.FreeTotal).ToString("0.00");
+                    retailListProdView1.payOutInforView1.lblGet.Text = CurrUserLogin.CurrSaleTradeInfo.TradeFlag == "R" ? (-CurrUserLogin.CurrSaleTradeInfo.Total).ToString("0.00") : CurrUserLogin.CurrSaleTradeInfo.Total.ToString("0.00");
+                    retailListProdView1.payOutInforView1.lblTotal.Text = (CurrUserLogin.CurrSaleTradeInfo.TradeFlag == "R" ? -PreTotal : PreTotal).ToString("0.00");
+                }
+            }
 
             //客显 菜品部分
             if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.bPlayStart == true)
@@ -1313,6 +1329,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                             else
                             {
                                 string info = "支付宝退款失败";
+                                e.Cancel = true;
                                 FrmConfirmDialog frm = new FrmConfirmDialog();
                                 frm.SetInit(info, false);
                                 frm.ShowDialog();
@@ -1330,6 +1347,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                             else
                             {
                                 string info = "微信退款失败";
+                                e.Cancel = true;
                                 FrmConfirmDialog frm = new FrmConfirmDialog();
                                 frm.SetInit(info, false);
                                 frm.ShowDialog();
@@ -1367,6 +1385,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                             else
                             {
                                 string info = "惠支付退款失败！";
+                                e.Cancel = true;
                                 FrmConfirmDialog frm = new FrmConfirmDialog();
                                 frm.SetInit(info, false);
                                 frm.ShowDialog();
@@ -1385,6 +1404,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                             else
                             {
                                 string info = "卡券回退失败，券号为:" + item.YHQCode;
+                                e.Cancel = true;
                                 FrmConfirmDialog frm = new FrmConfirmDialog();
                                 frm.SetInit(info, false);
                                 frm.ShowDialog();
@@ -1395,7 +1415,9 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                 }
                 catch (Exception ex)
                 {
-
+                    WXLog.Error("关闭付款窗口退款时发生异常", ex);
+                    e.Cancel = true;
+                    return;
                 }
 
                 // Cancelling payment returns the trade and lines to the state captured before any
@@ -1611,6 +1633,9 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
             {
                 // A free order records the current payment method and sets the whole Total as
                 // discount.
+                var oldDscTotal = CurrUserLogin.CurrSaleTradeInfo.DscTotal;
+                var oldFreeofCharge = CurrUserLogin.CurrSaleTradeInfo.IsFreeofCharge;
+                var oldDescription = CurrUserLogin.Description;
                 CurrUserLogin.CurrHistLsPayDetailEntityInfo.Add(tmpPayInfo);
                 // The confirm dialog returns its reason text in Tag; it is appended to any
                 // existing description.
@@ -1625,12 +1650,23 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                 {
                     CurrUserLogin.Description = info;
                 }
-                // The form closes with Yes in both cases; the trade is reset and the payment list
-                // cleared only after a successful save.
+                // The form closes with Yes only after a successful save, which resets the trade
+                // and clears the payment list.
                 if (_posPayOutNewBc.SaveSaleInfo(Sign, _retailProdInfos, bDirectBill))
                 {
                     PosCalculate.TradeDataReset(false, true, CurrUserLogin.CurrRetailListProdView);
                     CurrUserLogin.CurrHistLsPayDetailEntityInfo.Clear();
+                }
+                else
+                {
+                    CurrUserLogin.CurrHistLsPayDetailEntityInfo.Remove(tmpPayInfo);
+                    CurrUserLogin.CurrSaleTradeInfo.DscTotal = oldDscTotal;
+                    CurrUserLogin.CurrSaleTradeInfo.IsFreeofCharge = oldFreeofCharge;
+                    CurrUserLogin.Description = oldDescription;
+                    FrmConfirmDialog sFrm = new FrmConfirmDialog();
+                    sFrm.SetInit("免单保存失败", false);
+                    sFrm.ShowDialog();
+                    return;
                 }
                 canClose = true;
                 _forceOpen = false;
