@@ -437,7 +437,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
             // KeyPreview is on, so Enter and Escape reach the form even while payCode has focus.
             // btnOk_Click checks btnOk.Text, not the sender.
             MetroButton okclick = new MetroButton();
-            if (e.KeyCode == Keys.Escape)
+            if (e.KeyCode == Keys.Escape && !_threads.Exists(t => t.IsAlive))
             {
                 this.DialogResult = DialogResult.Cancel;
             }
