@@ -546,7 +546,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                                 metroLabel1.ForeColor = System.Drawing.Color.Red;
                                 _isSuccess = false;
                                 btnOk.BackColor = System.Drawing.Color.FromArgb(235, 128, 4);
-                                btnOk.Text = "支付";
+                                btnOk.Text = "确定";
                                 btnOk.Enabled = true;
                             }
                             else if (transState == "PAYERROR")
@@ -565,7 +565,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                                 metroLabel1.ForeColor = System.Drawing.Color.Red;
                                 _isSuccess = false;
                                 btnOk.BackColor = System.Drawing.Color.FromArgb(235, 128, 4);
-                                btnOk.Text = "支付";
+                                btnOk.Text = "确定";
                                 btnOk.Enabled = true;
                             }
 
@@ -1058,7 +1058,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
         private void PaymentInfoDialog_KeyDown(object sender, KeyEventArgs e)
         {
             MetroFramework.Controls.MetroButton okButton = new MetroFramework.Controls.MetroButton();
-            if (e.KeyCode == Keys.Escape)
+            if (e.KeyCode == Keys.Escape && !ispaying)
             {
                 DialogResult = DialogResult.Cancel;
             }
