@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using belbebex.wpos.App.Components.PosPayOut.Info;
 using belbebex.wpos.App.Components.PosPayOut.View;
 using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.Controller;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.Components.PosWeb;
@@ -240,7 +241,90 @@ namespace Tests
                 timer.Start();
                 main.bottomControllView1.btnjiezhang.PerformClick();
                 timer.Stop();
+                EndSale();
             }
+        }
+
+        /// <summary>The line popup (FrmOnDetaliView) on a line with a priced add-on: + keeps its unit price (base + add-on).</summary>
+        [Fact]
+        public void PlusOnALineWithAnAddOnKeepsItsUnitPrice()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in new[] { "Goods", "Goods_Spec", "Goods_Goods_Spec_r" }) db.ExecuteCommand("DELETE FROM " + table);
+            // id 7: SoldOutTests leaves goods 1 sold out for today
+            db.Goods.InsertOnSubmit(new Goods { localid = "g7", id = 7, goodsname = "Noodles", goodscode = "G1", saleprice = 18m, memprice = 18m, memprice2 = 18m, isdsc = true });
+            db.GoodsSpec.InsertOnSubmit(new GoodsSpec { localid = "s1", id = 1, goodsspectype = "Egg", price = 2m, isdeleted = false });
+            db.SubmitChanges();
+            LogIn("009", false);
+            using (var host = new Form { Width = 1024, Height = 768 })
+            try
+            {
+                Till(host, "G1").ChangeGoodsInfoView();
+                Func<FrmOnDetaliView> popup = () => Application.OpenForms.OfType<FrmOnDetaliView>().Single(f => f.Visible);
+                Find<MetroButton>(popup(), "Egg ￥2").PerformClick();
+                RetailProdInfo line = CurrUserLogin.CurrRetailProdInfo.Single();
+                Assert.Equal(20m, line.SalePriceActual);
+                Find<MetroButton>(popup(), "+").PerformClick();
+                Find<MetroButton>(popup(), "+").PerformClick();
+                Assert.Equal(new[] { 3m, 60m }, new[] { line.Quantity, line.Total });
+                Assert.Equal(20m, line.SalePriceActual);
+            }
+            finally { EndSale(); }
+        }
+
+        /// <summary>Enter in the line popup on a line whose quantity, discount or price may not change leaves the line as it was.</summary>
+        [Fact]
+        public void EnterOnALineThatMayNotChangeLeavesIt()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            db.ExecuteCommand("DELETE FROM Goods");
+            db.Goods.InsertOnSubmit(new Goods { localid = "g2", id = 2, goodsname = "Cake", goodscode = "G2", saleprice = 20m, memprice = 20m, memprice2 = 20m, isdsc = false, ischangeprice = false });
+            db.SubmitChanges();
+            LogIn("009", false);
+            CurrUserLogin.CurrentUserRight.Authority.AddRange(new[] { AuthorityRight.zhekou, AuthorityRight.gaijia });
+            using (var host = new Form { Width = 1024, Height = 768 })
+            try
+            {
+                FormMain main = Till(host, "G2");
+                RetailProdInfo line = CurrUserLogin.CurrRetailProdInfo.Single();
+                // a quantity locked as on a promotion's line; the goods allows neither discount nor a price change
+                line.IsQtyOpen = false;
+                foreach (string mode in new[] { "luruxiugaishuliang", "danpinzhekou", "gaijia" })
+                {
+                    main.ChangeGoodsInfoView();
+                    FrmOnDetaliView popup = Application.OpenForms.OfType<FrmOnDetaliView>().Single(f => f.Visible);
+                    popup.ShotcutClick(mode);
+                    popup.txtbox.Text = "5";
+                    popup.ChangeGoods();
+                    Assert.True(line.Quantity == 1m && line.SalePriceActual == 20m && line.Total == 20m, mode + ": " + line.Quantity + " x " + line.SalePriceActual + " = " + line.Total);
+                }
+            }
+            finally { EndSale(); }
+        }
+
+        /// <summary>The line popup closed and the sale cleared, as 清空 leaves them: a later test's 交班 finds no sale open.</summary>
+        static void EndSale()
+        {
+            foreach (FrmOnDetaliView popup in Application.OpenForms.OfType<FrmOnDetaliView>().ToList()) popup.Close();
+            PosCalculate.TradeDataReset(false, true, CurrUserLogin.CurrRetailListProdView);
+        }
+
+        /// <summary>The sale screen in host, code keyed in.</summary>
+        static FormMain Till(Form host, string code)
+        {
+            // a receipt of today's, so the next number comes from this till
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            db.ExecuteCommand("DELETE FROM Pos_Sale");
+            db.PosSale.InsertOnSubmit(new PosSale { id = "s1", salecode = "009" + DateTime.Now.ToString("yyMMdd") + "0001", createat = DateTime.Now, payat = DateTime.Now });
+            db.SubmitChanges();
+            var main = new FormMain { Dock = DockStyle.Fill };
+            host.Controls.Add(main);
+            main.SetInit(0);
+            main.BindEvent();
+            host.Show();
+            main.keyCodeSaleView1.metroTextBox1.Text = code;
+            main._frmMainController.CodeSaleClick();
+            return main;
         }
 
         static T Find<T>(Control c, string text) where T : Control

@@ -391,7 +391,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                 decimal addTotal = this.GetCurrRetailAddSpecPriceTotal();
                 if (addTotal > 0)
                 {
-                    Retail.SalePriceActual = (old * Retail.SalePriceActual - addTotal * old + addTotal * Retail.Quantity) / Retail.Quantity;
+                    Retail.SalePriceActual = ((Retail.SalePriceActual - addTotal) * Retail.Quantity + addTotal * Retail.Quantity) / Retail.Quantity;
                 }
 
                 Retail.Total = Retail.Quantity * Retail.SalePrice;
@@ -831,6 +831,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                 if (!Retail.IsQtyOpen)
                 {
                     Close();
+                    return;
                 }
                 //如果录入非数字关闭界面
                 if (!decimal.TryParse(this.txtbox.Text, out value))
@@ -905,6 +906,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                 if (!Retail.IsDscOpen)
                 {
                     Close();
+                    return;
                 }
                 if (!decimal.TryParse(this.txtbox.Text, out value))
                 {
@@ -957,6 +959,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                 if (!Retail.IsPriceOpen || !Retail.IsChangePrice)
                 {
                     Close();
+                    return;
                 }
 
                 if (!decimal.TryParse(this.txtbox.Text, out value))
