@@ -1,11 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using belbebex.wpos.App.Components.PosConfig.View.GoodConfig;
 using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.Configuration;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.POS;
@@ -85,6 +88,65 @@ namespace Tests
                 Assert.Equal("Tea", CurrUserLogin.CurrRetailProdInfo.Single().GoodsName);
             }
             File.Delete(dataFile);
+        }
+
+        /// <summary>码录入 of an unknown code, 快速建档: Enter pressed twice in the goods form saves the goods once.</summary>
+        [Fact]
+        public void QuickCreatedGoodsAreSavedOnceForTwoEnters()
+        {
+            string dataFile;
+            var said = new List<string>();
+            bool filled = false;
+            using (var server = TestCloud.Start(out dataFile))
+            using (var host = new Form { Width = 1024, Height = 768 })
+            {
+                NewTill(false);
+                var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+                db.ExecuteCommand("DELETE FROM Goods_Unit");
+                db.ExecuteCommand("DELETE FROM Goods");
+                db.Category.InsertOnSubmit(new Category { localid = "c1", id = 1, catname = "主食", catcode = "01", parentid = -1 });
+                db.GoodsUnit.InsertOnSubmit(new GoodsUnit { localid = "u1", id = 1, goodsunitname = "份" });
+                db.SubmitChanges();
+                SaleScreenTests.LogIn("010", false);
+                var sale = new FormMain { Dock = DockStyle.Fill };
+                host.Controls.Add(sale);
+                sale.SetInit(0);
+                sale.BindEvent();
+                host.Show();
+                // each message is noted and answered 确定, but the closing offer to reload the goods is declined; the goods form gets a price and two Enters
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var confirm = Application.OpenForms.OfType<FrmConfirmDialog>().FirstOrDefault(f => f.Visible);
+                    var create = Application.OpenForms.OfType<GoodsQuickCreateS>().FirstOrDefault(f => f.Visible);
+                    if (confirm != null)
+                    {
+                        said.Add(confirm.lbltext.Text);
+                        confirm.DialogResult = confirm.lbltext.Text.Contains("更新本地") ? DialogResult.Cancel : DialogResult.OK;
+                    }
+                    else if (create != null && !filled)
+                    {
+                        filled = true;
+                        create.goodsName.Text = "Water";
+                        Control price = create.Controls.Find("price", true)[0];
+                        price.Text = "3";
+                        MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+                        for (int i = 0; i < 2; i++)
+                            wndProc.Invoke(price, new object[] { Message.Create(price.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero) });
+                    }
+                };
+                timer.Start();
+                sale.keyCodeSaleView1.metroTextBox1.Text = "6900000098";
+                sale._frmMainController.CodeSaleClick();
+                // a second save would answer after the first
+                for (var clock = Stopwatch.StartNew(); clock.ElapsedMilliseconds < 2000; System.Threading.Thread.Sleep(50))
+                    Application.DoEvents();
+                timer.Stop();
+            }
+            File.Delete(dataFile);
+            // the question, then the one save's success (a second save is refused by the cloud, the barcode being taken)
+            Assert.Equal(2, said.Count);
+            Assert.Contains("添加新", said[1]);
         }
 
         [Fact]

@@ -227,6 +227,8 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
                         //请求后台接口 实时添加商品
                         string goodsJson = PosApi.SaveGoods(goods);
                         JObject value = PosApi.JsonToJobject(goodsJson);
+                        this.Invoke((ThreadStart)(() =>
+                        {
                         // Only the exact string "SUCCESS" counts as saved. A missing result or one
                         // with different casing goes to the failure branch.
                         if ("SUCCESS".Equals((string) value["result"]))
@@ -301,6 +303,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
                             // message.
                             DialogResult = DialogResult.Cancel;
                         }
+                        }));
                     }).Start();
                 }
             }
@@ -453,15 +456,16 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
 
         /// <summary>
         /// KeyPreview is set in the designer, so these keys reach the form even while a text box
-        /// has focus. Enter runs the same checks and save as the Save button.
+        /// has focus. Enter runs the same checks and save as the Save button. Like the buttons, neither
+        /// key acts while a save is running, so the form stays open until the save's result is shown.
         /// </summary>
         private void GoodsQuickCreateS_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Escape)
+            if (e.KeyCode == Keys.Escape && metroButton2.Enabled)
             {
                 this.DialogResult = DialogResult.Cancel;
             }
-            if (e.KeyCode == Keys.Enter)
+            if (e.KeyCode == Keys.Enter && metroButton1.Enabled)
             {
                 this.metroButton1_Click(this, EventArgs.Empty);
             }
