@@ -349,7 +349,7 @@ namespace belbebex.wpos.App.DAL.CSPos
 		/// Part of the four-column key. AutoSync.Never means this property is not refreshed from
 		/// the database after an insert or update.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OrganID", Name="OrganID", DbType="Int", IsPrimaryKey=true, IsDbGenerated=true, AutoSync=AutoSync.Never, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OrganID", Name="OrganID", DbType="Int", IsPrimaryKey=true, AutoSync=AutoSync.Never, CanBeNull=false)]
 		[global::System.Diagnostics.DebuggerNonUserCode()]
 		public int OrganID
 		{
@@ -371,7 +371,7 @@ namespace belbebex.wpos.App.DAL.CSPos
 		/// <summary>
 		/// Part of the four-column key and never refreshed from the database after a write.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_POSID", Name="POSID", DbType="Int", IsPrimaryKey=true, IsDbGenerated=true, AutoSync=AutoSync.Never, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_POSID", Name="POSID", DbType="Int", IsPrimaryKey=true, AutoSync=AutoSync.Never, CanBeNull=false)]
 		[global::System.Diagnostics.DebuggerNonUserCode()]
 		public int POSID
 		{
@@ -450,7 +450,7 @@ namespace belbebex.wpos.App.DAL.CSPos
 		/// <summary>
 		/// Part of the four-column key and never refreshed from the database after a write.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_StoreID", Name="StoreID", DbType="Int", IsPrimaryKey=true, IsDbGenerated=true, AutoSync=AutoSync.Never, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_StoreID", Name="StoreID", DbType="Int", IsPrimaryKey=true, AutoSync=AutoSync.Never, CanBeNull=false)]
 		[global::System.Diagnostics.DebuggerNonUserCode()]
 		public int StoreID
 		{
