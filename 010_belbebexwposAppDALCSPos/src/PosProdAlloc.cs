@@ -55,7 +55,7 @@ namespace belbebex.wpos.App.DAL.CSPos
 		/// PosID is one half of the composite key; ProdID below is the other.
 		/// </summary>
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_posID", Name="PosID", DbType="INT", IsPrimaryKey=true, IsDbGenerated=true, AutoSync=AutoSync.Never)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_posID", Name="PosID", DbType="INT", IsPrimaryKey=true, AutoSync=AutoSync.Never)]
 		public System.Nullable<int> PosID
 		{
 			get
@@ -73,7 +73,7 @@ namespace belbebex.wpos.App.DAL.CSPos
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_prodID", Name="ProdID", DbType="INT", IsPrimaryKey=true, IsDbGenerated=true, AutoSync=AutoSync.Never)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_prodID", Name="ProdID", DbType="INT", IsPrimaryKey=true, AutoSync=AutoSync.Never)]
 		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
 		public System.Nullable<int> ProdID
 		{
