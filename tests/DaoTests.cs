@@ -35,5 +35,25 @@ namespace Tests
             Assert.Equal(0L, DataAccess.QueryForSingleValue("select count(1) from PosOpt where OptName=@m", new DataAccessParameter("@m", mark)));
             Assert.Contains("no such table", Assert.Throws<SQLiteException>(() => DataAccess.ExecuteNonQuery("select 1 from Missing", null)).Message);
         }
+
+        [Fact]
+        public void APagedQueryWithAnAliasedConditionReturnsThatPagesRows()
+        {
+            int first = 1000000000 + new Random().Next(100000) * 10;
+            var rows = new List<GiveBackReason>();
+            for (int i = 1; i <= 5; i++) { rows.Add(new GiveBackReason { id = first + i, memo = mark }); }
+            DataAccess.ExecuteNonQueryBatch(rows, "insert into Give_Back_Reason (id, memo) values (@id, @memo)", true, new[] { new DataAccessParameter("@id", null), new DataAccessParameter("@memo", null) });
+            try
+            {
+                int all = 0;
+                List<GiveBackReason> page = DataAccess.Query<GiveBackReason>("a.id", "Give_Back_Reason as a", "a.memo=@m", "Give_Back_Reason", "a.id", "a.id desc", 2, 2, ref all, new DataAccessParameter("@m", mark));
+                Assert.Equal(5, all);
+                Assert.Equal(new[] { first + 3, first + 2 }, page.ConvertAll(r => r.id));
+            }
+            finally
+            {
+                DataAccess.ExecuteNonQuery("delete from Give_Back_Reason where memo=@m", new[] { new DataAccessParameter("@m", mark) });
+            }
+        }
     }
 }

@@ -85,6 +85,9 @@ namespace belbebex.wpos.App.DAO
 
         Guid id = Guid.Empty;
 
+        [NonSerialized]
+        SQLiteConnection connection;
+
         /// <summary>
         /// Opens a dedicated SQLite connection and begins a transaction on it. The transaction is
         /// registered in ServiceLocator under a fresh Guid, and Commit, Rollback and Dispose later
@@ -99,6 +102,7 @@ namespace belbebex.wpos.App.DAO
                 id = System.Guid.NewGuid();
                 conn = new System.Data.SQLite.SQLiteConnection(SQLiteHelper.ConnString);
                 conn.Open();
+                this.connection = conn;
                 System.Data.Common.DbTransaction trans = conn.BeginTransaction(level);
                 ServiceLocator.SetTranasction(this.id, trans);
             }
@@ -192,8 +196,10 @@ namespace belbebex.wpos.App.DAO
         {
             try
             {
-                ServiceLocator.GetTransaction(id).Connection.Close();
-                ServiceLocator.GetTransaction(id).Dispose();
+                System.Data.Common.DbTransaction trans = ServiceLocator.GetTransaction(id);
+                IDbConnection conn = trans.Connection ?? this.connection;
+                trans.Dispose();
+                if (conn != null) { conn.Close(); }
                 ServiceLocator.RemoveTransaction(id);
             }
             catch (System.Exception ex)
@@ -539,9 +545,9 @@ namespace belbebex.wpos.App.DAO
             sb1.Append(FieldList + " from ");
             sb1.Append(Tables);
             sb1.Append(" where " + StrID);//表主键
-            // The subquery always selects a column named id from TbName.
+            // The subquery always selects a column named id from Tables, with the same alias.
             sb1.Append(" in(select id from ");
-            sb1.Append(TbName);//分表名s 
+            sb1.Append(Tables);//分表名s 
             if (!string.IsNullOrEmpty(StrWhere))
             {
                 sb1.Append(" where " + StrWhere);
