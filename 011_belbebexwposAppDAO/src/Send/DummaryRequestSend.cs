@@ -282,7 +282,7 @@ namespace belbebex.wpos.App.DAO.Send
             string defaultname = "LoginResponse_Succeed.jsn";
 
 
-            if (!File.Exists(SystemFilePath.DirTestResponse + "\\" + defaultname))
+            if (ss.Length == 0 && File.Exists(SystemFilePath.DirTestResponse + "\\" + defaultname))
             {
                 ss = new string[] { SystemFilePath.DirTestResponse + "\\" + defaultname };
             }
