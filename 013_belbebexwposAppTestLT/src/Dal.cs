@@ -67,19 +67,24 @@ namespace belbebex.wpos.App.Test.LT
                 Opencon();
                 cmd.Connection = _con;
                 cmd.CommandText = sqlstr;
-                // The reader and connection are never closed in this method. With one MAX row, the
+                // The reader and connection are closed before the method returns. With one MAX row, the
                 // loop keeps the last value. A NULL value becomes an empty string, and no row
                 // leaves the result null.
-                SqlDataReader dr = cmd.ExecuteReader();
-                
-                while (dr.Read())
+                using (SqlDataReader dr = cmd.ExecuteReader())
                 {
-                    readId = dr["exper"].ToString();
+                    while (dr.Read())
+                    {
+                        readId = dr["exper"].ToString();
+                    }
                 }
             }
             catch (Exception)
             {
                 throw;
+            }
+            finally
+            {
+                _con.Close();
             }
             return readId;
             
