@@ -100,6 +100,7 @@ namespace belbebex.wpos.App.Util.Query.Configure
 		/// </summary>
 		/// <param name="sessionID">SessionID</param>
 		/// <returns>与SessionID对应的Session,如果没有与SessionID对应,则返回 null </returns>
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Session GetSessionByID(Guid sessionID)
 		{
       if (this.sessionTable.ContainsKey(sessionID))
