@@ -24,6 +24,7 @@ namespace belbebex.wpos.App.Util.Query.Configure
       get { return this.dialect; }
     }
 
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
     public Session GetSessionByID(Guid sessionID)
     {
       if (this.sessionTable.ContainsKey(sessionID))
