@@ -681,6 +681,10 @@ namespace belbebex.wpos.App.Util.Query
                 // leading comma, e.g. values (&id ,&name,&pwd).
                 sql1 = sql1 + ") values (&" + GetIDName() + " " + strInsertField + ")";
             }
+            else
+            {
+                sql1 = sql1 + ") values (&" + GetIDName() + ")";
+            }
 
             DbCommand command = getDialect().createrCommand(sql1, getSession().Connection);
             command.Parameters.Add(parID);

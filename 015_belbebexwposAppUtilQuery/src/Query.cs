@@ -432,9 +432,10 @@ namespace belbebex.wpos.App.Util.Query.Structure
 		/// <returns>列名数组</returns>
 		internal string[] getInsertColumns()
 		{
+			// A class with no properties (only an id) has no insert columns: null, as from
+			// getInsertFields. The other insert and update helpers do not check property for null.
+			if (property == null) return null;
 			List<string> result = new List<string>();
-			// Unlike the getters above, this method and the other insert and update helpers do not
-			// check property for null. A class with no properties throws here.
 			for (int i = 0; i < property.Length; i++)
 			{
 				if (property[i].insertFlag)
@@ -487,6 +488,7 @@ namespace belbebex.wpos.App.Util.Query.Structure
 		#region 计算内联接插入所涉及字段名
 		internal string[] getInsertFields()
 		{
+			if (property == null) return null;
 			List<string> result = new List<string>();
 			for (int i = 0; i < property.Length; i++)
 			{
