@@ -23,16 +23,16 @@ namespace belbebex.wpos.App.Util.Query
 
 		/// <summary>
 		/// These strings are compared with case-sensitive Equals, so a caller must pass exactly
-		/// this casing. For example "System.Int32" does not match and getSQLDataType throws.
+		/// this casing. For example "system.int32" does not match and getSQLDataType throws.
 		/// </summary>
-		internal const  string TYPE_INTEGER = "system.int32";
-		internal const  string TYPE_DOUBLE = "system.Double";
+		internal const  string TYPE_INTEGER = "System.Int32";
+		internal const  string TYPE_DOUBLE = "System.Double";
 		internal const  string TYPE_FLOAT = "System.Single";
-		internal const  string TYPE_LONG = "system.int64";
-		internal const  string TYPE_STRING = "system.String";
-		internal const  string TYPE_CHAR = "system.Char";
-		internal const  string TYPE_BYTE = "system.Byte";
-		internal const  string TYPE_DATE = "system.DateTime";
+		internal const  string TYPE_LONG = "System.Int64";
+		internal const  string TYPE_STRING = "System.String";
+		internal const  string TYPE_CHAR = "System.Char";
+		internal const  string TYPE_BYTE = "System.Byte";
+		internal const  string TYPE_DATE = "System.DateTime";
 
 		internal static types getType(string name)
 		{
