@@ -70,9 +70,8 @@ namespace belbebex.wpos.App.Util.Query
             if (_mapData == null) {
                 return new string[0];
             }
-            // The field list is built once and cached, so keys added later through SetField do not
-            // appear in it.
-            if (fields == null)
+            // The field list is cached and rebuilt whenever the number of keys in the map changes.
+            if (fields == null || fields.Length != _mapData.Count)
             {
                 List<string> list = new List<string>(_mapData.Keys.Count);
                 foreach (string key in _mapData.Keys)
