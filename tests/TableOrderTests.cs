@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using belbebex.wpos.App.Components;
 using belbebex.wpos.App.Components.PosPayOut.Info;
+using belbebex.wpos.App.Components.PosPayOut.View;
 using belbebex.wpos.App.Components.PosTableView;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.Controller;
@@ -122,6 +123,46 @@ namespace Tests
             Assert.True(PosCalculate.SaveSaleInfo(0, lines, false));
             List<PosSaleDetail> details = db.PosSaleDetail.ToList();
             Assert.Equal(new[] { 10m, 10m }, new[] { details.Single(d => d.goodsid == 0).totalamount, details.Where(d => d.goodsid != 0).Sum(d => d.totalamount) });
+        }
+
+        /// <summary>A table's set meal put down (下单) while the bill stays open: it goes to the order's lines only, none to the sale lines.</summary>
+        [Fact]
+        public void ASetMealPutDownOnAnOpenBillWritesNoSaleLine()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in new[] { "Pos_Sale_Detail", "Pos_Sale_Order", "Pos_Sale__Order_Detail" }) db.ExecuteCommand("DELETE FROM " + table);
+            SaleScreenTests.LogIn("001", true);
+            CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses = new List<Goods>();
+            Assert.True(PosCalculate.SaveSaleInfo(3, new List<RetailProdInfo> { new RetailProdInfo { IsPackage = true, GoodsId = 100, GoodsName = "Set", Quantity = 1, SalePrice = 10m, PrimeSalePrice = 10m, SalePriceActual = 10m, DscRate = 100, Total = 10m,
+                GoodTemps = new List<GoodTemp> { new GoodTemp { Id = 2, ProdName = "Rice", Amount = 1, SalePrice = 1m }, new GoodTemp { Id = 3, ProdName = "Soup", Amount = 1, SalePrice = 2m } } } }));
+            Assert.Contains("Set", db.PosSaleOrderDetail.Select(d => d.datailname).ToList());
+            Assert.Empty(db.PosSaleDetail.ToList());
+        }
+
+        /// <summary>A table's order put down again with a wallet payment the cloud refuses (the member's balance is short) and the retry
+        /// cancelled: the table keeps its order and its lines in the till.</summary>
+        [Fact]
+        public void AnOrderPutDownAgainWithARefusedWalletPaymentStaysOnItsTable()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in new[] { "Pos_Sale_Order", "Pos_Sale__Order_Detail" }) db.ExecuteCommand("DELETE FROM " + table);
+            SaleScreenTests.LogIn("001", true);
+            CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses = new List<Goods>();
+            CurrUserLogin.CurrSaleTradeInfo.TableId = 1;
+            Assert.True(PosCalculate.SaveSaleInfo(3, new List<RetailProdInfo> { new RetailProdInfo { GoodsId = 1, GoodsName = "Noodles", Quantity = 1, SalePrice = 10m, SalePriceActual = 10m, Total = 10m } }));
+            CurrUserLogin.CurrHistLsPayDetailEntityInfo.Add(new HistLsPayDetailEntityInfo { PayType = "HYQB", PayName = "储值", PayTotal = 500m, VipID = 1, ExchgRate = 1, IsNeedInsert = true });
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) => Application.OpenForms.OfType<PaymentInfoDialog>().Where(f => f.Visible).ToList().ForEach(f => f.DialogResult = DialogResult.Cancel);
+            string dataFile;
+            using (TestCloud.Start(out dataFile))
+            {
+                timer.Start();
+                Assert.False(PosCalculate.SaveSaleInfo(3, CurrUserLogin.CurrRetailProdInfo));
+                timer.Stop();
+            }
+            PosSaleOrder order = CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrders.Single(o => o.tableid == 1);
+            Assert.Equal("T0001", order.salecode);
+            Assert.Equal(new[] { "Noodles" }, CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrderDetails.Where(d => d.saleid == order.id).Select(d => d.datailname));
         }
 
         [Fact]

@@ -49,6 +49,8 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
             // saleOrder stays a new empty order unless a cached order for this bill is found while
             // closing.
             PosSaleOrder saleOrder = new PosSaleOrder();
+            PosSaleOrder removedSaleOrder = null;
+            List<PosSaleOrderDetail> detailsToDelete = new List<PosSaleOrderDetail>();
             System.Data.IDbConnection conn = ReadAllOpt.GetConnectionNew(0);
             BasicInfor connnect = new BasicInfor(conn);
             if (connnect.Connection.State == System.Data.ConnectionState.Closed)
@@ -78,6 +80,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         {
                             guideid = sale.guideId == null ? 0 : Convert.ToInt32(sale.guideId);
                         }
+                        removedSaleOrder = sale;
                         CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrders.Remove(sale);
                         var saledetails = from oo in CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrderDetails
                                           where oo.saleid == saleId
@@ -85,7 +88,6 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         // The matching lines are copied into a separate list first, because
                         // removing items from the collection while the query enumerates it would
                         // break the loop.
-                        List<PosSaleOrderDetail> detailsToDelete = new List<PosSaleOrderDetail>();
                         foreach (PosSaleOrderDetail oo in saledetails)
                         {
                             detailsToDelete.Add(oo);
@@ -263,9 +265,10 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                         oo.payat = CurrentDateTime.Now;
                                     }
                                     saleOrder.status = 0; //状态设置为0               
-                                    // Puts the order removed from the cache earlier back, so it
-                                    // shows as open again on the order screen.
-                                    CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrders.Add(saleOrder);
+                                    // Puts the order and lines removed from the cache earlier
+                                    // back, so it shows as open again on the order screen.
+                                    CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrders.Add(removedSaleOrder != null ? removedSaleOrder : saleOrder);
+                                    CurrUserLogin.CurrReadAllOpt.PosSaleInfo.PosSaleOrderDetails.AddRange(detailsToDelete);
 
                                     // The transaction is rolled back here directly. The finally
                                     // block still runs and closes the connection.
@@ -764,7 +767,8 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                     seled.saleid = saleOrderId;
                                 }
                                 SaveOrderDetail(seled, p, connnect, false, "", 0, p.RetailLocalId);
-                                connnect.PosSaleDetail.InsertOnSubmit(psaled);
+                                if (isHasSale == true)
+                                    connnect.PosSaleDetail.InsertOnSubmit(psaled);
                             }
                             bool DoitSelf = false;
 
