@@ -136,7 +136,7 @@ namespace belbebex.wpos.App.DAL.CSPos
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_organID", AutoSync=AutoSync.Never, DbType="Int", Name="OrganID", IsPrimaryKey=true, IsDbGenerated=true, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_organID", AutoSync=AutoSync.Never, DbType="Int", Name="OrganID", IsPrimaryKey=true, CanBeNull=false)]
 		[global::System.Diagnostics.DebuggerNonUserCode()]
 		public int OrganID
 		{
@@ -193,7 +193,7 @@ namespace belbebex.wpos.App.DAL.CSPos
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_posid", AutoSync=AutoSync.Never, DbType="Int", Name="POSID", IsPrimaryKey=true, IsDbGenerated=true, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_posid", AutoSync=AutoSync.Never, DbType="Int", Name="POSID", IsPrimaryKey=true, CanBeNull=false)]
 		[global::System.Diagnostics.DebuggerNonUserCode()]
 		public int POSID
 		{
@@ -212,7 +212,7 @@ namespace belbebex.wpos.App.DAL.CSPos
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_storeID", AutoSync=AutoSync.Never, DbType="Int", Name="StoreID", IsPrimaryKey=true, IsDbGenerated=true, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_storeID", AutoSync=AutoSync.Never, DbType="Int", Name="StoreID", IsPrimaryKey=true, CanBeNull=false)]
 		[global::System.Diagnostics.DebuggerNonUserCode()]
 		public int StoreID
 		{
@@ -396,7 +396,7 @@ namespace belbebex.wpos.App.DAL.CSPos
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_organID", AutoSync=AutoSync.Never, DbType="Int", Name="OrganID", IsPrimaryKey=true, IsDbGenerated=true, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_organID", AutoSync=AutoSync.Never, DbType="Int", Name="OrganID", IsPrimaryKey=true, CanBeNull=false)]
 		[global::System.Diagnostics.DebuggerNonUserCode()]
 		public int OrganID
 		{
@@ -415,7 +415,7 @@ namespace belbebex.wpos.App.DAL.CSPos
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_posid", AutoSync=AutoSync.Never, DbType="Int", Name="POSID", IsPrimaryKey=true, IsDbGenerated=true, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_posid", AutoSync=AutoSync.Never, DbType="Int", Name="POSID", IsPrimaryKey=true, CanBeNull=false)]
 		[global::System.Diagnostics.DebuggerNonUserCode()]
 		public int POSID
 		{
@@ -453,7 +453,7 @@ namespace belbebex.wpos.App.DAL.CSPos
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_storeID", AutoSync=AutoSync.Never, DbType="Int", Name="StoreID", IsPrimaryKey=true, IsDbGenerated=true, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_storeID", AutoSync=AutoSync.Never, DbType="Int", Name="StoreID", IsPrimaryKey=true, CanBeNull=false)]
 		[global::System.Diagnostics.DebuggerNonUserCode()]
 		public int StoreID
 		{
