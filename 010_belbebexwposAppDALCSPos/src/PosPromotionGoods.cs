@@ -243,7 +243,7 @@ namespace belbebex.wpos.App.DAL.CSPos
     /// goods_id and promotion_id together form the composite primary key, so one row exists per
     /// item per promotion.
     /// </summary>
-    [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_goodsid", Name="goods_id", DbType="int", IsPrimaryKey=true, IsDbGenerated=true, AutoSync=AutoSync.Never, CanBeNull=false)]
+    [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_goodsid", Name="goods_id", DbType="int", IsPrimaryKey=true, AutoSync=AutoSync.Never, CanBeNull=false)]
     [DebuggerNonUserCode()]
 		public int goodsid
 		{
@@ -367,7 +367,7 @@ namespace belbebex.wpos.App.DAL.CSPos
     /// Second half of the composite key with goods_id; changing either value makes the row a
     /// different row.
     /// </summary>
-    [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_promotionid", Name="promotion_id", DbType="int", IsPrimaryKey=true, IsDbGenerated=true, AutoSync=AutoSync.Never, CanBeNull=false)]
+    [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_promotionid", Name="promotion_id", DbType="int", IsPrimaryKey=true, AutoSync=AutoSync.Never, CanBeNull=false)]
     [DebuggerNonUserCode()]
 		public int promotionid
 		{
