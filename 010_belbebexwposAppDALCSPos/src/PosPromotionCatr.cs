@@ -43,7 +43,7 @@ namespace belbebex.wpos.App.DAL.CSPos
 		/// cat_id and promotion_id together form the primary key, so a given category and promotion
 		/// pair can appear only once.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_catid", Name="cat_id", DbType="INT", IsPrimaryKey=true, IsDbGenerated=true, AutoSync=AutoSync.Never, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_catid", Name="cat_id", DbType="INT", IsPrimaryKey=true, AutoSync=AutoSync.Never, CanBeNull=false)]
 		[global::System.Diagnostics.DebuggerNonUserCode()]
 		public int catid
 		{
@@ -186,7 +186,7 @@ namespace belbebex.wpos.App.DAL.CSPos
 			}
 		}
 
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_promotionid", Name="promotion_id", DbType="INT", IsPrimaryKey=true, IsDbGenerated=true, AutoSync=AutoSync.Never, CanBeNull=false)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_promotionid", Name="promotion_id", DbType="INT", IsPrimaryKey=true, AutoSync=AutoSync.Never, CanBeNull=false)]
 		[global::System.Diagnostics.DebuggerNonUserCode()]
 		public int promotionid
 		{
