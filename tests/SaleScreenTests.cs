@@ -245,9 +245,9 @@ namespace Tests
             }
         }
 
-        /// <summary>The line popup (FrmOnDetaliView) on a line with a priced add-on: + keeps its unit price (base + add-on).</summary>
+        /// <summary>The line popup (FrmOnDetaliView) on a line with a priced add-on: + and − keep its unit price (base + add-on).</summary>
         [Fact]
-        public void PlusOnALineWithAnAddOnKeepsItsUnitPrice()
+        public void PlusAndMinusOnALineWithAnAddOnKeepItsUnitPrice()
         {
             var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
             foreach (string table in new[] { "Goods", "Goods_Spec", "Goods_Goods_Spec_r" }) db.ExecuteCommand("DELETE FROM " + table);
@@ -267,6 +267,8 @@ namespace Tests
                 Find<MetroButton>(popup(), "+").PerformClick();
                 Find<MetroButton>(popup(), "+").PerformClick();
                 Assert.Equal(new[] { 3m, 60m }, new[] { line.Quantity, line.Total });
+                Find<MetroButton>(popup(), "-").PerformClick();
+                Assert.Equal(new[] { 2m, 40m }, new[] { line.Quantity, line.Total });
                 Assert.Equal(20m, line.SalePriceActual);
             }
             finally { EndSale(); }

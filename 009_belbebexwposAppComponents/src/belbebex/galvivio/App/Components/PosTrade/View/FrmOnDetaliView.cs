@@ -535,7 +535,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                 decimal addTotal = this.GetCurrRetailAddSpecPriceTotal();
                 if (addTotal > 0)
                 {
-                    Retail.SalePriceActual = old * Retail.Quantity == 0 ? 0 : (old * Retail.SalePriceActual - old * addTotal + addTotal * Retail.Quantity) / Retail.Quantity;
+                    Retail.SalePriceActual = old * Retail.Quantity == 0 ? 0 : ((Retail.SalePriceActual - addTotal) * Retail.Quantity + addTotal * Retail.Quantity) / Retail.Quantity;
                 }
                 Retail.Total = Retail.Quantity * Retail.SalePrice;
                 if (Retail.PosPromotionId <= 0)
