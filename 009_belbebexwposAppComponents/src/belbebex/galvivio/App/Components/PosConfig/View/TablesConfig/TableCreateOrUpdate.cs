@@ -98,14 +98,6 @@ namespace belbebex.wpos.App.Components.PosConfig.View.TablesConfig
                 return;
             }
 
-            if (string.IsNullOrEmpty(metrotbTableNum.Text))
-            {
-                string x = "请输入桌台人数";
-                FrmConfirmDialog frmX = new FrmConfirmDialog();
-                frmX.SetInit(x, false);
-                frmX.ShowDialog();
-                return;
-            }
             int tableNum;
             if (!int.TryParse(metrotbTableNum.Text.Trim(), out tableNum))
             {
@@ -127,7 +119,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View.TablesConfig
             dtb.areaid = _nAreaId;
             dtb.code = metrotbTableCode.Text.Trim();
             dtb.name = metrotbTableName.Text.Trim();
-            dtb.num = Convert.ToInt32(metrotbTableNum.Text.Trim());
+            dtb.num = tableNum;
             // Status 1 means the table is enabled and 0 means it is disabled, the same mapping
             // Init reads back.
             dtb.status = _isInUse ? 1 : 0;
