@@ -204,27 +204,18 @@ namespace Tests
         static void Checkout(Action<FrmPayOutNew, FrmProdDsc> tick, Action<string> told = null)
         {
             var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
-            foreach (string table in new[] { "Goods", "Pos_Payment", "Pos_Sale", "Pos_Sale_Payment" }) db.ExecuteCommand("DELETE FROM " + table);
+            foreach (string table in new[] { "Goods", "Pos_Payment", "Pos_Sale_Payment" }) db.ExecuteCommand("DELETE FROM " + table);
             db.Goods.InsertOnSubmit(new Goods { localid = "g1", id = 1, goodsname = "Tea", goodscode = "G1", barcode = "6900001", mnemonic = "CHA", saleprice = 12m, memprice = 12m, memprice2 = 12m, isdsc = true });
             db.PosPayment.InsertOnSubmit(new PosPayment { id = 31, paymentname = "现金", paymentcode = "CSH", paymentstatus = 0, currencyrate = 100, tochange = true });
-            // a receipt of today's, so the next number is found here and not asked of the cloud
-            db.PosSale.InsertOnSubmit(new PosSale { id = "s7", salecode = "009" + DateTime.Now.ToString("yyMMdd") + "0007", createat = DateTime.Now, payat = DateTime.Now });
             db.SubmitChanges();
             LogIn("009", false);
             CurrUserLogin.CurrentUserRight.Authority.AddRange(new[] { AuthorityRight.jiesuan, AuthorityRight.zhengdanzhekou });
             CurrUserLogin.CurrentUserRight.HDscRate = 50;
             using (var host = new Form { Width = 1024, Height = 768 })
             {
-                var main = new FormMain { Dock = DockStyle.Fill };
-                host.Controls.Add(main);
-                main.SetInit(0);
-                main.BindEvent();
-                host.Show();
-                foreach (string code in new[] { "G1", "G1" })
-                {
-                    main.keyCodeSaleView1.metroTextBox1.Text = code;
-                    main._frmMainController.CodeSaleClick();
-                }
+                FormMain main = Till(host, "G1");
+                main.keyCodeSaleView1.metroTextBox1.Text = "G1";
+                main._frmMainController.CodeSaleClick();
                 var timer = new Timer { Interval = 300 };
                 timer.Tick += (s, e) =>
                 {
