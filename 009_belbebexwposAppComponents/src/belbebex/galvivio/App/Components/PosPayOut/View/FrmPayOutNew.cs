@@ -812,19 +812,6 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                     _payOutNewController.CalculateTotal(true, _retailProdInfos, true);
 
                     _TradeInfos[2] = GetCurrTradeInfo();
-                    // An exchange rate of 100 means the payment is in the base currency. Any other
-                    // rate converts the amount due through CalcWBTotal.
-                    if (tmpPayInfo.ExchgRate.CompareTo(new Decimal(100)) != 0)
-                    {
-                        unPayWBTotal = Math.Abs(CurrUserLogin.CurrSaleTradeInfo.Total);
-                        unPayWBTotal = _payOutNewController.CalcWBTotal(unPayWBTotal, tmpPayInfo.ExchgRate);
-                        payOutKeyView1.txtPayOut.Text = CurrUserLogin.CurrSaleTradeInfo.TradeFlag == "R" ? (-unPayWBTotal).ToString("0.00") : unPayWBTotal.ToString("0.00");
-                    }
-                    else
-                    {
-                        unPayWBTotal = Math.Abs(CurrUserLogin.CurrSaleTradeInfo.Total);
-                        payOutKeyView1.txtPayOut.Text = CurrUserLogin.CurrSaleTradeInfo.TradeFlag == "R" ? (-unPayWBTotal).ToString("0.00") : unPayWBTotal.ToString("0.00");
-                    }
 
                 }
                 else if (dscAmt.CompareTo(new decimal(0, 0, 0, false, 2)) >= 0)
@@ -896,28 +883,19 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                     }
                     _payOutNewController.TranDscNew(CurrUserLogin.CurrRetailProdInfo, unDscTotal, true, DscTotal, false, false);
                     _payOutNewController.CalculateTotal(true, _retailProdInfos, true);
-                    if (tmpPayInfo.ExchgRate.CompareTo(new Decimal(100)) != 0)
-                    {
-                        unPayWBTotal = Math.Abs(CurrUserLogin.CurrSaleTradeInfo.Total);
-                        unPayWBTotal = _payOutNewController.CalcWBTotal(unPayWBTotal, tmpPayInfo.ExchgRate);
-                        payOutKeyView1.txtPayOut.Text = CurrUserLogin.CurrSaleTradeInfo.TradeFlag == "R" ? (-unPayWBTotal).ToString("0.00") : unPayWBTotal.ToString("0.00");
-                    }
-                    else
-                    {
-                        unPayWBTotal = Math.Abs(CurrUserLogin.CurrSaleTradeInfo.Total);
-                        payOutKeyView1.txtPayOut.Text = CurrUserLogin.CurrSaleTradeInfo.TradeFlag == "R" ? (-unPayWBTotal).ToString("0.00") : unPayWBTotal.ToString("0.00");
-                    }
                 }
             }
             finally
             {
                 _tradeFlag = false;
-                // Shown after a cancelled or refused entry too, as the caller has already put back
-                // the earlier state. With a payment recorded, the amounts stay as that payment left
-                // them.
+                // Shown after a discount taken, and after a cancelled or refused entry too, as the
+                // caller has already put back the earlier state. With a payment recorded, the
+                // amounts stay as that payment left them.
                 if (CurrUserLogin.CurrHistLsPayDetailEntityInfo.Count == 0)
                 {
                     unPayWBTotal = Math.Abs(CurrUserLogin.CurrSaleTradeInfo.Total);
+                    // An exchange rate of 100 means the payment is in the base currency. Any other
+                    // rate converts the amount due through CalcWBTotal.
                     if (tmpPayInfo.ExchgRate.CompareTo(new Decimal(100)) != 0)
                     {
                         unPayWBTotal = _payOutNewController.CalcWBTotal(unPayWBTotal, tmpPayInfo.ExchgRate);
