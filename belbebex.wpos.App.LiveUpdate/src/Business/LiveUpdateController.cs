@@ -505,13 +505,13 @@ namespace belbebex.wpos.App.LiveUpdate.Business
                         Stream so = new System.IO.FileStream(SystemFilePath.UpdateFileName, System.IO.FileMode.Create);
                         long totalDownloadedByte = 0;
                         byte[] by = new byte[1024];
-                        int osize = st.Read(by, 0, (int)by.Length);
+                        int osize = st.Read(by, 0, by.Length);
                         while (osize > 0)
                         {
                             totalDownloadedByte = osize + totalDownloadedByte;
                             System.Windows.Forms.Application.DoEvents();
                             so.Write(by, 0, osize);
-                            osize = st.Read(by, 0, (int)by.Length);
+                            osize = st.Read(by, 0, by.Length);
 
                             fPercentage = (float)totalDownloadedByte / (float)totalBytes * 100;
                             UpgradeProgressInfo info = new UpgradeProgressInfo { File = finfo, ProgressPercentage = (int)fPercentage, ActionState = DOWNLOADING };
@@ -611,13 +611,13 @@ namespace belbebex.wpos.App.LiveUpdate.Business
                 Stream so = new System.IO.FileStream(SystemFilePath.UpdateFileName, System.IO.FileMode.Create);
                 long totalDownloadedByte = 0;
                 byte[] by = new byte[1024];
-                int osize = st.Read(by, 0, (int)by.Length);
+                int osize = st.Read(by, 0, by.Length);
                 while (osize > 0)
                 {
                     totalDownloadedByte = osize + totalDownloadedByte;
                     System.Windows.Forms.Application.DoEvents();
                     so.Write(by, 0, osize);
-                    osize = st.Read(by, 0, (int)by.Length);
+                    osize = st.Read(by, 0, by.Length);
                 }
 
 

@@ -170,7 +170,7 @@ namespace allaZa.FrmOrderMainControl
             {
                 // The connection notice only warns the operator. The refund call below runs
                 // whether or not it is shown.
-                if (!(bool)CurrUserLogin.CurrReadAllOpt.IsYunConnect)
+                if (!CurrUserLogin.CurrReadAllOpt.IsYunConnect)
                 {
                     FrmConfirmDialog noConnector = new FrmConfirmDialog();
                     noConnector.StartPosition = FormStartPosition.CenterScreen;
@@ -404,7 +404,7 @@ namespace allaZa.FrmOrderMainControl
         /// </summary>
         private void metroBtnReject_Click(object sender, EventArgs e)
         {
-            if (!(bool)CurrUserLogin.CurrReadAllOpt.IsYunConnect)
+            if (!CurrUserLogin.CurrReadAllOpt.IsYunConnect)
             {
                 FrmConfirmDialog noConnector = new FrmConfirmDialog();
                 noConnector.StartPosition = FormStartPosition.CenterScreen;
