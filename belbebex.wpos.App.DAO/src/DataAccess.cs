@@ -219,8 +219,7 @@ namespace belbebex.wpos.App.DAO
         {
             try
             {
-                IRestResponse res = DataAccess.Send(request);
-                return res;
+                return DataAccess.Send(request);
             }
             catch (DataAccessException dae)
             {
@@ -327,8 +326,7 @@ namespace belbebex.wpos.App.DAO
                     // On the local path, the configuration decides between the real server and the
                     // canned responses.
                     IServerSend instance = GetInstance(request);
-                    IRestResponse response = instance.SendRestRequest(request);
-                    return response;
+                    return instance.SendRestRequest(request);
                 }
             }
             catch (DataAccessException dae)

@@ -231,16 +231,14 @@ namespace belbebex.wpos.App.Test.LT.DAL
             // Removes every row created in that year and returns the number of rows affected.
             string strSql = "delete from Product where Year(CreatedTime)=" + year;
             d = new Dal();
-            int iCount = d.ExecuteNonQuey(strSql, connStrBefore);
-            return iCount;
+            return d.ExecuteNonQuey(strSql, connStrBefore);
         }
 
         internal int DeleteOneYearAfter(int year)
         {
             string strSql = "delete from Product where Year(CreatedTime)=" + year;
             d = new Dal();
-            int iCount = d.ExecuteNonQuey(strSql, connStrAfter);
-            return iCount;
+            return d.ExecuteNonQuey(strSql, connStrAfter);
         }
 
         #endregion
