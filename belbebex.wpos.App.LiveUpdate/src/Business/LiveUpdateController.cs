@@ -676,10 +676,10 @@ namespace belbebex.wpos.App.LiveUpdate.Business
                 }
                 else
                 {
-                    DirectoryInfo d1 = new DirectoryInfo(d);
-                    if (d1.GetFileSystemInfos().Length != 0)
+                    DirectoryInfo subFolder = new DirectoryInfo(d);
+                    if (subFolder.GetFileSystemInfos().Length != 0)
                     {
-                        DeleteFolder(d1.FullName);
+                        DeleteFolder(subFolder.FullName);
                     }
                     Directory.Delete(d);
                 }

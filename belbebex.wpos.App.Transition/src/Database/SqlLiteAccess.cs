@@ -26,8 +26,8 @@ namespace belbebex.wpos.App.Transition.Database
                 // rows are mapped to, because the generic Query can only be picked at run time.
                 Type entityType = dataType.GetGenericArguments()[0];
                 string sql = (string)ReflectionUtil.GetOnePropertyValue(data, "SQL");
-                PropertyInfo p1 = dataType.GetProperty("Parameters");
-                object parameters = p1.GetValue(data, null);
+                PropertyInfo parametersProperty = dataType.GetProperty("Parameters");
+                object parameters = parametersProperty.GetValue(data, null);
                 Type DAType = typeof(DataAccess);
                 MethodInfo[] minfo = DAType.GetMethods();
                 MethodInfo mi = null;
@@ -52,10 +52,10 @@ namespace belbebex.wpos.App.Transition.Database
                 // A null target is passed because DataAccess methods are called statically.
                 // Arguments must match the order (sql, parameters).
                 object result = mi.Invoke(null, new object[] { sql, parameters });
-                PropertyInfo p2 = dataType.GetProperty("Results");
+                PropertyInfo resultsProperty = dataType.GetProperty("Results");
                 // The results are written back onto the request object itself, and that object is
                 // returned as the answer.
-                p2.SetValue(data, result, null);
+                resultsProperty.SetValue(data, result, null);
                 return new CommunicationData(true, data);
             }
             catch (Exception ex)

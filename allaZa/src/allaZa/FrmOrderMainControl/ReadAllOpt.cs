@@ -210,14 +210,14 @@ namespace allaZa.FrmOrderMainControl
                         JObject _item = (JObject)jData[0];
                         OrderDataBc _bc = new OrderDataBc();
                         string meituanToken = (string)_item["meituanToken"];
-                        string meituanBitte = (string)_item["meituanBusiness"];
+                        string meituanBusiness = (string)_item["meituanBusiness"];
 
                         // The reply may carry either camel-case or underscore key names, so the
                         // underscore form is tried when the first one is empty.
                         if (string.IsNullOrEmpty(meituanToken))
                             meituanToken = (string)_item["meituan_token"];
-                        if (string.IsNullOrEmpty(meituanBitte))
-                            meituanBitte = (string)_item["meituan_business"];
+                        if (string.IsNullOrEmpty(meituanBusiness))
+                            meituanBusiness = (string)_item["meituan_business"];
                         if (!string.IsNullOrEmpty(meituanToken))
                         {
                             // The token is saved under "meituan_token" but the business under
@@ -226,10 +226,10 @@ namespace allaZa.FrmOrderMainControl
                             _bc.SavePosOptInfo("meituan_token",meituanToken);
                             CurrUserLogin.CurrReadAllOpt.meituan_Token = meituanToken;
                         }
-                        if (!string.IsNullOrEmpty(meituanBitte))
+                        if (!string.IsNullOrEmpty(meituanBusiness))
                         {
-                            _bc.SavePosOptInfo("meituanBusiness",meituanBitte);
-                            CurrUserLogin.CurrReadAllOpt.meituan_Business = meituanBitte;
+                            _bc.SavePosOptInfo("meituanBusiness",meituanBusiness);
+                            CurrUserLogin.CurrReadAllOpt.meituan_Business = meituanBusiness;
                         }
                     }
                 }
