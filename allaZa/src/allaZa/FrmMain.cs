@@ -941,7 +941,7 @@ namespace allaZa
                     // after the early returns.
                     if (CurrUserLogin.CurrReadAllOpt.IsAutoSend)
                     {
-                        if (posOrderInfo.ordermode == 6)
+                        if (posOrderInfo.ordermode == (int)PosOrderMode.MeiTuan)
                         {
                             // A missing SendWay option counts as 1. A non-numeric value throws in
                             // Convert.ToInt32 and is logged by the outer catch.
@@ -960,17 +960,17 @@ namespace allaZa
                                     string senderName = _orderDataBc.GetPosOptInfoByKey("SenderName");
                                     string senderTel = _orderDataBc.GetPosOptInfoByKey("SenderTel");
                                     json = PosApi.SendByMyself(posOrderInfo.id, senderName, senderTel);
-                                    posOrderInfo.mtOrMySend = 1;
+                                    posOrderInfo.mtOrMySend = (int)SendWayMode.Myself;
                                     string jsonS = PosApi.SendByMT(posOrderInfo.id);
                                 }
                                 else
                                 {
                                     json = PosApi.SendByMT(posOrderInfo.id);
-                                    posOrderInfo.mtOrMySend = 2;
+                                    posOrderInfo.mtOrMySend = (int)SendWayMode.SendMT;
                                     string jsonS = PosApi.SendByMT(posOrderInfo.id);
                                 }
 
-                                posOrderInfo.orderstatus = 3;
+                                posOrderInfo.orderstatus = (int)OrderStatusMode.Yipeisong;
                                 posOrderInfo.IsSend = "true";
                                 _orderDataBc.UpdateOrderData(posOrderInfo);
                                 // mtOrMySend is written back as SendWay. A non-mode-6 order stores
@@ -981,8 +981,8 @@ namespace allaZa
                         }
                         else
                         {
-                            posOrderInfo.mtOrMySend = 3;
-                            posOrderInfo.orderstatus = 3;
+                            posOrderInfo.mtOrMySend = (int)SendWayMode.NoUse;
+                            posOrderInfo.orderstatus = (int)OrderStatusMode.Yipeisong;
                             posOrderInfo.IsSend = "true";
                             _orderDataBc.UpdateOrderData(posOrderInfo);
                             _orderDataBc.SavePosOptInfo("SendWay", posOrderInfo.mtOrMySend.ToString());
@@ -1165,7 +1165,7 @@ namespace allaZa
                     {
                         // orderstatus 9 prints with a refund marker, the same as the refund path
                         // in LoadOrderInfo.
-                        if (info.order.orderstatus == 9)
+                        if (info.order.orderstatus == (int)OrderStatusMode.YiQuxiao)
                         {
                             pos.LabelOrder(info.order, info.orderDetails, 1, bisPrintLabel, "(退)");
                         }
@@ -1176,7 +1176,7 @@ namespace allaZa
                     }
                     else
                     {
-                        if (info.order.orderstatus == 9)
+                        if (info.order.orderstatus == (int)OrderStatusMode.YiQuxiao)
                         {
                             pos.ChudaOrder(info.order, info.orderDetails, 1,"退单");
                         }
@@ -1192,11 +1192,11 @@ namespace allaZa
                 WXLog.Debug("完成打厨打if");
                 // The extra order copy prints when this order has ordermode 7 or
                 // isPrintAfterRecive is set.
-                if (info.order.ordermode == 7 || CurrUserLogin.isPrintAfterRecive)
+                if (info.order.ordermode == (int)PosOrderMode.Delicacy || CurrUserLogin.isPrintAfterRecive)
                 {
                     try
                     {
-                        if (info.order.orderstatus == 9)
+                        if (info.order.orderstatus == (int)OrderStatusMode.YiQuxiao)
                         {
                             pos.OrderPrint(info.order, info.orderDetails, "退单");
                         }
@@ -1225,7 +1225,7 @@ namespace allaZa
                 {
                     if (bisPrintLabel)
                     {
-                        if (info.order.orderstatus == 9)
+                        if (info.order.orderstatus == (int)OrderStatusMode.YiQuxiao)
                         {
                             pos.LabelOrder(info.order, orDetailInfos, 1, bisPrintLabel, "(退)");
                         }
@@ -1236,7 +1236,7 @@ namespace allaZa
                     }
                     else
                     {
-                        if (info.order.orderstatus == 9)
+                        if (info.order.orderstatus == (int)OrderStatusMode.YiQuxiao)
                         {
                             pos.ChudaOrder(info.order, orDetailInfos, 1, "退单");
                         }
@@ -1249,11 +1249,11 @@ namespace allaZa
                 catch (Exception ex)
                 { }
                 WXLog.Debug("完成打厨打else");
-                if (info.order.ordermode == 7 || CurrUserLogin.isPrintAfterRecive)
+                if (info.order.ordermode == (int)PosOrderMode.Delicacy || CurrUserLogin.isPrintAfterRecive)
                 {
                     try
                     {
-                        if (info.order.orderstatus == 9)
+                        if (info.order.orderstatus == (int)OrderStatusMode.YiQuxiao)
                         {
                             pos.OrderPrint(info.order, orDetailInfos, "退单");
                         }
