@@ -404,18 +404,15 @@ namespace belbebex.wpos.App.POS.PosConfig.PrintNewConfig
         /// </summary>
         public DriverPrint GetCurrentDriverPrint(PosPrintInfo posPrintInfo)
         {
-            DriverPrint print = _driverPrints.FirstOrDefault(p => p.PrintName == posPrintInfo.PrintName);
-            return print;
+            return _driverPrints.FirstOrDefault(p => p.PrintName == posPrintInfo.PrintName);
         }
         public ComPrints GetCurrentComPrint(PosPrintInfo posPrintInfo)
         {
-            ComPrints print = _comPrintses.FirstOrDefault(p => p.ID == posPrintInfo.PrintID);
-            return print;
+            return _comPrintses.FirstOrDefault(p => p.ID == posPrintInfo.PrintID);
         }
         public WebPrintS GetCurrentWebPrint(PosPrintInfo posPrintInfo)
         {
-            WebPrintS print = _webPrintses.FirstOrDefault(p => p.ID == posPrintInfo.PrintID);
-            return print;
+            return _webPrintses.FirstOrDefault(p => p.ID == posPrintInfo.PrintID);
         }
 
         private void btnCom_Click(object sender, EventArgs e)

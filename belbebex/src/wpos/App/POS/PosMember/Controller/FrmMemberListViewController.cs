@@ -410,8 +410,7 @@ namespace belbebex.wpos.App.POS.PosMember.Controller {
             if (_memberListView.metroGrid1.CurrentRow != null) {
                 // The grid column "NO" holds vipcode, which is the first value added per row.
                 string vipcode = _memberListView.metroGrid1.Rows[_memberListView.metroGrid1.CurrentRow.Index].Cells["NO"].Value.ToString();
-                DAL.CSPos.PosMember posMember = this.CheckVipExist(vipcode);
-                return posMember;
+                return this.CheckVipExist(vipcode);
             }
             else {
                 return null;
