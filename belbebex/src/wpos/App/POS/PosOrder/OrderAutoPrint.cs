@@ -1012,10 +1012,10 @@ namespace belbebex.wpos.App.POS.PosOrder
                             {
                                 if (memberType.discountrate != null && goodsInfo.isdsc == true)
                                 {
-                                    salepriceactual = (decimal)goodsInfo.saleprice * (decimal)memberType.discountrate / 100;
+                                    salepriceactual = goodsInfo.saleprice * (decimal)memberType.discountrate / 100;
                                 }
                                 else
-                                    salepriceactual = (decimal)goodsInfo.saleprice;
+                                    salepriceactual = goodsInfo.saleprice;
                             }
                         }
                         else//散客，取零售价
@@ -1100,10 +1100,10 @@ namespace belbebex.wpos.App.POS.PosOrder
                                 // menu path.
                                 if (memberType.discountrate != null && (string.IsNullOrEmpty(packageInfo.isDsc) || !(packageInfo.isDsc.Equals("false") || packageInfo.isDsc.Equals("0"))))
                                 {
-                                    salepriceactual = (decimal)packageInfo.saleprice * (decimal)memberType.discountrate / 100;
+                                    salepriceactual = packageInfo.saleprice * (decimal)memberType.discountrate / 100;
                                 }
                                 else
-                                    salepriceactual = (decimal)packageInfo.saleprice;
+                                    salepriceactual = packageInfo.saleprice;
                             }
                         }
                         else//散客，取零售价
