@@ -511,7 +511,7 @@ namespace belbebex.wpos.App.POS
             {
                 WXLog.Debug("点击了【更多】按钮");
                 _frmMainController.NoVisibleChange();
-                lu(DialogResult.OK);
+                MoreClick(DialogResult.OK);
             }
             catch (Exception exception)
             {

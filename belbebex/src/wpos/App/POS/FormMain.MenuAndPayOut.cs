@@ -473,7 +473,7 @@ namespace belbebex.wpos.App.POS
                         // finished with OK.
                         if (_sign == 2) //未开桌支付按结账（兑现支付）按钮 
                         {
-                            lt.Invoke(DialogResult.OK);
+                            CloseClick.Invoke(DialogResult.OK);
                         }
                         return;
                     }
@@ -622,7 +622,7 @@ namespace belbebex.wpos.App.POS
                         {
                         }
                     }
-                    lt.Invoke(DialogResult.OK);
+                    CloseClick.Invoke(DialogResult.OK);
                 }
             }
             catch (Exception ex)

@@ -258,7 +258,7 @@ namespace belbebex.wpos.App.POS
 
                     CurrUserLogin.CurrRetailListProdView = null;
                     CurrUserLogin.CurrSaleTradeInfo.PayedTotal = 0;
-                    lt.Invoke(DialogResult.OK);
+                    CloseClick.Invoke(DialogResult.OK);
                     #endregion
                 }
                 else if (CurrUserLogin.CurrSaleTradeInfo.Total == 0
@@ -282,7 +282,7 @@ namespace belbebex.wpos.App.POS
                     //每次清空一次历史支付明细信息
                     CurrUserLogin.CurrHistLsPayDetailEntityInfo.Clear();
                     CurrUserLogin.CurrRetailListProdView = null;
-                    lt.Invoke(DialogResult.OK);
+                    CloseClick.Invoke(DialogResult.OK);
                 }
                 else
                 {
@@ -312,7 +312,7 @@ namespace belbebex.wpos.App.POS
                         DialogResult result = frmPayOut.ShowDialog(WindowsControl.Main);
                         if (result == DialogResult.OK)
                         {
-                            lt.Invoke(DialogResult.OK);
+                            CloseClick.Invoke(DialogResult.OK);
                         }
                         else
                         {

@@ -35,9 +35,6 @@ namespace belbebex.wpos.App.POS
         /// </summary>
         [Browsable(true), Description("更多按钮的点击事件.")]
         public event Action<object> MoreClick;
-        // The close and more handlers under the names the checkout and more buttons call them by.
-        private Action<object> lt => CloseClick;
-        private Action<object> lu => MoreClick;
         /// <summary>
         /// 是否能关闭,默认true
         /// </summary>
