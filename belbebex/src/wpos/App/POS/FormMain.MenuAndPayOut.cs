@@ -228,8 +228,8 @@ namespace belbebex.wpos.App.POS
             _frmMainController.NoVisibleChange();
             // Letters A–Z (key values 65–90) count as code input only when aided sale is switched
             // on; the dot keys (190 main keyboard, 110 numpad) and digits always count.
-            bool AisS = (e.KeyValue >= 65 && e.KeyValue <= 90) && CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsAidSale;
-            AisS = AisS || (e.KeyValue == 190 || e.KeyValue == 110 || (e.KeyValue >= 48 && e.KeyValue <= 57) || (e.KeyValue >= 96 && e.KeyValue <= 105));
+            bool isCodeKey = (e.KeyValue >= 65 && e.KeyValue <= 90) && CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsAidSale;
+            isCodeKey = isCodeKey || (e.KeyValue == 190 || e.KeyValue == 110 || (e.KeyValue >= 48 && e.KeyValue <= 57) || (e.KeyValue >= 96 && e.KeyValue <= 105));
             if (e.KeyCode == Keys.PageDown || e.KeyCode == Keys.PageUp || e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)//向上向下翻页
             {
                 myretailListProdView.Focus();
@@ -244,7 +244,7 @@ namespace belbebex.wpos.App.POS
                     _frmMainController.CodeSaleClick();
                 }
             }
-            else if (AisS)
+            else if (isCodeKey)
             {
                 int v = e.KeyValue;
                 // Numpad digits 96–105 sit 48 above the main-row digits 48–57, so subtracting 48
@@ -319,10 +319,10 @@ namespace belbebex.wpos.App.POS
                     if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsTakeAway)
                     {
                         //判断购物车是否有折扣或促销信息，是的话则提示，不继续结算
-                        bool isTuple = CheckOrderDetail();
+                        bool hasDiscountOrPromotion = CheckOrderDetail();
                         // Delivery orders with any discount or promotion are refused before the
                         // order is saved.
-                        if (isTuple)
+                        if (hasDiscountOrPromotion)
                         {
                             WindowsControl.ShowTextWindows("当前下单明细中存在折扣或促销，当前订单不支持该功能");
                             return;
@@ -633,7 +633,7 @@ namespace belbebex.wpos.App.POS
         }
         private bool CheckOrderDetail()
         {
-            bool isTuple = false;//是否有折扣或者促销活动
+            bool hasDiscountOrPromotion = false;//是否有折扣或者促销活动
             try
             {
                 foreach (RetailProdInfo item in CurrUserLogin.CurrRetailProdInfo)
@@ -649,7 +649,7 @@ namespace belbebex.wpos.App.POS
                            || item.PromotionType == 11 /*购物返券*/
                            || item.FreeGoodsId > 0     /*赠送免费货品*/  )
                         {
-                            isTuple = true;
+                            hasDiscountOrPromotion = true;
                             break;
                         }
                     }
@@ -661,7 +661,7 @@ namespace belbebex.wpos.App.POS
                 // On an error the result stays false, so the order is allowed through.
                 WXLog.Debug("排查当前订单明细是否允许下单过程中产生异常，异常信息：" + ex.ToString());
             }
-            return isTuple;
+            return hasDiscountOrPromotion;
         }
     }
 }

@@ -185,8 +185,8 @@ namespace belbebex.wpos.App.POS
                     // Member and order-type data are only reset when no placed lines (Status 1 or
                     // 2) remain and the order is not an add-on order. Otherwise the saved lines
                     // are loaded again and the totals recomputed.
-                    var isexieit = CurrUserLogin.CurrSaleTradeInfo.IsInXudan || CurrUserLogin.CurrRetailProdInfo.FindAll(p => p.Status == 1 || p.Status == 2).FirstOrDefault() != null;
-                    if (!isexieit)
+                    var isPlacedOrder = CurrUserLogin.CurrSaleTradeInfo.IsInXudan || CurrUserLogin.CurrRetailProdInfo.FindAll(p => p.Status == 1 || p.Status == 2).FirstOrDefault() != null;
+                    if (!isPlacedOrder)
                     {
                         CurrUserLogin.CurrSaleTradeInfo.VipID = 0;
                         CurrUserLogin.CurrSaleTradeInfo.VipCode = "";

@@ -120,7 +120,7 @@ namespace belbebex.wpos.App.POS
                 #region 获取金额
                 // This keeps the table's open-order amount from before checkout. If payment is not
                 // confirmed, it is written back to the newest open order.
-                decimal csochen = 0;
+                decimal openOrderAmount = 0;
                 if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable)
                 {
                     PosSaleOrder posSaleOrdert
@@ -129,7 +129,7 @@ namespace belbebex.wpos.App.POS
 
                     if (posSaleOrdert != null)
                     {
-                        csochen = posSaleOrdert.totalamount;
+                        openOrderAmount = posSaleOrdert.totalamount;
                     }
                 }
                 #endregion
@@ -351,7 +351,7 @@ namespace belbebex.wpos.App.POS
                                 if (poscurrs.Count() > 0)
                                 {
                                     //获取开台金额
-                                    poscurrs.LastOrDefault().totalamount = csochen;
+                                    poscurrs.LastOrDefault().totalamount = openOrderAmount;
                                 }
                             }
                         }
