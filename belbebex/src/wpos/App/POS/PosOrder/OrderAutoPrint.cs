@@ -993,11 +993,11 @@ namespace belbebex.wpos.App.POS.PosOrder
                         if (!string.IsNullOrEmpty(tempCurrSaleTradeInfo.VipCode) && tempCurrSaleTradeInfo.VipType != null)
                         {
                             var memberType = tempCurrSaleTradeInfo.VipType;
-                            if (memberType.preferentialpolicy == 0)//普通会员价，直接取普通零售价
+                            if (memberType.preferentialpolicy == (int)Vip.LACTATE.Nothing)//普通会员价，直接取普通零售价
                             {
                                 salepriceactual = (decimal)posgoodsInfo.saleprice;
                             }
-                            else if (memberType.preferentialpolicy == 2)//特价会员
+                            else if (memberType.preferentialpolicy == (int)Vip.LACTATE.Vipprice)//特价会员
                             {
                                 if (memberType.usevipprice == 1)//特价会员对应使用会员价1
                                 {
@@ -1033,11 +1033,11 @@ namespace belbebex.wpos.App.POS.PosOrder
                         if (!string.IsNullOrEmpty(tempCurrSaleTradeInfo.VipCode) && tempCurrSaleTradeInfo.VipType != null)
                         {
                             var memberType = tempCurrSaleTradeInfo.VipType;
-                            if (memberType.preferentialpolicy == 0)//普通会员价，直接取普通零售价
+                            if (memberType.preferentialpolicy == (int)Vip.LACTATE.Nothing)//普通会员价，直接取普通零售价
                             {
                                 salepriceactual = goodsInfo.saleprice;
                             }
-                            else if (memberType.preferentialpolicy == 2)//特价会员
+                            else if (memberType.preferentialpolicy == (int)Vip.LACTATE.Vipprice)//特价会员
                             {
                                 if (memberType.usevipprice == 1)//特价会员对应使用会员价1
                                 {
@@ -1078,11 +1078,11 @@ namespace belbebex.wpos.App.POS.PosOrder
                         if (!string.IsNullOrEmpty(tempCurrSaleTradeInfo.VipCode) && tempCurrSaleTradeInfo.VipType != null)
                         {
                             var memberType = tempCurrSaleTradeInfo.VipType;
-                            if (memberType.preferentialpolicy == 0)//普通会员价，直接取普通零售价
+                            if (memberType.preferentialpolicy == (int)Vip.LACTATE.Nothing)//普通会员价，直接取普通零售价
                             {
                                 salepriceactual = (decimal)posgoodsInfo.saleprice;
                             }
-                            else if (memberType.preferentialpolicy == 2)//特价会员
+                            else if (memberType.preferentialpolicy == (int)Vip.LACTATE.Vipprice)//特价会员
                             {
                                 if (memberType.usevipprice == 1)//特价会员对应使用会员价1
                                 {
@@ -1121,11 +1121,11 @@ namespace belbebex.wpos.App.POS.PosOrder
                     if (!string.IsNullOrEmpty(tempCurrSaleTradeInfo.VipCode) && tempCurrSaleTradeInfo.VipType != null)
                     {
                         var memberType = tempCurrSaleTradeInfo.VipType;
-                        if (memberType.preferentialpolicy == 0)//普通会员价，直接取普通零售价
+                        if (memberType.preferentialpolicy == (int)Vip.LACTATE.Nothing)//普通会员价，直接取普通零售价
                         {
                             salepriceactual = packageInfo.saleprice;
                         }
-                        else if (memberType.preferentialpolicy == 2)//特价会员
+                        else if (memberType.preferentialpolicy == (int)Vip.LACTATE.Vipprice)//特价会员
                         {
                             if (memberType.usevipprice == 1)//特价会员对应使用会员价1
                             {

@@ -1663,11 +1663,11 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                             // Policy 0 uses the plain price, policy 2 uses member price 1 or 2
                             // depending on usevipprice, and any other policy applies the
                             // percentage rate, for example 20 × 85 / 100 = 17.
-                            if (tempVipType.preferentialpolicy == 0)
+                            if (tempVipType.preferentialpolicy == (int)Vip.LACTATE.Nothing)
                             {
                                 mprice = posMenuGoods.saleprice.Value;
                             }
-                            else if (tempVipType.preferentialpolicy == 2)//按会员价折扣
+                            else if (tempVipType.preferentialpolicy == (int)Vip.LACTATE.Vipprice)//按会员价折扣
                             {
                                 if (tempVipType.usevipprice == 1)
                                 {
@@ -1698,11 +1698,11 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                 {
                     if (!string.IsNullOrEmpty(vipCode) && tempVipType != null)
                     {
-                        if (tempVipType.preferentialpolicy == 0)
+                        if (tempVipType.preferentialpolicy == (int)Vip.LACTATE.Nothing)
                         {//直接取优惠价
                             mprice = prodInfo.saleprice;
                         }
-                        else if (tempVipType.preferentialpolicy == 2)
+                        else if (tempVipType.preferentialpolicy == (int)Vip.LACTATE.Vipprice)
                         {//按会员价折扣
                             if (tempVipType.usevipprice == 1)//使用会员价
                             {
@@ -1739,11 +1739,11 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                     {
                         if (!string.IsNullOrEmpty(vipCode) && tempVipType != null)
                         {
-                            if (tempVipType.preferentialpolicy == 0)
+                            if (tempVipType.preferentialpolicy == (int)Vip.LACTATE.Nothing)
                             {
                                 mprice = posMenuGoods.saleprice.Value;
                             }
-                            else if (tempVipType.preferentialpolicy == 2)//按会员价折扣
+                            else if (tempVipType.preferentialpolicy == (int)Vip.LACTATE.Vipprice)//按会员价折扣
                             {
                                 if (tempVipType.usevipprice == 1)
                                 {
@@ -1771,11 +1771,11 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                 {
                     if (!string.IsNullOrEmpty(vipCode) && tempVipType != null)
                     {
-                        if (tempVipType.preferentialpolicy == 0)
+                        if (tempVipType.preferentialpolicy == (int)Vip.LACTATE.Nothing)
                         {//直接取优惠价
                             mprice = packageProdInfo.saleprice;
                         }
-                        else if (tempVipType.preferentialpolicy == 2)
+                        else if (tempVipType.preferentialpolicy == (int)Vip.LACTATE.Vipprice)
                         {//按会员价折扣
                             // A package with no member price falls back to its sale price.
                             mprice = tempVipType.usevipprice == 1 ? (packageProdInfo.vipprice == null ? packageProdInfo.saleprice : Convert.ToDecimal(packageProdInfo.vipprice)) : (packageProdInfo.vipPrice2 == null ? packageProdInfo.saleprice : Convert.ToDecimal(packageProdInfo.vipPrice2));
