@@ -1,6 +1,0 @@
-namespace belbebex.wpos.App.Components.PosTrade.Controller
-{
-    public partial class FrmMainController
-    {
-    }
-}
