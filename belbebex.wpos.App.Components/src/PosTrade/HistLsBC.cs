@@ -1483,7 +1483,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                             {
                                 //分辨是畘附加商品
                                 saledetail.salePriceActual = detail.packagerealprice;
-                                saledetail.totalAmount = (decimal)detail.totalamount;
+                                saledetail.totalAmount = detail.totalamount;
 
                                 var parentLine = listPosOrderDetails.Where(p =>
                                 p.ispackage == true && p.packageid == detail.parentpackagid && p.DetailLocalCode == detail.DetailLocalCode)

@@ -47,7 +47,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                             // at the sale price, which discards any earlier discount on that line.
                             if (p.IsChange == false)
                             {
-                                _RecOrder = (int)i;
+                                _RecOrder = i;
                                 p.Quantity = p.Quantity + 1;
                                 p.Total = p.SalePrice * p.Quantity;
                                 return p;
@@ -57,7 +57,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                             // replaced by amount instead of being incremented.
                             if (p.IsChangePrice == false && p.FreeGoodsId != 0 && p.IsFree == false && p.Isweigh != "1")
                             {
-                                _RecOrder = (int)i;
+                                _RecOrder = i;
                                 p.Quantity = amount;
                                 // MljTotal is the discounted subtotal. For example, a price of 10,
                                 // DscRate 80 and a quantity of 2 give 10 × 20 / 100 × 2 = 4.
@@ -256,7 +256,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                         {
                             if (p.IsChange == false)
                             {
-                                _RecOrder = (int)i;
+                                _RecOrder = i;
                                 p.Quantity = p.Quantity + 1;
                                 p.Total = p.SalePrice * p.Quantity;
                                 return p;
@@ -267,7 +267,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                             // DscTotal of 4.
                             if (p.Description != null && p.Description.Equals("再买优惠")) //如果是折扣 将折扣价格显示
                             {
-                                _RecOrder = (int)i;
+                                _RecOrder = i;
                                 p.Quantity = amount;
                                 p.DscTotal = p.SalePrice * (100 - p.DscRate) / 100 * p.Quantity;
                                 p.Total = p.SalePrice * p.DscRate / 100 * p.Quantity;
