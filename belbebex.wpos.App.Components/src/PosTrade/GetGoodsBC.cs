@@ -211,8 +211,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                 // When nothing matches this returns null, not "". The "" fallback applies only
                 // when the query throws.
                 var v1 = from k in DataMng.ColorSizeItem where k.ID == ID && k.ItemType == ItemType select k.ItemName;
-                var vv = v1.ToList().FirstOrDefault();
-                return vv;
+                return v1.ToList().FirstOrDefault();
             }
             catch
             {
@@ -240,8 +239,7 @@ namespace belbebex.wpos.App.Components.PosTrade
             {
                 // As in GetColorSizeName, a missing ID gives null and only an exception gives "".
                 var v1 = from k in DataMng.ClsItem where k.ID == ID select k.ClsName;
-                var vv = v1.ToList().FirstOrDefault();
-                return vv;
+                return v1.ToList().FirstOrDefault();
             }
             catch
             {

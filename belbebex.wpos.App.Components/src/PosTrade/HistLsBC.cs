@@ -1123,8 +1123,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                                                                                                 where oo.saleid == ID
                                                                                                 select oo);
 
-                        List<belbebex.wpos.App.DAL.CSPos.PosSaleDetail> listPosSaleDetails = posSaleDetails.ToList();
-                        return listPosSaleDetails;
+                        return posSaleDetails.ToList();
                     }
                     finally
                     {
@@ -1155,8 +1154,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                                                                                                   where oo.possaleid == ID
                                                                                                   select oo);
 
-                        List<belbebex.wpos.App.DAL.CSPos.PosSalePayment> listPosSalePayments = posSalePayments.ToList();
-                        return listPosSalePayments;
+                        return posSalePayments.ToList();
                     }
                     finally
                     {
@@ -1726,8 +1724,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                                                         where oo.saleid == idNew
                                                         select oo;
 
-                        List<belbebex.wpos.App.DAL.CSPos.PosSaleDetail> listtmp = tmp.ToList<belbebex.wpos.App.DAL.CSPos.PosSaleDetail>();
-                        return listtmp;
+                        return tmp.ToList<belbebex.wpos.App.DAL.CSPos.PosSaleDetail>();
                     }
                     finally
                     {

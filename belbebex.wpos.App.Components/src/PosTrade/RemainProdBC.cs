@@ -447,8 +447,7 @@ namespace belbebex.wpos.App.Components.PosTrade
             string RandomD = PosPub.StrByRightFormat(System.Convert.ToString(RNo), 4, "0");
             // The number is the three-character till code, then the six-digit date as yyMMdd, then
             // RNo formatted to width 4 with "0".
-            string tm = CurrPosCode + CurrentDateTime.Now.ToString("yyyyMMdd").Substring(2) + RandomD;
-            return tm;
+            return CurrPosCode + CurrentDateTime.Now.ToString("yyyyMMdd").Substring(2) + RandomD;
         }
 
         /// <summary>

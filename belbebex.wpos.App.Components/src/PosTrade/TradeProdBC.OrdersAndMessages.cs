@@ -209,8 +209,7 @@ namespace belbebex.wpos.App.Components.PosTrade
             {
 
                 // Both ends of the range are inclusive.
-                var aa = bi.PosSale.Where(oo => oo.createat >= startTime && oo.createat <= endTime);
-                return aa.ToList();
+                return bi.PosSale.Where(oo => oo.createat >= startTime && oo.createat <= endTime).ToList();
             }           
             finally
             {

@@ -2132,8 +2132,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                 if (System.IO.File.Exists(url))
                 {
                     // Image.FromFile keeps the file open for as long as the bitmap lives.
-                    Bitmap bp = System.Drawing.Image.FromFile(url) as Bitmap;
-                    return bp;
+                    return System.Drawing.Image.FromFile(url) as Bitmap;
                 }
                 else
                 {
