@@ -1277,11 +1277,11 @@ namespace belbebex.wpos.App.Components.PosTrade
                                 byte[] bytes = wc.UploadFile(PosServiceConfig.PosLogUrl + uploadpath, apath);
                                 string revinf = System.Text.Encoding.UTF8.GetString(bytes);
                                 WXLog.Debug("上传日志文件：" + file.FullName + "返回信息" + revinf);
-                                var tem = PosApi.JsonToJobject(revinf);
+                                var reply = PosApi.JsonToJobject(revinf);
                                 // Only a reply whose Result is "SUCCESS" removes the zip and the
                                 // temp copy. Otherwise both stay and are tried again on the next
                                 // run.
-                                if ((string)tem["Result"] == "SUCCESS")
+                                if ((string)reply["Result"] == "SUCCESS")
                                 {
                                     try
                                     {
@@ -1324,8 +1324,8 @@ namespace belbebex.wpos.App.Components.PosTrade
                             byte[] bytes = wc.UploadFile(PosServiceConfig.PosLogUrl + uploadpath, file.FullName);
                             string revinf = System.Text.Encoding.UTF8.GetString(bytes);
                             WXLog.Debug("上传日志文件：" + file.FullName + "返回信息" + revinf);
-                            var tem = PosApi.JsonToJobject(revinf);
-                            if ((string)tem["Result"] == "SUCCESS")
+                            var reply = PosApi.JsonToJobject(revinf);
+                            if ((string)reply["Result"] == "SUCCESS")
                             {
                                 try
                                 {
@@ -1591,8 +1591,8 @@ namespace belbebex.wpos.App.Components.PosTrade
 
                         string retjson = PosApi.SaveJournalAccount(send);
 
-                        var resul = PosApi.JsonToJobject(retjson);
-                        if ("SUCCESS".Equals((string)resul["Result"]))
+                        var reply = PosApi.JsonToJobject(retjson);
+                        if ("SUCCESS".Equals((string)reply["Result"]))
                         {
                             // Marking happens only after the service reports "SUCCESS". A failure
                             // while marking leaves the sale unsynced, so it is sent again next

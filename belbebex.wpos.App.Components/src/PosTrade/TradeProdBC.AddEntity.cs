@@ -28,12 +28,12 @@ namespace belbebex.wpos.App.Components.PosTrade
             if (goodTemp.From == 0 && isnew == false && CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsAutoMerge == 0)//添加按钮
             {
                 int i = 0;
-                bool a = false;
+                bool canMerge = false;
                 foreach (Components.PosTrade.Info.RetailProdInfo p in RetailEntity)
                 {
                     // When tables are in use, only lines with a status of 0 can be merged. Without
                     // tables, any line can be merged.
-                    a = CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable && p.Status == 0 || !CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable;
+                    canMerge = CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable && p.Status == 0 || !CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable;
                     // Set-meal component lines and deleted lines never merge. The free-goods id
                     // must also match, so a gift never folds into a paid line.
                     if (p.GoodsId == goodTemp.Id
@@ -41,7 +41,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                         && p.FreeGoodsId == goodTemp.FreeGoodsId
                         && p.IsDel == false)
                     {
-                        if (a && p.IsSupply == CurrUserLogin.IsSupply)
+                        if (canMerge && p.IsSupply == CurrUserLogin.IsSupply)
                         {
                             // An unchanged line just gains one unit, and its total is recomputed
                             // at the sale price, which discards any earlier discount on that line.
@@ -241,10 +241,10 @@ namespace belbebex.wpos.App.Components.PosTrade
             if (goodTemp.From == 0 && isnew == false && CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsAutoMerge == 0)//添加按钮
             {
                 int i = 0;
-                bool a = false;
+                bool canMerge = false;
                 foreach (Components.PosTrade.Info.RetailProdInfo p in tempCurrRetailProdInfo)
                 {
-                    a = CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable && p.Status == 0 || !CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable;
+                    canMerge = CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable && p.Status == 0 || !CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable;
                     // Unlike AddEntity, this method checks IsPackage rather than IsPackageRetail
                     // and does not compare IsSupply.
                     if (p.GoodsId == goodTemp.Id
@@ -252,7 +252,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                         && p.FreeGoodsId == goodTemp.FreeGoodsId
                         && p.IsDel == false)
                     {
-                        if (a)
+                        if (canMerge)
                         {
                             if (p.IsChange == false)
                             {

@@ -151,13 +151,13 @@ namespace belbebex.wpos.App.Components.PosTrade
 
                     var str = PosApi.ObjectToJson(PosConvert.NewOrderInfoS(orderinfo, orderDetsils));
                     WXLog.Info("上传的订单格式" + str);
-                    var aa = PosApi.SaveTakeoutOrderByTelPos(str);
-                    WXLog.Info("上传返回的结果" + aa);
-                    var bb = PosApi.JsonToJobject(aa);
+                    var reply = PosApi.SaveTakeoutOrderByTelPos(str);
+                    WXLog.Info("上传返回的结果" + reply);
+                    var replyJson = PosApi.JsonToJobject(reply);
                     // The server reply must carry a "success" value whose string form is exactly
                     // "true"; anything else rolls back, so nothing from this order is kept locally
                     // when the upload is rejected.
-                    if (!("true".Equals((string)bb["success"])))
+                    if (!("true".Equals((string)replyJson["success"])))
                     {
                         bi.Transaction.Rollback();
                         WXLog.Error("上传订单发生错误");
@@ -281,8 +281,8 @@ namespace belbebex.wpos.App.Components.PosTrade
                 {
                     // One query per sale; an empty sale list returns an empty list without
                     // querying.
-                    IQueryable<PosSalePayment> aa = bi.PosSalePayment.Where(oo => oo.possaleid == pos1.id);
-                    saleP.AddRange(aa.ToList());
+                    IQueryable<PosSalePayment> payments = bi.PosSalePayment.Where(oo => oo.possaleid == pos1.id);
+                    saleP.AddRange(payments.ToList());
                 }
                 return saleP;
             }

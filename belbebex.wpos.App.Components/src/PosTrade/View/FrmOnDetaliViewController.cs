@@ -1487,12 +1487,13 @@ namespace belbebex.wpos.App.Components.PosTrade.View
             _froDetaliView.Retail.VipDscPrice = rpinfo.VipDscPrice;
             _froDetaliView.Retail.MljTotal = 0;
             // The old line's sibling lines for the same item, which feed the buy-and-get-free
-            // count: cc are active sales, aa deleted ones and bb refunds, with gift lines and
+            // count: saleLines are the sale lines (deleted ones included), deletedLines the
+            // deleted ones and refundLines the refunds not deleted, with gift lines and
             // package parts excluded. GoodsId is still the old variant's id at this point.
-            var rr = CurrUserLogin.CurrRetailProdInfo.FindAll(p => p.FreeGoodsId < 1 && p.GoodsId == _froDetaliView.Retail.GoodsId&&!p.IsPackageRetail);
-            var cc = rr.FindAll(p => !p.IsFree && !p.IsRefund && !p.IsPackageRetail);
-            var aa = rr.FindAll(p => !p.IsFree && p.IsDel && !p.IsPackageRetail);
-            var bb = rr.FindAll(p => !p.IsFree && !p.IsDel &&p.IsRefund&&!p.IsPackageRetail);
+            var sameGoodsLines = CurrUserLogin.CurrRetailProdInfo.FindAll(p => p.FreeGoodsId < 1 && p.GoodsId == _froDetaliView.Retail.GoodsId&&!p.IsPackageRetail);
+            var saleLines = sameGoodsLines.FindAll(p => !p.IsFree && !p.IsRefund && !p.IsPackageRetail);
+            var deletedLines = sameGoodsLines.FindAll(p => !p.IsFree && p.IsDel && !p.IsPackageRetail);
+            var refundLines = sameGoodsLines.FindAll(p => !p.IsFree && !p.IsDel &&p.IsRefund&&!p.IsPackageRetail);
             //买几赠几
             int buyPromotion = _froDetaliView.Retail.PromotionType;
 
@@ -1510,7 +1511,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                     // Free quantity still earned = floor((sold − refunded − deleted) / buynum) ×
                     // givenum over the other lines. Example: 5 sold, buy 2 get 1, gives floor(5/2)
                     // = 2 free. A buynum of 0 throws here.
-                    int retailbg = Convert.ToInt32(Math.Floor(((cc.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity) - bb.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity)) - (aa.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity))) / Convert.ToInt32(p.buynum)) * Convert.ToInt32(p.givenum));//上一次的赠送数量 
+                    int retailbg = Convert.ToInt32(Math.Floor(((saleLines.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity) - refundLines.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity)) - (deletedLines.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity))) / Convert.ToInt32(p.buynum)) * Convert.ToInt32(p.givenum));//上一次的赠送数量 
 
                     var pc = CurrUserLogin.CurrReadAllOpt.PosStackList
                         .FindAll(a => a.goodsid == p.givegoodsid && a.created
