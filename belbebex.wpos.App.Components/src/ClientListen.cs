@@ -1833,7 +1833,7 @@ namespace belbebex.wpos.App.Components
                         {
                             mybasicMsg.Connection.Open();
                         }
-                        mybasicMsg.Transaction = (System.Data.Common.DbTransaction)mybasicMsg.Connection.BeginTransaction();//声明式事务操作
+                        mybasicMsg.Transaction = mybasicMsg.Connection.BeginTransaction();//声明式事务操作
                         try
                         {
 
@@ -1847,7 +1847,7 @@ namespace belbebex.wpos.App.Components
                             string saleid = guid.ToString();
                             uploadCash.Pos_Sale.id = saleid;
                             uploadCash.Pos_Sale.openattendant = 0;
-                            uploadCash.Pos_Sale.lastsyncat =(DateTime?) null;
+                            uploadCash.Pos_Sale.lastsyncat = null;
                             uploadCash.Pos_Sale.posOrderid = null;
                             try
                             {
@@ -2172,7 +2172,7 @@ namespace belbebex.wpos.App.Components
                 try
                 {
 
-                    mybasicMsg.Transaction = (System.Data.Common.DbTransaction)mybasicMsg.Connection.BeginTransaction();
+                    mybasicMsg.Transaction = mybasicMsg.Connection.BeginTransaction();
                     var queryend = from x in mybasicMsg.PosSale
                                    where x.salecode == renew.sale_code
                                    select x;

@@ -32,7 +32,7 @@ namespace belbebex.wpos.App.Components.PosConfig
             }   
             try
             {
-                db.Transaction = db.Connection.BeginTransaction() as System.Data.Common.DbTransaction;
+                db.Transaction = db.Connection.BeginTransaction();
                 #region 先删除相关表的数据
                 // The four print and config tables are fully cleared before inserting, so the
                 // backup replaces them rather than merging with them. PosOpt is not cleared; its

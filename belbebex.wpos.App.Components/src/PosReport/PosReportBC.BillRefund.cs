@@ -110,12 +110,12 @@ namespace belbebex.wpos.App.Components.PosReport
                 PosSale newPosSale = CreateNewPosSale(currentPosSale);
                 // Everything submitted from here on, including the stock updates inside the loop,
                 // is committed or rolled back as one unit.
-                binfor.Transaction = (System.Data.Common.DbTransaction)binfor.Connection.BeginTransaction();
+                binfor.Transaction = binfor.Connection.BeginTransaction();
                 PosSaleOrder posSaleOrder = PosApi.CopyToT<PosSaleOrder>(newPosSale, new PosSaleOrder());
                 // The copied order goes in with status 1 and its pay time set to now; that pay
                 // time is reused as the create time of every copied line and the update time of
                 // every refund payment.
-                posSaleOrder.status = Convert.ToInt32(1);
+                posSaleOrder.status = 1;
                 posSaleOrder.receivedamount = newPosSale.receivedamount;
                 posSaleOrder.payat = CurrentDateTime.Now;
                 binfor.PosSaleOrder.InsertOnSubmit(posSaleOrder);

@@ -614,7 +614,7 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
                     }
                     finally
                     {
-                        if (gra != null) ((IDisposable)gra).Dispose();
+                        if (gra != null) gra.Dispose();
                     }
 
                     btn.BackgroundImage = loadImage;

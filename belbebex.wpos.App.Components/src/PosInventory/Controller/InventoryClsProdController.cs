@@ -1069,7 +1069,7 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
             foreach (Control ctl in old)
             {
                 MetroButton mb = ctl as MetroButton;
-                Image img = mb != null ? mb.btnGroundImage as Image : null;
+                Image img = mb != null ? mb.btnGroundImage : null;
                 ctl.Dispose();
                 if (img != null) img.Dispose();
             }
@@ -1137,7 +1137,7 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
                 Image markerImage = Resources._123;
                 using (Graphics g = Graphics.FromImage(myImage))
                 {
-                    Size imageSize = new Size((int)myImage.Width, Convert.ToInt32(myImage.Height * 0.4));
+                    Size imageSize = new Size(myImage.Width, Convert.ToInt32(myImage.Height * 0.4));
                     Rectangle destRect = new Rectangle(new Point(0, Convert.ToInt32(myImage.Height * 0.6)), imageSize);
                     g.DrawImage(markerImage, destRect, new Rectangle(0, 0, markerImage.Width, markerImage.Height), GraphicsUnit.Pixel);
                 }

@@ -108,7 +108,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                                         }
                                     }
                                 }
-                                this._canPay = Convert.ToDecimal((object)this._posMember.vipstore);
+                                this._canPay = Convert.ToDecimal(this._posMember.vipstore);
                                 if (this._canPay == -999) this._canPay = 0;
                                 this.metrolblTel.Text = this._posMember.phone1;
                                 this.metrolblName.Text = this._posMember.vipname + "：";

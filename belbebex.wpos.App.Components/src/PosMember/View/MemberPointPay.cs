@@ -472,7 +472,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                                 }
                                 // On OK, Tag carries the amount actually paid by points, in place
                                 // of the bill total the caller put there.
-                                this.Tag = (object)_canPay;
+                                this.Tag = _canPay;
                                 DialogResult = DialogResult.OK;
                             }
                             else//用户不使用积分支付
@@ -491,7 +491,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                                 // per yuan on a 10-yuan bill leaves 1500.
                                 TmpPayInfo.OldBalance = Convert.ToDecimal(_posMember.remainingscore) - pay * pointsFactor;
                             }
-                            this.Tag = (object)pay;
+                            this.Tag = pay;
                             DialogResult = DialogResult.OK;
                         }
                     }
