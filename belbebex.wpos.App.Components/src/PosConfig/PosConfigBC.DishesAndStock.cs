@@ -27,9 +27,7 @@ namespace belbebex.wpos.App.Components.PosConfig
 
             // The catcode ordering above is replaced here: the result is ordered by neworderid
             // alone.
-            var list = smallCats.OrderBy(p => p.neworderid).ToList();
-
-            return list;
+            return smallCats.OrderBy(p => p.neworderid).ToList();
         }
 
 
@@ -91,8 +89,7 @@ namespace belbebex.wpos.App.Components.PosConfig
             // This final OrderBy re-sorts the whole sequence by neworderid, so the earlier
             // "non-zero first" ordering is lost and dishes with neworderid 0 come first; LINQ's
             // OrderBy is stable, so ties keep their source order.
-            var list = lisGoodses.OrderBy(p => p.neworderid).ToList();
-            return list;
+            return lisGoodses.OrderBy(p => p.neworderid).ToList();
 
         }
 

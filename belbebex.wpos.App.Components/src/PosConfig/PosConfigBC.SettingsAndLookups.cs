@@ -141,8 +141,7 @@ namespace belbebex.wpos.App.Components.PosConfig
            {
                // ToList pulls every matching row before FirstOrDefault is applied. The result is
                // null when no unit has this id.
-               var obj = bi.GoodsUnit.Where(oo => oo.id == unitId).ToList().FirstOrDefault();
-               return obj;
+               return bi.GoodsUnit.Where(oo => oo.id == unitId).ToList().FirstOrDefault();
            }
            finally
            {
@@ -166,8 +165,7 @@ namespace belbebex.wpos.App.Components.PosConfig
            {
                // The result is null when no category has this id, so callers must handle a missing
                // category.
-               var obj = bi.Category.Where(oo => oo.id == p).ToList().FirstOrDefault();
-               return obj;
+               return bi.Category.Where(oo => oo.id == p).ToList().FirstOrDefault();
            }
            finally
            {

@@ -36,8 +36,7 @@ namespace belbebex.wpos.App.Components.PosLogin
                 try
                 {
                     //根据卡号和密码查询数据
-                    var milatraUser = mybasicMsg.PosEmployee.Where(k => k.loginname == userCode).FirstOrDefault();
-                    return milatraUser;
+                    return mybasicMsg.PosEmployee.Where(k => k.loginname == userCode).FirstOrDefault();
                 }
                 finally
                 {
@@ -327,18 +326,15 @@ namespace belbebex.wpos.App.Components.PosLogin
                 }
                 else if (OrganType == "2")//门店
                 {
-                    var list = mybasicMsg.Branch.Where(k => k.subcode == fid || k.id == fid).ToList();
-                    return list;
+                    return mybasicMsg.Branch.Where(k => k.subcode == fid || k.id == fid).ToList();
                 }
                 else if (OrganType == "3")//POS机
                 {
-                    var list = mybasicMsg.Branch.Where(k => k.id == fid).ToList();
-                    return list;
+                    return mybasicMsg.Branch.Where(k => k.id == fid).ToList();
                 }
                 else
                 {
-                    var list = mybasicMsg.Branch.Where(k => true).ToList();
-                    return list;
+                    return mybasicMsg.Branch.Where(k => true).ToList();
                 }
             }
             catch (Exception ex)

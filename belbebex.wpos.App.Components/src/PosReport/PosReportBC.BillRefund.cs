@@ -435,8 +435,7 @@ namespace belbebex.wpos.App.Components.PosReport
                             where o.id == vipid && o.tradetype == 1
                             orderby o.createat descending
                             select o;
-                VipTradeHistory viptrade = query.FirstOrDefault();
-                return viptrade;
+                return query.FirstOrDefault();
             }
             finally
             {

@@ -110,16 +110,13 @@ namespace belbebex.wpos.App.Components.PosReport
                 // a record matches on either card number or vip code.
                 if (string.IsNullOrEmpty(sCode))
                 {
-                    List<VipTradeHistory> chuzhi1 = db.VipTradeHistory.Where(o => o.createat >= start && o.createat <= end).ToList();
-                    var xxx1 = chuzhi1.ToList();
-                    return xxx1;
+                    return db.VipTradeHistory.Where(o => o.createat >= start && o.createat <= end).ToList();
                 }
                 //满足条件：（会员卡号or标签码）and时间
                 var chuzhi = db.VipTradeHistory
                     .Where(o => o.cardno == sCode || o.vipcode == sCode)//满足卡码、标签码的要求
                     .Where(o => o.createat >= start && o.createat <= end);//时间满足要求
-                var xxx = chuzhi.ToList();
-                return xxx;
+                return chuzhi.ToList();
             }
             finally
             {
@@ -175,8 +172,7 @@ namespace belbebex.wpos.App.Components.PosReport
                 // ignored.
                 if (string.IsNullOrEmpty(startdatestr))
                 {
-                    List<PosSale> Sales2 = db.PosSale.OrderByDescending(ps => ps.createat).ToList();
-                    return Sales2;
+                    return db.PosSale.OrderByDescending(ps => ps.createat).ToList();
                 }
                 else
                 {
@@ -184,8 +180,7 @@ namespace belbebex.wpos.App.Components.PosReport
                     // throws here, and the catch then returns null rather than an empty list.
                     DateTime start = Convert.ToDateTime(startdatestr);
                     DateTime endti = Convert.ToDateTime(enddatestr);
-                    List<PosSale> Sales = db.PosSale.OrderByDescending(ps => ps.createat).Where(ps => ps.createat >= start && ps.createat <= endti).ToList();
-                    return Sales;
+                    return db.PosSale.OrderByDescending(ps => ps.createat).Where(ps => ps.createat >= start && ps.createat <= endti).ToList();
                 }
             }
             catch (Exception ex)
@@ -220,16 +215,14 @@ namespace belbebex.wpos.App.Components.PosReport
                 if (string.IsNullOrEmpty(startdatestr))
                 {
                     // The count is the value the select statement returns.
-                    int allcount1 = db.ExecuteQuery<int>(" select count(id) from Pos_Sale ").First();
-                    return allcount1;
+                    return db.ExecuteQuery<int>(" select count(id) from Pos_Sale ").First();
                 }
                 else
                 {
                     // The {0} and {1} placeholders are filled by ExecuteQuery with the date
                     // strings, compared against create_at.
                     string sql = " select count(id) from Pos_Sale where create_at>={0} and create_at<={1} ";
-                    int allcount2 = db.ExecuteQuery<int>(sql, startdatestr, enddatestr).First();
-                    return allcount2;
+                    return db.ExecuteQuery<int>(sql, startdatestr, enddatestr).First();
                 }
             }
             catch (Exception ex)
