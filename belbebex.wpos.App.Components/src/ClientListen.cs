@@ -2663,7 +2663,7 @@ namespace belbebex.wpos.App.Components
                 }
 
                 #region
-                var abc = from good in mybasicMsg.Goods
+                var goodsQuery = from good in mybasicMsg.Goods
                           where mybasicMsg.PackageGroupGoods
                                     .Where(groupgoods => mybasicMsg.PackageGroup
                                         .Where(gsp => gsp.packageid == packageid && !gsp.isdeleted)
@@ -2674,7 +2674,7 @@ namespace belbebex.wpos.App.Components
                                 && !good.isdeleted
                           select good;
 
-                pagegoods = abc.ToList();
+                pagegoods = goodsQuery.ToList();
                 pagegoods.RemoveAll(g => ids.Contains(g.id) == false);
                 #endregion
                 foreach (var item in pagegoods)

@@ -126,7 +126,7 @@ namespace belbebex.wpos.App.Components.PosConfig
         /// Always inserts a new row for today; it does not check for an existing row, so calling it
         /// twice gives two rows for the same dish and date.
         /// </summary>
-        public PosStackSell SaveStock(decimal ddd, int id)
+        public PosStackSell SaveStock(decimal quantity, int goodsId)
         {
             var conn = PosTrade.ReadAllOpt.GetConnectionNew();
             var wdc = new BasicInfor(conn);
@@ -136,19 +136,19 @@ namespace belbebex.wpos.App.Components.PosConfig
             }
             try
             {
-                PosStackSell wppss = new PosStackSell();
-                wppss.goodsid = id;
-                wppss.quantity = ddd;
-                wppss.lockquantity = 0;
+                PosStackSell stock = new PosStackSell();
+                stock.goodsid = goodsId;
+                stock.quantity = quantity;
+                stock.lockquantity = 0;
                 // localid is a fresh GUID and is the key DeleteStock uses to find the row again.
-                wppss.localid = Guid.NewGuid().ToString();
-                wppss.created = CurrentDateTime.Now.ToString("yyyyMMdd");
+                stock.localid = Guid.NewGuid().ToString();
+                stock.created = CurrentDateTime.Now.ToString("yyyyMMdd");
 
-                wdc.PosStackSell.InsertOnSubmit(wppss);
+                wdc.PosStackSell.InsertOnSubmit(stock);
 
                 wdc.SubmitChanges();
 
-                return wppss;
+                return stock;
             }
             finally
             {
@@ -158,7 +158,7 @@ namespace belbebex.wpos.App.Components.PosConfig
             }
         }
 
-        public void DeleteStock(PosStackSell ppp)
+        public void DeleteStock(PosStackSell stock)
         {
             var conn = PosTrade.ReadAllOpt.GetConnectionNew();
             var wdc = new BasicInfor(conn);
@@ -170,11 +170,11 @@ namespace belbebex.wpos.App.Components.PosConfig
             {
                 // Deletes by localid only; if no row matches, nothing happens and no error is
                 // raised.
-                var aaa = (from rr in wdc.PosStackSell where rr.localid == ppp.localid select rr).ToList().FirstOrDefault();
+                var row = (from rr in wdc.PosStackSell where rr.localid == stock.localid select rr).ToList().FirstOrDefault();
 
-                if (aaa != null)
+                if (row != null)
                 {
-                    wdc.PosStackSell.DeleteOnSubmit(aaa);
+                    wdc.PosStackSell.DeleteOnSubmit(row);
                     wdc.SubmitChanges();
                 }
             }
@@ -212,7 +212,7 @@ namespace belbebex.wpos.App.Components.PosConfig
             }
         }
 
-        public void SaveStock(PosStackSell ppp)
+        public void SaveStock(PosStackSell stock)
         {
             var conn = PosTrade.ReadAllOpt.GetConnectionNew();
             var wdc = new BasicInfor(conn);
@@ -226,7 +226,7 @@ namespace belbebex.wpos.App.Components.PosConfig
                 // only the row identified by localid. Values are passed as parameters, not
                 // concatenated into the SQL.
                 wdc.ExecuteCommand(
-                    "update Pos_Stack_Sell set quantity={0} where created={1} and goods_id={2}",ppp.quantity,ppp.created,ppp.goodsid
+                    "update Pos_Stack_Sell set quantity={0} where created={1} and goods_id={2}",stock.quantity,stock.created,stock.goodsid
                     );
 
                 wdc.SubmitChanges();

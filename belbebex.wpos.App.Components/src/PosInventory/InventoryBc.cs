@@ -228,24 +228,24 @@ namespace belbebex.wpos.App.Components.PosInventory
         private bool GetProdID(List<GoodTemp> pp, ref int ProdID)
         {
             ProdID = -999;
-            FrmProdInfo tmp = null;
+            FrmProdInfo dialog = null;
             try
             {
-                tmp = new FrmProdInfo(pp);
-                tmp.ShowDialog();
-                if (tmp.ProdID != -999)
+                dialog = new FrmProdInfo(pp);
+                dialog.ShowDialog();
+                if (dialog.ProdID != -999)
                 {
-                    ProdID = tmp.ProdID;
+                    ProdID = dialog.ProdID;
                     return true;
                 }
                 return false;
             }
             finally
             {
-                if (tmp != null)
+                if (dialog != null)
                 {
-                    tmp.Dispose();
-                    tmp = null;
+                    dialog.Dispose();
+                    dialog = null;
                 }
             }
         }
@@ -253,24 +253,24 @@ namespace belbebex.wpos.App.Components.PosInventory
         private bool GetProdID(List<Goods> pp, ref int ProdID)
         {
             ProdID = -999;
-            FrmProdInfo tmp = null;
+            FrmProdInfo dialog = null;
             try
             {
-                tmp = new FrmProdInfo(pp);
-                tmp.ShowDialog();
-                if (tmp.ProdID != -999)
+                dialog = new FrmProdInfo(pp);
+                dialog.ShowDialog();
+                if (dialog.ProdID != -999)
                 {
-                    ProdID = tmp.ProdID;
+                    ProdID = dialog.ProdID;
                     return true;
                 }
                 return false;
             }
             finally
             {
-                if (tmp != null)
+                if (dialog != null)
                 {
-                    tmp.Dispose();
-                    tmp = null;
+                    dialog.Dispose();
+                    dialog = null;
                 }
             }
         }

@@ -132,11 +132,11 @@ namespace belbebex.wpos.App.Components.PosReport
                     var item = CurrUserLogin.CurrReadAllOpt.PosStackList.FindAll(a => (Convert.ToInt32(a.goodsid) == psd.goodsid)).FirstOrDefault();
                     if (item != null)
                     {
-                        var yy = binfor.PosStackSell.Where(a => a.goodsid == psd.goodsid).FirstOrDefault();
-                        if (yy != null)
+                        var stockRow = binfor.PosStackSell.Where(a => a.goodsid == psd.goodsid).FirstOrDefault();
+                        if (stockRow != null)
                         {
-                            yy.quantity = item.quantity + psd.quantity;
-                            item.quantity = yy.quantity;
+                            stockRow.quantity = item.quantity + psd.quantity;
+                            item.quantity = stockRow.quantity;
                             // This submit runs inside the open transaction, so a later rollback
                             // undoes it in the database.
                             binfor.SubmitChanges();

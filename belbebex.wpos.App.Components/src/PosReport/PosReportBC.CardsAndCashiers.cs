@@ -126,35 +126,35 @@ namespace belbebex.wpos.App.Components.PosReport
 
                 // Distinct on an anonymous type compares by the cc value, so each cashier id gets
                 // exactly one report row.
-                var ccc = r.Distinct();
-                foreach (var p in ccc)
+                var cashiers = r.Distinct();
+                foreach (var p in cashiers)
                 {
-                    var qq = from go in db.PosEmployee
+                    var employeeQuery = from go in db.PosEmployee
                              where go.id == p.cc
                              select new
                              {
                                  code = go.code,
                                  name = go.name
                              };
-                    var employee = qq.ToList().FirstOrDefault();
-                    Xiaoshoubaobiao bb = new Xiaoshoubaobiao();
+                    var employee = employeeQuery.ToList().FirstOrDefault();
+                    Xiaoshoubaobiao row = new Xiaoshoubaobiao();
                     // The report row reuses goods-style fields: id holds the cashier id as text,
                     // bar holds the employee code and goodsname holds the employee name.
-                    bb.id = Convert.ToString(p.cc);
-                    bb.bar = employee != null ? employee.code : "";
-                    bb.goodsname = employee != null ? employee.name : "";
+                    row.id = Convert.ToString(p.cc);
+                    row.bar = employee != null ? employee.code : "";
+                    row.goodsname = employee != null ? employee.name : "";
                     // Sales with status 4 or 3 count as received and status 2 counts as refund.
                     // Other statuses are left out of all three totals.
-                    bb.recivedtotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cc && (poss.orderstatus ==4 || poss.orderstatus ==3)).Sum(poss => poss.totalamount));
+                    row.recivedtotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cc && (poss.orderstatus ==4 || poss.orderstatus ==3)).Sum(poss => poss.totalamount));
                     // The discount total is the sum of discount, give and truncation amounts over
                     // the same status 3 and 4 sales as the received total.
-                    bb.dsctotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cc && (poss.orderstatus ==4 || poss.orderstatus ==3)).Sum(poss => poss.discountamount + poss.giveamount + poss.truncamount));
-                    bb.refundtotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cc && poss.orderstatus == 2).Sum(poss => poss.totalamount));
+                    row.dsctotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cc && (poss.orderstatus ==4 || poss.orderstatus ==3)).Sum(poss => poss.discountamount + poss.giveamount + poss.truncamount));
+                    row.refundtotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cc && poss.orderstatus == 2).Sum(poss => poss.totalamount));
                     // The net total is received minus refunds. Discounts are reported separately
                     // and not subtracted again. For example, 500 received and 80 refunded gives
                     // 420.
-                    bb.total = bb.recivedtotal - bb.refundtotal;
-                    xsbb.Add(bb);
+                    row.total = row.recivedtotal - row.refundtotal;
+                    xsbb.Add(row);
                 }
 
                 return xsbb;

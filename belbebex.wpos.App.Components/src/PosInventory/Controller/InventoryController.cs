@@ -150,9 +150,9 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
                         f.Tag = GoodTemp;
                         f.SetInit(false);
 
-                        System.Windows.Forms.DialogResult rr = f.ShowDialog();
+                        System.Windows.Forms.DialogResult dialogResult = f.ShowDialog();
 
-                        if (rr == System.Windows.Forms.DialogResult.OK)
+                        if (dialogResult == System.Windows.Forms.DialogResult.OK)
                         {
                             // currRow is set by AddEntity and passed on, so the grid refresh can
                             // select the row that was just added.

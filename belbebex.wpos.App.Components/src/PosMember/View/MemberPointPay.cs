@@ -356,8 +356,8 @@ namespace belbebex.wpos.App.Components.PosMember.View
                         // the first match is used.
                         ThreadStart process = () =>
                         {//根据手机号码找会员
-                            string test = PosApi.FindVipByCondition(txtCode.Text.Trim());
-                            JObject jo = PosApi.JsonToJobject(test);
+                            string findVipJson = PosApi.FindVipByCondition(txtCode.Text.Trim());
+                            JObject jo = PosApi.JsonToJobject(findVipJson);
                             if ("SUCCESS".Equals((string)jo["result"]))
                             {
                                 JArray ja = (JArray)jo["data"];
@@ -419,10 +419,10 @@ namespace belbebex.wpos.App.Components.PosMember.View
                     else
                     {
                         //刷卡
-                        string test2 = PosApi.QryVipById(_posMember.id.ToString());
+                        string vipJson = PosApi.QryVipById(_posMember.id.ToString());
                         // The card path re-reads the member by id to learn whether a trading
                         // password is set.
-                        JObject joVip = PosApi.JsonToJobject(test2);
+                        JObject joVip = PosApi.JsonToJobject(vipJson);
                         if ("SUCCESS".Equals((string)joVip["result"]))
                         {
                             //是否设置过交易密码
