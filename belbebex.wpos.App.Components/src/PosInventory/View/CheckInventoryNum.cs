@@ -45,7 +45,7 @@ namespace belbebex.wpos.App.Components.PosInventory.View
             // The key is pressed and then released (flag 2 is key-up), so the focused txtCode
             // takes it as typed input.
             PosPub.keybd_event((Byte)(code), (byte)0, 0, 0); // 输入按键
-            PosPub.keybd_event((Byte)(code), (byte)0, 2, 0);  //释放按键
+            PosPub.keybd_event((Byte)(code), (byte)0, PosPub.KEYEVENTF_KEYUP, 0);  //释放按键
         }
 
         private void keyCodeSaleNewView1_btnCancelClick(object obj)
@@ -82,7 +82,7 @@ namespace belbebex.wpos.App.Components.PosInventory.View
             }
             this.txtCode.Focus();
             PosPub.keybd_event((Byte)e.KeyData, (byte)0, 0, 0); // 输入按键
-            PosPub.keybd_event((Byte)(e.KeyData), (byte)0, 2, 0);  //释放按键
+            PosPub.keybd_event((Byte)(e.KeyData), (byte)0, PosPub.KEYEVENTF_KEYUP, 0);  //释放按键
             // Keeps the caret at the end, so the next key appends.
             this.txtCode.SelectionStart = this.txtCode.Text.Length; // 指定光标位置
         }

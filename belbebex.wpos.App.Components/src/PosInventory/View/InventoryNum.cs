@@ -75,7 +75,7 @@ namespace belbebex.wpos.App.Components.PosInventory.View
             int key = Convert.ToInt32((obj as MetroButton).Tag.ToString());
 
             Common.PosPublic.PosPub.keybd_event((byte)key, 0, 0, 0);
-            Common.PosPublic.PosPub.keybd_event((byte)key, 0, 2, 0);
+            Common.PosPublic.PosPub.keybd_event((byte)key, 0, Common.PosPublic.PosPub.KEYEVENTF_KEYUP, 0);
 
         }
 
@@ -143,7 +143,7 @@ namespace belbebex.wpos.App.Components.PosInventory.View
             // The cast to byte keeps only the low eight bits of KeyData, dropping the modifier
             // flags. The key is sent as a press then release pair.
             Common.PosPublic.PosPub.keybd_event((byte)e.KeyData, 0, 0, 0);
-            Common.PosPublic.PosPub.keybd_event((byte)e.KeyData, 0, 2, 0);
+            Common.PosPublic.PosPub.keybd_event((byte)e.KeyData, 0, Common.PosPublic.PosPub.KEYEVENTF_KEYUP, 0);
 
             // The caret is moved to the end so later input appends rather than inserts.
             if (_sign == 0)

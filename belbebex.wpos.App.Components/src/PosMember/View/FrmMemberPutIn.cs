@@ -141,7 +141,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                         // releases it.
                         var keycodeSale = Convert.ToInt32((obj as MetroButton).Tag.ToString());
                         PosPub.keybd_event((byte)keycodeSale, 0, 0, 0);
-                        PosPub.keybd_event((byte)keycodeSale, 0, 2, 0);
+                        PosPub.keybd_event((byte)keycodeSale, 0, PosPub.KEYEVENTF_KEYUP, 0);
                     }
                     catch (Exception ex)
                     {

@@ -652,7 +652,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
             }
             int keyInt = Convert.ToInt32((obj as MetroButton).Tag.ToString());
             PosPub.keybd_event((byte)keyInt, 0, 0, 0);
-            PosPub.keybd_event((byte)keyInt, 0, 2, 0);
+            PosPub.keybd_event((byte)keyInt, 0, PosPub.KEYEVENTF_KEYUP, 0);
             if (_status == 1) isKEYorDISK = true;
         }
 

@@ -506,7 +506,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
             // (flag 2) are sent so the press reaches whichever control has focus.
             int key = Convert.ToInt32((obj as MetroButton).Tag.ToString());
             PosPub.keybd_event((Byte)key, 0, 0, 0);
-            PosPub.keybd_event((Byte)key, 0, 2, 0);
+            PosPub.keybd_event((Byte)key, 0, PosPub.KEYEVENTF_KEYUP, 0);
             if (_status == 1)
             {
                 isKEYorDISK = true;
