@@ -113,7 +113,7 @@ namespace belbebex.wpos.App.Components.PosReport
                     }
                 }
                 // One sort orders item rows and set rows together.
-                data.Sort(SortUserByName);
+                data.Sort(CompareByTotalDescending);
                 return data;
             }
             finally

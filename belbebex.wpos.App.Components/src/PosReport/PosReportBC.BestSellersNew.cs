@@ -234,8 +234,8 @@ namespace belbebex.wpos.App.Components.PosReport
                 }
                 // The second removal also drops packages whose kept total is zero.
                 changXiaoList.RemoveAll(u => u.total == 0);
-                // The list is ordered by SortUserByName.
-                changXiaoList.Sort(SortUserByName);
+                // The list is ordered by CompareByTotalDescending.
+                changXiaoList.Sort(CompareByTotalDescending);
                 return changXiaoList;
             }
             finally

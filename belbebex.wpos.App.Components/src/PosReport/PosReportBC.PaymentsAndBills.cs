@@ -131,7 +131,7 @@ namespace belbebex.wpos.App.Components.PosReport
         /// Comparison for sorting by total in descending order. A null entry sorts before a
         /// non-null one, and two nulls are equal.
         /// </summary>
-        private int SortUserByName(ChangXiao a, ChangXiao b)
+        private int CompareByTotalDescending(ChangXiao a, ChangXiao b)
         {
             if (a == null && b == null)
             {
