@@ -2126,13 +2126,13 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                                 CurrUserLogin.CurrSaleTradeInfo.TotalPay = totalPay;
                                 // AddPayInfo resets tmpPayInfo to the default payment, so type,
                                 // name and id are saved first and put back for the balancing row.
-                                int XXXorder = tmpPayInfo.id;
+                                int payId = tmpPayInfo.id;
                                 string payType = tmpPayInfo.PayType;
                                 string payname = tmpPayInfo.PayName;
                                 this.AddPayInfo(ref tmpPayInfo, ref order);
                                 tmpPayInfo.PayType = payType;
                                 tmpPayInfo.PayName = payname;
-                                tmpPayInfo.id = XXXorder;
+                                tmpPayInfo.id = payId;
                                 tmpPayInfo.PayTotal = (decimal)(balanceTotal - totalPay);
                                 tmpPayInfo.OriginTotal = (decimal)(balanceTotal - totalPay);
                                 tmpPayInfo.NoDsc = "0";
@@ -2152,13 +2152,13 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                                     CurrUserLogin.CurrSaleTradeInfo.Change = 0;
                                     DisplayChange(totalPay, balanceTotal);
                                     CurrUserLogin.CurrSaleTradeInfo.TotalPay = totalPay;
-                                    int XXXorder = tmpPayInfo.id;
+                                    int payId = tmpPayInfo.id;
                                     string payType = tmpPayInfo.PayType;
                                     string payname = tmpPayInfo.PayName;
                                     this.AddPayInfo(ref tmpPayInfo, ref order);
                                     tmpPayInfo.PayType = payType;
                                     tmpPayInfo.PayName = payname;
-                                    tmpPayInfo.id = XXXorder;
+                                    tmpPayInfo.id = payId;
                                     tmpPayInfo.PayTotal = (decimal)(balanceTotal - totalPay);
                                     tmpPayInfo.OriginTotal = (decimal)(balanceTotal - totalPay);
                                     tmpPayInfo.NoDsc = "0";
