@@ -2051,7 +2051,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
             decimal total;
             int order = -999;
             bool flag = false;
-            decimal balanceTotal, payTotal, xxx, yyy;
+            decimal balanceTotal, payTotal, enteredAmount, saleTotal;
             #region 汇率100处理
             // Sale-currency branch. TotalPay is rebuilt from the recorded payments other than this
             // one, so running it again for the same row does not count it twice.
@@ -2221,28 +2221,28 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
             #endregion
             else
             {
-                // Foreign-currency branch. The keyed amount (xxx) is compared with the balance
+                // Foreign-currency branch. The keyed amount (enteredAmount) is compared with the balance
                 // converted to this currency (total).
                 payTotal = System.Math.Abs(Convert.ToDecimal(_frmPayOutNew.payOutKeyView1.labWF.Text.Trim()));
                 total = CalcWBTotal(payTotal, tmpPayInfo.ExchgRate);
                 payTotal = payTotal - total * tmpPayInfo.ExchgRate / 100.00M;
                 payTotal = Convert.ToDecimal(payTotal.ToString("0.00"));
 
-                xxx = Convert.ToDecimal(_frmPayOutNew.payOutKeyView1.txtPayOut.Text.Trim());
+                enteredAmount = Convert.ToDecimal(_frmPayOutNew.payOutKeyView1.txtPayOut.Text.Trim());
 
                 CurrUserLogin.CurrSaleTradeInfo.TotalPay = getSumOtherPayTotal(tmpPayInfo);
-                yyy = CurrUserLogin.CurrSaleTradeInfo.Total;
+                saleTotal = CurrUserLogin.CurrSaleTradeInfo.Total;
                 totalPay = CurrUserLogin.CurrSaleTradeInfo.TotalPay + tmpPayInfo.PayTotal;
 
                 bool PayFlag = false;
                 // The sale is treated as settled when the entry equals the converted balance, or
                 // when a smaller entry still covers the sale in local currency after conversion.
-                PayFlag = (xxx.CompareTo(total) == 0);
+                PayFlag = (enteredAmount.CompareTo(total) == 0);
                 if (!PayFlag)
                 {
-                    if (xxx.CompareTo(total) < 0)
+                    if (enteredAmount.CompareTo(total) < 0)
                     {
-                        PayFlag = (Math.Abs(totalPay).CompareTo(Math.Abs(yyy)) >= 0);
+                        PayFlag = (Math.Abs(totalPay).CompareTo(Math.Abs(saleTotal)) >= 0);
                     }
                     else
                     {
@@ -2256,7 +2256,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                 bool flag3;
                 // Tolerance for rounding already taken off the sale, as in the 1902 branch,
                 // applied to absolute values because refund totals are negative.
-                if (((CurrUserLogin.CurrSaleTradeInfo.AutoDscTotal.CompareTo(new decimal(-0.01)) <= 0) && (xxx.CompareTo(total) < 0)) && (Math.Abs(totalPay).CompareTo(Math.Abs(yyy + CurrUserLogin.CurrSaleTradeInfo.AutoDscTotal)) >= 0))
+                if (((CurrUserLogin.CurrSaleTradeInfo.AutoDscTotal.CompareTo(new decimal(-0.01)) <= 0) && (enteredAmount.CompareTo(total) < 0)) && (Math.Abs(totalPay).CompareTo(Math.Abs(saleTotal + CurrUserLogin.CurrSaleTradeInfo.AutoDscTotal)) >= 0))
                 {
                     flag3 = true;
                 }
@@ -2275,7 +2275,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                         CurrUserLogin.CurrSaleTradeInfo.AutoDscTotal = CurrUserLogin.CurrSaleTradeInfo.AutoDscTotal + (CurrUserLogin.CurrSaleTradeInfo.Total - CurrUserLogin.CurrSaleTradeInfo.TotalPay);
                         CurrUserLogin.CurrSaleTradeInfo.Total = CurrUserLogin.CurrSaleTradeInfo.Total - (CurrUserLogin.CurrSaleTradeInfo.Total - CurrUserLogin.CurrSaleTradeInfo.TotalPay);
                         CurrUserLogin.CurrSaleTradeInfo.Change = 0;
-                        DisplayChange(totalPay, yyy);
+                        DisplayChange(totalPay, saleTotal);
                         AddPayInfo(ref tmpPayInfo, ref order);
                         flag = true;
                     }
@@ -2287,16 +2287,16 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                         CurrUserLogin.CurrSaleTradeInfo.TotalPay = CurrUserLogin.CurrSaleTradeInfo.Total;
                         totalPay = CurrUserLogin.CurrSaleTradeInfo.Total;
                         CurrUserLogin.CurrSaleTradeInfo.Change = 0;
-                        DisplayChange(totalPay, yyy);
+                        DisplayChange(totalPay, saleTotal);
                         AddPayInfo(ref tmpPayInfo, ref order);
                         flag = true;
                     }
                 }
                 else
                 {
-                    if (xxx.CompareTo(total) < 0)
+                    if (enteredAmount.CompareTo(total) < 0)
                     {
-                        _frmPayOutNew.payOutKeyView1.labWF.Text = (yyy - totalPay).ToString("0.00");
+                        _frmPayOutNew.payOutKeyView1.labWF.Text = (saleTotal - totalPay).ToString("0.00");
                         CurrUserLogin.CurrSaleTradeInfo.TotalPay = totalPay;
                         if (tmpPayInfo.PayTotal.CompareTo(0) != 0)//存在余额则直接添加此支付方式，否则不添加支付方式，把结算方式返回暴走重新录入
                         {
@@ -2313,7 +2313,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                         {
                             CurrUserLogin.CurrSaleTradeInfo.TotalPay = totalPay;
                             CurrUserLogin.CurrSaleTradeInfo.Change = 0;
-                            DisplayChange(totalPay, yyy);
+                            DisplayChange(totalPay, saleTotal);
                             CurrUserLogin.CurrSaleTradeInfo.TotalPay = totalPay;
                             this.AddPayInfo(ref tmpPayInfo, ref order);
                             // The excess is recorded under type "9" named 长款. It is kept as a
@@ -2321,8 +2321,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                             // the excess as a negative value balancing the payment).
                             tmpPayInfo.PayType = "9";
                             tmpPayInfo.PayName = "长款";
-                            tmpPayInfo.PayTotal = (decimal)(yyy - totalPay);
-                            tmpPayInfo.OriginTotal = (decimal)(yyy - totalPay);
+                            tmpPayInfo.PayTotal = (decimal)(saleTotal - totalPay);
+                            tmpPayInfo.OriginTotal = (decimal)(saleTotal - totalPay);
                             tmpPayInfo.NoDsc = "0";
                             this.AddPayInfo(ref tmpPayInfo, ref order);
                             flag = true;
@@ -2334,13 +2334,13 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                     }
                     else
                     {
-                        if (totalPay.CompareTo(yyy) >= 0)
+                        if (totalPay.CompareTo(saleTotal) >= 0)
                         {
                             this.AddPayInfo(ref tmpPayInfo, ref order);
                             CurrUserLogin.CurrSaleTradeInfo.TotalPay = totalPay;
-                            CurrUserLogin.CurrSaleTradeInfo.Change = totalPay - yyy;
+                            CurrUserLogin.CurrSaleTradeInfo.Change = totalPay - saleTotal;
                             CurrUserLogin.CurrSaleTradeInfo.ChangeStr = CurrUserLogin.CurrSaleTradeInfo.Change.ToString("0.00");
-                            DisplayChange(totalPay, yyy);
+                            DisplayChange(totalPay, saleTotal);
                             this.ClearPayInfo(ref tmpPayInfo, false);
                             //找零金额作为一笔支付记录
                             tmpPayInfo.PayTotal = -(CurrUserLogin.CurrSaleTradeInfo.Change);
@@ -2358,7 +2358,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                             CurrUserLogin.CurrSaleTradeInfo.AutoDscTotal = CurrUserLogin.CurrSaleTradeInfo.AutoDscTotal + (CurrUserLogin.CurrSaleTradeInfo.Total - CurrUserLogin.CurrSaleTradeInfo.TotalPay);
                             CurrUserLogin.CurrSaleTradeInfo.Total = CurrUserLogin.CurrSaleTradeInfo.Total - (CurrUserLogin.CurrSaleTradeInfo.Total - CurrUserLogin.CurrSaleTradeInfo.TotalPay);
                             CurrUserLogin.CurrSaleTradeInfo.Change = 0;
-                            DisplayChange(totalPay, yyy);
+                            DisplayChange(totalPay, saleTotal);
                             AddPayInfo(ref tmpPayInfo, ref order);
                             flag = true;
                         }
@@ -3148,8 +3148,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                     result = (decimal)-0.01;
                 }
             }
-            int xxx;
-            int vvv;
+            int tens;
+            int units;
             decimal SaleAmt = Math.Abs(CurrUserLogin.CurrSaleTradeInfo.Total);
             // Rounding applies only during 交易 and only when the absolute sale total is above
             // CutLevel. Refunds and small sales keep the exact converted amount.
@@ -3180,15 +3180,15 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                         // becomes 40 and 34 becomes 30. When the tens digit is 0 and the units
                         // digit is under 5, such as 4, the amount is left unchanged, because
                         // cutting it would take the whole amount away.
-                        xxx = Convert.ToInt32(Math.Truncate(result)) / 10;
-                        vvv = Convert.ToInt32(Math.Truncate(result)) % 10;
-                        if (vvv >= 5)
+                        tens = Convert.ToInt32(Math.Truncate(result)) / 10;
+                        units = Convert.ToInt32(Math.Truncate(result)) % 10;
+                        if (units >= 5)
                         {
-                            result = (xxx + 1) * 10;
+                            result = (tens + 1) * 10;
                         }
-                        else if (xxx != 0)//不足10元时不抹零，否则会把钱都抹零了
+                        else if (tens != 0)//不足10元时不抹零，否则会把钱都抹零了
                         {
-                            result = xxx * 10;
+                            result = tens * 10;
                         }
                     }
                     else
@@ -3220,10 +3220,10 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                     }
                     else if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.nCutDegree == 2)
                     {
-                        xxx = Convert.ToInt32(Math.Truncate(result)) / 10;
-                        if (xxx != 0)//不足10元时不抹零，否则会把钱都抹零了
+                        tens = Convert.ToInt32(Math.Truncate(result)) / 10;
+                        if (tens != 0)//不足10元时不抹零，否则会把钱都抹零了
                         {
-                            result = xxx * 10;
+                            result = tens * 10;
                         }
                     }
                     else
