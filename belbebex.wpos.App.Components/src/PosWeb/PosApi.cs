@@ -1981,9 +1981,9 @@ namespace belbebex.wpos.App.Components.PosWeb
             para += "&controllerName=baseWebService";
             para += "&actionName=addPackage";
 
-            PackageInfos aaa = ChangeToObject(package, packageGroups, packageGroupGoods, unitid);
+            PackageInfos packageInfos = ChangeToObject(package, packageGroups, packageGroupGoods, unitid);
             Dictionary<string, string> diclist = new Dictionary<string, string>();
-            diclist.Add("package", ObjectToJson(aaa));
+            diclist.Add("package", ObjectToJson(packageInfos));
             // ParamToString returns {"package":"<escaped JSON>"}, which is then wrapped again. The
             // server receives {"package":{"package":"<JSON as a string>"}}.
             para = para + "&paramsJson={\"package\":" + ParamToString(diclist) + "}";
@@ -2000,9 +2000,9 @@ namespace belbebex.wpos.App.Components.PosWeb
             para += "?appName=rest";
             para += "&controllerName=baseWebService";
             para += "&actionName=updatePackage";
-            PackageInfos aaa = ChangeToObject(package, packageGroups, packageGroupGoods, unitid);
+            PackageInfos packageInfos = ChangeToObject(package, packageGroups, packageGroupGoods, unitid);
             Dictionary<string, string> diclist = new Dictionary<string, string>();
-            string ppkch = Newtonsoft.Json.JsonConvert.SerializeObject(aaa);
+            string ppkch = Newtonsoft.Json.JsonConvert.SerializeObject(packageInfos);
             diclist.Add("package", ppkch);
             // This produces the same nesting as AddPackage, with the package id added as a string
             // at the outer level.

@@ -203,15 +203,15 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             // giveamount. For example, a discount total of 30 with 10 free gives a discountamount
             // of 20.
             decimal discounttotal = CurrUserLogin.CurrSaleTradeInfo.DscTotal - CurrUserLogin.CurrSaleTradeInfo.FreeTotal;
-            int id1 = CurrUserLogin.CurrSaleTradeInfo.TableId;
+            int tableId = CurrUserLogin.CurrSaleTradeInfo.TableId;
             string orderCode = "";
             // orderCode stays empty when the current table id is not in the table list.
-            PosTableControl item1 = CurrUserLogin.CurrReadAllOpt.PosTableInfo.PosTableList.FindAll(da => da.Id == id1).FirstOrDefault();
-            if (item1 != null)
+            PosTableControl table = CurrUserLogin.CurrReadAllOpt.PosTableInfo.PosTableList.FindAll(da => da.Id == tableId).FirstOrDefault();
+            if (table != null)
             {
-                orderCode = item1.Code;
+                orderCode = table.Code;
             }
-            WXLog.Info("当前流水号" + lsno + "  当前桌台ID" + id1 + "  查到找的桌台号" + orderCode);
+            WXLog.Info("当前流水号" + lsno + "  当前桌台ID" + tableId + "  查到找的桌台号" + orderCode);
             posSale = new PosSale
             {
                 salecode = lsno,
