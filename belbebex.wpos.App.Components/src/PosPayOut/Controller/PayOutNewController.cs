@@ -2133,8 +2133,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                                 tmpPayInfo.PayType = payType;
                                 tmpPayInfo.PayName = payname;
                                 tmpPayInfo.id = payId;
-                                tmpPayInfo.PayTotal = (decimal)(balanceTotal - totalPay);
-                                tmpPayInfo.OriginTotal = (decimal)(balanceTotal - totalPay);
+                                tmpPayInfo.PayTotal = balanceTotal - totalPay;
+                                tmpPayInfo.OriginTotal = balanceTotal - totalPay;
                                 tmpPayInfo.NoDsc = "0";
                                 tmpPayInfo.IsBalance = true;
                                 this.AddPayInfo(ref tmpPayInfo, ref order);
@@ -2159,8 +2159,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                                     tmpPayInfo.PayType = payType;
                                     tmpPayInfo.PayName = payname;
                                     tmpPayInfo.id = payId;
-                                    tmpPayInfo.PayTotal = (decimal)(balanceTotal - totalPay);
-                                    tmpPayInfo.OriginTotal = (decimal)(balanceTotal - totalPay);
+                                    tmpPayInfo.PayTotal = balanceTotal - totalPay;
+                                    tmpPayInfo.OriginTotal = balanceTotal - totalPay;
                                     tmpPayInfo.NoDsc = "0";
                                     tmpPayInfo.IsBalance = true;
                                     this.AddPayInfo(ref tmpPayInfo, ref order);
@@ -2321,8 +2321,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                             // the excess as a negative value balancing the payment).
                             tmpPayInfo.PayType = "9";
                             tmpPayInfo.PayName = "长款";
-                            tmpPayInfo.PayTotal = (decimal)(saleTotal - totalPay);
-                            tmpPayInfo.OriginTotal = (decimal)(saleTotal - totalPay);
+                            tmpPayInfo.PayTotal = saleTotal - totalPay;
+                            tmpPayInfo.OriginTotal = saleTotal - totalPay;
                             tmpPayInfo.NoDsc = "0";
                             this.AddPayInfo(ref tmpPayInfo, ref order);
                             flag = true;
