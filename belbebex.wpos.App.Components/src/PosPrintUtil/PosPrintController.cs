@@ -866,7 +866,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
            // Same layout as LabelBillPrint: the API is built with the field margin, the printer's
            // margin is passed on, and bottom blank is 0.
            LocalPrintApi printApi = new LocalPrintApi(_leftmargin);
-           printApi.JieDanLabelBillPrint(print, paperType, 0, leftMargin, topLine, isprice, (List<PosOrderDetail>)posordertail,ordercode,tablecode);
+           printApi.JieDanLabelBillPrint(print, paperType, 0, leftMargin, topLine, isprice, posordertail,ordercode,tablecode);
        }
        /// <summary>
        /// 重打小票

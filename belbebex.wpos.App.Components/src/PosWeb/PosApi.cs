@@ -875,7 +875,7 @@ namespace belbebex.wpos.App.Components.PosWeb
             {
                 return t;
             }
-            t = (T)newobj;
+            t = newobj;
             if (obj == null)
             {
                 return t;
@@ -916,7 +916,7 @@ namespace belbebex.wpos.App.Components.PosWeb
             {
                 return t;
             }
-            t = (T)newobj;
+            t = newobj;
             if (obj == null)
             {
                 return t;

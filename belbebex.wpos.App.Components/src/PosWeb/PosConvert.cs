@@ -118,7 +118,7 @@ namespace belbebex.wpos.App.Components.PosWeb
             // Rebuilds the gross total by adding back what was taken off the paid total. For
             // example, 90 paid + |8| discount + |2| given + 0.5 truncation = 100.5. Discount and
             // give are made positive; truncation keeps its stored sign.
-            salesTableS.totalAmount = (decimal)posSale.totalamount + Math.Abs((decimal)posSale.discountamount) + Math.Abs((decimal)posSale.giveamount) + (decimal)posSale.truncamount;
+            salesTableS.totalAmount = posSale.totalamount + Math.Abs(posSale.discountamount) + Math.Abs(posSale.giveamount) + posSale.truncamount;
             salesTableS.changeAmount = posSale.changeamount;
             salesTableS.openAttendant = "";
             salesTableS.orderAmount = 0;
@@ -143,7 +143,7 @@ namespace belbebex.wpos.App.Components.PosWeb
         public static SalesAndPaymentTableS NewSalesAndPaymentTableS(this PosSalePayment posSalePayment)
         {
             SalesAndPaymentTableS salesAndPayTableS = new SalesAndPaymentTableS();
-            salesAndPayTableS.amount = (Decimal)posSalePayment.amount;
+            salesAndPayTableS.amount = posSalePayment.amount;
             salesAndPayTableS.memo = posSalePayment.memo ?? "";
             salesAndPayTableS.isDeleted = Convert.ToBoolean(posSalePayment.isdelete) ? 1 : 0;
             salesAndPayTableS.paymentCode = posSalePayment.paymentcode;
@@ -152,7 +152,7 @@ namespace belbebex.wpos.App.Components.PosWeb
             salesAndPayTableS.paymentId = posSalePayment.pospaymentid;
             salesAndPayTableS.localId = posSalePayment.localid;
             salesAndPayTableS.is_score = Convert.ToInt32(posSalePayment.isscore);
-            salesAndPayTableS.payTotal = (Decimal)posSalePayment.amount;
+            salesAndPayTableS.payTotal = posSalePayment.amount;
             salesAndPayTableS.otherCode = posSalePayment.OtherCode;
             // A null balance flag is sent as false.
             salesAndPayTableS.isLongAmount = (bool)(posSalePayment.isbalance == null ? false : posSalePayment.isbalance);
