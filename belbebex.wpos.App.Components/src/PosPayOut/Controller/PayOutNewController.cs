@@ -2254,7 +2254,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                     PayFlag = true;
                 }
                 bool flag3;
-                // Tolerance for rounding already taken off the sale, as in the 1902 branch,
+                // Tolerance for rounding already taken off the sale, as in the sale-currency branch above,
                 // applied to absolute values because refund totals are negative.
                 if (((CurrUserLogin.CurrSaleTradeInfo.AutoDscTotal.CompareTo(new decimal(-0.01)) <= 0) && (enteredAmount.CompareTo(total) < 0)) && (Math.Abs(totalPay).CompareTo(Math.Abs(saleTotal + CurrUserLogin.CurrSaleTradeInfo.AutoDscTotal)) >= 0))
                 {

@@ -28,7 +28,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             List<PosSalePayment> payments = _printPayments.FindAll(v => v.paymentcode == "CKZF").ToList();
             if (payments == null || payments.Count == 0)
             {
-                // The merge is also the only thing that fills saleTableSpec, which line 38 prints
+                // The merge is also the only thing that fills saleTableSpec, which PrintBill below prints
                 // when table mode is on.
                 details = MergePosSaleDetail(_printSaleDetais, _printPosSale, out saleTableSpec, _printSaleGoodsSpec);
             }
