@@ -47,8 +47,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
             image = Code.Encode(type, code);
             // The bytes come from the image just encoded, saved as GIF, even though ImageFormat is
             // set to Jpeg.
-            byte[] barcode = Code.GetImageData(SaveTypes.GIF);
-            return barcode;
+            return Code.GetImageData(SaveTypes.GIF);
         }
 
         private static void SaveImage(Image image,string p)

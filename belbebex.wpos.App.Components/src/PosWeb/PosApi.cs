@@ -46,8 +46,7 @@ namespace belbebex.wpos.App.Components.PosWeb
             para = para + "&json=" + json;
             // This request gets 50000 where most POSTs here get 10000, so a larger journal upload
             // has more time to finish.
-            string result = PosService.WebPost(para, PosServiceConfig.PosApiDataUrl, 50000);
-            return result;
+            return PosService.WebPost(para, PosServiceConfig.PosApiDataUrl, 50000);
         }
 
         /// <summary>
@@ -491,8 +490,7 @@ namespace belbebex.wpos.App.Components.PosWeb
         {
             string para = string.Empty;
             para = para + "?id=" + id;
-            string result = PosService.WebGet(para, PosServiceConfig.QryVipByIdUrl, 10);
-            return result;
+            return PosService.WebGet(para, PosServiceConfig.QryVipByIdUrl, 10);
         }
 
         /// <summary>
@@ -3399,8 +3397,7 @@ namespace belbebex.wpos.App.Components.PosWeb
             }
             dt.Rows.Add(dr);
 
-            string str = JsonConvert.SerializeObject(dt);
-            return str;
+            return JsonConvert.SerializeObject(dt);
         }
         #endregion
 

@@ -160,8 +160,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             // The lists and tables are filled by GetPosSales. The sales, lines and cards come from
             // the chosen window on the local database connection 0.
             GetPosSales(ref posSales, ref posaSaleDetails, ref cardList, ref cashierinfo, ref storeDetailInfos, ref storeDetailCode, startdate,enddate);
-            string json = printFormatController.TransferPrint(posSales, posaSaleDetails, posPrintPayments, tuikuanposPrintPayments, mPrintPayments, tePrintRecords, cardList, cashierinfo, storeDetailInfos, storeDetailCode, reserveAmount, startdate, enddate, cashiername);
-            return json;
+            return printFormatController.TransferPrint(posSales, posaSaleDetails, posPrintPayments, tuikuanposPrintPayments, mPrintPayments, tePrintRecords, cardList, cashierinfo, storeDetailInfos, storeDetailCode, reserveAmount, startdate, enddate, cashiername);
         }
 
         /// <summary>
