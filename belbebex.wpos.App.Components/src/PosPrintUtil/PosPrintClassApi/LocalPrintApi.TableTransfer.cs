@@ -10,6 +10,7 @@ using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTableView.PosTableModel;
 using belbebex.wpos.App.Components.PosTrade.Info;
 using belbebex.wpos.App.Components.PosPrintUtil;
+using belbebex.wpos.App.Components.PosWeb;
 using System.Linq;
 namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
 {
@@ -250,7 +251,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             }
 
             // Status and times are fixed at print time, not read from the stored sale.
-            posSale.orderstatus = 4;
+            posSale.orderstatus = (int)SaleOrderStatus.Fulfilled;
             posSale.payat = CurrentDateTime.Now;
             posSale.createat = CurrentDateTime.Now;
 
