@@ -163,7 +163,7 @@ namespace belbebex.wpos.App.Components.PosTableView
 
             int nValue = Convert.ToInt32((obj as MetroButton).Tag.ToString());
             PosPub.keybd_event((byte)nValue, 0, 0, 0);
-            PosPub.keybd_event((byte)nValue, 0, 2, 0);
+            PosPub.keybd_event((byte)nValue, 0, PosPub.KEYEVENTF_KEYUP, 0);
         }
 
         private void numKeyBoardView1_btnCaptureChanged(object obj)

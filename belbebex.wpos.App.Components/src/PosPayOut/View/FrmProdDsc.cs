@@ -180,7 +180,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
             // The button Tag holds a virtual-key code; flag 0 presses the key and flag 2 releases
             // it.
             PosPub.keybd_event((byte)Content, 0, 0, 0);
-            PosPub.keybd_event((byte)Content, 0, 2, 0);
+            PosPub.keybd_event((byte)Content, 0, PosPub.KEYEVENTF_KEYUP, 0);
         }
 
         private void txtBox_KeyDown(object sender, KeyEventArgs e)

@@ -486,7 +486,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
             // The second call with flag 2 is the key release.
             var key = Convert.ToInt32((sender as MetroButton).Tag.ToString());
             PosPub.keybd_event((byte)key, 0, 0, 0);
-            PosPub.keybd_event((byte)key, 0, 2, 0);
+            PosPub.keybd_event((byte)key, 0, PosPub.KEYEVENTF_KEYUP, 0);
         }
         private void btnClear_Click(object sender, EventArgs e)
         {
