@@ -302,7 +302,7 @@ namespace belbebex.wpos.App.Components.PosTrade
             {
                 // The transaction is assigned to the context so the SubmitChanges calls below run
                 // inside it. A throw anywhere before the commit rolls all of them back.
-                mybasicMsg.Transaction = (System.Data.Common.DbTransaction)mybasicMsg.Connection.BeginTransaction();
+                mybasicMsg.Transaction = mybasicMsg.Connection.BeginTransaction();
 
                 PosConfigS ss = new PosConfigS();
                 ss.BillPrint = redisConfig.BillPrint;

@@ -48,7 +48,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                 {
                     // The header, its lines and their specs are written under one transaction and
                     // one SubmitChanges. Either the whole parked sale is stored or none of it is.
-                    passDal.Transaction = (System.Data.Common.DbTransaction)passDal.Connection.BeginTransaction();
+                    passDal.Transaction = passDal.Connection.BeginTransaction();
 
                     #region 读取Rsum
                     try
@@ -532,7 +532,7 @@ namespace belbebex.wpos.App.Components.PosTrade
 
             // The header, its lines and their spec rows are deleted in one transaction, so either
             // all of them go or none do.
-            passDal.Transaction = (System.Data.Common.DbTransaction)passDal.Connection.BeginTransaction();
+            passDal.Transaction = passDal.Connection.BeginTransaction();
             try
             {
                 #region 读取RSum

@@ -41,7 +41,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                 }
                 // The context's Transaction takes a DbTransaction, hence the cast. Once it is set,
                 // SubmitChanges runs its deletes inside this transaction.
-                _db.Transaction = (System.Data.Common.DbTransaction)_db.Connection.BeginTransaction();
+                _db.Transaction = _db.Connection.BeginTransaction();
                 try
                 {
                     //清汇总
@@ -100,7 +100,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                 {
                     _db.Connection.Open();
                 }
-                _db.Transaction = (System.Data.Common.DbTransaction)_db.Connection.BeginTransaction();
+                _db.Transaction = _db.Connection.BeginTransaction();
                 try
                 {
                     //订货订单
@@ -169,7 +169,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                 {
                     _db.Connection.Open();
                 }
-                _db.Transaction = (System.Data.Common.DbTransaction)_db.Connection.BeginTransaction();
+                _db.Transaction = _db.Connection.BeginTransaction();
                 try
                 {
                     // The query is passed straight to DeleteAllOnSubmit without ToList. Every row
@@ -218,7 +218,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                 {
                     _db.Connection.Open();
                 }
-                _db.Transaction = (System.Data.Common.DbTransaction)_db.Connection.BeginTransaction();
+                _db.Transaction = _db.Connection.BeginTransaction();
                 try
                 {
                     // This is the complement of ResetOrderLs: it keeps every record whose ID

@@ -35,7 +35,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                 {
                     // One transaction covers the order header and all detail rows so they are kept
                     // or dropped together.
-                    bi.Transaction = (System.Data.Common.DbTransaction)bi.Connection.BeginTransaction();
+                    bi.Transaction = bi.Connection.BeginTransaction();
 
                     var orderinfo = new PosOrderInfo();
 

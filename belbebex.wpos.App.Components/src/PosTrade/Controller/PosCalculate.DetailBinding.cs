@@ -309,7 +309,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
 
                         // The bundle total is taken directly from the stored amount rather than
                         // recomputed. Casting a null stored amount throws.
-                        retailProdInfoItem.Total = (decimal)posSaleOrderDetail.totalamount;
+                        retailProdInfoItem.Total = posSaleOrderDetail.totalamount;
                         retailProdInfoItem.FreeReasonString = posSaleOrderDetail.freereason;
 
                         retailProdInfoItem.DetailLocalCode = posSaleOrderDetail.DetailLocalCode;

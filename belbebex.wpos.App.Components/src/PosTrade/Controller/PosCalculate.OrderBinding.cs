@@ -260,7 +260,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                 decimal goodsalePrice = 0;
                                 if (CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.FindAll(v => v.id==item.goodsid).FirstOrDefault() != null)
                                 {
-                                    goodsalePrice = (decimal)CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.FindAll(v => v.id==item.goodsid).FirstOrDefault().saleprice;
+                                    goodsalePrice = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.FindAll(v => v.id==item.goodsid).FirstOrDefault().saleprice;
                                 }
 
                                 goodTemp.SalePrice = goodsalePrice;

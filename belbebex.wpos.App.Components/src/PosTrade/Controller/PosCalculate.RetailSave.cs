@@ -38,7 +38,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                 {
                     clip.Connection.Open();
                 }
-                clip.Transaction = (DbTransaction)clip.Connection.BeginTransaction();
+                clip.Transaction = clip.Connection.BeginTransaction();
                 var saleCode = CurrUserLogin.CurrSaleTradeInfo.LsNo;
 
                 #region posPayment

@@ -59,7 +59,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
             {
                 // Every write below, including the SubmitChanges calls inside the loops, runs
                 // inside this transaction, so a rollback undoes all of them together.
-                basicInfor.Transaction = (System.Data.Common.DbTransaction)basicInfor.Connection.BeginTransaction();
+                basicInfor.Transaction = basicInfor.Connection.BeginTransaction();
                 string lsno = CurrUserLogin.CurrSaleTradeInfo.LsNo;
 
                 // Marks every held order row for this bill number as paid. posOrderId keeps the id

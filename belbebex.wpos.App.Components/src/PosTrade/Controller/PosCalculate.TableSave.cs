@@ -60,7 +60,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
 
             try
             {
-                connnect.Transaction = (System.Data.Common.DbTransaction)connnect.Connection.BeginTransaction();
+                connnect.Transaction = connnect.Connection.BeginTransaction();
 
                 string lsno = CurrUserLogin.CurrSaleTradeInfo.LsNo;
                 // Not closing: the cached order and all of its cached lines are dropped. They are
