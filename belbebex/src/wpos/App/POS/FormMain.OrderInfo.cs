@@ -42,7 +42,7 @@ namespace belbebex.wpos.App.POS
 
                 try
                 {
-                    dao.Transaction = (DbTransaction)dao.Connection.BeginTransaction();
+                    dao.Transaction = dao.Connection.BeginTransaction();
 
                     PosSale posSale = new PosSale();
                     posSale.id = saleid;

@@ -1956,7 +1956,7 @@ namespace belbebex.wpos.App.POS.PosMember
                 metroButton.BackColor = Color.WhiteSmoke;
                 metroButton.ForeColor = System.Drawing.Color.FromArgb(235, 128, 4);
                 metroButton.IsChecked = false;
-                List<string> labelItem = ((string)metroButton.Tag.ToString()).Split('X').ToList();
+                List<string> labelItem = metroButton.Tag.ToString().Split('X').ToList();
                 if (labelItem.Count == 2)
                 {
                     if (labelList.Keys.Contains(labelItem[0].Trim()))
@@ -1971,7 +1971,7 @@ namespace belbebex.wpos.App.POS.PosMember
                 metroButton.ForeColor = Color.White;
                 metroButton.BackColor = System.Drawing.Color.FromArgb(235, 128, 4);
                 metroButton.IsChecked = true;
-                List<string> labelItem = ((string)metroButton.Tag.ToString()).Split('X').ToList();
+                List<string> labelItem = metroButton.Tag.ToString().Split('X').ToList();
                 if (labelItem.Count == 2)
                 {
                     if (labelList.Keys.Contains(labelItem[0].Trim()))

@@ -469,7 +469,7 @@ namespace belbebex.wpos.App.POS.PosMember
                         // Top-up replies carry "result", while the times-card reply is also
                         // accepted through "isSuccess". Either one counts as success.
                         if ("SUCCESS".Equals((string)vipInfoStoreJo["result"]) ||
-                          "TRUE".Equals(((object)vipInfoStoreJo["isSuccess"]).ToString().ToUpper()))
+                          "TRUE".Equals(vipInfoStoreJo["isSuccess"].ToString().ToUpper()))
                         {
 
                             hasAmount = true;
@@ -1066,8 +1066,8 @@ namespace belbebex.wpos.App.POS.PosMember
                 }
                 // Names and ids arrive as parallel comma-separated strings. showMemberTag uses the
                 // id list to pre-check the member's existing labels.
-                labelNameList = ((object)storeRuleDetailsData["labelName"]).ToString().Split(',').ToList();
-                labeIDList = ((object)storeRuleDetailsData["labelId"]).ToString().Split(',').ToList();
+                labelNameList = storeRuleDetailsData["labelName"].ToString().Split(',').ToList();
+                labeIDList = storeRuleDetailsData["labelId"].ToString().Split(',').ToList();
                 pwd = (string)storeRuleDetailsData["passwordForTrading"];
             }
         }
@@ -1099,7 +1099,7 @@ namespace belbebex.wpos.App.POS.PosMember
                             {
                                 string result = PosApi.searchVipStory(vipid, s.id.ToString());
                                 JObject jo = PosApi.JsonToJobject(result);
-                                if (((object)jo["isSuccess"]).ToString().ToUpper().Equals("TRUE"))
+                                if (jo["isSuccess"].ToString().ToUpper().Equals("TRUE"))
                                 {
                                     JObject json = (JObject)jo["jsonMap"];
                                     JArray dataJa = (JArray)json["rows"];
@@ -1328,7 +1328,7 @@ namespace belbebex.wpos.App.POS.PosMember
                         {
                             string result = PosApi.searchVipStory(vipid, s.id.ToString());
                             JObject jo = PosApi.JsonToJobject(result);
-                            if (((object)jo["isSuccess"]).ToString().ToUpper().Equals("TRUE"))
+                            if (jo["isSuccess"].ToString().ToUpper().Equals("TRUE"))
                             {
                                 JObject json = (JObject)jo["jsonMap"];
                                 JArray dataJa = (JArray)json["rows"];
@@ -1390,7 +1390,7 @@ namespace belbebex.wpos.App.POS.PosMember
         {
             string timesAllCard = PosApi.TimesAllCard();
             JObject timesAllCardJo = PosApi.JsonToJobject(timesAllCard);
-            string dataDya = ((object)timesAllCardJo["isSuccess"]).ToString().ToUpper();
+            string dataDya = timesAllCardJo["isSuccess"].ToString().ToUpper();
             if (dataDya == "TRUE")
             {
                 JArray jArray = (JArray)timesAllCardJo["jsonMap"]["rows"];
@@ -1617,7 +1617,7 @@ namespace belbebex.wpos.App.POS.PosMember
                 tableLayoutPanelTM.TabIndex = 0;
                 string qryMemberLabel = PosApi.qryMemberLabel();
                 JObject qryMemberLabelJo = PosApi.JsonToJobject(qryMemberLabel);
-                var dataDya = ((object)qryMemberLabelJo["isSuccess"]).ToString().ToUpper();
+                var dataDya = qryMemberLabelJo["isSuccess"].ToString().ToUpper();
 
                 if (dataDya.Equals("TRUE"))
                 {
@@ -1635,7 +1635,7 @@ namespace belbebex.wpos.App.POS.PosMember
                             typeLabel.BackColor = Color.Transparent;
                             typeLabel.FontSize = MetroFramework.MetroLabelSize.Tall;
                             typeLabel.FontWeight = MetroFramework.MetroLabelWeight.Regular;
-                            typeLabel.Tag = ((object)jArray[i]["groupId"]).ToString();
+                            typeLabel.Tag = jArray[i]["groupId"].ToString();
 
                             tableLayoutPanelTM.RowCount += 1;
                             tableLayoutPanelTM.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, typeLabel.Height));
@@ -1643,13 +1643,13 @@ namespace belbebex.wpos.App.POS.PosMember
 
                             // A missing or empty label list is treated as an empty group, which
                             // still gets its add button.
-                            JArray jaLabelList = (object)jArray[i]["label"] == null || ((object)jArray[i]["label"]).ToString() == "" ? new JArray() : (JArray)jArray[i]["label"];
+                            JArray jaLabelList = (object)jArray[i]["label"] == null || jArray[i]["label"].ToString() == "" ? new JArray() : (JArray)jArray[i]["label"];
                             lableInfo.Clear();
                             foreach (var jtoken in jaLabelList)
                             {
                                 Label label = new Label();
-                                label.labelID = ((object)jtoken["labelId"]) == null ? 0 : Convert.ToInt16(((object)jtoken["labelId"]).ToString());
-                                label.labelName = ((object)jtoken["labelName"]).ToString();
+                                label.labelID = ((object)jtoken["labelId"]) == null ? 0 : Convert.ToInt16(jtoken["labelId"].ToString());
+                                label.labelName = jtoken["labelName"].ToString();
                                 lableInfo.Add(label);
                             }
                             // Labels are shown in ascending labelId order.
@@ -1658,7 +1658,7 @@ namespace belbebex.wpos.App.POS.PosMember
                             // columns. One extra slot after the labels holds the "添加" button, and
                             // rows are sized as (count / columns + 1) · 60.
                             int with = ((tableLayoutPanelTM.Width - 10) / 120);
-                            int ColumnCount = (((JContainer)jaLabelList).Count / with);
+                            int ColumnCount = (jaLabelList.Count / with);
                             int flag1 = 0;
                             MetroFramework.Controls.MetroLabel subLabel = new MetroFramework.Controls.MetroLabel();
                             for (int j = 0; j < (ColumnCount + 1); j++)
@@ -1681,7 +1681,7 @@ namespace belbebex.wpos.App.POS.PosMember
                                             m.UseCustomBackColor = true;
                                             m.FontSize = MetroFramework.MetroButtonSize.Tall;
                                             m.FontWeight = MetroFramework.MetroButtonWeight.Regular;
-                                            m.Tag = ((object)jArray[i]["groupId"]).ToString();
+                                            m.Tag = jArray[i]["groupId"].ToString();
                                             m.Click += new EventHandler(tagbtnAdd_Click);
                                             subLabel.Controls.Add(m);
                                             flag1++;
@@ -1701,8 +1701,8 @@ namespace belbebex.wpos.App.POS.PosMember
                                             // choices across redraws.
                                             if (labelList.Count > 0 && !flag)
                                             {
-                                                if (labelList.Keys.Contains(((object)jArray[i]["groupId"]).ToString())
-                                                    && labelList[((object)jArray[i]["groupId"]).ToString()] == lableInfo[flag1].labelID.ToString())
+                                                if (labelList.Keys.Contains(jArray[i]["groupId"].ToString())
+                                                    && labelList[jArray[i]["groupId"].ToString()] == lableInfo[flag1].labelID.ToString())
                                                 {
                                                     r.IsChecked = true;
                                                     r.ForeColor = System.Drawing.Color.White;
@@ -1723,13 +1723,13 @@ namespace belbebex.wpos.App.POS.PosMember
                                                     r.IsChecked = true;
                                                     r.ForeColor = System.Drawing.Color.White;
                                                     r.BackColor = Color.FromArgb(235, 128, 4);
-                                                    if (labelList.Keys.Contains(((object)jArray[i]["groupId"]).ToString()))
+                                                    if (labelList.Keys.Contains(jArray[i]["groupId"].ToString()))
                                                     {
-                                                        labelList[((object)jArray[i]["groupId"]).ToString()] = lableInfo[flag1].labelID.ToString();
+                                                        labelList[jArray[i]["groupId"].ToString()] = lableInfo[flag1].labelID.ToString();
                                                     }
                                                     else
                                                     {
-                                                        labelList.Add(((object)jArray[i]["groupId"]).ToString(), lableInfo[flag1].labelID.ToString());
+                                                        labelList.Add(jArray[i]["groupId"].ToString(), lableInfo[flag1].labelID.ToString());
                                                     }
 
 
@@ -1748,7 +1748,7 @@ namespace belbebex.wpos.App.POS.PosMember
                                             r.FontWeight = MetroFramework.MetroButtonWeight.Regular;
                                             // The tag "groupId X labelId" is split back apart on
                                             // the letter X in tagbtn_Click.
-                                            r.Tag = ((object)jArray[i]["groupId"]).ToString() + "X" + lableInfo[flag1].labelID.ToString();
+                                            r.Tag = jArray[i]["groupId"].ToString() + "X" + lableInfo[flag1].labelID.ToString();
                                             r.Click += new EventHandler(tagbtn_Click);
                                             subLabel.Controls.Add(r);
 
@@ -1798,10 +1798,10 @@ namespace belbebex.wpos.App.POS.PosMember
             MetroFramework.Controls.MetroButton button = sender as MetroFramework.Controls.MetroButton;
             string qryMemberLabelCode = PosApi.qryMemberLabelCode(button.Tag.ToString());
             JObject qryMemberLabelCodeJo = PosApi.JsonToJobject(qryMemberLabelCode);
-            var dataDya = ((object)qryMemberLabelCodeJo["isSuccess"]).ToString().ToUpper();
+            var dataDya = qryMemberLabelCodeJo["isSuccess"].ToString().ToUpper();
             if (dataDya.Equals("TRUE"))  
             {
-                string groupName = ((object)qryMemberLabelCodeJo["data"]).ToString();
+                string groupName = qryMemberLabelCodeJo["data"].ToString();
                 string labelName = "";
                 FrmMemberAddLabel frmMemberAddLabel = new FrmMemberAddLabel();
                 DialogResult f2 = frmMemberAddLabel.ShowDialog();
@@ -1811,7 +1811,7 @@ namespace belbebex.wpos.App.POS.PosMember
                     string addMemberLabel = PosApi.addMemberLabel(button.Tag.ToString(), groupName, labelName);
                     JObject addMemberLabelJo = PosApi.JsonToJobject(addMemberLabel);
 
-                    if (((object)addMemberLabelJo["isSuccess"]).ToString().ToUpper().Equals("TRUE"))
+                    if (addMemberLabelJo["isSuccess"].ToString().ToUpper().Equals("TRUE"))
                     {
                         string t1 = "添加标签成功！";
                         FrmConfirmDialog formConfirm = new FrmConfirmDialog();
@@ -1822,7 +1822,7 @@ namespace belbebex.wpos.App.POS.PosMember
                     }
                     else
                     {
-                        var errmsg = "添加标签失败！"+((object)addMemberLabelJo["error"]).ToString();
+                        var errmsg = "添加标签失败！"+addMemberLabelJo["error"].ToString();
                         FrmConfirmDialog formConfirm2 = new FrmConfirmDialog();
                         formConfirm2.SetInit(errmsg, false);
                         formConfirm2.ShowDialog();

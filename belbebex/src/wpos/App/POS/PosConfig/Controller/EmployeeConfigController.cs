@@ -137,7 +137,7 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                 // rebuild even when the list holds new objects with the same id.
                 btn.IsChecked = CheckChoosed(_employeeList[i].id);
 
-                btn.Tag = (object)_employeeList[i];
+                btn.Tag = _employeeList[i];
                 btn.WebEmployee = _employeeList[i];
 
                 // The 15 and 10 pixel reductions leave gaps between tiles inside each 280x186
@@ -513,7 +513,7 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
 
             btn.IsChecked = CheckChoosed(emp.id);
 
-            btn.Tag = (object)emp;
+            btn.Tag = emp;
             btn.WebEmployee = emp;
             btn.Size = new Size(this._bodyBtnW - 15, this._bodyBtnH - 10);
             btn.Location = new Point((i - this._btnWcount * y) * this._bodyBtnW + 10, (_bodyBtnH + 5) * y + 20);

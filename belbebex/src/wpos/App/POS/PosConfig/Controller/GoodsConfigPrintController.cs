@@ -632,7 +632,7 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                 }
                 finally
                 {
-                    if (graphics != null) ((IDisposable)graphics).Dispose();
+                    if (graphics != null) graphics.Dispose();
                 }
                 btn.BackgroundImage = bitmap;
                 btn.BackgroundImageLayout = ImageLayout.Stretch;
@@ -1120,7 +1120,7 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                     var msg = "未查询到商品！";
                     var confirmDialog = new FrmConfirmDialog();
                     confirmDialog.SetInit(msg, false);
-                    ((Form)confirmDialog).ShowDialog();
+                    confirmDialog.ShowDialog();
                     return;
                 }
 

@@ -80,8 +80,8 @@ namespace belbebex.wpos.App.POS.PosConfig.PrintNewConfig
             rect = Screen.GetBounds(this);
             var sw = rect.Width;  //屏幕宽度；
             var sh = rect.Height; //屏幕高度；
-            this.Width = (int)(1024);
-            this.Height = (int)(768);
+            this.Width = 1024;
+            this.Height = 768;
             this.Left = (sw - this.Width) / 2;
             this.Top = (sh - this.Height) / 2;
             _posConfigBc = new PosConfigBC();
