@@ -140,7 +140,7 @@ namespace belbebex.wpos.App.Components.PosMain
             txt.Focus();
             int key = Convert.ToInt32((obj as MetroButton).Tag.ToString());
             PosPub.keybd_event((byte)key, 0, 0, 0);
-            PosPub.keybd_event((byte)key, 0, 2, 0);
+            PosPub.keybd_event((byte)key, 0, PosPub.KEYEVENTF_KEYUP, 0);
         }
 
         private void keyCodeSaleNewView1_btnCancelClick(object obj)

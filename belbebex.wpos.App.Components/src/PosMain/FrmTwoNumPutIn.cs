@@ -183,7 +183,7 @@ namespace belbebex.wpos.App.Components.PosMain
 			// synthesized key-down and key-up (flag 2) land in the box for the current mode.
 			int bVk = Convert.ToInt32((obj as MetroButton).Tag.ToString());
 			PosPub.keybd_event((byte)bVk, 0, 0, 0);
-			PosPub.keybd_event((byte)bVk, 0, 2, 0);
+			PosPub.keybd_event((byte)bVk, 0, PosPub.KEYEVENTF_KEYUP, 0);
 		}
 
 		// Token: 0x060010D0 RID: 4304 RVA: 0x0002BB65 File Offset: 0x00029D65

@@ -649,7 +649,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
 
                 int value = Convert.ToInt32(((MetroButton)sender).Tag.ToString());
                 PosPub.keybd_event((byte)value, 0, 0, 0);
-                PosPub.keybd_event((byte)value, 0, 2, 0);
+                PosPub.keybd_event((byte)value, 0, PosPub.KEYEVENTF_KEYUP, 0);
             }
             catch (Exception ex)
             {

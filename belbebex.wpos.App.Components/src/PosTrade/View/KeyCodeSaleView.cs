@@ -48,7 +48,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
             // Flag 0 presses the key and flag 2 releases it; both are needed or the key stays
             // down.
             PosPub.keybd_event((byte)keyCode, 0, 0, 0);
-            PosPub.keybd_event((byte)keyCode, 0, 2, 0);
+            PosPub.keybd_event((byte)keyCode, 0, PosPub.KEYEVENTF_KEYUP, 0);
 
         }
 

@@ -504,7 +504,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
             PosPub.keybd_event((byte)i, 0, 0, 0);
             // Flag 2 is key-up, completing a press-and-release. An Enter sent this way reaches
             // TextKeyDown and submits.
-            PosPub.keybd_event((byte)i, 0, 2, 0);
+            PosPub.keybd_event((byte)i, 0, PosPub.KEYEVENTF_KEYUP, 0);
         }
 
         private void keyCodeSaleNewView1_btnCancelClick(object obj)
