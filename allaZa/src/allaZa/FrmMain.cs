@@ -288,7 +288,7 @@ namespace allaZa
                 // Pick order for the next notice: if any undealt entry is orderstatus 10 with
                 // paystatus 2, type 2 is tried first, then 1. Otherwise the order is 1, then 3,
                 // then 2. GetEarlyOrder never returns null, only an entry whose order is null.
-                UnDealOrderInfo unDealOrderInfo = CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.FindAll(p => p.order.paystatus == 2 && p.order.orderstatus == 10 && !p.isDeal).FirstOrDefault();
+                UnDealOrderInfo unDealOrderInfo = CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.FindAll(p => p.order.paystatus == (int)PayStatusTypeMode.Paid && p.order.orderstatus == (int)OrderStatusMode.Wangjidan && !p.isDeal).FirstOrDefault();
                 if (unDealOrderInfo != null)
                 {
                     orderinfo1 = GetEarlyOrder(2);
@@ -315,7 +315,7 @@ namespace allaZa
                     return;
                 }
                 //外卖非手动接单状态，播放美团或者饿了么铃声
-                if (orderinfo1.order.ordermode == 6 && CurrUserLogin.CurrReadAllOpt.isSendOrder && (!CurrUserLogin.CurrReadAllOpt.isExistDealOrder))
+                if (orderinfo1.order.ordermode == (int)PosOrderMode.MeiTuan && CurrUserLogin.CurrReadAllOpt.isSendOrder && (!CurrUserLogin.CurrReadAllOpt.isExistDealOrder))
                 {
                     try
                     {
@@ -380,7 +380,7 @@ namespace allaZa
                         WXLog.Debug("保存订单明细" + sbbc);
 
                         //退单功能
-                        if (orderinfo1.order.orderstatus == 10 && orderinfo1.order.paystatus == 2)
+                        if (orderinfo1.order.orderstatus == (int)OrderStatusMode.Wangjidan && orderinfo1.order.paystatus == (int)PayStatusTypeMode.Paid)
                         {
                             frmRefundOrder = new FrmRefundOrder();
                             frmRefundOrder.SetInit(true, true, orderinfo1.order, CurrUserLogin.CurrReadAllOpt.LastOrderDetailInfo);
@@ -563,7 +563,7 @@ namespace allaZa
                     return;
                 }
                 //外卖处理
-                List<PosOrderInfo> MTOrderInfos = tempOrderInfos.FindAll(p => p.ordermode == 6 || p.ordermode == 7);
+                List<PosOrderInfo> MTOrderInfos = tempOrderInfos.FindAll(p => p.ordermode == (int)PosOrderMode.MeiTuan || p.ordermode == (int)PosOrderMode.Delicacy);
                 var firstOrder = MTOrderInfos.FirstOrDefault();
                 if (firstOrder != null&& MTOrderInfos.Count() > 0)
                 {
@@ -574,7 +574,7 @@ namespace allaZa
                     // poll starts another ReciveOrder.
                     if (!CurrUserLogin.sendIsByHand)
                     {
-                        var listmt = MTOrderInfos.FindAll(p => p.orderstatus == 1);
+                        var listmt = MTOrderInfos.FindAll(p => p.orderstatus == (int)OrderStatusMode.Yixiadan);
                         if (listmt != null)
                         {
                             WXLog.Debug("NeedReciveOrder.count()=" + listmt.Count());
@@ -602,7 +602,7 @@ namespace allaZa
                             WXLog.Debug("进入外卖处理04");
                             try
                             {
-                                if (NeedReciveOrder.ordermode == 6 && CurrUserLogin.CurrReadAllOpt.isSendOrder)//自动接单
+                                if (NeedReciveOrder.ordermode == (int)PosOrderMode.MeiTuan && CurrUserLogin.CurrReadAllOpt.isSendOrder)//自动接单
                                 {
                                     WXLog.Debug("进入外卖处理05");
                                     Thread work = new Thread(delegate ()
@@ -649,7 +649,7 @@ namespace allaZa
                     List<PosOrderInfo> newOrders = new List<PosOrderInfo>();
                     // Only the first unhandled orderstatus 9 order is taken per poll. Others wait
                     // for later polls while they remain in the 10-minute window.
-                    var orderInfo = MTOrderInfos.Where(u => u.orderstatus == 9 && !tuidanordercodelist.Contains(u.ordercode)).FirstOrDefault();
+                    var orderInfo = MTOrderInfos.Where(u => u.orderstatus == (int)OrderStatusMode.YiQuxiao && !tuidanordercodelist.Contains(u.ordercode)).FirstOrDefault();
                     if (orderInfo != null)
                     {
                         List<PosOrderDetail> tuiDanDetailInfos = new List<PosOrderDetail>();
@@ -713,7 +713,7 @@ namespace allaZa
                                 if (info.order.orderstatus != order.orderstatus &&
                                    info.order.paystatus != order.paystatus)
                                 {
-                                    if ((order.orderstatus == 10 && order.paystatus == 2))
+                                    if ((order.orderstatus == (int)OrderStatusMode.Wangjidan && order.paystatus == (int)PayStatusTypeMode.Paid))
                                     {
                                         CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.Remove(info);
                                         UnDealOrderInfo unDealOrderInfo = new UnDealOrderInfo();
@@ -757,7 +757,7 @@ namespace allaZa
                                 if (info.isDeal)
                                 {
                                     CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.Remove(info);
-                                    if (orderinfoLists[num].order.orderstatus == 10 && orderinfoLists[num].order.paystatus == 2)
+                                    if (orderinfoLists[num].order.orderstatus == (int)OrderStatusMode.Wangjidan && orderinfoLists[num].order.paystatus == (int)PayStatusTypeMode.Paid)
                                     {
                                         orderinfoLists[num].isDeal = false;
                                         CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.Add(orderinfoLists[num]);
@@ -846,7 +846,7 @@ namespace allaZa
                 string json = "";
                 // ordermode 6 is confirmed through the MT call, and every other mode through the
                 // ELM call.
-                if (posOrderInfo.ordermode == 6)
+                if (posOrderInfo.ordermode == (int)PosOrderMode.MeiTuan)
                     json = PosApi.ConfirmOrderForMT(posOrderInfo.id);
                 else
                     json = PosApi.ConfirOrderForELM(posOrderInfo.id);
@@ -879,12 +879,12 @@ namespace allaZa
                                 bool isSave = _orderDataBc.UpdateOrderAndSaveOrderDetails(posOrderInfo, orDetailInfos);
                                 if (!isSave)
                                 {
-                                    posOrderInfo.orderstatus = 1;
+                                    posOrderInfo.orderstatus = (int)OrderStatusMode.Yixiadan;
                                 }
                                 Thread.Sleep(500);
                                 if (!isSave)
                                 {
-                                    posOrderInfo.orderstatus = 1;
+                                    posOrderInfo.orderstatus = (int)OrderStatusMode.Yixiadan;
                                 }
                                 WXLog.Debug("_orderDataBc.UpdateOrderAndSaveOrderDetails方法范围结果为：" + isSave);
                                 WXLog.Debug("保存订单明细结束");
@@ -908,7 +908,7 @@ namespace allaZa
                                 Thread.Sleep(200);
                                 if (!isSave)
                                 {
-                                    posOrderInfo.orderstatus = 1;
+                                    posOrderInfo.orderstatus = (int)OrderStatusMode.Yixiadan;
                                 }
                                 Thread.Sleep(200);
                                 WXLog.Debug("_orderDataBc.UpdateOrderAndSaveOrderDetails方法范围结果为：" + isSave);
@@ -955,7 +955,7 @@ namespace allaZa
                                 int nSendWay = Convert.ToInt32(sendWay);
                                 // With 1, the stored sender name and phone are used and mtOrMySend
                                 // is 1. Any other value gives mtOrMySend 2.
-                                if (nSendWay == 1)
+                                if (nSendWay == (int)SendWayMode.Myself)
                                 {
                                     string senderName = _orderDataBc.GetPosOptInfoByKey("SenderName");
                                     string senderTel = _orderDataBc.GetPosOptInfoByKey("SenderTel");
