@@ -1155,7 +1155,7 @@ namespace allaZa
             string isPrintLabel = pos.ReadPosOptValue("IsPrintLabel", "0");
             // Only "1" turns on label printing. A non-numeric option throws in Convert.ToInt32
             // before anything prints.
-            bool bisPrintLabel = !string.IsNullOrEmpty(isPrintLabel) && Convert.ToInt32(isPrintLabel) == 1;
+            bool bisPrintLabel = !string.IsNullOrEmpty(isPrintLabel) && Convert.ToInt32(isPrintLabel) == (int)IsPrintLabelMode.Yes;
             if (info.orderDetails.Count > 0)
             {
                 WXLog.Debug("if开始打厨打订单编号：" + CurrUserLogin.CurrReadAllOpt._printOrderInfo.ordercode + ",以及订单明细数量：" + CurrUserLogin.CurrReadAllOpt._printOrderDetailInfo.Count());
@@ -1167,22 +1167,22 @@ namespace allaZa
                         // in LoadOrderInfo.
                         if (info.order.orderstatus == (int)OrderStatusMode.YiQuxiao)
                         {
-                            pos.LabelOrder(info.order, info.orderDetails, 1, bisPrintLabel, "(退)");
+                            pos.LabelOrder(info.order, info.orderDetails, (int)OrderPrintType.Chudadan, bisPrintLabel, "(退)");
                         }
                         else
                         {
-                            pos.LabelOrder(info.order, info.orderDetails, 1, bisPrintLabel,"");
+                            pos.LabelOrder(info.order, info.orderDetails, (int)OrderPrintType.Chudadan, bisPrintLabel,"");
                         }
                     }
                     else
                     {
                         if (info.order.orderstatus == (int)OrderStatusMode.YiQuxiao)
                         {
-                            pos.ChudaOrder(info.order, info.orderDetails, 1,"退单");
+                            pos.ChudaOrder(info.order, info.orderDetails, (int)OrderPrintType.Chudadan,"退单");
                         }
                         else
                         {
-                            pos.ChudaOrder(info.order, info.orderDetails, 1, "厨打单");
+                            pos.ChudaOrder(info.order, info.orderDetails, (int)OrderPrintType.Chudadan, "厨打单");
                         }
                     }
 
@@ -1227,22 +1227,22 @@ namespace allaZa
                     {
                         if (info.order.orderstatus == (int)OrderStatusMode.YiQuxiao)
                         {
-                            pos.LabelOrder(info.order, orDetailInfos, 1, bisPrintLabel, "(退)");
+                            pos.LabelOrder(info.order, orDetailInfos, (int)OrderPrintType.Chudadan, bisPrintLabel, "(退)");
                         }
                         else
                         {
-                            pos.LabelOrder(info.order, orDetailInfos, 1, bisPrintLabel, "");
+                            pos.LabelOrder(info.order, orDetailInfos, (int)OrderPrintType.Chudadan, bisPrintLabel, "");
                         }
                     }
                     else
                     {
                         if (info.order.orderstatus == (int)OrderStatusMode.YiQuxiao)
                         {
-                            pos.ChudaOrder(info.order, orDetailInfos, 1, "退单");
+                            pos.ChudaOrder(info.order, orDetailInfos, (int)OrderPrintType.Chudadan, "退单");
                         }
                         else
                         {
-                            pos.ChudaOrder(info.order, orDetailInfos, 1, "厨打单");
+                            pos.ChudaOrder(info.order, orDetailInfos, (int)OrderPrintType.Chudadan, "厨打单");
                         }
                     }
                 }

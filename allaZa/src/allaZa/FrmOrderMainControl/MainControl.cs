@@ -366,11 +366,11 @@ namespace allaZa.FrmOrderMainControl
             if (IsPrintLabel)
             {
                 // The label and the kitchen ticket are alternatives; only one of them prints.
-                posPrintController.LabelOrder(printInfo.order, printInfo.orderDetails, 1, IsPrintLabel,"");
+                posPrintController.LabelOrder(printInfo.order, printInfo.orderDetails, (int)OrderPrintType.Chudadan, IsPrintLabel,"");
             }
             else
             {
-                posPrintController.ChudaOrder(printInfo.order, printInfo.orderDetails, 1, "厨打单");
+                posPrintController.ChudaOrder(printInfo.order, printInfo.orderDetails, (int)OrderPrintType.Chudadan, "厨打单");
             }
             // The receipt decision reads the order passed to this thread.
             if (printInfo.order != null && printInfo.order.ordermode == 7)

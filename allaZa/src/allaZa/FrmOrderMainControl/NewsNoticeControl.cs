@@ -688,22 +688,22 @@ namespace allaZa.FrmOrderMainControl
                     // kitchen ticket.
                     if (pars.order.orderstatus == (int)OrderStatusMode.YiQuxiao)
                     {
-                        controller.LabelOrder(pars.order, pars.orderDetails, 1, isPrintLabel, "(退)");
+                        controller.LabelOrder(pars.order, pars.orderDetails, (int)OrderPrintType.Chudadan, isPrintLabel, "(退)");
                     }
                     else
                     {
-                        controller.LabelOrder(pars.order, pars.orderDetails, 1, isPrintLabel, "");
+                        controller.LabelOrder(pars.order, pars.orderDetails, (int)OrderPrintType.Chudadan, isPrintLabel, "");
                     }
                 }
                 else
                 {
                     if (pars.order.orderstatus == (int)OrderStatusMode.YiQuxiao)
                     {
-                        controller.ChudaOrder(pars.order, pars.orderDetails, 1, "退单");
+                        controller.ChudaOrder(pars.order, pars.orderDetails, (int)OrderPrintType.Chudadan, "退单");
                     }
                     else
                     {
-                        controller.ChudaOrder(pars.order, pars.orderDetails, 1, "厨打单");
+                        controller.ChudaOrder(pars.order, pars.orderDetails, (int)OrderPrintType.Chudadan, "厨打单");
                     }
                 }
 

@@ -212,7 +212,7 @@ namespace allaZa.FrmOrderMainControl
                       // comes out as labels or as a kitchen ticket. A value that is not a number
                       // throws in Convert.ToInt32.
                       string sIsPrintLabel = posPrintController.ReadPosOptValue("IsPrintLabel", "0");
-                      bool IsPrintLabel = !string.IsNullOrEmpty(sIsPrintLabel) && Convert.ToInt32(sIsPrintLabel) == 1;
+                      bool IsPrintLabel = !string.IsNullOrEmpty(sIsPrintLabel) && Convert.ToInt32(sIsPrintLabel) == (int)IsPrintLabelMode.Yes;
                         if (IsPrintLabel)
                         {
                             if (ts1 == null) ts1 = delegate()
