@@ -10,6 +10,7 @@ using System.Windows.Forms;
 
 using System.Runtime.CompilerServices;
 using allaZa.PosWeb;
+using allaZa.FrmOrderMainControl;
 
 namespace allaZa.PosWeb
 {
@@ -133,7 +134,7 @@ namespace allaZa.PosWeb
                       catch (Exception ex)
                       {
                           // A missing or non-integer orderStatus falls back to 1.
-                          posOrderInfo.orderstatus = 1;
+                          posOrderInfo.orderstatus = (int)OrderStatusMode.Yixiadan;
                       }
                       posOrderInfo.payat = (string)obj["payAt"];
                       try
