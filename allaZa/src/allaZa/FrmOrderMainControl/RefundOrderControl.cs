@@ -182,7 +182,7 @@ namespace allaZa.FrmOrderMainControl
                 string respAgreeRefund = string.Empty;
                 // Orders with mode 6 go through AgreeRefund with a fixed reason text; every other
                 // mode goes through AgreeRefundELM, which takes only the order id.
-                if (frmRefundOrder.order.ordermode == 6)
+                if (frmRefundOrder.order.ordermode == (int)PosOrderMode.MeiTuan)
                 {
                     respAgreeRefund = PosApi.AgreeRefund(frmRefundOrder.order.id, "退款原因不详");
                 }
@@ -201,7 +201,7 @@ namespace allaZa.FrmOrderMainControl
                     // The local record is changed only after the platform has confirmed. Order
                     // status 10 is the value BindData labels as a refund in progress, and pay
                     // status is set to 3 on acceptance, against 4 on rejection.
-                    frmRefundOrder.order.orderstatus = 10;
+                    frmRefundOrder.order.orderstatus = (int)OrderStatusMode.Wangjidan;
                     frmRefundOrder.order.paystatus = 3;
 
                     // The in-memory order is updated before it is saved, so the row saved by
@@ -256,7 +256,7 @@ namespace allaZa.FrmOrderMainControl
                         // Pending refunds, meaning order status 10 with pay status 2, are served
                         // before new orders. New orders with status 1 are looked at only when no
                         // pending refund is found.
-                        List<UnDealOrderInfo> newOrder = unDealOrder.FindAll(p => p.order.orderstatus == 10 && p.order.paystatus == 2);
+                        List<UnDealOrderInfo> newOrder = unDealOrder.FindAll(p => p.order.orderstatus == (int)OrderStatusMode.Wangjidan && p.order.paystatus == (int)PayStatusTypeMode.Paid);
                         if (newOrder.FirstOrDefault() != null)
                         {
                             List<UnDealOrderInfo> unConfrimList = new List<UnDealOrderInfo>();
@@ -321,7 +321,7 @@ namespace allaZa.FrmOrderMainControl
                         }
                         else
                         {
-                            List<UnDealOrderInfo> newOrder2 = unDealOrder.FindAll(p => p.order.orderstatus == 1);
+                            List<UnDealOrderInfo> newOrder2 = unDealOrder.FindAll(p => p.order.orderstatus == (int)OrderStatusMode.Yixiadan);
                             if (newOrder2.FirstOrDefault() != null)
                             {
                                 List<UnDealOrderInfo> unConfrimList = new List<UnDealOrderInfo>();
@@ -435,7 +435,7 @@ namespace allaZa.FrmOrderMainControl
 
             string respRejectRefund = "";
 
-            if (frmRefundOrder.order.ordermode == 6)
+            if (frmRefundOrder.order.ordermode == (int)PosOrderMode.MeiTuan)
             {
                 // For mode 6, an empty reason is replaced by "其他". Other modes send the reason as
                 // it is, even when it is empty.
@@ -454,7 +454,7 @@ namespace allaZa.FrmOrderMainControl
             if ("True".Equals((string)jsrefuseRefund["isSuccess"]))
             {
                 // Rejection keeps order status 10 and sets pay status 4.
-                frmRefundOrder.order.orderstatus = 10;
+                frmRefundOrder.order.orderstatus = (int)OrderStatusMode.Wangjidan;
                 frmRefundOrder.order.paystatus = 4;
 
                 _orderDataBc.UpdateOrderData(frmRefundOrder.order);
@@ -473,7 +473,7 @@ namespace allaZa.FrmOrderMainControl
                 List<UnDealOrderInfo> unDealOrder = CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.FindAll(p => p.isDeal == false);
                 if (unDealOrder.FirstOrDefault() != null)
                 {
-                    List<UnDealOrderInfo> newOrder = unDealOrder.FindAll(p => p.order.orderstatus == 10 && p.order.paystatus == 2);
+                    List<UnDealOrderInfo> newOrder = unDealOrder.FindAll(p => p.order.orderstatus == (int)OrderStatusMode.Wangjidan && p.order.paystatus == (int)PayStatusTypeMode.Paid);
                     if (newOrder.FirstOrDefault() != null)
                     {
                         List<UnDealOrderInfo> unConfrimList = new List<UnDealOrderInfo>();
@@ -529,7 +529,7 @@ namespace allaZa.FrmOrderMainControl
                     }
                     else
                     {
-                        List<UnDealOrderInfo> newOrder2 = unDealOrder.FindAll(p => p.order.orderstatus == 1);
+                        List<UnDealOrderInfo> newOrder2 = unDealOrder.FindAll(p => p.order.orderstatus == (int)OrderStatusMode.Yixiadan);
                         if (newOrder2.FirstOrDefault() != null)
                         {
                             List<UnDealOrderInfo> unConfrimList = new List<UnDealOrderInfo>();
@@ -635,9 +635,9 @@ namespace allaZa.FrmOrderMainControl
 
             if (orderInfo.orderstatus == 2)
                 metroLblOrderStatus.Text = "已接单未配送";
-            else if(orderInfo.orderstatus == 3)
+            else if(orderInfo.orderstatus == (int)OrderStatusMode.Yipeisong)
                 metroLblOrderStatus.Text = "已接单且已配送";
-            else if (orderInfo.orderstatus == 10)
+            else if (orderInfo.orderstatus == (int)OrderStatusMode.Wangjidan)
                 metroLblOrderStatus.Text = "正在申请退款";
             else
                 metroLblOrderStatus.Text = "已处理";
