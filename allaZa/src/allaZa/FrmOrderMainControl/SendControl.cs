@@ -291,12 +291,12 @@ namespace allaZa.FrmOrderMainControl
 
                     results = PosApi.SendByMyself(orderInfo.id, sSenderName, sSenderTel);
 
-                    orderInfo.mtOrMySend = 1;//自己配送
+                    orderInfo.mtOrMySend = (int)SendWayMode.Myself;//自己配送
                 }
                 else
                 {
                     results =PosApi.SendByMT(orderInfo.id);
-                    orderInfo.mtOrMySend = 2;
+                    orderInfo.mtOrMySend = (int)SendWayMode.SendMT;
                 }
 
                 JObject resultsJo =PosApi.JsonToJobject(results);
@@ -306,7 +306,7 @@ namespace allaZa.FrmOrderMainControl
                 {
                     // Status 3 and IsSend are saved only after the backend accepts the request. On
                     // failure the local order stays unchanged.
-                    orderInfo.orderstatus = 3;
+                    orderInfo.orderstatus = (int)OrderStatusMode.Yipeisong;
                     orderInfo.IsSend = "true";
                     _orderDataBc.UpdateOrderData(orderInfo);
                     // The way is stored as "1" or "2" from mtOrMySend. For platform delivery the
