@@ -87,7 +87,7 @@ namespace allaZa.FrmOrderMainControl
             // the second text.
             if(orderInfo.mtOrMySend!=null)
             {
-                metroLblSendWay.Text = orderInfo.mtOrMySend == 1 ? "自配送" : "美团专送";
+                metroLblSendWay.Text = orderInfo.mtOrMySend == (int)SendWayMode.Myself ? "自配送" : "美团专送";
             }
             else
             {
@@ -95,7 +95,7 @@ namespace allaZa.FrmOrderMainControl
             }
             // Only status 3 shows the in-progress text. Every other value, including null, shows
             // the completed text.
-            if(orderInfo.orderstatus ==3 && orderInfo.orderstatus!=null)
+            if(orderInfo.orderstatus ==(int)OrderStatusMode.Yipeisong && orderInfo.orderstatus!=null)
             {
                 metroLblCurrentStatus.Text = "正在配送";
             }
