@@ -175,7 +175,7 @@ namespace allaZa.FrmOrderMainControl
             }
             string json = "";
             // Only mode 7 sends a request. For other modes the JSON stays empty.
-            if (abnormalNotice.order.ordermode == 7)
+            if (abnormalNotice.order.ordermode == (int)PosOrderMode.Delicacy)
             {
                 json = PosApi.SendByELM(abnormalNotice.order.id);
             }
@@ -187,7 +187,7 @@ namespace allaZa.FrmOrderMainControl
                 // Status 4 and mode 1 mark the order as accepted for self-delivery. They are saved
                 // before printing starts.
                 abnormalNotice.order.orderstatus = 4;
-                abnormalNotice.order.mtOrMySend = 1;
+                abnormalNotice.order.mtOrMySend = (int)SendWayMode.Myself;
                 _orderDataBc.UpdateOrderData(abnormalNotice.order);
                 PrintInfo printInfo = new PrintInfo();
                 printInfo.order = abnormalNotice.order;
@@ -239,7 +239,7 @@ namespace allaZa.FrmOrderMainControl
                 _confirmDialog.ShowDialog();
             }
             string strRefResult = "";
-            if (abnormalNotice.order.ordermode == 7)
+            if (abnormalNotice.order.ordermode == (int)PosOrderMode.Delicacy)
             {
                 strRefResult = PosApi.NOSendByELM(abnormalNotice.order.id);
             }
@@ -247,7 +247,7 @@ namespace allaZa.FrmOrderMainControl
             if ("True".Equals((string)jsonObject["isSuccess"]))
             {
                 // A successful cancel sets status 1 and prints nothing.
-                abnormalNotice.order.orderstatus =1;
+                abnormalNotice.order.orderstatus =(int)OrderStatusMode.Yixiadan;
                 _orderDataBc.UpdateOrderData(abnormalNotice.order);
                 
             }
@@ -373,7 +373,7 @@ namespace allaZa.FrmOrderMainControl
                 posPrintController.ChudaOrder(printInfo.order, printInfo.orderDetails, (int)OrderPrintType.Chudadan, "厨打单");
             }
             // The receipt decision reads the order passed to this thread.
-            if (printInfo.order != null && printInfo.order.ordermode == 7)
+            if (printInfo.order != null && printInfo.order.ordermode == (int)PosOrderMode.Delicacy)
             {
                 posPrintController.OrderPrint(printInfo.order, printInfo.orderDetails, "");
             }
