@@ -25,7 +25,7 @@ namespace allaZa.View
                 this.order = order;
                 orderDetailList = orderDetails;
                 // Ordermode 7 is titled 饿了么; any other mode gets the designer text back, as the pop-up is reused for the next order.
-                metroLabel1.Text = this.order.ordermode == 7 ? "饿了么外卖新订单" : "美团外卖新订单";
+                metroLabel1.Text = this.order.ordermode == (int)PosOrderMode.Delicacy ? "饿了么外卖新订单" : "美团外卖新订单";
                 newsNoticeControl = new NewsNoticeControl(isFirst, isTimerSet, order, orderDetails, metroLblCreateDate, metroLblServiceDate, metroGridDetailInfos, metroBtnReceive, metroBtnReject, detailInfoBs, this);
 
                 Rectangle rect = new Rectangle();

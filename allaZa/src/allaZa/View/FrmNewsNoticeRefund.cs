@@ -87,7 +87,7 @@ namespace allaZa.View
                 this.orderDetailList = orderDetails;
 
                 // ordermode is nullable; any other mode keeps the designer title.
-                if (this.order.ordermode != null && this.order.ordermode == 7)//饿了么
+                if (this.order.ordermode != null && this.order.ordermode == (int)PosOrderMode.Delicacy)//饿了么
                 {
                     metroLabel1.Text = "饿了么外卖退单";
                 }
