@@ -189,7 +189,7 @@ namespace allaZa.FrmOrderMainControl
                             if (!string.IsNullOrEmpty(sendWay))
                             {
                                 int m = Convert.ToInt32(sendWay);
-                                if (m == 1)
+                                if (m == (int)SendWayMode.Myself)
                                 {
                                     string senderName = _orderDataBc.GetPosOptInfoByKey("SenderName");
                                     string senderTel = _orderDataBc.GetPosOptInfoByKey("SenderTel");
