@@ -48,8 +48,8 @@ namespace allaZa.FrmOrderMainControl
                         // is set, status 10 with paystatus 2, or status 11 or 12. The same test
                         // appears in the update branch below.
                         if ((
-                              (order.orderstatus == 1 && CurrUserLogin.sendIsByHand == true) ||
-                              (order.orderstatus == 10 && order.paystatus == 2) ||
+                              (order.orderstatus == (int)OrderStatusMode.Yixiadan && CurrUserLogin.sendIsByHand == true) ||
+                              (order.orderstatus == (int)OrderStatusMode.Wangjidan && order.paystatus == (int)PayStatusTypeMode.Paid) ||
                               (order.orderstatus == 11) ||
                               (order.orderstatus == 12))
                            )
@@ -74,8 +74,8 @@ namespace allaZa.FrmOrderMainControl
                         if (list == null)
                         {
                             if ((
-                              (order.orderstatus == 1 && CurrUserLogin.sendIsByHand == true) ||
-                              (order.orderstatus == 10 && order.paystatus == 2) ||
+                              (order.orderstatus == (int)OrderStatusMode.Yixiadan && CurrUserLogin.sendIsByHand == true) ||
+                              (order.orderstatus == (int)OrderStatusMode.Wangjidan && order.paystatus == (int)PayStatusTypeMode.Paid) ||
                               (order.orderstatus == 11) ||
                               (order.orderstatus == 12)) 
                            )
@@ -93,8 +93,8 @@ namespace allaZa.FrmOrderMainControl
                             // Re-downloaded orders that match the notify condition go back into
                             // orderinfoList even when the status has not changed. haveSameOrder is
                             // computed but never read.
-                            if (((order.orderstatus == 1 && CurrUserLogin.sendIsByHand == true) ||
-                              (order.orderstatus == 10 && order.paystatus == 2) ||
+                            if (((order.orderstatus == (int)OrderStatusMode.Yixiadan && CurrUserLogin.sendIsByHand == true) ||
+                              (order.orderstatus == (int)OrderStatusMode.Wangjidan && order.paystatus == (int)PayStatusTypeMode.Paid) ||
                               (order.orderstatus == 11)||
                               (order.orderstatus == 12))
                                )
@@ -113,9 +113,9 @@ namespace allaZa.FrmOrderMainControl
                             // A local status of 3 is not set back to 2 by a later download
                             // carrying status 2. Every other combination takes the downloaded
                             // status.
-                            if (list.orderstatus == 3 && order.orderstatus == 2)
+                            if (list.orderstatus == (int)OrderStatusMode.Yipeisong && order.orderstatus == 2)
                             {
-                                list.orderstatus = 3;
+                                list.orderstatus = (int)OrderStatusMode.Yipeisong;
                             }
                             else
                             {
@@ -447,7 +447,7 @@ namespace allaZa.FrmOrderMainControl
 
                 // Only moves status 1 to 2. Any other status, or a missing order, leaves the row
                 // unchanged and still returns true.
-                if (posOrderInfo != null && posOrderInfo.orderstatus == 1)
+                if (posOrderInfo != null && posOrderInfo.orderstatus == (int)OrderStatusMode.Yixiadan)
                 {
                     posOrderInfo.orderstatus = 2;
                     bcInfo.SubmitChanges();
@@ -491,29 +491,29 @@ namespace allaZa.FrmOrderMainControl
                 IQueryable<PosOrderInfo> list;
                 // 10 selects statuses 3, 4 and 6, plus status 10 with paystatus 4 or 2 where
                 // IsSend is "true". IsSend is compared as the text "true" or "false".
-                if (nOrderStatus == 10)
+                if (nOrderStatus == (int)OrderQueryType.ALLOrder)
                 {
                     list = from o in bcInfo.PosOrderInfo
                            where o.orderstatus.HasValue &&
                            (
-                               o.orderstatus == 3
+                               o.orderstatus == (int)OrderStatusMode.Yipeisong
                                || o.orderstatus == 4
-                               || (o.orderstatus == 10 && o.paystatus == 4 && o.IsSend == "true")
+                               || (o.orderstatus == (int)OrderStatusMode.Wangjidan && o.paystatus == 4 && o.IsSend == "true")
                                || o.orderstatus == 6
-                               || (o.orderstatus == 10 && o.paystatus == 2 && o.IsSend == "true")
+                               || (o.orderstatus == (int)OrderStatusMode.Wangjidan && o.paystatus == (int)PayStatusTypeMode.Paid && o.IsSend == "true")
                            )
                            && o.createat > startTime && o.createat < endTime
                            select o;
                 }
-                else if (nOrderStatus == 1)
+                else if (nOrderStatus == (int)OrderQueryType.UnPrintOrder)
                 {
                     // 1 selects statuses 1, 9 and 12, plus status 10 with paystatus 3.
                     list = from o in bcInfo.PosOrderInfo
                            where o.orderstatus.HasValue &&
                            (
-                               o.orderstatus == 9
+                               o.orderstatus == (int)OrderStatusMode.YiQuxiao
                                || o.orderstatus == nOrderStatus
-                               || (o.orderstatus == 10 && o.paystatus == 3)
+                               || (o.orderstatus == (int)OrderStatusMode.Wangjidan && o.paystatus == 3)
                                || o.orderstatus == 12
                            )
                            && o.createat > startTime && o.createat < endTime
@@ -527,7 +527,7 @@ namespace allaZa.FrmOrderMainControl
                            where o.orderstatus.HasValue &&
                            (
                                o.orderstatus == nOrderStatus
-                               || (o.orderstatus == 10 && o.paystatus != 3 && o.IsSend == "false")
+                               || (o.orderstatus == (int)OrderStatusMode.Wangjidan && o.paystatus != 3 && o.IsSend == "false")
                                || o.orderstatus == 11
                            )
                            && o.createat > startTime && o.createat < endTime
@@ -648,21 +648,21 @@ namespace allaZa.FrmOrderMainControl
                 {
                     // The list is sorted newest first and the last item is taken, which is the
                     // earliest createat. Only ordermode 6 or 7 count.
-                    var list = from o in bcInfo.PosOrderInfo.Where(o => o.orderstatus == 1 && (o.ordermode == 6||o.ordermode==7) && (o.createat > startTime && o.createat < endTime)) select o;
+                    var list = from o in bcInfo.PosOrderInfo.Where(o => o.orderstatus == (int)OrderStatusMode.Yixiadan && (o.ordermode == (int)PosOrderMode.MeiTuan||o.ordermode==(int)PosOrderMode.Delicacy) && (o.createat > startTime && o.createat < endTime)) select o;
                     returnData = list.OrderByDescending(o => o.createat).ToList().LastOrDefault();
                     return returnData;
                 }
                 else if (type == 3)
                 {
                     // type 3 covers statuses 11 or 12 with paystatus 1.
-                    var list = from o in bcInfo.PosOrderInfo.Where(o => (o.orderstatus == 11 || o.orderstatus == 12) && o.paystatus == 1 && (o.ordermode == 6||o.ordermode==7) && (o.createat > startTime && o.createat < endTime)) select o;
+                    var list = from o in bcInfo.PosOrderInfo.Where(o => (o.orderstatus == 11 || o.orderstatus == 12) && o.paystatus == 1 && (o.ordermode == (int)PosOrderMode.MeiTuan||o.ordermode==(int)PosOrderMode.Delicacy) && (o.createat > startTime && o.createat < endTime)) select o;
                     returnData = list.OrderByDescending(o => o.createat).ToList().LastOrDefault();
                     return returnData;
                 }
                 else
                 {
                     // Any type other than 1 or 3 is treated as 0: status 10 with paystatus 2.
-                    var list = from o in bcInfo.PosOrderInfo.Where(o => o.orderstatus == 10 && o.paystatus == 2 && (o.ordermode == 6||o.ordermode==7) && (o.createat > startTime && o.createat < endTime)) select o;
+                    var list = from o in bcInfo.PosOrderInfo.Where(o => o.orderstatus == (int)OrderStatusMode.Wangjidan && o.paystatus == (int)PayStatusTypeMode.Paid && (o.ordermode == (int)PosOrderMode.MeiTuan||o.ordermode==(int)PosOrderMode.Delicacy) && (o.createat > startTime && o.createat < endTime)) select o;
                     returnData = list.OrderByDescending(o => o.createat).ToList().LastOrDefault();
                     return returnData;
                 }
@@ -700,7 +700,7 @@ namespace allaZa.FrmOrderMainControl
                 // .Value throws when orderstatus is null. The queries in GetAllOrderInfos filter
                 // on HasValue, but GetOrderInfosByOrderCode does not.
                 one.nStatus = p.orderstatus.Value;
-                if (p.orderstatus == 1)
+                if (p.orderstatus == (int)OrderStatusMode.Yixiadan)
                 {
                     one.sStatus = "未接单";
                 }
@@ -708,7 +708,7 @@ namespace allaZa.FrmOrderMainControl
                 {
                     one.sStatus = "可配送";
                 }
-                else if (p.orderstatus == 9)
+                else if (p.orderstatus == (int)OrderStatusMode.YiQuxiao)
                 {
                     one.sStatus = "已拒绝";
                 }
@@ -716,15 +716,15 @@ namespace allaZa.FrmOrderMainControl
                 {
                     one.sStatus = "已配送";
                 }
-                else if (p.orderstatus == 3)
+                else if (p.orderstatus == (int)OrderStatusMode.Yipeisong)
                 {
                     one.sStatus = "正在派送";
                 }
-                else if ((p.orderstatus == 10 && p.paystatus == 4 && p.IsSend == "false"))
+                else if ((p.orderstatus == (int)OrderStatusMode.Wangjidan && p.paystatus == 4 && p.IsSend == "false"))
                 {
                     one.sStatus = "可配送";
                 }
-                else if ((p.orderstatus == 10 && p.paystatus == 4 && p.IsSend == "true"))
+                else if ((p.orderstatus == (int)OrderStatusMode.Wangjidan && p.paystatus == 4 && p.IsSend == "true"))
                 {
                     one.sStatus = "已配送";
                 }
@@ -732,15 +732,15 @@ namespace allaZa.FrmOrderMainControl
                 {
                     one.sStatus = "已结束";
                 }
-                else if ((p.orderstatus == 10 && p.paystatus == 2 && p.IsSend == "true"))
+                else if ((p.orderstatus == (int)OrderStatusMode.Wangjidan && p.paystatus == (int)PayStatusTypeMode.Paid && p.IsSend == "true"))
                 {
                     one.sStatus = "已配送";
                 }
-                else if ((p.orderstatus == 10 && p.paystatus == 2 && p.IsSend == "false"))
+                else if ((p.orderstatus == (int)OrderStatusMode.Wangjidan && p.paystatus == (int)PayStatusTypeMode.Paid && p.IsSend == "false"))
                 {
                     one.sStatus = "可配送";
                 }
-                else if ((p.orderstatus == 10 && p.paystatus == 3))
+                else if ((p.orderstatus == (int)OrderStatusMode.Wangjidan && p.paystatus == 3))
                 {
                     one.sStatus = "同意退款";
                 }
@@ -1070,7 +1070,7 @@ namespace allaZa.FrmOrderMainControl
 
                 // Only status 9 orders count. details is replaced only when one is found, so
                 // otherwise the caller's list stays as passed.
-                PosOrderInfo order = bcInfo.PosOrderInfo.Where(o => o.ordercode == sOrderCode && o.orderstatus == 9).ToList().FirstOrDefault();
+                PosOrderInfo order = bcInfo.PosOrderInfo.Where(o => o.ordercode == sOrderCode && o.orderstatus == (int)OrderStatusMode.YiQuxiao).ToList().FirstOrDefault();
                 if (order != null)
                 {
                     result = true;
@@ -1107,7 +1107,7 @@ namespace allaZa.FrmOrderMainControl
                 if (bcInfo.Connection.State == ConnectionState.Closed)
                     bcInfo.Connection.Open();
 
-                list = (from o in bcInfo.PosOrderInfo where o.createat > startTime && o.orderstatus == 9 select o.ordercode).ToList();
+                list = (from o in bcInfo.PosOrderInfo where o.createat > startTime && o.orderstatus == (int)OrderStatusMode.YiQuxiao select o.ordercode).ToList();
             }
             catch (Exception ex)
             {
