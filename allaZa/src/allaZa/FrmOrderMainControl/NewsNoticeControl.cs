@@ -188,8 +188,8 @@ namespace allaZa.FrmOrderMainControl
                             string sendWay = _orderDataBc.GetPosOptInfoByKey("SendWay");
                             if (!string.IsNullOrEmpty(sendWay))
                             {
-                                int m = Convert.ToInt32(sendWay);
-                                if (m == (int)SendWayMode.Myself)
+                                int nSendWay = Convert.ToInt32(sendWay);
+                                if (nSendWay == (int)SendWayMode.Myself)
                                 {
                                     string senderName = _orderDataBc.GetPosOptInfoByKey("SenderName");
                                     string senderTel = _orderDataBc.GetPosOptInfoByKey("SenderTel");

@@ -65,13 +65,13 @@ namespace allaZa.FrmOrderMainControl
                 }
                 else
                 {
-                    PosOrderInfo list;
+                    PosOrderInfo storedOrder;
                     foreach (PosOrderInfo order in orderInfos)
                     {
-                        list = (from o in bcInfo.PosOrderInfo.Where(o => o.id == order.id).ToList()
+                        storedOrder = (from o in bcInfo.PosOrderInfo.Where(o => o.id == order.id).ToList()
                                 select o).FirstOrDefault();
 
-                        if (list == null)
+                        if (storedOrder == null)
                         {
                             if ((
                               (order.orderstatus == (int)OrderStatusMode.Yixiadan && CurrUserLogin.sendIsByHand == true) ||
@@ -100,61 +100,61 @@ namespace allaZa.FrmOrderMainControl
                                )
                             {
                                 //此处存储前先比较下orderinfoList是否已存在同样的id打印订单
-                                PosOrderInfo list2 = orderinfoList.FindAll(p => p.id == list.id).FirstOrDefault();
-                                if(list2!=null)
-                                   orderinfoList.Remove(list2);
+                                PosOrderInfo queuedOrder = orderinfoList.FindAll(p => p.id == storedOrder.id).FirstOrDefault();
+                                if(queuedOrder!=null)
+                                   orderinfoList.Remove(queuedOrder);
 
                                 orderinfoList.Add(order);
                             }
-                            list.address = order.address;
-                            list.allocationdate = order.allocationdate;
-                            list.amount = order.amount;
-                            list.appointmentdate = order.appointmentdate;
+                            storedOrder.address = order.address;
+                            storedOrder.allocationdate = order.allocationdate;
+                            storedOrder.amount = order.amount;
+                            storedOrder.appointmentdate = order.appointmentdate;
                             // A local status of 3 is not set back to 2 by a later download
                             // carrying status 2. Every other combination takes the downloaded
                             // status.
-                            if (list.orderstatus == (int)OrderStatusMode.Yipeisong && order.orderstatus == 2)
+                            if (storedOrder.orderstatus == (int)OrderStatusMode.Yipeisong && order.orderstatus == 2)
                             {
-                                list.orderstatus = (int)OrderStatusMode.Yipeisong;
+                                storedOrder.orderstatus = (int)OrderStatusMode.Yipeisong;
                             }
                             else
                             {
-                                list.orderstatus = order.orderstatus;
+                                storedOrder.orderstatus = order.orderstatus;
                             }
-                            list.arrivedate = order.arrivedate;
-                            list.branchid = order.branchid;
-                            list.branchname = order.branchname;
-                            list.cashier = order.cashier;
-                            list.consignee = order.consignee;
-                            list.createat = order.createat;
-                            list.createby = order.createby;
-                            list.createscore = order.createscore;
-                            list.discountamount = order.discountamount;
-                            list.eatpeople = order.eatpeople;
-                            list.eatstatus = order.eatstatus;
-                            list.giveamount = order.giveamount;
-                            list.id = order.id;
-                            list.isdeleted = order.isdeleted;
-                            list.isfreeofcharge = order.isfreeofcharge;
-                            list.isrefund = order.isrefund;
-                            list.isuseprivilege = order.isuseprivilege;
-                            list.lastupdateat = order.lastupdateat;
-                            list.lastupdateby = order.lastupdateby;
-                            list.memberinfoid = order.memberinfoid;
-                            list.mobilephone = order.mobilephone;
-                            list.ordercode = order.ordercode;
-                            list.ordermode = order.ordermode;
-                            list.payat = order.payat;
-                            list.paystatus = order.paystatus;
-                            list.poscode = order.poscode;
-                            list.receivedamount = order.receivedamount;
-                            list.remark = order.remark;
-                            list.tablecode = order.tablecode;
-                            list.tableopenat = order.tableopenat;
-                            list.tenantid = order.tenantid;
-                            list.totalamount = order.totalamount;
-                            list.truncamount = order.truncamount;
-                            list.meituanrefundreason = order.meituanrefundreason;
+                            storedOrder.arrivedate = order.arrivedate;
+                            storedOrder.branchid = order.branchid;
+                            storedOrder.branchname = order.branchname;
+                            storedOrder.cashier = order.cashier;
+                            storedOrder.consignee = order.consignee;
+                            storedOrder.createat = order.createat;
+                            storedOrder.createby = order.createby;
+                            storedOrder.createscore = order.createscore;
+                            storedOrder.discountamount = order.discountamount;
+                            storedOrder.eatpeople = order.eatpeople;
+                            storedOrder.eatstatus = order.eatstatus;
+                            storedOrder.giveamount = order.giveamount;
+                            storedOrder.id = order.id;
+                            storedOrder.isdeleted = order.isdeleted;
+                            storedOrder.isfreeofcharge = order.isfreeofcharge;
+                            storedOrder.isrefund = order.isrefund;
+                            storedOrder.isuseprivilege = order.isuseprivilege;
+                            storedOrder.lastupdateat = order.lastupdateat;
+                            storedOrder.lastupdateby = order.lastupdateby;
+                            storedOrder.memberinfoid = order.memberinfoid;
+                            storedOrder.mobilephone = order.mobilephone;
+                            storedOrder.ordercode = order.ordercode;
+                            storedOrder.ordermode = order.ordermode;
+                            storedOrder.payat = order.payat;
+                            storedOrder.paystatus = order.paystatus;
+                            storedOrder.poscode = order.poscode;
+                            storedOrder.receivedamount = order.receivedamount;
+                            storedOrder.remark = order.remark;
+                            storedOrder.tablecode = order.tablecode;
+                            storedOrder.tableopenat = order.tableopenat;
+                            storedOrder.tenantid = order.tenantid;
+                            storedOrder.totalamount = order.totalamount;
+                            storedOrder.truncamount = order.truncamount;
+                            storedOrder.meituanrefundreason = order.meituanrefundreason;
                             // meituanrefundreason is copied here but not in SaveOrderInfoData.
                             // Neither method copies mtOrMySend, IsSend or receiveat, so a
                             // re-download keeps the local values of those fields.
@@ -190,56 +190,56 @@ namespace allaZa.FrmOrderMainControl
                     bcInfo.Connection.Open();
                 }
 
-                PosOrderInfo list = (from o in bcInfo.PosOrderInfo.Where(o => o.id == order.id).ToList()
+                PosOrderInfo storedOrder = (from o in bcInfo.PosOrderInfo.Where(o => o.id == order.id).ToList()
                                      select o).FirstOrDefault();
 
                 // Inserts when the id is new. Otherwise it overwrites every listed field,
                 // including orderstatus, with no guard on status 3.
-                if (list == null)
+                if (storedOrder == null)
                 {
                     bcInfo.PosOrderInfo.InsertOnSubmit(order);
                     bcInfo.SubmitChanges();
                 }
                 else
                 {
-                    list.address = order.address;
-                    list.allocationdate = order.allocationdate;
-                    list.amount = order.amount;
-                    list.appointmentdate = order.appointmentdate;
-                    list.arrivedate = order.arrivedate;
-                    list.branchid = order.branchid;
-                    list.branchname = order.branchname;
-                    list.cashier = order.cashier;
-                    list.consignee = order.consignee;
-                    list.createat = order.createat;
-                    list.createby = order.createby;
-                    list.createscore = order.createscore;
-                    list.discountamount = order.discountamount;
-                    list.eatpeople = order.eatpeople;
-                    list.eatstatus = order.eatstatus;
-                    list.giveamount = order.giveamount;
-                    list.id = order.id;
-                    list.isdeleted = order.isdeleted;
-                    list.isfreeofcharge = order.isfreeofcharge;
-                    list.isrefund = order.isrefund;
-                    list.isuseprivilege = order.isuseprivilege;
-                    list.lastupdateat = order.lastupdateat;
-                    list.lastupdateby = order.lastupdateby;
-                    list.memberinfoid = order.memberinfoid;
-                    list.mobilephone = order.mobilephone;
-                    list.ordercode = order.ordercode;
-                    list.ordermode = order.ordermode;
-                    list.orderstatus = order.orderstatus;
-                    list.payat = order.payat;
-                    list.paystatus = order.paystatus;
-                    list.poscode = order.poscode;
-                    list.receivedamount = order.receivedamount;
-                    list.remark = order.remark;
-                    list.tablecode = order.tablecode;
-                    list.tableopenat = order.tableopenat;
-                    list.tenantid = order.tenantid;
-                    list.totalamount = order.totalamount;
-                    list.truncamount = order.truncamount;
+                    storedOrder.address = order.address;
+                    storedOrder.allocationdate = order.allocationdate;
+                    storedOrder.amount = order.amount;
+                    storedOrder.appointmentdate = order.appointmentdate;
+                    storedOrder.arrivedate = order.arrivedate;
+                    storedOrder.branchid = order.branchid;
+                    storedOrder.branchname = order.branchname;
+                    storedOrder.cashier = order.cashier;
+                    storedOrder.consignee = order.consignee;
+                    storedOrder.createat = order.createat;
+                    storedOrder.createby = order.createby;
+                    storedOrder.createscore = order.createscore;
+                    storedOrder.discountamount = order.discountamount;
+                    storedOrder.eatpeople = order.eatpeople;
+                    storedOrder.eatstatus = order.eatstatus;
+                    storedOrder.giveamount = order.giveamount;
+                    storedOrder.id = order.id;
+                    storedOrder.isdeleted = order.isdeleted;
+                    storedOrder.isfreeofcharge = order.isfreeofcharge;
+                    storedOrder.isrefund = order.isrefund;
+                    storedOrder.isuseprivilege = order.isuseprivilege;
+                    storedOrder.lastupdateat = order.lastupdateat;
+                    storedOrder.lastupdateby = order.lastupdateby;
+                    storedOrder.memberinfoid = order.memberinfoid;
+                    storedOrder.mobilephone = order.mobilephone;
+                    storedOrder.ordercode = order.ordercode;
+                    storedOrder.ordermode = order.ordermode;
+                    storedOrder.orderstatus = order.orderstatus;
+                    storedOrder.payat = order.payat;
+                    storedOrder.paystatus = order.paystatus;
+                    storedOrder.poscode = order.poscode;
+                    storedOrder.receivedamount = order.receivedamount;
+                    storedOrder.remark = order.remark;
+                    storedOrder.tablecode = order.tablecode;
+                    storedOrder.tableopenat = order.tableopenat;
+                    storedOrder.tenantid = order.tenantid;
+                    storedOrder.totalamount = order.totalamount;
+                    storedOrder.truncamount = order.truncamount;
                     bcInfo.SubmitChanges();
                 }
             }

@@ -262,19 +262,19 @@ namespace allaZa.PosWeb
       /// <returns></returns>
       public static int GetValueByObj(JObject tmpObj, string p)
       {
-          int tmpBrachId = 0;
+          int value = 0;
           try
           {
               // Null, missing or empty gives -999; a non-integer string such as "abc" throws and
               // also gives -999. Example: "12" gives 12, "" gives -999.
-              tmpBrachId = (string.IsNullOrEmpty((string)tmpObj[p]) ? -999 : (int)tmpObj[p]);
+              value = (string.IsNullOrEmpty((string)tmpObj[p]) ? -999 : (int)tmpObj[p]);
           }
           catch (Exception ex)
           {
 
-              tmpBrachId = -999;
+              value = -999;
           }
-          return tmpBrachId;
+          return value;
       }
       /// <summary>
       ///  获取数值
@@ -284,20 +284,20 @@ namespace allaZa.PosWeb
       /// <returns></returns>
       public static decimal GetValueByObjDec(JObject tmpObj, string p)
       {
-          decimal tmpBrachId = 0;
+          decimal value = 0;
           try
           {
               // There is no empty check here: an empty string fails the cast and gives -999, as
               // does a missing key.
-              tmpBrachId =(decimal)tmpObj[p];
+              value =(decimal)tmpObj[p];
           }
           catch (Exception ex)
           {
 
-              tmpBrachId = -999;
+              value = -999;
 
           }
-          return tmpBrachId;
+          return value;
       }
     }
      
