@@ -832,7 +832,7 @@ namespace allaZa.FrmOrderMainControl
                 }
                 // The transaction makes SendWay and the sender fields commit or roll back
                 // together.
-                bcInfo.Transaction = (DbTransaction)bcInfo.Connection.BeginTransaction();
+                bcInfo.Transaction = bcInfo.Connection.BeginTransaction();
 
                 PosOpt posOpt = (from oo in bcInfo.PosOpt.Where(oo => oo.OptName == "SendWay").ToList() select oo).FirstOrDefault();
                 if (posOpt != null)
@@ -950,7 +950,7 @@ namespace allaZa.FrmOrderMainControl
             // are not logged and the connection is not closed.
             if (bcInfo.Connection.State == System.Data.ConnectionState.Closed)
                 bcInfo.Connection.Open();
-            bcInfo.Transaction = (DbTransaction)bcInfo.Connection.BeginTransaction();
+            bcInfo.Transaction = bcInfo.Connection.BeginTransaction();
             try
             {
                 //更改本地订单信息
