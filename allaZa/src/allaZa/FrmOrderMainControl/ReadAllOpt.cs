@@ -63,9 +63,7 @@ namespace allaZa.FrmOrderMainControl
                 dbCon = BasicFileTestConn;
                 IsDemo = true;
             }
-            IDbConnection con = new System.Data.SQLite.SQLiteConnection(dbCon);
-
-            return con;
+            return new System.Data.SQLite.SQLiteConnection(dbCon);
         }
 
 
@@ -89,10 +87,7 @@ namespace allaZa.FrmOrderMainControl
                 IsDemo = true;
             }
 
-            IDbConnection con = new System.Data.SQLite.SQLiteConnection(dbCon);
-
-
-            return con;
+            return new System.Data.SQLite.SQLiteConnection(dbCon);
         }
 
         // 系统的数据库操作类
