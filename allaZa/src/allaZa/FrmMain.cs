@@ -375,9 +375,9 @@ namespace allaZa
                         // notice form receives LastOrderDetailInfo.
                         string jsonDetail = PosApi.GetOrderDetailByOrderId(orderinfo1.order.id);
                         CurrUserLogin.CurrReadAllOpt.LastOrderDetailInfo = DownloadPosOrder.ConvertPosOrderDetails(jsonDetail);
-                        bool sbbc = _orderDataBc.SaveOrderDetailOrderData(CurrUserLogin.CurrReadAllOpt.LastOrderDetailInfo, orderinfo1.order.id);
+                        bool detailsSaved = _orderDataBc.SaveOrderDetailOrderData(CurrUserLogin.CurrReadAllOpt.LastOrderDetailInfo, orderinfo1.order.id);
 
-                        WXLog.Debug("保存订单明细" + sbbc);
+                        WXLog.Debug("保存订单明细" + detailsSaved);
 
                         //退单功能
                         if (orderinfo1.order.orderstatus == (int)OrderStatusMode.Wangjidan && orderinfo1.order.paystatus == (int)PayStatusTypeMode.Paid)
@@ -655,8 +655,8 @@ namespace allaZa
                         List<PosOrderDetail> tuiDanDetailInfos = new List<PosOrderDetail>();
                         // A false result means the refund is not yet handled locally. Any local
                         // details come back through the ref list.
-                        bool bpanduan = _orderDataBc.CheckOrderByOrderCode(orderInfo.ordercode, ref tuiDanDetailInfos);
-                        if (!bpanduan)
+                        bool existsLocally = _orderDataBc.CheckOrderByOrderCode(orderInfo.ordercode, ref tuiDanDetailInfos);
+                        if (!existsLocally)
                         {
                             try
                             {
