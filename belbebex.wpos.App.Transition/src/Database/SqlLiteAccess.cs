@@ -25,7 +25,7 @@ namespace belbebex.wpos.App.Transition.Database
                 // The notify type must be generic; its first type argument is the entity type the
                 // rows are mapped to, because the generic Query can only be picked at run time.
                 Type entityType = dataType.GetGenericArguments()[0];
-                string sql = (string)ReflectionUtil.GetOnePropertyValue(data, "SQL");
+                string sql = ReflectionUtil.GetOnePropertyValue(data, "SQL");
                 PropertyInfo parametersProperty = dataType.GetProperty("Parameters");
                 object parameters = parametersProperty.GetValue(data, null);
                 Type DAType = typeof(DataAccess);
@@ -158,7 +158,7 @@ namespace belbebex.wpos.App.Transition.Database
                     // As in QueryEntity, the first generic argument picks the element type of the
                     // batch list.
                     Type et = td.GetGenericArguments()[0];
-                    string CmdText = (string)ReflectionUtil.GetOnePropertyValue(data, "CmdText");
+                    string CmdText = ReflectionUtil.GetOnePropertyValue(data, "CmdText");
                     PropertyInfo p1 = td.GetProperty("Parameters");
                     object parameters = p1.GetValue(data, null);
                     p1 = td.GetProperty("list");
