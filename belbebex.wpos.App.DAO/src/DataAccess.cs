@@ -127,8 +127,7 @@ namespace belbebex.wpos.App.DAO
                     // When a hosting process is registered, this returns null instead of the local
                     // connection.
                     if (DataAccess.NeedTransition()) { return conn; }
-                    IDbConnection xc = ServiceLocator.GetTransaction(id).Connection;
-                    return xc;
+                    return ServiceLocator.GetTransaction(id).Connection;
                 }
                 catch (System.Exception ex)
                 {
@@ -149,8 +148,7 @@ namespace belbebex.wpos.App.DAO
                 {
                     // As with Connection, this returns null when a hosting process is registered.
                     if (DataAccess.NeedTransition()) { return trans; }
-                    System.Data.Common.DbTransaction xtrans = ServiceLocator.GetTransaction(id);
-                    return xtrans;
+                    return ServiceLocator.GetTransaction(id);
                 }
                 catch (System.Exception ex)
                 {

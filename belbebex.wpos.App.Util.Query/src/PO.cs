@@ -100,8 +100,7 @@ namespace belbebex.wpos.App.Util.Query
                 throw new QueryException("目前尚不支持此查询方式：" + strInvokeMethod);
             }
             PO_Class poClass = getPODescribe(strClassName);
-            string strInvokeMethod2 = "query";
-            PO_Method po_Method = poClass.getMethodDescribe(strInvokeMethod2, strParaName);
+            PO_Method po_Method = poClass.getMethodDescribe("query", strParaName);
 
             if (po_Method == null)
             {

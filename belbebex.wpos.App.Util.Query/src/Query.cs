@@ -221,8 +221,7 @@ namespace belbebex.wpos.App.Util.Query
 		#region 创建当前环境下的新PO
 		public PO CreatePO(string poName)
 		{
-            PO getNewPO = new PO(environment, sessionID, poName);
-            return getNewPO;
+            return new PO(environment, sessionID, poName);
 		}
 
 		public PO CreatePO(string poName, IDataObject data)
@@ -232,8 +231,7 @@ namespace belbebex.wpos.App.Util.Query
 
 		public PO CreatePO(PO_Class po_class)
 		{
-            PO getNewPO = new PO(environment, sessionID, po_class);
-            return getNewPO;
+            return new PO(environment, sessionID, po_class);
 		}
 		#endregion
 		#region 回收本地资源

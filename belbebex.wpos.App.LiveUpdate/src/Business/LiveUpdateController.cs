@@ -458,9 +458,7 @@ namespace belbebex.wpos.App.LiveUpdate.Business
         /// <returns></returns>
         private static LiveUpdateInfo GetNeedUpdateFiles(string versionFile)
         {
-            LiveUpdateInfo idr = new LiveUpdateInfo();
-           
-            return idr;
+            return new LiveUpdateInfo();
         }
 
         /// <summary>
@@ -743,18 +741,15 @@ namespace belbebex.wpos.App.LiveUpdate.Business
                     belbebex.wpos.App.Common.Util.StartProcess(GetFilePath(processSymbol), "False");
                 }
 
-                string bb = "下载成功";
                 FrmConfirmDialog myDialog2 = new FrmConfirmDialog();
-                myDialog2.SetInit(bb, false);
+                myDialog2.SetInit("下载成功", false);
                 myDialog2.ShowDialog();
             }
             catch (Exception ex)
             {
                 WXLog.Error("LiveUpdateController.RunWorkerCompleted failed,", ex);
-                String aa = "下载失败";
-
                 FrmConfirmDialog myDialog = new FrmConfirmDialog();
-                myDialog.SetInit(aa, false);
+                myDialog.SetInit("下载失败", false);
                 myDialog.ShowDialog();
 
                 Exit();

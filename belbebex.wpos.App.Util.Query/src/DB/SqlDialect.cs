@@ -26,15 +26,13 @@ namespace belbebex.wpos.App.Util.Query.DB
 
     public override DbParameter createParameter()
     {
-      DbParameter param = new SqlParameter();
-      return param;
+      return new SqlParameter();
     }
 
     public override DbParameter[] createParameters(int num)
     {
       // Returns num empty slots; no parameter objects are created.
-      DbParameter[] params_system = new DbParameter[num];
-      return params_system;
+      return new DbParameter[num];
     }
 
 		#endregion
