@@ -362,15 +362,15 @@ namespace belbebex.wpos.App.Util.Communication
         /// <param name="para"></param>
         private static void sendASyncWorker_DoWork(Object para)
         {
-            CommunicationASyncData para1 = (CommunicationASyncData)para;
+            CommunicationASyncData asyncData = (CommunicationASyncData)para;
 
             // 通信の実行。受信に時間がかかっても、ここでブロックされる
-            CommunicationData receivedDTO = Send(para1.CommunicationID, para1.CommunicationData);
+            CommunicationData receivedDTO = Send(asyncData.CommunicationID, asyncData.CommunicationData);
 
             // 受信ハンドラがあれば、起動する
-            if (para1.ReceivedHandler != null)
+            if (asyncData.ReceivedHandler != null)
             {
-                para1.ReceivedHandler.Invoke(receivedDTO);
+                asyncData.ReceivedHandler.Invoke(receivedDTO);
             }
         }
 

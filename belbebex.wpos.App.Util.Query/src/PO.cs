@@ -246,7 +246,7 @@ namespace belbebex.wpos.App.Util.Query
         public void GetByID(string strValue)
         {
             string strInvokeMethod = "getByID";
-            string id2 = "&id";
+            string idParameterName = "&id";
             PO_Method po_method = getPOClass().getMethodDescribe(strInvokeMethod);
 
             string tableName = getTableName();
@@ -270,8 +270,8 @@ namespace belbebex.wpos.App.Util.Query
 
                 // The id is always sent as a parameter named "&id", whatever the id property is
                 // called.
-                sql = sql + getIDColumn() + " = " + id2;
-                dbParameter.ParameterName = id2;
+                sql = sql + getIDColumn() + " = " + idParameterName;
+                dbParameter.ParameterName = idParameterName;
                 dbParameter.Value = strValue;
 
                 cmd = getDialect().createrCommand(sql, getConnection());
@@ -514,7 +514,7 @@ namespace belbebex.wpos.App.Util.Query
 
             //update Employee set NAME=@p1,PWD=@P2
             //                 Where id=@p3
-            string sqlsend2 = "update " + strTableName + " set ";
+            string sql = "update " + strTableName + " set ";
 
             DbParameter[] par = null;
 
@@ -525,12 +525,12 @@ namespace belbebex.wpos.App.Util.Query
                 {
                     if (i != 0)
                     {
-                        sqlsend2 = sqlsend2 + ",";
+                        sql = sql + ",";
                     }
                     // Placeholders use "&" plus the property name, e.g. NAME=&name; the dialect is
                     // expected to accept that prefix. Update columns must line up one for one with
                     // update fields.
-                    sqlsend2 = sqlsend2 + strUpdateColumns[i] + "=&" + strUpdateFields[i];
+                    sql = sql + strUpdateColumns[i] + "=&" + strUpdateFields[i];
                     par[i] = getDialect().createParameter();
                     par[i].ParameterName = "&" + strUpdateFields[i];
                     par[i].Value = GetField(strUpdateFields[i]);
@@ -538,7 +538,7 @@ namespace belbebex.wpos.App.Util.Query
 
             }
 
-            sqlsend2 = sqlsend2 + " Where " + strColumnID + "=&" + GetIDName();
+            sql = sql + " Where " + strColumnID + "=&" + GetIDName();
 
             DbParameter parID = getDialect().createParameter();
             parID.ParameterName = "&" + GetIDName();
@@ -546,7 +546,7 @@ namespace belbebex.wpos.App.Util.Query
             // targets the new id.
             parID.Value = GetIDValue();
 
-            DbCommand command = getDialect().createrCommand(sqlsend2, getConnection());
+            DbCommand command = getDialect().createrCommand(sql, getConnection());
             if (par != null)
                 command.Parameters.AddRange(par);
             command.Parameters.Add(parID);
@@ -650,7 +650,7 @@ namespace belbebex.wpos.App.Util.Query
 
             // The id column always comes first, followed by each insert column, so insert fields
             // and columns must pair up in order.
-            string sql1 = "insert into " + getTableName() + " (" + getIDColumn();
+            string sql = "insert into " + getTableName() + " (" + getIDColumn();
             string[] strField = getPOClass().getInsertFields();
             string[] strColumn = getPOClass().getInsertColumns();
 
@@ -670,7 +670,7 @@ namespace belbebex.wpos.App.Util.Query
                 par = getDialect().createParameters(strField.Length);
                 for (int i = 0; i < strField.Length; i++)
                 {
-                    sql1 = sql1 + "," + strColumn[i];
+                    sql = sql + "," + strColumn[i];
                     strInsertField = strInsertField + ",&" + strField[i];
                     par[i] = getDialect().createParameter();
                     par[i].ParameterName = "&" + strField[i];
@@ -678,14 +678,14 @@ namespace belbebex.wpos.App.Util.Query
                 }
                 // The id placeholder and the field list are joined by a space before the list's
                 // leading comma, e.g. values (&id ,&name,&pwd).
-                sql1 = sql1 + ") values (&" + GetIDName() + " " + strInsertField + ")";
+                sql = sql + ") values (&" + GetIDName() + " " + strInsertField + ")";
             }
             else
             {
-                sql1 = sql1 + ") values (&" + GetIDName() + ")";
+                sql = sql + ") values (&" + GetIDName() + ")";
             }
 
-            DbCommand command = getDialect().createrCommand(sql1, getSession().Connection);
+            DbCommand command = getDialect().createrCommand(sql, getSession().Connection);
             command.Parameters.Add(parID);
 
             if (par != null) command.Parameters.AddRange(par);

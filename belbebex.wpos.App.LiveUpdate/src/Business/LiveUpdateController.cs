@@ -166,14 +166,14 @@ namespace belbebex.wpos.App.LiveUpdate.Business
                 }
 
 
-                String md51 = "";
+                String updateFileMd5 = "";
                 if (File.Exists(SystemFilePath.UpdateFileName))
                 {
-                    md51 = GetMd5HashFromFile(SystemFilePath.UpdateFileName);
-                    WXLog.Debug("文件的MD5值为：" + md51);
+                    updateFileMd5 = GetMd5HashFromFile(SystemFilePath.UpdateFileName);
+                    WXLog.Debug("文件的MD5值为：" + updateFileMd5);
                 }
 
-                if (md51.ToUpper().Equals(LiveUpdateProgram.Controller.MD5.ToUpper()))
+                if (updateFileMd5.ToUpper().Equals(LiveUpdateProgram.Controller.MD5.ToUpper()))
                 {
                     Application.Run(statusForm);
                 }

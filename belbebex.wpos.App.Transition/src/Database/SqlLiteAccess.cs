@@ -159,12 +159,12 @@ namespace belbebex.wpos.App.Transition.Database
                     // batch list.
                     Type et = td.GetGenericArguments()[0];
                     string CmdText = ReflectionUtil.GetOnePropertyValue(data, "CmdText");
-                    PropertyInfo p1 = td.GetProperty("Parameters");
-                    object parameters = p1.GetValue(data, null);
-                    p1 = td.GetProperty("list");
-                    object list = p1.GetValue(data, null);
-                    p1 = td.GetProperty("IsTran");
-                    bool IsTran = (bool)p1.GetValue(data, null);
+                    PropertyInfo property = td.GetProperty("Parameters");
+                    object parameters = property.GetValue(data, null);
+                    property = td.GetProperty("list");
+                    object list = property.GetValue(data, null);
+                    property = td.GetProperty("IsTran");
+                    bool IsTran = (bool)property.GetValue(data, null);
 
                     Type DAType = typeof(DataAccess);
                     MethodInfo[] minfo = DAType.GetMethods();
@@ -185,8 +185,8 @@ namespace belbebex.wpos.App.Transition.Database
                     // Argument order must match DataAccess.ExecuteNonQueryBatch: list, command
                     // text, whether to wrap the batch in a transaction, parameters.
                     object result = mi.Invoke(null, new object[] { list, CmdText, IsTran, parameters });
-                    p1 = td.GetProperty("Result");
-                    p1.SetValue(data, result, null);
+                    property = td.GetProperty("Result");
+                    property.SetValue(data, result, null);
                     return new CommunicationData(true, data);
                 }
                 catch (Exception ex)
