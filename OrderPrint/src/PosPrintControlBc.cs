@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows;
 using OrderPrint.PosPrintModel;
 using belbebex.wpos.App.Components.PosConfig.PosConfigUtil;
+using belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi;
 using Newtonsoft.Json;
 using belbebex.wpos.App.Common.PosPublic;
 using System.Data.SQLite;
@@ -240,14 +241,14 @@ namespace OrderPrint
                 var posconfigS  = JsonToObject<PosConfigS>(posConfig.config);
                 // printType 0 searches driver printers by PrintID, 1 searches COM printers by ID,
                 // and any other value falls through to the network printer list.
-                if (printType == 0)
+                if (printType == (int)PrintKind.Local)
                 {
                         //驱动打印
                         List<DriverPrint> driverList = posconfigS.DriverPrint;
                         res = driverList.FindAll(delegate(DriverPrint p) { return p.PrintID == printId; }).FirstOrDefault();
 
                 }
-                else if (printType == 1)
+                else if (printType == (int)PrintKind.Com)
                 {
                         //com口
                         List<ComPrints> comList = posconfigS.ComPrint;

@@ -48,19 +48,19 @@ namespace OrderPrint.PosPrintClassApi
 
             // Paper codes: 0 is 58 mm, 2/3/4 are the 30x40, 30x50 and 40x60 label sizes, and any
             // other value, including 1, falls to 80 mm.
-            if (paperType == 0)
+            if (paperType == (int)PaperType.X58)
             {
                 _paperType = PaperType.X58;
             }
-            else if (paperType==2)
+            else if (paperType==(int)PaperType.X30x40)
             {
                 _paperType = PaperType.X30x40;
             }
-            else if(paperType==3)
+            else if(paperType==(int)PaperType.X30x50)
             {
                 _paperType = PaperType.X30x50;
             }
-            else if(paperType==4)
+            else if(paperType==(int)PaperType.X40x60)
             {
                 _paperType = PaperType.X40x60;
             }
