@@ -765,8 +765,7 @@ namespace belbebex.wpos.App.Util.Query.Web
 		/// <param name="configPath"></param>
         public static void startRegist(string configPath)
         {
-            string path = configPath;
-            GlobalConfigure.GetInstance(path);
+            GlobalConfigure.GetInstance(configPath);
         }
 	}
 

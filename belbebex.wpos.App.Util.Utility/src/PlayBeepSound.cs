@@ -37,8 +37,7 @@ namespace belbebex.wpos.App.Util.Utility
             // A new player is created on every call, so overlapping calls can play several files
             // at once.
             WMPLib.WindowsMediaPlayer wmp = new WMPLib.WindowsMediaPlayer();
-            string soFileName = VoiseUrl;
-            wmp.URL = soFileName;
+            wmp.URL = VoiseUrl;
             // Playback runs asynchronously, so this method returns before the audio finishes.
             wmp.controls.play();
         }
