@@ -1949,8 +1949,8 @@ namespace OrderPrint.PosPrintClassApi
         public void LabelBillPrint(string orderremark, decimal leftcount, decimal rightcount, Object print, 
             PosOrderInfo posOrder, List<PosOrderDetail> posOrderDetails,int sign = 0, String ordermode = "", String title = "")
         {
-            var print2 = print as DriverPrint;
-            LabelPrint(posOrderDetails.FirstOrDefault(), posOrder.ordercode, posOrder.meituandayseq, print2, leftcount, rightcount, orderremark, title);
+            var driverPrint = print as DriverPrint;
+            LabelPrint(posOrderDetails.FirstOrDefault(), posOrder.ordercode, posOrder.meituandayseq, driverPrint, leftcount, rightcount, orderremark, title);
             //释放串口
             if (_poscomprint != null) _poscomprint.Dispose();
             //本机打印
