@@ -227,8 +227,8 @@ namespace OrderPrint.PosPrintClassApi
         private void OnlyHeadPrint(int ordermode,BillPrintS billPrintS,String title)
         {
            
-            var Head1 = "";
-            var Head2 = "";
+            var centredHead1 = "";
+            var centredHead2 = "";
             var head1 = "";
             var head2 = "";
             var Ordermodeinfo = "";
@@ -313,18 +313,18 @@ namespace OrderPrint.PosPrintClassApi
             // on 80 mm.
             if (PrintKind.Local == _printKind || _printKind== PrintKind.Preview)
             {
-                // When there is no second line, the single header goes into Head2. Head1 stays
-                // empty and prints as a blank line.
+                // When there is no second line, the single header goes into centredHead2.
+                // centredHead1 stays empty and prints as a blank line.
                 if (String.IsNullOrEmpty(head2))
                 {
                     //只打印一个标头
-                    Head2 = PosPub.StrByCenterFormat(head1,_lineNum-15);
+                    centredHead2 = PosPub.StrByCenterFormat(head1,_lineNum-15);
 
                 }
                 else
                 {
-                    Head1 = PosPub.StrByCenterFormat(head1,_lineNum-15);
-                    Head2 = PosPub.StrByCenterFormat(head2,_lineNum-15);
+                    centredHead1 = PosPub.StrByCenterFormat(head1,_lineNum-15);
+                    centredHead2 = PosPub.StrByCenterFormat(head2,_lineNum-15);
 
                 }
 
@@ -339,12 +339,12 @@ namespace OrderPrint.PosPrintClassApi
                 if (String.IsNullOrEmpty(head2))
                 {
                     //只打印一个标头
-                    Head2 = PosPub.StrByCenterFormat(head1,_lineNum-15);
+                    centredHead2 = PosPub.StrByCenterFormat(head1,_lineNum-15);
                 }
                 else
                 {
-                    Head1 = PosPub.StrByCenterFormat(head1,_lineNum-15);
-                    Head2 = PosPub.StrByCenterFormat(head2,_lineNum-15);
+                    centredHead1 = PosPub.StrByCenterFormat(head1,_lineNum-15);
+                    centredHead2 = PosPub.StrByCenterFormat(head2,_lineNum-15);
                 }
 
                 if (ordermode == 4)
@@ -367,14 +367,14 @@ namespace OrderPrint.PosPrintClassApi
                         if (String.IsNullOrEmpty(head2))
                         {
                             //只打印一个标头
-                           Head2 = PosPub.StrByCenterFormat(head1, Car + 2);
+                           centredHead2 = PosPub.StrByCenterFormat(head1, Car + 2);
                         
                     
                          }
                         else
                         {
-                            Head1 = PosPub.StrByCenterFormat(head1,Car+2);
-                            Head2 = PosPub.StrByCenterFormat(head2, _lineNum-10);
+                            centredHead1 = PosPub.StrByCenterFormat(head1,Car+2);
+                            centredHead2 = PosPub.StrByCenterFormat(head2, _lineNum-10);
                         }
                 
 
@@ -387,12 +387,12 @@ namespace OrderPrint.PosPrintClassApi
                     if (String.IsNullOrEmpty(head2))
                     {
                         //只打印一个标头
-                        Head2 = PosPub.StrByCenterFormat(head1, _lineNum - 20);
+                        centredHead2 = PosPub.StrByCenterFormat(head1, _lineNum - 20);
                     }
                     else
                     {
-                        Head1 = PosPub.StrByCenterFormat(head1, _lineNum - 20);
-                        Head2 = PosPub.StrByCenterFormat(head2, _lineNum - 10);
+                        centredHead1 = PosPub.StrByCenterFormat(head1, _lineNum - 20);
+                        centredHead2 = PosPub.StrByCenterFormat(head2, _lineNum - 10);
                     }
                 
                 }
@@ -402,8 +402,8 @@ namespace OrderPrint.PosPrintClassApi
                     Ordermodeinfo = PosPub.StrByCenterFormat(moerensesrver, _lineNum - 20);
                 }
             }
-            PrintStr(Head1,true,1);
-            PrintStr(Head2,true, 1);
+            PrintStr(centredHead1,true,1);
+            PrintStr(centredHead2,true, 1);
             if (!String.IsNullOrEmpty(Ordermodeinfo))
             {
                 PrintStr(Ordermodeinfo, true, 1);
