@@ -385,10 +385,10 @@ namespace belbebex.wpos.App.Components.PosWeb
         {
             // The JSON is assembled by hand, so a vipId or key containing quotes would change its
             // structure. The encrypted text is URL-encoded so it travels as a single query value.
-            string ss = " { \"holderId\":\"" + vipId + "\"}";
+            string payload = " { \"holderId\":\"" + vipId + "\"}";
             string para = string.Empty;
             para += "?acn=findCardByHolderId";
-            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(ss, key));
+            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(payload, key));
             return PosService.WebGet(para, PosServiceConfig.RsaUrl);
         }
 
@@ -601,16 +601,16 @@ namespace belbebex.wpos.App.Components.PosWeb
                 posc = posCode;
             }
 
-            string ss = " { \"tenantCode\":\"" + tenantCode + "\",";
-            ss = ss + "  \"posCode\":\"" + posc + "\",";
+            string payload = " { \"tenantCode\":\"" + tenantCode + "\",";
+            payload = payload + "  \"posCode\":\"" + posc + "\",";
             // The current local time is sent inside the RSA-encrypted payload together with the
             // tenant and POS codes.
-            ss = ss + "  \"now\":\"" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\"}";
+            payload = payload + "  \"now\":\"" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\"}";
             string para = string.Empty;
             para += "?acn=AES";
             // The payload is RSA-encrypted with the exponent and modulus returned by Rsa(). The
             // cipher text is URL-encoded for the query.
-            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(RSAUtils.RSAEncrypt(ss, exponent, modulus));
+            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(RSAUtils.RSAEncrypt(payload, exponent, modulus));
             return PosService.WebGet(para, PosServiceConfig.RsaUrl);
         }
 
@@ -636,13 +636,13 @@ namespace belbebex.wpos.App.Components.PosWeb
         /// <returns></returns>
         public static string InitMasterCard(string cardId, string tenantCode, string posCode, string authCode, string key)
         {
-            string ss = " { \"cardId\":\"" + cardId + "\",";
-            ss = ss + "  \"tenantCode\":\"" + tenantCode + "\",";
-            ss = ss + "  \"posCode\":\"" + posCode + "\",";
-            ss = ss + "  \"authCode\":\"" + authCode + "\"}";
+            string payload = " { \"cardId\":\"" + cardId + "\",";
+            payload = payload + "  \"tenantCode\":\"" + tenantCode + "\",";
+            payload = payload + "  \"posCode\":\"" + posCode + "\",";
+            payload = payload + "  \"authCode\":\"" + authCode + "\"}";
             string para = string.Empty;
             para += "acn=initMasterCard";
-            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(ss, key));
+            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(payload, key));
             return PosService.WebPost(para, PosServiceConfig.RsaUrl, 10000);
         }
 
@@ -658,14 +658,14 @@ namespace belbebex.wpos.App.Components.PosWeb
         /// <returns></returns>
         public static string InitAuthCard(string cardId, string masterCardId, string employeeCode, string tenantCode, string posCode, string key)
         {
-            string ss = " { \"cardId\":\"" + cardId + "\",";
-            ss = ss + "  \"masterCardId\":\"" + masterCardId + "\",";
-            ss = ss + "  \"employeeCode\":\"" + employeeCode + "\",";
-            ss = ss + "  \"tenantCode\":\"" + tenantCode + "\",";
-            ss = ss + "  \"posCode\":\"" + posCode + "\"}";
+            string payload = " { \"cardId\":\"" + cardId + "\",";
+            payload = payload + "  \"masterCardId\":\"" + masterCardId + "\",";
+            payload = payload + "  \"employeeCode\":\"" + employeeCode + "\",";
+            payload = payload + "  \"tenantCode\":\"" + tenantCode + "\",";
+            payload = payload + "  \"posCode\":\"" + posCode + "\"}";
             string para = string.Empty;
             para += "acn=initAuthCard";
-            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(ss, key));
+            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(payload, key));
             return PosService.WebPost(para, PosServiceConfig.RsaUrl, 10000);
         }
 
@@ -677,10 +677,10 @@ namespace belbebex.wpos.App.Components.PosWeb
         /// <returns></returns>
         public static string VerifyAuthCard(string cardId, string key)
         {
-            string ss = " { \"cardId\":\"" + cardId + "\"}";
+            string payload = " { \"cardId\":\"" + cardId + "\"}";
             string para = string.Empty;
             para += "?acn=verifyAuthCard";
-            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(ss, key));
+            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(payload, key));
             return PosService.WebGet(para, PosServiceConfig.RsaUrl);
         }
 
@@ -694,12 +694,12 @@ namespace belbebex.wpos.App.Components.PosWeb
         /// <returns></returns>
         public static string InitUserCard(string cardId, string authCardId, string vipId, string key)
         {
-            string ss = " { \"cardId\":\"" + cardId + "\",";
-            ss = ss + "  \"authCardId\":\"" + authCardId + "\",";
-            ss = ss + "  \"vipId\":\"" + vipId + "\"}";
+            string payload = " { \"cardId\":\"" + cardId + "\",";
+            payload = payload + "  \"authCardId\":\"" + authCardId + "\",";
+            payload = payload + "  \"vipId\":\"" + vipId + "\"}";
             string para = string.Empty;
             para += "acn=initUserCard";
-            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(ss, key));
+            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(payload, key));
             return PosService.WebPost(para, PosServiceConfig.RsaUrl, 10000);
         }
 
@@ -715,12 +715,12 @@ namespace belbebex.wpos.App.Components.PosWeb
         {
             // Unlike the other card payloads, these values are not quoted, so cardId, authCardId
             // and employeeCode must already be valid JSON literals, for example numbers.
-            string ss = " { \"cardId\":" + cardId + ",";
-            ss = ss + "  \"authCardId\":" + authCardId + ",";
-            ss = ss + "  \"employeeCode\":" + employeeCode + "}";
+            string payload = " { \"cardId\":" + cardId + ",";
+            payload = payload + "  \"authCardId\":" + authCardId + ",";
+            payload = payload + "  \"employeeCode\":" + employeeCode + "}";
             string para = string.Empty;
             para += "acn=initEmployeeCard";
-            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(ss, key));
+            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(payload, key));
             return PosService.WebPost(para, PosServiceConfig.RsaUrl, 10000);
         }
 
@@ -734,12 +734,12 @@ namespace belbebex.wpos.App.Components.PosWeb
         public static string CardRecord(string cardId, string json, string key)
         {
             // json is inserted without quotes, so it must itself be a valid JSON value.
-            string ss = " { \"cardId\":" + cardId + ",";
-            ss = ss + "  \"json\":" + json + "}";
+            string payload = " { \"cardId\":" + cardId + ",";
+            payload = payload + "  \"json\":" + json + "}";
             string para = string.Empty;
             // This sends the same acn as InitEmployeeCard, with a cardId/json payload.
             para += "acn=initEmployeeCard";
-            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(ss, key));
+            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(payload, key));
             return PosService.WebPost(para, PosServiceConfig.RsaUrl, 10000);
         }
 
@@ -751,10 +751,10 @@ namespace belbebex.wpos.App.Components.PosWeb
         /// <returns></returns>
         public static string VerifyUserCard(string cardId, string key)
         {
-            string ss = " { \"cardId\":\"" + cardId + "\"}";
+            string payload = " { \"cardId\":\"" + cardId + "\"}";
             string para = string.Empty;
             para += "?acn=verifyUserCard";
-            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(ss, key));
+            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(payload, key));
             return PosService.WebGet(para, PosServiceConfig.RsaUrl,10);
         }
         #endregion
@@ -849,11 +849,11 @@ namespace belbebex.wpos.App.Components.PosWeb
         {
             // This payload has no leading space, unlike the other card payloads; the JSON is
             // otherwise built the same way.
-            string ss = "{\"cardId\":\"" + cardId + "\",";
-            ss = ss + "\"authCardId\":\"" + authCardId + "\"}";
+            string payload = "{\"cardId\":\"" + cardId + "\",";
+            payload = payload + "\"authCardId\":\"" + authCardId + "\"}";
             string para = string.Empty;
             para += "acn=deleCard";
-            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(ss, key));
+            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(payload, key));
             return PosService.WebPost(para, PosServiceConfig.RsaUrl, 10000);
         }
 
@@ -2777,10 +2777,10 @@ namespace belbebex.wpos.App.Components.PosWeb
         /// <returns></returns>
         public static string getAuthCardCode(string holderId, string key)
         {
-            string ss = " { \"holderId\":\"" + holderId + "\"}";
+            string payload = " { \"holderId\":\"" + holderId + "\"}";
             string para = string.Empty;
             para += "?acn=findCardByEmpId";
-            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(ss, key));
+            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(payload, key));
             return PosService.WebGet(para, PosServiceConfig.RsaUrl, 10);
         }
         #region 无授权初始化
@@ -2805,12 +2805,12 @@ namespace belbebex.wpos.App.Components.PosWeb
         /// <returns></returns>
         public static string initMasterCardNoAuth(string cardId, string tenantCode, string posCode, string key)
         {
-            string ss = " { \"cardId\":\"" + cardId + "\",";
-            ss = ss + "  \"tenantCode\":\"" + tenantCode + "\",";
-            ss = ss + "  \"posCode\":\"" + posCode + "\"}";
+            string payload = " { \"cardId\":\"" + cardId + "\",";
+            payload = payload + "  \"tenantCode\":\"" + tenantCode + "\",";
+            payload = payload + "  \"posCode\":\"" + posCode + "\"}";
             string para = string.Empty;
             para += "acn=initMasterCardNoAuthCode";
-            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(ss, key));
+            para = para + "&data=" + System.Web.HttpUtility.UrlEncode(AESUtils.AesEncrypt(payload, key));
             return PosService.WebPost(para, PosServiceConfig.RsaUrl, 10000);
         }
 
