@@ -1299,8 +1299,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                             // The Alipay refund passes the order number as both the trade number
                             // and the refund request number, for the full paid amount.
                             var result = PosApi.AlipayRefund(item.OutTradeNo, item.OutTradeNo, item.PayTotal.ToString("0.00"));
-                            JObject ss = PosApi.JsonToJobject(result);
-                            if ("SUCCESS".Equals((string)ss["result"]))
+                            JObject response = PosApi.JsonToJobject(result);
+                            if ("SUCCESS".Equals((string)response["result"]))
                             {
                                 continue;
                             }
@@ -1317,8 +1317,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                         if (item.PayType.Contains("WX"))
                         {
                             var result = PosApi.WxPayScanReverse(item.OutTradeNo);
-                            JObject ss = PosApi.JsonToJobject(result);
-                            if ("SUCCESS".Equals((string)ss["result"]))
+                            JObject response = PosApi.JsonToJobject(result);
+                            if ("SUCCESS".Equals((string)response["result"]))
                             {
                                 continue;
                             }
@@ -1344,8 +1344,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                                 if (item.LastUpdateAt.Date.Equals(DateTime.Now.Date))
                                 {
                                     var result = PosApi.HZFCancel(item.OutTradeNo, item.PayTotal.ToString());
-                                    JObject ss = PosApi.JsonToJobject(result);
-                                    if ("SUCCESS".Equals((string)ss["result"]))
+                                    JObject response = PosApi.JsonToJobject(result);
+                                    if ("SUCCESS".Equals((string)response["result"]))
                                     {
                                         bIsOk = true;
                                     }
@@ -1374,8 +1374,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                         if (item.PayType.Contains("YHQ"))
                         {
                             var result = PosApi.backupCard(item.YHQCode);
-                            JObject ss = PosApi.JsonToJobject(result);
-                            if ("True".Equals((string)ss["isSuccess"]))
+                            JObject response = PosApi.JsonToJobject(result);
+                            if ("True".Equals((string)response["isSuccess"]))
                             {
                                 continue;
                             }
@@ -1485,8 +1485,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                         if (item.PayType.Contains("ZFB"))
                         {
                             var result = PosApi.AlipayRefund(item.OutTradeNo, item.OutTradeNo, item.PayTotal.ToString("0.00"));
-                            JObject ss = PosApi.JsonToJobject(result);
-                            if ("SUCCESS".Equals((string)ss["result"]))
+                            JObject response = PosApi.JsonToJobject(result);
+                            if ("SUCCESS".Equals((string)response["result"]))
                             {
                                 continue;
                             }
@@ -1502,8 +1502,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                         if (item.PayType.Contains("WX"))
                         {
                             var result = PosApi.WxPayScanReverse(item.OutTradeNo);
-                            JObject ss = PosApi.JsonToJobject(result);
-                            if ("SUCCESS".Equals((string)ss["result"]))
+                            JObject response = PosApi.JsonToJobject(result);
+                            if ("SUCCESS".Equals((string)response["result"]))
                             {
                                 continue;
                             }
@@ -1525,8 +1525,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                                 if (item.LastUpdateAt.Date.Equals(DateTime.Now.Date))
                                 {
                                     var result = PosApi.HZFCancel(item.OutTradeNo, item.PayTotal.ToString());
-                                    JObject ss = PosApi.JsonToJobject(result);
-                                    if ("SUCCESS".Equals((string)ss["result"]))
+                                    JObject response = PosApi.JsonToJobject(result);
+                                    if ("SUCCESS".Equals((string)response["result"]))
                                     {
                                         bIsOk = true;
                                     }
@@ -1554,8 +1554,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                         if (item.PayType.Contains("YHQ"))
                         {
                             var result = PosApi.backupCard(item.YHQCode);
-                            JObject ss = PosApi.JsonToJobject(result);
-                            if ("True".Equals((string)ss["isSuccess"]))
+                            JObject response = PosApi.JsonToJobject(result);
+                            if ("True".Equals((string)response["isSuccess"]))
                             {
                                 continue;
                             }
