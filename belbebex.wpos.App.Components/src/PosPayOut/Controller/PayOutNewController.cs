@@ -2001,8 +2001,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
 
                         if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.optCZKUseMnyLmt != 0)
                         {
-                            decimal tmp0 = Count + optTotal;
-                            if (tmp0.CompareTo(System.Convert.ToDecimal(CurrUserLogin.CurrReadAllOpt.PosOptPrm.optCZKUseMnyLmt)) > 0)
+                            decimal totalWithThisPayment = Count + optTotal;
+                            if (totalWithThisPayment.CompareTo(System.Convert.ToDecimal(CurrUserLogin.CurrReadAllOpt.PosOptPrm.optCZKUseMnyLmt)) > 0)
                             {
                                 if (Count.CompareTo((decimal)CurrUserLogin.CurrReadAllOpt.PosOptPrm.optCZKUseMnyLmt) >= 0)
                                 {
