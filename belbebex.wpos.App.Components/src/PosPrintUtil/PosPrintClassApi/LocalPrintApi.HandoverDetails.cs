@@ -88,18 +88,18 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                         }
                         // The reversal row holds the goods' refunded lines (negative quantity and
                         // amount). It is added right after the sold row, so the two rows stay adjacent.
-                        var ddd = new PosSaleDetail();
-                        ddd.datailname = string.IsNullOrEmpty(data.standardname) || (!string.IsNullOrEmpty(data.standardname) && data.standardname.Equals("0")) ? data.goodsname : data.goodsname + "(" + data.standardname + ")";
-                        ddd.flavorprice = goodsLines.FindAll(poss => poss.flavorprice != null && poss.quantity < 0).ToList().Sum(poss => poss.flavorprice);
-                        ddd.quantity = goodsLines.FindAll(poss => poss.quantity < 0).ToList().Sum(poss => poss.quantity);
-                        if (ddd.quantity != 0)
+                        var refundModel = new PosSaleDetail();
+                        refundModel.datailname = string.IsNullOrEmpty(data.standardname) || (!string.IsNullOrEmpty(data.standardname) && data.standardname.Equals("0")) ? data.goodsname : data.goodsname + "(" + data.standardname + ")";
+                        refundModel.flavorprice = goodsLines.FindAll(poss => poss.flavorprice != null && poss.quantity < 0).ToList().Sum(poss => poss.flavorprice);
+                        refundModel.quantity = goodsLines.FindAll(poss => poss.quantity < 0).ToList().Sum(poss => poss.quantity);
+                        if (refundModel.quantity != 0)
                         {
-                            ddd.totalamount = Convert.ToDecimal(goodsLines.FindAll(poss => poss.quantity < 0).ToList().Sum(poss => poss.totalamount));
-                            ddd.saleprice = data.saleprice;
+                            refundModel.totalamount = Convert.ToDecimal(goodsLines.FindAll(poss => poss.quantity < 0).ToList().Sum(poss => poss.totalamount));
+                            refundModel.saleprice = data.saleprice;
                             // Both the amount and the quantity are negative here, so the average
                             // price comes out positive.
-                            ddd.salepriceactual = ddd.totalamount / ddd.quantity;
-                            list.Add(ddd);
+                            refundModel.salepriceactual = refundModel.totalamount / refundModel.quantity;
+                            list.Add(refundModel);
                         }
                     }
                 }
