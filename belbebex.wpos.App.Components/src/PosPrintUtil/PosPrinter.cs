@@ -95,21 +95,21 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
         /// 获取打印宽度
         /// </summary>
         /// <returns></returns>
-        private int getYc()
+        private int getPaperWidth()
         {
             // Anything other than X58, including the tag paper types, is treated as 80 mm wide.
-            int yc = 58;
+            int widthMm = 58;
             if (_paperType == PosPrintClassApi.PaperType.X58)
             {
-                yc = 58;
+                widthMm = 58;
             }
             else
             {
-                yc = 80;
+                widthMm = 80;
             }
             // Converts millimetres to hundredths of an inch, truncating whole inches first. 58 mm
             // gives 2 × 100 = 200, and 80 mm gives 3 × 100 = 300.
-            double temp = (int)(yc / 25.4) * 100;
+            double temp = (int)(widthMm / 25.4) * 100;
             return (int)temp;
         }
 
@@ -221,7 +221,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
             printd_pos.DefaultPageSettings.Margins = m;
 
             // Paper sizes are in hundredths of an inch, so 100 is a preview page one inch tall.
-            printd_pos.DefaultPageSettings.PaperSize = new PaperSize("First custom size", getYc(), 100);
+            printd_pos.DefaultPageSettings.PaperSize = new PaperSize("First custom size", getPaperWidth(), 100);
             this.printv_pos.PrintPreviewControl.AutoZoom = false; //自动缩放
             this.printv_pos.PrintPreviewControl.Zoom = 1; //缩放比例
             this.printv_pos.ShowDialog(win);
@@ -277,15 +277,15 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
             {
                 // Roll paper gets a very large page height, so a long receipt stays on one page
                 // instead of breaking.
-                printd_pos.DefaultPageSettings.PaperSize = new PaperSize("First custom size", getYc(), 3000000);
+                printd_pos.DefaultPageSettings.PaperSize = new PaperSize("First custom size", getPaperWidth(), 3000000);
             }
             else if (_paperType == PosPrintClassApi.PaperType.X30x40 || _paperType == PosPrintClassApi.PaperType.X30x50)
             {
-                printd_pos.DefaultPageSettings.PaperSize = new PaperSize("First custom size", getYc(), 105);
+                printd_pos.DefaultPageSettings.PaperSize = new PaperSize("First custom size", getPaperWidth(), 105);
             }
             else
             {
-                printd_pos.DefaultPageSettings.PaperSize = new PaperSize("First custom size", getYc(), 140);
+                printd_pos.DefaultPageSettings.PaperSize = new PaperSize("First custom size", getPaperWidth(), 140);
             }
             this.printv_pos.PrintPreviewControl.AutoZoom = true; //自动缩放
             this.printv_pos.PrintPreviewControl.Zoom = 1; //缩放比例
@@ -337,11 +337,11 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
             }
             if (_paperType == PosPrintClassApi.PaperType.X58)
             {
-                printd_pos.DefaultPageSettings.PaperSize = new PaperSize("First custom size", getYc(), 100);
+                printd_pos.DefaultPageSettings.PaperSize = new PaperSize("First custom size", getPaperWidth(), 100);
             }
             else if (_paperType == PosPrintClassApi.PaperType.X80)
             {
-                printd_pos.DefaultPageSettings.PaperSize = new PaperSize("First custom size", getYc(), 200);
+                printd_pos.DefaultPageSettings.PaperSize = new PaperSize("First custom size", getPaperWidth(), 200);
             }
             try
             {
