@@ -478,36 +478,36 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                 wider = true;
 
             float aspect = (float)objectSize.Height / ((float)objectSize.Width);
-            var left = toContain.Left + toContain.Width / 2;
-            var top = toContain.Top + toContain.Height / 2;
+            var centerX = toContain.Left + toContain.Width / 2;
+            var centerY = toContain.Top + toContain.Height / 2;
 
-            var hdelta = 0;
-            var vdelta = 0;
+            var left = 0;
+            var right = 0;
             var h0 = 0;
             var h1 = 0;
-            var v0 = 0;
-            var v1 = 0;
+            var top = 0;
+            var bottom = 0;
 
             // An image relatively wider than the box keeps the box's full width and centres the
             // scaled height vertically.
             if (!wider)
             {
-                hdelta = toContain.Left;
-                vdelta = toContain.Right;
+                left = toContain.Left;
+                right = toContain.Right;
                 var height = (int)(toContain.Width * aspect);
-                v0 = (top - height / 2);
-                v1 = v0 + height;
+                top = (centerY - height / 2);
+                bottom = top + height;
             }
             else
             {
-                v0 = toContain.Top;
-                v1 = toContain.Bottom;
-                var widht = (int)(toContain.Height / aspect);
-                hdelta = (left - widht / 2);
-                vdelta = hdelta + widht;
+                top = toContain.Top;
+                bottom = toContain.Bottom;
+                var width = (int)(toContain.Height / aspect);
+                left = (centerX - width / 2);
+                right = left + width;
             }
 
-            return new Rectangle(hdelta, v0, vdelta - hdelta, v1 - v0);
+            return new Rectangle(left, top, right - left, bottom - top);
         }
         #endregion
     }
