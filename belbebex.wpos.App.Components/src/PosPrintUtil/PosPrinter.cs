@@ -483,8 +483,6 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
 
             var left = 0;
             var right = 0;
-            var h0 = 0;
-            var h1 = 0;
             var top = 0;
             var bottom = 0;
 
