@@ -471,8 +471,8 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
         protected Rectangle GetBestFitRectangle(Rectangle toContain, Size objectSize)
         {
             // Fits the image inside toContain while keeping its aspect ratio, centred on the box.
-            // For a 200×90 box and a 400×200 image: aspect 0.5, width 180, x from 13 to 193, so
-            // the result is (13, 0, 180, 90).
+            // For a 200×90 box and a 400×200 image: aspect 0.5, width 180, x from 10 to 190, so
+            // the result is (10, 0, 180, 90).
             bool wider = false;
             if ((float)toContain.Height * objectSize.Width < (float)toContain.Width * objectSize.Height)
                 wider = true;
