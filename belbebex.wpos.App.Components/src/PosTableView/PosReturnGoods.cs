@@ -469,8 +469,8 @@ namespace belbebex.wpos.App.Components.PosTableView
                             // return line.
                             RetailProdInfo tempRpi = tempRpis.LastOrDefault();
                             int j = 0;
-                            decimal price = 0;
-                            bool bb = true;
+                            decimal quantityToReturn = 0;
+                            bool moreToReturn = true;
                             //可退赠送数量判断
                             List<RetailProdInfo> returnGiveRetailProds = new List<RetailProdInfo>();
                             var returnRetailProdInfo = PosApi.CopyToT<RetailProdInfo>(tempRpi, new RetailProdInfo());
@@ -489,17 +489,17 @@ namespace belbebex.wpos.App.Components.PosTableView
                             // exactly the drop is returned. Otherwise all unreturned gifts are
                             // returned. Gift rows are walked in order, and earlier rows are filled
                             // to their Quantity first.
-                            price = canReturnGive - haveGive <= CanReFundAmount ? canReturnGive - haveGive : CanReFundAmount;
-                            decimal returnGive = price;
-                            while (bb)
+                            quantityToReturn = canReturnGive - haveGive <= CanReFundAmount ? canReturnGive - haveGive : CanReFundAmount;
+                            decimal returnGive = quantityToReturn;
+                            while (moreToReturn)
                             {
-                                if ((tempRpis[j].Quantity - tempRpis[j].ReFundAmount) >= price)
+                                if ((tempRpis[j].Quantity - tempRpis[j].ReFundAmount) >= quantityToReturn)
                                 {
                                     //假如有存在多个赠送子菜，则只是修改第tempRef.ID的赠送子菜退货数量
-                                    _retailProdInfos.Find(p => p.DetailId == tempRpis[j].DetailId).ReFundAmount += price;
-                                    bb = false;
+                                    _retailProdInfos.Find(p => p.DetailId == tempRpis[j].DetailId).ReFundAmount += quantityToReturn;
+                                    moreToReturn = false;
                                     returnRetailProdInfo.DetailOldId = tempRpis[j].DetailId;
-                                    returnRetailProdInfo.Quantity = price;
+                                    returnRetailProdInfo.Quantity = quantityToReturn;
                                     returnGiveRetailProds.Add(returnRetailProdInfo);
                                 }
                                 else
@@ -509,7 +509,7 @@ namespace belbebex.wpos.App.Components.PosTableView
                                     partRetailProdInfo.Quantity = tempRpis[j].Quantity - tempRpis[j].ReFundAmount;
                                     tempRpis[j].ReFundAmount = tempRpis[j].Quantity;
                                     _retailProdInfos.Find(p => p.DetailId == tempRpis[j].DetailId).ReFundAmount = tempRpis[j].Quantity;
-                                    price -= partRetailProdInfo.Quantity;
+                                    quantityToReturn -= partRetailProdInfo.Quantity;
                                     returnGiveRetailProds.Add(partRetailProdInfo);
                                     j++;
                                 }
@@ -591,17 +591,17 @@ namespace belbebex.wpos.App.Components.PosTableView
                         //修改退货数量
                         var tempRpis = _retailProdInfos.FindAll(p => p.GoodsId == tempRetailProInfo.GoodsId && !p.IsRefund && !p.IsFree && p.FreeGoodsId == 0 && p.Status != 0);
                         int i = 0;
-                        decimal price = discountNumber - packAmount;
-                        bool bb = true;
+                        decimal quantityToReturn = discountNumber - packAmount;
+                        bool moreToReturn = true;
 
-                        while (bb)
+                        while (moreToReturn)
                         {
-                            if ((tempRpis[i].Quantity - tempRpis[i].ReFundAmount) >= price)
+                            if ((tempRpis[i].Quantity - tempRpis[i].ReFundAmount) >= quantityToReturn)
                             {
-                                CurrUserLogin.CurrRetailProdInfo.Find(p => p.DetailId == tempRpis[i].DetailId).ReFundAmount += price;
-                                bb = false;
+                                CurrUserLogin.CurrRetailProdInfo.Find(p => p.DetailId == tempRpis[i].DetailId).ReFundAmount += quantityToReturn;
+                                moreToReturn = false;
                                 discountReturnRetailProdInfo.DetailOldId = tempRpis[i].DetailId;
-                                discountReturnRetailProdInfo.Quantity = price;
+                                discountReturnRetailProdInfo.Quantity = quantityToReturn;
 
                                 // Total is the discounted price and DscTotal the discount given.
                                 // Example: Qty 1, SalePrice 40, DscRate 80 gives Total 32 and
@@ -617,12 +617,12 @@ namespace belbebex.wpos.App.Components.PosTableView
                                 partReturnRetailProdInfo.Quantity = tempRpis[i].Quantity - tempRpis[i].ReFundAmount;
                                 tempRpis[i].ReFundAmount = tempRpis[i].Quantity;
                                 CurrUserLogin.CurrRetailProdInfo.Find(p => p.DetailId == tempRpis[i].DetailId).ReFundAmount = tempRpis[i].Quantity;
-                                price -= partReturnRetailProdInfo.Quantity;
+                                quantityToReturn -= partReturnRetailProdInfo.Quantity;
                                 partReturnRetailProdInfo.Total = partReturnRetailProdInfo.Quantity * partReturnRetailProdInfo.SalePrice * partReturnRetailProdInfo.DscRate / 100;
                                 partReturnRetailProdInfo.DscTotal = partReturnRetailProdInfo.Quantity * partReturnRetailProdInfo.SalePrice * (100 - partReturnRetailProdInfo.DscRate) / 100;
                                 returnGiveRetailProds.Add(partReturnRetailProdInfo);
                                 i++;
-                                bb = i < tempRpis.Count;
+                                moreToReturn = i < tempRpis.Count;
                             }
                         }
                         // This lowers the lock on the paid goods itself, by the number of
