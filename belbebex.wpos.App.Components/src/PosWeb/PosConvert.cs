@@ -950,8 +950,8 @@ namespace belbebex.wpos.App.Components.PosWeb
                 detail.totalamount = tempOrderDetail.totalamount;
                 // Goods missing from the cached goods list are treated as not price-tagged. A
                 // found goods with a null flag throws on .Value.
-                var temp = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.FindAll(v => v.id == detail.goodsinfoid).FirstOrDefault();
-                detail.ispricetag = temp == null ? false : temp.ispricetag.Value;
+                var goods = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.FindAll(v => v.id == detail.goodsinfoid).FirstOrDefault();
+                detail.ispricetag = goods == null ? false : goods.ispricetag.Value;
                 posOrderDetails.Add(detail);
             }
             return posOrderDetails;
