@@ -510,7 +510,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                         // The time from here to the end of the goods handling is
                                         // measured into locals; the value is not logged or
                                         // returned.
-                                        var now = DateTime.Now;
+                                        var start = DateTime.Now;
 
                                         List<Goods> re = new List<Goods>();
                                         foreach (object t in sync.obj)
@@ -522,9 +522,9 @@ namespace belbebex.wpos.App.Components.PosWeb
                                         // All goods go through the batch handler in a single call.
                                         DoGoodses(re);
 
-                                        var now2 = DateTime.Now;
-                                        var sec = now2 - now;
-                                        var sec2 = sec.TotalSeconds;
+                                        var end = DateTime.Now;
+                                        var elapsed = end - start;
+                                        var elapsedSeconds = elapsed.TotalSeconds;
 
                                         break;
                                     }
