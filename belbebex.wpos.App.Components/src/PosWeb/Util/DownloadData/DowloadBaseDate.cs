@@ -1896,21 +1896,21 @@ namespace belbebex.wpos.App.Components.PosWeb.Util.DownloadData
             package.isTakeout = (bool)g["isTakeout"] ? "1" : "0";
             package.vipprice = (decimal)g["vipPrice"];
             package.vipPrice2 = (decimal)g["vipPrice2"];
-            var groupGoods = (JArray)tmpObj["groups"];
-            foreach (var itmme in groupGoods)
+            var groups = (JArray)tmpObj["groups"];
+            foreach (var itmme in groups)
             {
-                var gg = (JObject)itmme["group"];
-                var ggg = (JArray)itmme["groupGoods"];
+                var groupObj = (JObject)itmme["group"];
+                var groupGoodsItems = (JArray)itmme["groupGoods"];
                 var tmpPackagegroups = new PackageGroup();
-                tmpPackagegroups.id = (int)gg["id"];
-                tmpPackagegroups.packageid = (int)gg["packageId"];
-                tmpPackagegroups.groupname = (string)gg["groupName"];
-                tmpPackagegroups.ismain = (bool)gg["isMain"];
-                tmpPackagegroups.isdeleted = (bool)gg["isDeleted"];
+                tmpPackagegroups.id = (int)groupObj["id"];
+                tmpPackagegroups.packageid = (int)groupObj["packageId"];
+                tmpPackagegroups.groupname = (string)groupObj["groupName"];
+                tmpPackagegroups.ismain = (bool)groupObj["isMain"];
+                tmpPackagegroups.isdeleted = (bool)groupObj["isDeleted"];
                 try
                 {
                     // A missing total gives a required quantity of 0.
-                    tmpPackagegroups.quantityrequired = (int)gg["total"];
+                    tmpPackagegroups.quantityrequired = (int)groupObj["total"];
                 }
                 catch (Exception ex)
                 {
@@ -1919,19 +1919,19 @@ namespace belbebex.wpos.App.Components.PosWeb.Util.DownloadData
                 packagegroups.Add(tmpPackagegroups);
                 // Child items take the group id from the group object just built, not from their
                 // own JSON.
-                var tmpid = tmpPackagegroups.id;
-                foreach (var itmem in ggg)
+                var groupId = tmpPackagegroups.id;
+                foreach (var itmem in groupGoodsItems)
                 {
-                    var g1 = (JObject)itmem;
+                    var groupGoodsItem = (JObject)itmem;
                     var tmpPackagegroupgoods = new PackageGroupGoods();
-                    tmpPackagegroupgoods.id = (int)g1["id"];
-                    tmpPackagegroupgoods.groupid = tmpid;
+                    tmpPackagegroupgoods.id = (int)groupGoodsItem["id"];
+                    tmpPackagegroupgoods.groupid = groupId;
                     // goodsid is filled from the item's id field, the same source as id.
-                    tmpPackagegroupgoods.goodsid = (int)g1["id"];
+                    tmpPackagegroupgoods.goodsid = (int)groupGoodsItem["id"];
                     try
                     {
                         // A missing quantity means 1.
-                        tmpPackagegroupgoods.quantity = (int)g1["quantity"];
+                        tmpPackagegroupgoods.quantity = (int)groupGoodsItem["quantity"];
                     }
                     catch (Exception ex)
                     {
@@ -1939,7 +1939,7 @@ namespace belbebex.wpos.App.Components.PosWeb.Util.DownloadData
                     }
                     try
                     {
-                        tmpPackagegroupgoods.addprice = (decimal)g1["addPrice"];
+                        tmpPackagegroupgoods.addprice = (decimal)groupGoodsItem["addPrice"];
                     }
                     catch (Exception ex)
                     {
