@@ -9,9 +9,9 @@ namespace belbebex.wpos.App.Components.PosWeb
         public static string GetMd5Str(string ConvertString)
         {
             MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();
-            string t2 = BitConverter.ToString(md5.ComputeHash(Encoding.Default.GetBytes(ConvertString)), 4, 8);
-            t2 = t2.Replace("-", "");
-            return t2;
+            string hash = BitConverter.ToString(md5.ComputeHash(Encoding.Default.GetBytes(ConvertString)), 4, 8);
+            hash = hash.Replace("-", "");
+            return hash;
 
         }
         /// <summary>
