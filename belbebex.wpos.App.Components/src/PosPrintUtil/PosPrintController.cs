@@ -652,7 +652,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
            #region 厨打单打印
            // The ticket settings come from _printControlBc here, not from
            // CurrUserLogin.CurrReadAllOpt.PosConfig, so PrintCount is read from that source.
-           BillPrintS ss = _printControlBc.GetBillPrintSInfo();
+           BillPrintS billPrintS = _printControlBc.GetBillPrintSInfo();
            #region 厨打单空指针 部分无数据交易 【TradeInfo为空 设置默认值】
            // A blank trade info is put in place so that later printing code can read it without a
            // null check. This replaces the shared value for the rest of the session.
@@ -661,11 +661,11 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo();
            }
            #endregion
-           if (ss != null && ss.PrintCount > 0)
+           if (billPrintS != null && billPrintS.PrintCount > 0)
            {
                // The plan list is fetched once and reused for every copy in the loop below.
                List<PosPrintPlan> planList = _printControlBc.GetPrintPlanList();
-               for (int i = 0; i < ss.PrintCount; i++)
+               for (int i = 0; i < billPrintS.PrintCount; i++)
                {
 
                    List<PosPrintPlan> plan = planList.FindAll(p => p.plantype == (int)PlanType.Bill);
@@ -683,7 +683,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                                    if (p.isPrintBill == 1)//打印计划中打印小票必须是选中状态才打印
                                    {
                                        LocalPrintApi chudaPrintApi = new LocalPrintApi(_leftmargin);
-                                       chudaPrintApi.OrderPrint(lposOrder, detail, _printKind, _papertype, _bottomblank, _print, ss, goodSpec, Distribution);
+                                       chudaPrintApi.OrderPrint(lposOrder, detail, _printKind, _papertype, _bottomblank, _print, billPrintS, goodSpec, Distribution);
                                    }
                                }
                                else
@@ -691,7 +691,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                                    if (p.isPrintDelivery == 1)
                                    {
                                        LocalPrintApi chudaPrintApi = new LocalPrintApi(_leftmargin);
-                                       chudaPrintApi.OrderPrint(lposOrder, detail, _printKind, _papertype, _bottomblank, _print, ss, goodSpec, Distribution);
+                                       chudaPrintApi.OrderPrint(lposOrder, detail, _printKind, _papertype, _bottomblank, _print, billPrintS, goodSpec, Distribution);
                                    }
                                }
 
@@ -1122,18 +1122,18 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                detail = PosConvert.ConvertPosOrderDetails(posOrderDetails);
            }
            #region 厨打单打印
-           ChudaPrintS ss = _printControlBc.GetChudaPrintSInfo();
+           ChudaPrintS chudaPrintS = _printControlBc.GetChudaPrintSInfo();
            #region 厨打单空指针 部分无数据交易 【TradeInfo为空 设置默认值】
            if (CurrUserLogin.CurrSaleTradeInfo == null)
            {
                CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo();
            }
            #endregion
-           if (ss != null && ss.PrintCount > 0)
+           if (chudaPrintS != null && chudaPrintS.PrintCount > 0)
            {
 
                List<PosPrintPlan> planList = _printControlBc.GetPrintPlanList();
-               for (int i = 0; i < ss.PrintCount; i++)
+               for (int i = 0; i < chudaPrintS.PrintCount; i++)
                {
 
                    List<PosPrintPlan> plan = planList.FindAll(p => p.plantype == (int)PlanType.Chuda);
@@ -1153,7 +1153,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                                        CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable
                                            ? detail
                                            : detail.FindAll(v => !v.ispricetag == true), _printKind, p, _print, sign
-                                       , ss);
+                                       , chudaPrintS);
                                }
                                catch (Exception)
                                {
@@ -1165,7 +1165,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                                                " p:" + p + ",  \r\n" +
                                                " _print:" + _print + ",  \r\n" +
                                                " sign:" + sign + ",  \r\n" +
-                                               " KsPrint.PrintType:" + ss.PrintType);
+                                               " KsPrint.PrintType:" + chudaPrintS.PrintType);
                                }
                            }
                        }
