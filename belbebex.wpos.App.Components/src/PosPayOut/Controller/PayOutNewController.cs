@@ -2816,8 +2816,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
         public void recalculate(HistLsPayDetailEntityInfo tmpPayInfo, MemberPay _MemberPay)
         {
             //当前支付金额
-            decimal SUM = this._frmPayOutNew.retailListProdView1.payOutInforView1.lblGet.Text != ""?Convert.ToDecimal(this._frmPayOutNew.retailListProdView1.payOutInforView1.lblGet.Text.Trim()):0;
-            decimal SUM1 = _frmPayOutNew.payOutKeyView1.txtPayOut.Text!=""?Convert.ToDecimal(_frmPayOutNew.payOutKeyView1.txtPayOut.Text.Trim()):0;//本次期望支付的金额	
+            decimal amountDue = this._frmPayOutNew.retailListProdView1.payOutInforView1.lblGet.Text != ""?Convert.ToDecimal(this._frmPayOutNew.retailListProdView1.payOutInforView1.lblGet.Text.Trim()):0;
+            decimal keyedAmount = _frmPayOutNew.payOutKeyView1.txtPayOut.Text!=""?Convert.ToDecimal(_frmPayOutNew.payOutKeyView1.txtPayOut.Text.Trim()):0;//本次期望支付的金额	
             // When the same member is already on the trade, prices are left as they are.
             if (CurrUserLogin.CurrSaleTradeInfo.VipID != 0 && CurrUserLogin.CurrSaleTradeInfo.VipCode == _MemberPay._posMember.vipcode)
                 {
@@ -2829,10 +2829,10 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
             if (CurrUserLogin.CurrSaleTradeInfo.VipID != 0)//已经录入过会员了
             {
                 WXLog.Debug("已录入会员，会员ID" + CurrUserLogin.CurrSaleTradeInfo.VipID);
-                decimal TMP12 = SUM > SUM1 ? SUM1 : SUM;
-                _MemberPay.Tag = TMP12;
-                string msgstr = "原支付金额为：" + SUM
-                    + "， 录入会员后支付金额为：" + SUM + ",  本次支付金额为：" + TMP12;
+                decimal payAmount = amountDue > keyedAmount ? keyedAmount : amountDue;
+                _MemberPay.Tag = payAmount;
+                string msgstr = "原支付金额为：" + amountDue
+                    + "， 录入会员后支付金额为：" + amountDue + ",  本次支付金额为：" + payAmount;
                 FrmConfirmDialog frmd = new FrmConfirmDialog();
                 frmd.SetInit(msgstr, false);
                 frmd.ShowDialog();
@@ -3071,12 +3071,12 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
             // then the smaller of the outstanding amount and the keyed amount.
             PayChange(tmpPayInfo);
            
-            decimal TMP2 = Convert.ToDecimal(_frmPayOutNew.payOutKeyView1.labWF.Text);
+            decimal repricedPayAmount = Convert.ToDecimal(_frmPayOutNew.payOutKeyView1.labWF.Text);
             try
             {
-                if (TMP2 >= Convert.ToDecimal(_frmPayOutNew.payOutKeyView1.txtPayOut.Text))
+                if (repricedPayAmount >= Convert.ToDecimal(_frmPayOutNew.payOutKeyView1.txtPayOut.Text))
                 {
-                    TMP2 = Convert.ToDecimal(_frmPayOutNew.payOutKeyView1.txtPayOut.Text);
+                    repricedPayAmount = Convert.ToDecimal(_frmPayOutNew.payOutKeyView1.txtPayOut.Text);
                 }
             }
             catch (Exception)
@@ -3084,9 +3084,9 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                 
             }
             
-            _MemberPay.Tag = TMP2;
-            string msgstr1 = "原支付金额为：" + SUM
-                + "， 录入会员后支付金额为：" + TMP2 + ",  本次支付金额为：" + TMP2;
+            _MemberPay.Tag = repricedPayAmount;
+            string msgstr1 = "原支付金额为：" + amountDue
+                + "， 录入会员后支付金额为：" + repricedPayAmount + ",  本次支付金额为：" + repricedPayAmount;
             FrmConfirmDialog frmd1 = new FrmConfirmDialog();
             frmd1.SetInit(msgstr1, false);
             frmd1.ShowDialog();
