@@ -2253,18 +2253,18 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                 {
                     PayFlag = true;
                 }
-                bool flag3;
+                bool coveredWithRounding;
                 // Tolerance for rounding already taken off the sale, as in the sale-currency branch above,
                 // applied to absolute values because refund totals are negative.
                 if (((CurrUserLogin.CurrSaleTradeInfo.AutoDscTotal.CompareTo(new decimal(-0.01)) <= 0) && (enteredAmount.CompareTo(total) < 0)) && (Math.Abs(totalPay).CompareTo(Math.Abs(saleTotal + CurrUserLogin.CurrSaleTradeInfo.AutoDscTotal)) >= 0))
                 {
-                    flag3 = true;
+                    coveredWithRounding = true;
                 }
                 else
                 {
-                    flag3 = false;
+                    coveredWithRounding = false;
                 }
-                if (PayFlag || flag3)
+                if (PayFlag || coveredWithRounding)
                 {
                     // With auto-cut on during 交易 above CutLevel, the local shortfall or excess
                     // becomes part of AutoDscTotal and the total is set to what was paid.
