@@ -201,11 +201,11 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
             ps.Add(p);
             // A 1 pt blank entry is added after each title, so the title takes two 15-pixel rows
             // and lines after it start lower.
-            PosPrintSize p2 = new PosPrintSize();
-            p2.str = " ";
-            p2.fontsize = 1;
-            p2.fontstyle = FontStyle.Regular;
-            ps.Add(p2);
+            PosPrintSize blankEntry = new PosPrintSize();
+            blankEntry.str = " ";
+            blankEntry.fontsize = 1;
+            blankEntry.fontstyle = FontStyle.Regular;
+            ps.Add(blankEntry);
         }
 
         /// <summary>
