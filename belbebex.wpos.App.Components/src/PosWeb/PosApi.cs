@@ -1003,13 +1003,13 @@ namespace belbebex.wpos.App.Components.PosWeb
             para += "&controllerName=storeWS";
             para += "&actionName=saveCheckOrder";
             // Each line sends only goodsId and the counted quantity.
-            List<SaveCheckOrder> ssk = new List<SaveCheckOrder>();
+            List<SaveCheckOrder> details = new List<SaveCheckOrder>();
             foreach (belbebex.wpos.App.Components.PosTrade.Info.RetailProdInfo item in retailProdInfos)
             {
-                SaveCheckOrder temp = new SaveCheckOrder();
-                temp.goodsId = item.GoodsId;
-                temp.reallyQuantity = item.Quantity;
-                ssk.Add(temp);
+                SaveCheckOrder detail = new SaveCheckOrder();
+                detail.goodsId = item.GoodsId;
+                detail.reallyQuantity = item.Quantity;
+                details.Add(detail);
             }           
             Dictionary<string, object> diclist = new Dictionary<string, object>();
             // This is a placeholder string. ParamToStringObj removes every '[' and ']', so the
@@ -1020,7 +1020,7 @@ namespace belbebex.wpos.App.Components.PosWeb
             diclist.Add("makeBy", PosTrade.CurrUserLogin.CurrentUserRight.CashierID);
             // The replacement pattern includes the quotes, so the array lands as a raw JSON value:
             // "detailStr":[{...}].
-            para = para + "&paramsJson=" + ParamToStringObj(diclist).Replace("\"000000000000000\"", PosApi.ObjectToJson(ssk));
+            para = para + "&paramsJson=" + ParamToStringObj(diclist).Replace("\"000000000000000\"", PosApi.ObjectToJson(details));
             return PosService.WebGet(para, PosServiceConfig.PosServices);
         }
 
@@ -1036,15 +1036,15 @@ namespace belbebex.wpos.App.Components.PosWeb
             para += "?appName=rest";
             para += "&controllerName=storeWS";
             para += "&actionName=saveStoreOrder";
-            List<SaveStoreOrder> ssk = new List<SaveStoreOrder>();
+            List<SaveStoreOrder> details = new List<SaveStoreOrder>();
             foreach (belbebex.wpos.App.Components.PosTrade.Info.RetailProdInfo item in retailProdInfos)
             {
-                SaveStoreOrder temp = new SaveStoreOrder();
-                temp.goodsId = item.GoodsId.ToString();
+                SaveStoreOrder detail = new SaveStoreOrder();
+                detail.goodsId = item.GoodsId.ToString();
                 // purchaseAmount is taken from TakeOutPrice. All three fields are sent as strings.
-                temp.purchaseAmount = item.TakeOutPrice.ToString();
-                temp.quantity = item.Quantity.ToString();
-                ssk.Add(temp);
+                detail.purchaseAmount = item.TakeOutPrice.ToString();
+                detail.quantity = item.Quantity.ToString();
+                details.Add(detail);
             }          
             Dictionary<string, object> diclist = new Dictionary<string, object>();
             // This is the same placeholder technique as SaveCheckOrder, for the same reason.
@@ -1053,7 +1053,7 @@ namespace belbebex.wpos.App.Components.PosWeb
             diclist.Add("makeName", PosTrade.CurrUserLogin.CurrentUserRight.CashierName);
             diclist.Add("makeBy", PosTrade.CurrUserLogin.CurrentUserRight.CashierID);
 
-            para = para + "&paramsJson=" + ParamToStringObj(diclist).Replace("\"000000000000000\"", PosApi.ObjectToJson(ssk));
+            para = para + "&paramsJson=" + ParamToStringObj(diclist).Replace("\"000000000000000\"", PosApi.ObjectToJson(details));
             return PosService.WebGet(para, PosServiceConfig.PosServices);
         }
 
