@@ -439,15 +439,15 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                 }
 
                 payCodeNew = clickButton.Tag as string;
-                PosPayment pp = CurrUserLogin.CurrReadAllOpt.PayInfoList.FindAll(p => p.paymentcode == payCodeNew).FirstOrDefault();
-                if (pp != null)
+                PosPayment payment = CurrUserLogin.CurrReadAllOpt.PayInfoList.FindAll(p => p.paymentcode == payCodeNew).FirstOrDefault();
+                if (payment != null)
                 {
                     //判断是否使用代金卷支付方式
-                    if (pp.isvoucher == 1 && pp.isvoucher.HasValue)
+                    if (payment.isvoucher == 1 && payment.isvoucher.HasValue)
                     {
                         int count = 0;
-                        count = CurrUserLogin.CurrHistLsPayDetailEntityInfo.FindAll(p => p.id == pp.id).Count();
-                        if ((pp.fixnum != 0 || !pp.fixnum.HasValue) && (decimal)count >= pp.fixnum && pp.fixnum.HasValue)//单笔交易限制使用次数
+                        count = CurrUserLogin.CurrHistLsPayDetailEntityInfo.FindAll(p => p.id == payment.id).Count();
+                        if ((payment.fixnum != 0 || !payment.fixnum.HasValue) && (decimal)count >= payment.fixnum && payment.fixnum.HasValue)//单笔交易限制使用次数
                         {
                             string msg = "当前支付方式单笔限" + count.ToString() + "次";
                             FrmConfirmDialog frmd = new FrmConfirmDialog();
@@ -1081,8 +1081,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                 if (sPayCode.Contains("ZDY") &&
                     CurrUserLogin.Mstep != "退货")
                 {
-                    PosPayment pp = CurrUserLogin.CurrReadAllOpt.PayInfoList.FindAll(p => p.paymentcode == sPayCode).FirstOrDefault();
-                    if (pp == null)//未配置当前支付方式
+                    PosPayment payment = CurrUserLogin.CurrReadAllOpt.PayInfoList.FindAll(p => p.paymentcode == sPayCode).FirstOrDefault();
+                    if (payment == null)//未配置当前支付方式
                     {
                         return false;
                     }
@@ -1093,7 +1093,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                         decimal TxtPayTotal = Convert.ToDecimal(_frmPayOutNew.payOutKeyView1.txtPayOut.Text);
                         if (TxtPayTotal > Balance)
                         {
-                            if (pp.isvoucher == 0 && pp.isvoucher.HasValue)
+                            if (payment.isvoucher == 0 && payment.isvoucher.HasValue)
                             {
                                 return false;
                             }
