@@ -229,31 +229,31 @@ namespace belbebex.wpos.App.Components.PosWeb
             {
                 List<OrderDetailS> orderDetailS = new List<OrderDetailS>();
                 int id = 0;
-                foreach (var ss in posOrderDetails)
+                foreach (var detail in posOrderDetails)
                 {
                     // Detail ids are 1-based and sequential within this one order.
                     id++;
                     OrderDetailS orderDetail = new OrderDetailS();
                     // Package lines show the package name and single items show the goods name.
-                    orderDetail.goodsName = ss.ispackage ? ss.goodspackagename : ss.goodsinfoname;
-                    orderDetail.tasteName = ss.tasteName;
+                    orderDetail.goodsName = detail.ispackage ? detail.goodspackagename : detail.goodsinfoname;
+                    orderDetail.tasteName = detail.tasteName;
                     orderDetail.sizeName = "";
                     orderDetail.size = 3;
-                    orderDetail.isRefund = Convert.ToBoolean(ss.isrefund);
+                    orderDetail.isRefund = Convert.ToBoolean(detail.isrefund);
                     orderDetail.orderInfoId = 1;
-                    orderDetail.packageId = Convert.ToInt32(ss.goodspackageid);
-                    orderDetail.isPackage = ss.ispackage;
-                    orderDetail.quantity = Convert.ToDecimal(ss.quantity);
-                    orderDetail.receivedAmount = Convert.ToDecimal(ss.receivedamount);
-                    orderDetail.salePrice = Convert.ToDecimal(ss.saleprice);
-                    orderDetail.salePriceActual = Convert.ToDecimal(ss.salepriceactual);
-                    orderDetail.isFreeOfCharge = Convert.ToBoolean(ss.isfreeofcharge);
-                    orderDetail.isDeleted = Convert.ToBoolean(ss.isdeleted);
+                    orderDetail.packageId = Convert.ToInt32(detail.goodspackageid);
+                    orderDetail.isPackage = detail.ispackage;
+                    orderDetail.quantity = Convert.ToDecimal(detail.quantity);
+                    orderDetail.receivedAmount = Convert.ToDecimal(detail.receivedamount);
+                    orderDetail.salePrice = Convert.ToDecimal(detail.saleprice);
+                    orderDetail.salePriceActual = Convert.ToDecimal(detail.salepriceactual);
+                    orderDetail.isFreeOfCharge = Convert.ToBoolean(detail.isfreeofcharge);
+                    orderDetail.isDeleted = Convert.ToBoolean(detail.isdeleted);
                     orderDetail.id = id;
-                    orderDetail.goodsId = Convert.ToInt32(ss.goodsinfoid);
-                    orderDetail.totalAmount = Convert.ToDecimal(ss.totalamount);
+                    orderDetail.goodsId = Convert.ToInt32(detail.goodsinfoid);
+                    orderDetail.totalAmount = Convert.ToDecimal(detail.totalamount);
                     orderDetail.createAt = CurrentDateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-                    orderDetail.retailLocalId = ss.retailLocalId;
+                    orderDetail.retailLocalId = detail.retailLocalId;
                     orderDetailS.Add(orderDetail);
                 }
                 orderInfoS.JsonMap = orderDetailS;
@@ -672,84 +672,84 @@ namespace belbebex.wpos.App.Components.PosWeb
             //转换商品明细列表
             List<PosSaleDetail> posSaleDetails = new List<PosSaleDetail>();
             int id = 0;
-            foreach (var ss in retails)
+            foreach (var retail in retails)
             {
                 // Deleted lines are skipped and do not use up an id.
-                if (!ss.IsDel)
+                if (!retail.IsDel)
                 {
                     id = id + 1;
                     PosSaleDetail SaleDetail = new PosSaleDetail();
-                    SaleDetail.isrefund = Convert.ToBoolean(ss.IsRefund);
+                    SaleDetail.isrefund = Convert.ToBoolean(retail.IsRefund);
                     // Any status other than Normal counts as already printed.
-                    SaleDetail.isprinted = ss.Status == (int)RetailStatus.Normal ? false : true;
+                    SaleDetail.isprinted = retail.Status == (int)RetailStatus.Normal ? false : true;
                     SaleDetail.isHandle = false;
                     // The package header is added without an id; only its components are numbered.
-                    if (ss.IsPackage)
+                    if (retail.IsPackage)
                     {
                         #region 套餐商品
-                        SaleDetail.packageid = ss.GoodsId;
+                        SaleDetail.packageid = retail.GoodsId;
                         SaleDetail.goodsid = 0;
                         SaleDetail.ispackage = true;
-                        SaleDetail.isfreeofcharge = Convert.ToBoolean(ss.IsFree);
-                        SaleDetail.DetailLocalCode = ss.DetailLocalCode;
-                        SaleDetail.issupply = ss.IsSupply;
-                        SaleDetail.quantity = ss.Quantity;
-                        SaleDetail.saleprice = ss.SalePrice;
-                        SaleDetail.salepriceactual = ss.SalePriceActual;
-                        SaleDetail.primeSaleprice = ss.PrimeSalePrice;
-                        SaleDetail.totalamount = ss.Total;
-                        SaleDetail.datailname = ss.GoodsName;
+                        SaleDetail.isfreeofcharge = Convert.ToBoolean(retail.IsFree);
+                        SaleDetail.DetailLocalCode = retail.DetailLocalCode;
+                        SaleDetail.issupply = retail.IsSupply;
+                        SaleDetail.quantity = retail.Quantity;
+                        SaleDetail.saleprice = retail.SalePrice;
+                        SaleDetail.salepriceactual = retail.SalePriceActual;
+                        SaleDetail.primeSaleprice = retail.PrimeSalePrice;
+                        SaleDetail.totalamount = retail.Total;
+                        SaleDetail.datailname = retail.GoodsName;
                         posSaleDetails.Add(SaleDetail);
 
                         #region 套餐组成部分赋值
-                        if (ss.GoodTemps != null && ss.GoodTemps.Count > 0)
+                        if (retail.GoodTemps != null && retail.GoodTemps.Count > 0)
                         {
-                            foreach (var sss in ss.GoodTemps)
+                            foreach (var goodTemp in retail.GoodTemps)
                             {
-                                PosSaleDetail SaleDetail1 = new PosSaleDetail();
-                                SaleDetail1.goodsid = sss.Id;
-                                SaleDetail1.parentpackagid = ss.GoodsId;
-                                SaleDetail1.isrefund = Convert.ToBoolean(ss.IsRefund);
+                                PosSaleDetail ComponentSaleDetail = new PosSaleDetail();
+                                ComponentSaleDetail.goodsid = goodTemp.Id;
+                                ComponentSaleDetail.parentpackagid = retail.GoodsId;
+                                ComponentSaleDetail.isrefund = Convert.ToBoolean(retail.IsRefund);
                                 // Component quantity is the per-package amount times the package
                                 // quantity. For example, 2 per package times 3 packages gives 6.
-                                SaleDetail1.quantity = sss.Amount * ss.Quantity;
-                                SaleDetail1.isHandle = false;
+                                ComponentSaleDetail.quantity = goodTemp.Amount * retail.Quantity;
+                                ComponentSaleDetail.isHandle = false;
                                 // Components carry zero price and total, so the package header
                                 // alone holds the money.
-                                SaleDetail1.saleprice = 0;
-                                SaleDetail1.salepriceactual = 0;
-                                SaleDetail1.datailname = sss.ProdName;
-                                SaleDetail1.totalamount = 0;
-                                SaleDetail1.DetailLocalCode = ss.DetailLocalCode;
-                                SaleDetail1.issupply = ss.IsSupply;
+                                ComponentSaleDetail.saleprice = 0;
+                                ComponentSaleDetail.salepriceactual = 0;
+                                ComponentSaleDetail.datailname = goodTemp.ProdName;
+                                ComponentSaleDetail.totalamount = 0;
+                                ComponentSaleDetail.DetailLocalCode = retail.DetailLocalCode;
+                                ComponentSaleDetail.issupply = retail.IsSupply;
                                 // Post-increment: the first component takes the counter value the
                                 // header raised, and each later one takes the next number. The
                                 // next top-level line then skips one number.
-                                SaleDetail1.id = (id++);
+                                ComponentSaleDetail.id = (id++);
                                 // A component is marked printed only when its package header is;
                                 // otherwise it keeps the default.
                                 if (Convert.ToBoolean(SaleDetail.isprinted))
                                 {
-                                    SaleDetail1.isprinted = SaleDetail.isprinted;
+                                    ComponentSaleDetail.isprinted = SaleDetail.isprinted;
                                 }
-                                posSaleDetails.Add(SaleDetail1);
+                                posSaleDetails.Add(ComponentSaleDetail);
                                 try
                                 {
-                                    if (ss.RetailLocalId != null)
+                                    if (retail.RetailLocalId != null)
                                     {
                                         // Finds the component's own retail row by its parent
                                         // package, goods id and local id, to collect its specs and
                                         // description.
-                                        var list = retails.FindAll(k => k.ParentRetailLocalId == ss.RetailLocalId
-                                                && k.GoodsId == sss.Id
-                                                && k.RetailLocalId == sss.RetailLocalId
+                                        var componentRetail = retails.FindAll(k => k.ParentRetailLocalId == retail.RetailLocalId
+                                                && k.GoodsId == goodTemp.Id
+                                                && k.RetailLocalId == goodTemp.RetailLocalId
                                                 ).FirstOrDefault();
-                                        if (list != null && list.GoodsSpecs != null && list.GoodsSpecs.Count > 0)
+                                        if (componentRetail != null && componentRetail.GoodsSpecs != null && componentRetail.GoodsSpecs.Count > 0)
                                         {
-                                            foreach (var sps in list.GoodsSpecs)
+                                            foreach (var sps in componentRetail.GoodsSpecs)
                                             {
                                                 PosSaleGoodsSpec posSpec = new PosSaleGoodsSpec();
-                                                posSpec.saledetailid = SaleDetail1.id;
+                                                posSpec.saledetailid = ComponentSaleDetail.id;
                                                 posSpec.goodsspectype = sps.id;
                                                 posSpec.goodsspecdescription = sps.goodsspectype;
                                                 posSpec.price = Convert.ToDecimal(sps.price);
@@ -758,11 +758,11 @@ namespace belbebex.wpos.App.Components.PosWeb
                                         }
                                         // A description becomes an extra spec row with price 0,
                                         // tied to the same detail id.
-                                        if (list != null && !string.IsNullOrEmpty(list.Description))
+                                        if (componentRetail != null && !string.IsNullOrEmpty(componentRetail.Description))
                                         {
                                             PosSaleGoodsSpec posSpec = new PosSaleGoodsSpec();
-                                            posSpec.saledetailid = SaleDetail1.id;
-                                            posSpec.goodsspecdescription = list.Description;
+                                            posSpec.saledetailid = ComponentSaleDetail.id;
+                                            posSpec.goodsspecdescription = componentRetail.Description;
                                             posSpec.price = 0;
                                             posSaleGoodsSpecs.Add(posSpec);
                                         }
@@ -779,30 +779,30 @@ namespace belbebex.wpos.App.Components.PosWeb
                         #endregion
                         #endregion
                     }
-                    else if (!ss.IsPackageRetail)
+                    else if (!retail.IsPackageRetail)
                     {
                         #region 单品赋值
                         SaleDetail.id = id;
                         SaleDetail.packageid = 0;
                         SaleDetail.parentpackagid = 0;
-                        SaleDetail.goodsid = ss.GoodsId;
-                        SaleDetail.promotionid = ss.PromotionId;
-                        SaleDetail.quantity = ss.Quantity;
-                        SaleDetail.saleprice = ss.SalePrice;
-                        SaleDetail.salepriceactual = ss.SalePriceActual;
-                        SaleDetail.primeSaleprice = ss.PrimeSalePrice;
-                        SaleDetail.datailname = ss.GoodsName;
-                        SaleDetail.totalamount = ss.Total;
-                        SaleDetail.isfreeofcharge = Convert.ToBoolean(ss.IsFree);
-                        SaleDetail.freereason = ss.FreeReasonString;
+                        SaleDetail.goodsid = retail.GoodsId;
+                        SaleDetail.promotionid = retail.PromotionId;
+                        SaleDetail.quantity = retail.Quantity;
+                        SaleDetail.saleprice = retail.SalePrice;
+                        SaleDetail.salepriceactual = retail.SalePriceActual;
+                        SaleDetail.primeSaleprice = retail.PrimeSalePrice;
+                        SaleDetail.datailname = retail.GoodsName;
+                        SaleDetail.totalamount = retail.Total;
+                        SaleDetail.isfreeofcharge = Convert.ToBoolean(retail.IsFree);
+                        SaleDetail.freereason = retail.FreeReasonString;
                         SaleDetail.createat = CurrentDateTime.Now;
-                        SaleDetail.issupply = ss.IsSupply;
+                        SaleDetail.issupply = retail.IsSupply;
                         posSaleDetails.Add(SaleDetail);
                         try
                         {
-                            if (ss.GoodsSpecs != null && ss.GoodsSpecs.Count > 0)
+                            if (retail.GoodsSpecs != null && retail.GoodsSpecs.Count > 0)
                             {
-                                foreach (var s in ss.GoodsSpecs)
+                                foreach (var s in retail.GoodsSpecs)
                                 {
                                     PosSaleGoodsSpec posSpec = new PosSaleGoodsSpec();
                                     // Spec rows link to their detail through saledetailid, so
@@ -814,11 +814,11 @@ namespace belbebex.wpos.App.Components.PosWeb
                                     posSaleGoodsSpecs.Add(posSpec);
                                 }
                             }
-                            if (!string.IsNullOrEmpty(ss.Description))
+                            if (!string.IsNullOrEmpty(retail.Description))
                             {
                                 PosSaleGoodsSpec posSpec = new PosSaleGoodsSpec();
                                 posSpec.saledetailid = SaleDetail.id;
-                                posSpec.goodsspecdescription = ss.Description;
+                                posSpec.goodsspecdescription = retail.Description;
                                 posSpec.price = 0;
                                 posSaleGoodsSpecs.Add(posSpec);
                             }
@@ -839,21 +839,21 @@ namespace belbebex.wpos.App.Components.PosWeb
         {
             //转换交易支付信息列表
             List<PosSalePayment> posSalePayments = new List<PosSalePayment>();
-            foreach (var ss in hisLsPayInfos)
+            foreach (var payInfo in hisLsPayInfos)
             {
                 PosSalePayment salePayment = new PosSalePayment();
                 salePayment.salecode = sLsno;
-                salePayment.pospaymentid = ss.id;
-                salePayment.paymentcode = ss.PayType;
-                salePayment.pospaymentname = ss.PayName;
-                salePayment.amount = ss.PayTotal;
+                salePayment.pospaymentid = payInfo.id;
+                salePayment.paymentcode = payInfo.PayType;
+                salePayment.pospaymentname = payInfo.PayName;
+                salePayment.amount = payInfo.PayTotal;
                 // memo holds the previous balance as text with two decimals, next to the numeric
                 // value in oldbanlance.
-                salePayment.memo = ss.OldBalance.ToString("0.00");
-                salePayment.isbalance = ss.IsBalance;
-                salePayment.oldbanlance = ss.OldBalance;
-                salePayment.outtradeno = ss.OutTradeNo;//微信支付订单号
-                salePayment.vipid = ss.VipID;
+                salePayment.memo = payInfo.OldBalance.ToString("0.00");
+                salePayment.isbalance = payInfo.IsBalance;
+                salePayment.oldbanlance = payInfo.OldBalance;
+                salePayment.outtradeno = payInfo.OutTradeNo;//微信支付订单号
+                salePayment.vipid = payInfo.VipID;
                 posSalePayments.Add(salePayment);
             }
             return posSalePayments;
