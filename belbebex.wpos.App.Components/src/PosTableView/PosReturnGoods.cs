@@ -268,7 +268,7 @@ namespace belbebex.wpos.App.Components.PosTableView
                             retailProdInfotemp.DetailId = 0;
                             retailProdInfotemp.IsPackage = retailProdInfo.IsPackage;
                             retailProdInfotemp.IsPackageRetail = retailProdInfo.IsPackageRetail;
-                            List<RetailProdInfo> devel = new List<RetailProdInfo>();
+                            List<RetailProdInfo> componentCopies = new List<RetailProdInfo>();
                             // Component rows are copied while they still match the original
                             // DetailLocalCode. After that, the refund line gets a fresh GUID, so
                             // its components can be re-pointed to it below without touching the
@@ -277,7 +277,7 @@ namespace belbebex.wpos.App.Components.PosTableView
                             {
                                 foreach (var item in CurrUserLogin.CurrRetailProdInfo.FindAll(v => v.DetailLocalCode == retailProdInfotemp.DetailLocalCode && v.IsPackageRetail).ToList())
                                 {
-                                    devel.Add(PosApi.CopyToT<RetailProdInfo>(item, new RetailProdInfo()));
+                                    componentCopies.Add(PosApi.CopyToT<RetailProdInfo>(item, new RetailProdInfo()));
                                 }
                                 retailProdInfotemp.DetailLocalCode = Guid.NewGuid().ToString();
                             }
@@ -371,18 +371,18 @@ namespace belbebex.wpos.App.Components.PosTableView
                                 CurrUserLogin.CurrRetailProdInfo.Add(retailProdInfotemp);
                             }
                          
-                            foreach (var temp in devel)
+                            foreach (var component in componentCopies)
                             {
-                               // This lookup must use temp.DetailLocalCode before it is
+                               // This lookup must use component.DetailLocalCode before it is
                                // overwritten on the next line. Only the original package row still
                                // carries that code, since the refund line got a new GUID.
                                // Component quantity is the per-package Amount times the packages
                                // returned, e.g. 2 per package × 3 returned = 6.
-                               var tempRetailProdInfos= CurrUserLogin.CurrRetailProdInfo.FindAll(v => v.DetailLocalCode == temp.DetailLocalCode && v.IsPackage).FirstOrDefault().GoodTemps.FindAll(vv=>vv.RetailLocalId==temp.RetailLocalId).FirstOrDefault().Amount;
-                                temp.DetailLocalCode = retailProdInfotemp.DetailLocalCode;
-                                temp.Quantity = tempRetailProdInfos* nTextBoxTotal;
-                                temp.IsRefund = true;
-                                CurrUserLogin.CurrRetailProdInfo.Add(temp);
+                               var amountPerPackage= CurrUserLogin.CurrRetailProdInfo.FindAll(v => v.DetailLocalCode == component.DetailLocalCode && v.IsPackage).FirstOrDefault().GoodTemps.FindAll(vv=>vv.RetailLocalId==component.RetailLocalId).FirstOrDefault().Amount;
+                                component.DetailLocalCode = retailProdInfotemp.DetailLocalCode;
+                                component.Quantity = amountPerPackage* nTextBoxTotal;
+                                component.IsRefund = true;
+                                CurrUserLogin.CurrRetailProdInfo.Add(component);
                             }
                         }
                     }
