@@ -888,8 +888,8 @@ namespace belbebex.wpos.App.Components.PosWeb
             {
                 string name = item.Name;
                 object value = item.GetValue(obj, null);
-                BindingFlags ff = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
-                PropertyInfo pi = newtype.GetProperty(name, ff);
+                BindingFlags bindingFlags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
+                PropertyInfo pi = newtype.GetProperty(name, bindingFlags);
                 if (pi != null)
                 {
                     // Values are set without conversion, so a matched property of a different type
@@ -931,8 +931,8 @@ namespace belbebex.wpos.App.Components.PosWeb
                 // All double quotes are removed from the token's text, so JSON strings arrive
                 // without quotes. Quotes inside a value are lost too.
                 string value = item.Value.ToString().Replace("\"", "");
-                BindingFlags ff = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
-                PropertyInfo pi = newtype.GetProperty(name, ff);
+                BindingFlags bindingFlags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
+                PropertyInfo pi = newtype.GetProperty(name, bindingFlags);
                 if (pi != null)
                 {
                     string ctype = pi.PropertyType.FullName.ToString();
