@@ -291,36 +291,36 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                         foreach (GoodTemp g in p.GoodTemps)
                         {
 
-                            PosSaleDetail tempempty = new PosSaleDetail();
-                            tempempty.goodsid = g.Id;
-                            tempempty.parentpackagid = p.GoodsId;
-                            tempempty.isrefund = p.IsRefund;
+                            PosSaleDetail componentDetailRow = new PosSaleDetail();
+                            componentDetailRow.goodsid = g.Id;
+                            componentDetailRow.parentpackagid = p.GoodsId;
+                            componentDetailRow.isrefund = p.IsRefund;
                             // Set-item quantity scales with the number of packages ordered. For
                             // example, 2 per set times 3 sets gives 6.
-                            tempempty.quantity = g.Amount * p.Quantity;
-                            tempempty.saleprice = 0;
-                            tempempty.salepriceactual = 0;
+                            componentDetailRow.quantity = g.Amount * p.Quantity;
+                            componentDetailRow.saleprice = 0;
+                            componentDetailRow.salepriceactual = 0;
                             // The leading "(" sets set items apart from ordinary dishes on the
                             // slip. Price and total are zero because the package row carries the
                             // charge.
-                            tempempty.datailname = "(" + g.ProdName;
-                            tempempty.totalamount = 0;
-                            tempempty.DetailLocalCode = p.DetailLocalCode;
-                            tempempty.issupply = p.IsSupply;
+                            componentDetailRow.datailname = "(" + g.ProdName;
+                            componentDetailRow.totalamount = 0;
+                            componentDetailRow.DetailLocalCode = p.DetailLocalCode;
+                            componentDetailRow.issupply = p.IsSupply;
                             // Post-increment gives this child the current counter value, then
                             // advances it. The package row itself never gets an id. For example,
                             // if a package with two set items comes first, the counter goes to 1,
                             // the children get 1 and 2, the counter ends at 3, and the next dish
                             // takes 4.
-                            tempempty.id = id++;
+                            componentDetailRow.id = id++;
                             // The printed flag is copied only when the package was already sent.
                             // Otherwise the child keeps its default.
                             if (Convert.ToBoolean(newDetailRow.isprinted))
                             {
-                                tempempty.isprinted = newDetailRow.isprinted;
+                                componentDetailRow.isprinted = newDetailRow.isprinted;
                             }
 
-                            AddPosSaleDetail(saleDetailTableSs, posPrintPlan, tempempty);
+                            AddPosSaleDetail(saleDetailTableSs, posPrintPlan, componentDetailRow);
 
                             //带做法套餐子菜也记录做法
                             try
@@ -336,7 +336,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                                         foreach (GoodsSpec gs in prod.GoodsSpecs)
                                         {
                                             PosSaleGoodsSpec TempSpec = new PosSaleGoodsSpec();
-                                            TempSpec.saledetailid = tempempty.id;
+                                            TempSpec.saledetailid = componentDetailRow.id;
                                             TempSpec.goodsspectype = gs.id;
                                             TempSpec.goodsspecdescription = gs.goodsspectype;
                                             TempSpec.price = Convert.ToDecimal(gs.price);
@@ -346,7 +346,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                                     if (!string.IsNullOrEmpty(prod.Description))
                                     {
                                         PosSaleGoodsSpec TempSpec = new PosSaleGoodsSpec();
-                                        TempSpec.saledetailid = tempempty.id;
+                                        TempSpec.saledetailid = componentDetailRow.id;
                                         TempSpec.goodsspecdescription = prod.Description;
                                         TempSpec.price = 0;
                                         posSaleGoodsSpecs.Add(TempSpec);
