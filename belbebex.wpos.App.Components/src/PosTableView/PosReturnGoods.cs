@@ -539,11 +539,11 @@ namespace belbebex.wpos.App.Components.PosTableView
                     return null;
                 }
                 //退了按先后退
-                decimal oldPrice = Math.Floor((_retailProdInfos.FindAll(p => p.GoodsId == tempRetailProInfo.GoodsId && !p.IsRefund && !p.IsFree && p.Status != 0).Sum(p => p.Quantity) - nOldReFundAmount) * tempRetailProInfo.SalePrice / Convert.ToDecimal(freePackCutInfo.satisfy)) * Convert.ToDecimal(freePackCutInfo.reduction);
-                decimal quantityTemp = Math.Floor((_retailProdInfos.FindAll(p => p.GoodsId == tempRetailProInfo.GoodsId && !p.IsRefund && !p.IsFree && p.Status != 0).Sum(p => p.Quantity) - _retailProdInfos.FindAll(p => p.GoodsId == tempRetailProInfo.GoodsId && !p.IsRefund && !p.IsFree && p.Status != 0).Sum(p => p.ReFundAmount)) * tempRetailProInfo.SalePrice / Convert.ToDecimal(freePackCutInfo.satisfy)) * Convert.ToDecimal(freePackCutInfo.reduction);
-                if (oldPrice > quantityTemp)
+                decimal reductionBefore = Math.Floor((_retailProdInfos.FindAll(p => p.GoodsId == tempRetailProInfo.GoodsId && !p.IsRefund && !p.IsFree && p.Status != 0).Sum(p => p.Quantity) - nOldReFundAmount) * tempRetailProInfo.SalePrice / Convert.ToDecimal(freePackCutInfo.satisfy)) * Convert.ToDecimal(freePackCutInfo.reduction);
+                decimal reductionAfter = Math.Floor((_retailProdInfos.FindAll(p => p.GoodsId == tempRetailProInfo.GoodsId && !p.IsRefund && !p.IsFree && p.Status != 0).Sum(p => p.Quantity) - _retailProdInfos.FindAll(p => p.GoodsId == tempRetailProInfo.GoodsId && !p.IsRefund && !p.IsFree && p.Status != 0).Sum(p => p.ReFundAmount)) * tempRetailProInfo.SalePrice / Convert.ToDecimal(freePackCutInfo.satisfy)) * Convert.ToDecimal(freePackCutInfo.reduction);
+                if (reductionBefore > reductionAfter)
                 {
-                    return oldPrice - quantityTemp;
+                    return reductionBefore - reductionAfter;
                 }
             }
             if (nPromotype == 6)//折扣
@@ -652,11 +652,11 @@ namespace belbebex.wpos.App.Components.PosTableView
                 // Math.Floor applies to the quantity, not to the amount. Example: SalePrice 30,
                 // promotionprice 25, 4 bought, 1 returned: 4×5 = 20 before, 3×5 = 15 after, so 5
                 // is returned.
-                decimal oldPrice = Math.Floor(_retailProdInfos.FindAll(p => p.GoodsId == tempRetailProInfo.GoodsId && !p.IsRefund && !p.IsFree && p.Status != 0).Sum(p => p.Quantity) - nOldReFundAmount) * (tempRetailProInfo.SalePrice - Convert.ToDecimal(timeLimitInfo.promotionprice));
-                decimal quantityTemp = Math.Floor(_retailProdInfos.FindAll(p => p.GoodsId == tempRetailProInfo.GoodsId && !p.IsRefund && !p.IsFree && p.Status != 0).Sum(p => p.Quantity) - _retailProdInfos.FindAll(p => p.GoodsId == tempRetailProInfo.GoodsId && !p.IsRefund && !p.IsFree && p.Status != 0).Sum(p => p.ReFundAmount)) * (tempRetailProInfo.SalePrice - Convert.ToDecimal(timeLimitInfo.promotionprice));
-                if (oldPrice > quantityTemp)
+                decimal reductionBefore = Math.Floor(_retailProdInfos.FindAll(p => p.GoodsId == tempRetailProInfo.GoodsId && !p.IsRefund && !p.IsFree && p.Status != 0).Sum(p => p.Quantity) - nOldReFundAmount) * (tempRetailProInfo.SalePrice - Convert.ToDecimal(timeLimitInfo.promotionprice));
+                decimal reductionAfter = Math.Floor(_retailProdInfos.FindAll(p => p.GoodsId == tempRetailProInfo.GoodsId && !p.IsRefund && !p.IsFree && p.Status != 0).Sum(p => p.Quantity) - _retailProdInfos.FindAll(p => p.GoodsId == tempRetailProInfo.GoodsId && !p.IsRefund && !p.IsFree && p.Status != 0).Sum(p => p.ReFundAmount)) * (tempRetailProInfo.SalePrice - Convert.ToDecimal(timeLimitInfo.promotionprice));
+                if (reductionBefore > reductionAfter)
                 {
-                    return oldPrice - quantityTemp;
+                    return reductionBefore - reductionAfter;
                 }
             }
             
