@@ -2752,15 +2752,15 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                         // debited. Without them the wallet row is skipped.
                         if (CurrUserLogin.CurrSaleTradeInfo.eFutureCZK != null && CurrUserLogin.CurrSaleTradeInfo.eFutureCZKVseqno != 0)
                         {
-                            int iLsNolatter4 = CurrUserLogin.CurrSaleTradeInfo.LsNo.Length;
+                            int lsNoLength = CurrUserLogin.CurrSaleTradeInfo.LsNo.Length;
 
-                            decimal ateno = Convert.ToInt32(CurrUserLogin.CurrSaleTradeInfo.LsNo.Substring(iLsNolatter4 - 4, 4));
+                            decimal lsNoLast4 = Convert.ToInt32(CurrUserLogin.CurrSaleTradeInfo.LsNo.Substring(lsNoLength - 4, 4));
 
-                            decimal yingjiao = Convert.ToInt32(CurrUserLogin.CurrSaleTradeInfo.LsNo.Substring(iLsNolatter4 - 8, 8));
+                            decimal lsNoLast8 = Convert.ToInt32(CurrUserLogin.CurrSaleTradeInfo.LsNo.Substring(lsNoLength - 8, 8));
 
                             OracleHelper func = new OracleHelper(2);
 
-                            DataTable dt = func.sendmzknew("201", Convert.ToSingle(ateno), CurrUserLogin.CurrReadAllOpt.PosOptPrm.VIPDeviceCode,
+                            DataTable dt = func.sendmzknew("201", Convert.ToSingle(lsNoLast4), CurrUserLogin.CurrReadAllOpt.PosOptPrm.VIPDeviceCode,
                                     CurrUserLogin.CurrSaleTradeInfo.eFutureCZKVseqno, CurrUserLogin.CurrentUserRight.CashierCode, "0400", Convert.ToSingle(-cardPayment.PayTotal), Convert.ToSingle(cardPayment.PayTotal), CurrUserLogin.CurrSaleTradeInfo.eFutureCZK, "A");
                             string retstr1 = func.ISO8859_GB2312(dt.Rows[0][0].ToString());
                             string retstr3 = func.ISO8859_GB2312(dt.Rows[0][2].ToString());//返回信息
