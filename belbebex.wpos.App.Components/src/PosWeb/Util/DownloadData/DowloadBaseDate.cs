@@ -617,11 +617,11 @@ namespace belbebex.wpos.App.Components.PosWeb.Util.DownloadData
                             // "08:00-10:30", which gives start "08:00" and end "10:30". A value
                             // with no dash falls back to 00:00 for both. A null value throws
                             // before this check is reached.
-                            var ddf = tmpeffectiveInterval.Split('-').ToList();
-                            if (ddf != null && ddf.Count > 1)
+                            var intervalParts = tmpeffectiveInterval.Split('-').ToList();
+                            if (intervalParts != null && intervalParts.Count > 1)
                             {
-                                tmpPosPromotion.starttime = ddf[0];
-                                tmpPosPromotion.endtime = ddf[1];
+                                tmpPosPromotion.starttime = intervalParts[0];
+                                tmpPosPromotion.endtime = intervalParts[1];
                             }
                             else
                             {
@@ -1327,8 +1327,8 @@ namespace belbebex.wpos.App.Components.PosWeb.Util.DownloadData
 
             //给租户ID全局变量赋值
             var tmpTenantId = Convert.ToString(PosConvert.GetValueByObj(tmpObj, "tenantId"));
-            var tmppp = new PosConfigBC();
-            tmppp.SavePosTenantId(tmpTenantId);
+            var posConfigBc = new PosConfigBC();
+            posConfigBc.SavePosTenantId(tmpTenantId);
             CurrUserLogin.PosTenantId = tmpTenantId;
 
             return tmpBranch;
