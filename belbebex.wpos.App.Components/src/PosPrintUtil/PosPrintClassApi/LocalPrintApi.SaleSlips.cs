@@ -70,15 +70,15 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                         // The remark is "注:" followed by the taste and the remark. The comma goes
                         // in only when a taste is present.
                         string remark = "注:";
-                        string em = "";
+                        string separator = "";
                         if (item.taste != null)
                         {
-                            em = ",";
+                            separator = ",";
                             remark = remark + item.taste;
                         }
                         if (!String.IsNullOrEmpty(item.remark))
                         {
-                            remark = remark + em + item.remark;
+                            remark = remark + separator + item.remark;
                         }
                         decimal qty = Convert.ToDecimal(item.quantity);
                         // One label is printed for each whole unit, plus one for any fraction left
@@ -125,17 +125,17 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                     if (goods != null && (goods.ispricetag ?? false))
                     {
                         string remark = "注:";
-                        string em = "";
+                        string separator = "";
                         // Ordinary rows take the flavour text from tasteName, while package rows
                         // above take it from taste.
                         if (item.tasteName != null)
                         {
-                            em = ",";
+                            separator = ",";
                             remark = remark + item.tasteName;
                         }
                         if (!String.IsNullOrEmpty(item.remark))
                         {
-                            remark = remark + em + item.remark;
+                            remark = remark + separator + item.remark;
                         }
                         decimal qty = Convert.ToDecimal(item.quantity);
                         // The per-unit and fraction rule is the same as for package rows. For
@@ -182,14 +182,14 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
         /// <param name="mIsPrintandVipphon">预览数据信息</param>
         public void BillPrint(PosSale posSale, List<PosSaleDetail> posList, List<PosSalePayment> payments, List<PosSaleGoodsSpec> _printSaleGoodsSpec, PrintKind printkind, int paperType, int bottomBlankNum, object print, bool isreview = false, IsPrintandVipphon mIsPrintandVipphon = null,string title="")
         {
-            List<PosSaleGoodsSpec> pr = new List<PosSaleGoodsSpec>();
+            List<PosSaleGoodsSpec> mergedSpecs = new List<PosSaleGoodsSpec>();
             List<PosSaleDetail> _list = posList;
             //优惠卷，停车卷、会员号、刷卡支付小票打印要求不一样
             List<PosSalePayment> _paymentCheckList = payments.FindAll(v => v.paymentcode == "CKZF").ToList();
             if (_paymentCheckList == null || _paymentCheckList.Count == 0)
             {
                 //合并小票相同菜品到同一行
-                _list = MergePosSaleDetail(posList, posSale, out pr, _printSaleGoodsSpec);
+                _list = MergePosSaleDetail(posList, posSale, out mergedSpecs, _printSaleGoodsSpec);
             }
             PosReportBC temPosReport = new PosReportBC();
             temPosReport.GetPosSaleGoodsSpec(posList);
@@ -199,7 +199,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                 PrintFormatController pfc = new PrintFormatController(PrintType.BillPrint, printkind, paperType, _leftMargin, bottomBlankNum, print);//创建打印控制类
                 // In table mode the spec list built by the merge is printed. Otherwise the
                 // caller's spec list is printed unchanged.
-                pfc.PrintBill(posSale, _list, payments, CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable ? pr : _printSaleGoodsSpec, isreview, mIsPrintandVipphon,title);
+                pfc.PrintBill(posSale, _list, payments, CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable ? mergedSpecs : _printSaleGoodsSpec, isreview, mIsPrintandVipphon,title);
             }
 
         }
@@ -227,7 +227,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             posSale.discountamount = Convert.ToDecimal(posOrder.totalamount) - Convert.ToDecimal(posOrder.receivedamount);
             posSale.giveamount = 0;
             posSale.receivedamount = Convert.ToDecimal(posOrder.receivedamount);
-            List<PosSaleDetail> lt = new List<PosSaleDetail>();
+            List<PosSaleDetail> saleDetails = new List<PosSaleDetail>();
             foreach (PosOrderDetail item in posOrderDetails)
             {
                 PosSaleDetail saleDetail = new PosSaleDetail();
@@ -239,14 +239,14 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                 // both set to it.
                 saleDetail.saleprice = Convert.ToDecimal(item.saleprice);
                 saleDetail.totalamount = Convert.ToDecimal(item.totalamount);
-                lt.Add(saleDetail);
+                saleDetails.Add(saleDetail);
             }
 
             // The order receipt is printed without specs or a preview, and with an empty title.
-            if (lt.Count > 0)
+            if (saleDetails.Count > 0)
             {
                 PrintFormatController pfc = new PrintFormatController(PrintType.BillPrint, printkind, paperType, _leftMargin, bottomBlankNum, print);//创建打印控制类
-                pfc.PrintBill(posSale, lt, payments, null, false, null,"");
+                pfc.PrintBill(posSale, saleDetails, payments, null, false, null,"");
             }
 
         }
@@ -267,8 +267,8 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                 if (NotPrint.Count > 0)
                 {//未有已落单菜品打印取货单，则不打印
                     PrintFormatController pfc = new PrintFormatController(PrintType.TakeGoodPrint, printKind, paperType, _leftMargin, bottomBlankNum, print);//创建打印控制类
-                    List<PosSaleGoodsSpec> pr;
-                    this.MergePosSaleDetail(_printSaleDetais, _printPosSale, out pr, null);
+                    List<PosSaleGoodsSpec> mergedSpecs;
+                    this.MergePosSaleDetail(_printSaleDetais, _printPosSale, out mergedSpecs, null);
                     if (NotPrint.Count > 0)//打印
                     {
                         pfc.TakeGoodPrint(_printPosSale, NotPrint,false,"",tilte);
@@ -278,10 +278,10 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             else
             {
                 PrintFormatController pfc = new PrintFormatController(PrintType.TakeGoodPrint, printKind, paperType, _leftMargin, bottomBlankNum, print);//创建打印控制类
-                List<PosSaleGoodsSpec> pr;
+                List<PosSaleGoodsSpec> mergedSpecs;
                 // Outside table mode the whole sale is merged and printed, whatever its printed
                 // flags.
-                List<PosSaleDetail> _mergeSaleDetails = this.MergePosSaleDetail(_printSaleDetais, _printPosSale, out pr, null);
+                List<PosSaleDetail> _mergeSaleDetails = this.MergePosSaleDetail(_printSaleDetais, _printPosSale, out mergedSpecs, null);
                 if (_mergeSaleDetails.Count > 0)//打印
                 {
                     pfc.TakeGoodPrint(_printPosSale, _mergeSaleDetails,false,"",tilte);
@@ -305,8 +305,8 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                 if (_printSaleDetais.Count > 0)
                 {
                     PrintFormatController pfc = new PrintFormatController(PrintType.TakeGoodPrint, printKind, paperType, this._leftMargin, bottomBlankNum, print);//创建打印控制类
-                    List<PosSaleGoodsSpec> pr;
-                    List<PosSaleDetail> _mergeSaleDetails = this.MergePosSaleDetail(_printSaleDetais, _printPosSale, out pr, _printSaleGoodsSpec);
+                    List<PosSaleGoodsSpec> mergedSpecs;
+                    List<PosSaleDetail> _mergeSaleDetails = this.MergePosSaleDetail(_printSaleDetais, _printPosSale, out mergedSpecs, _printSaleGoodsSpec);
 
                     if (_mergeSaleDetails != null && _mergeSaleDetails.Count > 0)//打印
                     {
@@ -317,8 +317,8 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             else
             {
                 PrintFormatController pfc = new PrintFormatController(PrintType.TakeGoodPrint, printKind, paperType, this._leftMargin, bottomBlankNum, print);//创建打印控制类
-                List<PosSaleGoodsSpec> pr;
-                List<PosSaleDetail> _mergeSaleDetails = this.MergePosSaleDetail(_printSaleDetais, _printPosSale, out pr, null);
+                List<PosSaleGoodsSpec> mergedSpecs;
+                List<PosSaleDetail> _mergeSaleDetails = this.MergePosSaleDetail(_printSaleDetais, _printPosSale, out mergedSpecs, null);
 
                 if (_mergeSaleDetails != null && _mergeSaleDetails.Count > 0)//打印
                 {
