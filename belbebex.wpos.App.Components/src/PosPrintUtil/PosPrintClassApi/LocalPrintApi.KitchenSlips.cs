@@ -136,8 +136,8 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                 foreach (var pin in posSaleDetails)
                 {
 
-                    List<PosSaleDetail> lishi = new List<PosSaleDetail>();
-                    lishi.Add(pin);
+                    List<PosSaleDetail> singleRow = new List<PosSaleDetail>();
+                    singleRow.Add(pin);
                     PrintFormatController printFormatController = new PrintFormatController(
                        PrintType.ChuDaPrint,
                        printKind,
@@ -156,13 +156,13 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                         if (posTableControl != null)
                         {
                             printFormatController.ChudaPrint(posSale,
-                            lishi, posSaleGoodsSpecs, print, sign, posTableControl.Name, posOrder.ordermode.ToString(), KsPrint, "");
+                            singleRow, posSaleGoodsSpecs, print, sign, posTableControl.Name, posOrder.ordermode.ToString(), KsPrint, "");
                         }
                     }
                     else
                     {
                         printFormatController.ChudaPrint(posSale,
-                            lishi, posSaleGoodsSpecs, print, sign, "", posOrder.ordermode.ToString(), KsPrint, "");
+                            singleRow, posSaleGoodsSpecs, print, sign, "", posOrder.ordermode.ToString(), KsPrint, "");
 
                     }
 
@@ -378,8 +378,8 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                     // every line is printed again.
                     if (!Convert.ToBoolean(pin.isprinted) || !CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable)
                     {
-                        List<PosSaleDetail> lishi = new List<PosSaleDetail>();
-                        lishi.Add(pin);
+                        List<PosSaleDetail> singleRow = new List<PosSaleDetail>();
+                        singleRow.Add(pin);
                         PrintFormatController printFormatController = new PrintFormatController(
                             PrintType.ChuDaPrint,
                             printKind,
@@ -389,7 +389,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                             print
                             );
                         printFormatController.ChudaPrint(posSale,
-                            lishi, psgList, print, 2, tempCurrSaleTradeInfo.DeskNo, "", null, "");
+                            singleRow, psgList, print, 2, tempCurrSaleTradeInfo.DeskNo, "", null, "");
                     }
                 }
             }
