@@ -165,11 +165,11 @@ namespace belbebex.wpos.App.Components.PosWeb
                                     // through the context, and its localid is copied. If no
                                     // package matches, parentlocalid stays an empty string rather
                                     // than null.
-                                    var ey = mybasicMsg.Package.Where((p) => p.id == pacakgeGroup.packageid).ToList().FirstOrDefault()
+                                    var parentPackage = mybasicMsg.Package.Where((p) => p.id == pacakgeGroup.packageid).ToList().FirstOrDefault()
                                         ?? mybasicMsg.GetChangeSet().Inserts.OfType<Package>().FirstOrDefault((p) => p.id == pacakgeGroup.packageid);
-                                    if (ey != null)
+                                    if (parentPackage != null)
                                     {
-                                        parentlocalid = ey.localid;
+                                        parentlocalid = parentPackage.localid;
                                     }
                                     pacakgeGroup.parentlocalid = parentlocalid;
                                     t.Add(pacakgeGroup);
@@ -193,11 +193,11 @@ namespace belbebex.wpos.App.Components.PosWeb
                                     // Same pattern one level down: a group item takes the localid
                                     // of the group whose server id equals groupid. If no group
                                     // matches, the link is an empty string.
-                                    var ey = mybasicMsg.PackageGroup.Where((p) => p.id == pacakgeGroupgoods.groupid).ToList().FirstOrDefault()
+                                    var parentGroup = mybasicMsg.PackageGroup.Where((p) => p.id == pacakgeGroupgoods.groupid).ToList().FirstOrDefault()
                                         ?? mybasicMsg.GetChangeSet().Inserts.OfType<PackageGroup>().FirstOrDefault((p) => p.id == pacakgeGroupgoods.groupid);
-                                    if (ey != null)
+                                    if (parentGroup != null)
                                     {
-                                        parentlocalid = ey.localid;
+                                        parentlocalid = parentGroup.localid;
                                     }
                                     pacakgeGroupgoods.parentlocalid = parentlocalid;
                                     t.Add(pacakgeGroupgoods);
