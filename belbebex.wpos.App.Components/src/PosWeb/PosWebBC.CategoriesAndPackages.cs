@@ -333,11 +333,11 @@ namespace belbebex.wpos.App.Components.PosWeb
                     List<PackageGroupGoods> mylist = (from oo in mybasicMsg.PackageGroupGoods where oo.id == posnew.id select oo).ToList();
                     if (mylist.FirstOrDefault() != null)
                     {
-                        var myp = (from p in mybasicMsg.PackageGroup where p.id == posnew.groupid select p).ToList().FirstOrDefault();
+                        var parentGroup = (from p in mybasicMsg.PackageGroup where p.id == posnew.groupid select p).ToList().FirstOrDefault();
                         var pgouplocalid = "";
-                        if (myp != null)
+                        if (parentGroup != null)
                         {
-                            pgouplocalid = myp.localid;
+                            pgouplocalid = parentGroup.localid;
                         }
                         // Only the fields listed here are copied from the server record; the local
                         // id and the parent local id stay as they are.

@@ -35,16 +35,16 @@ namespace belbebex.wpos.App.Components.PosWeb
 
                 // ToList fetches every stored row with this id, but only the first one is
                 // replaced; any further duplicates stay in the table.
-                List<PosPromotion> oRetP = mybasicMsg.PosPromotion.Where(oo => oo.id == posnew.id).ToList();
+                List<PosPromotion> storedRows = mybasicMsg.PosPromotion.Where(oo => oo.id == posnew.id).ToList();
 
-                if (oRetP.FirstOrDefault() != null)
+                if (storedRows.FirstOrDefault() != null)
                 {
                     // Carrying the stored localid over keeps the replacement under the same local
                     // identity, so local rows that point at it still match after the swap.
-                    posnew.localid = oRetP.FirstOrDefault().localid;
+                    posnew.localid = storedRows.FirstOrDefault().localid;
                     // The delete and the insert are only queued on the context; neither reaches
                     // the database until changes are submitted, and both go in the same submit.
-                    mybasicMsg.PosPromotion.DeleteOnSubmit(oRetP.FirstOrDefault());    
+                    mybasicMsg.PosPromotion.DeleteOnSubmit(storedRows.FirstOrDefault());    
                 }
                 else
                 {
@@ -78,11 +78,11 @@ namespace belbebex.wpos.App.Components.PosWeb
 
                 // Category rows are matched on the pair of promotion id and category id rather
                 // than on a single id.
-                List<PosPromotionCatr> oRetP = mybasicMsg.PosPromotionCatr.Where(oo => oo.promotionid == posnew.promotionid && oo.catid == posnew.catid).ToList();
+                List<PosPromotionCatr> storedRows = mybasicMsg.PosPromotionCatr.Where(oo => oo.promotionid == posnew.promotionid && oo.catid == posnew.catid).ToList();
 
-                if (oRetP.FirstOrDefault() != null)
+                if (storedRows.FirstOrDefault() != null)
                 {
-                    mybasicMsg.PosPromotionCatr.DeleteOnSubmit(oRetP.FirstOrDefault());
+                    mybasicMsg.PosPromotionCatr.DeleteOnSubmit(storedRows.FirstOrDefault());
                 }
 
                 this.mybasicMsg.PosPromotionCatr.InsertOnSubmit(posnew);
@@ -110,11 +110,11 @@ namespace belbebex.wpos.App.Components.PosWeb
 
                 // Goods rows are matched on the pair of promotion id and goods id; a goods item
                 // already linked to this promotion is replaced, otherwise the row is added.
-                List<PosPromotionGoods> oRetP = mybasicMsg.PosPromotionGoods.Where(oo => oo.promotionid == posnew.promotionid && oo.goodsid == posnew.goodsid).ToList();
+                List<PosPromotionGoods> storedRows = mybasicMsg.PosPromotionGoods.Where(oo => oo.promotionid == posnew.promotionid && oo.goodsid == posnew.goodsid).ToList();
 
-                if (oRetP.FirstOrDefault() != null)
+                if (storedRows.FirstOrDefault() != null)
                 {
-                    mybasicMsg.PosPromotionGoods.DeleteOnSubmit(oRetP.FirstOrDefault());
+                    mybasicMsg.PosPromotionGoods.DeleteOnSubmit(storedRows.FirstOrDefault());
                 }
 
                 this.mybasicMsg.PosPromotionGoods.InsertOnSubmit(posnew);
@@ -140,14 +140,14 @@ namespace belbebex.wpos.App.Components.PosWeb
                     return;
                 }
 
-                List<PosConfig> oRetP = mybasicMsg.PosConfig.Where(oo => oo.id == posnew.id).ToList();
+                List<PosConfig> storedRows = mybasicMsg.PosConfig.Where(oo => oo.id == posnew.id).ToList();
 
-                if (oRetP.FirstOrDefault() != null)
+                if (storedRows.FirstOrDefault() != null)
                 {
                     // On replace the stored localid is copied across; only an unmatched record
                     // gets a fresh one.
-                    posnew.localid = oRetP.FirstOrDefault().localid;
-                    mybasicMsg.PosConfig.DeleteOnSubmit(oRetP.FirstOrDefault());
+                    posnew.localid = storedRows.FirstOrDefault().localid;
+                    mybasicMsg.PosConfig.DeleteOnSubmit(storedRows.FirstOrDefault());
                 }
                 else
                 {
