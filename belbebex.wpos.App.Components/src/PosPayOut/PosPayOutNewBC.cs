@@ -217,8 +217,8 @@ namespace belbebex.wpos.App.Components.PosPayOut
                             // The lambda captures posOrderInfo and posOrderDetails, which were
                             // built in this method; the JSON is built from those entity objects
                             // after the local context is disposed.
-                            string parma = PosApi.ObjectToJson(PosConvert.NewOrderInfoS(posOrderInfo, posOrderDetails));
-                            PosApi.SaveTakeoutOrderByTelPos(parma);
+                            string orderJson = PosApi.ObjectToJson(PosConvert.NewOrderInfoS(posOrderInfo, posOrderDetails));
+                            PosApi.SaveTakeoutOrderByTelPos(orderJson);
                         };
                         Thread t = new Thread(starter);
                         t.Start();

@@ -2000,8 +2000,8 @@ namespace belbebex.wpos.App.Components.PosWeb
             para += "&actionName=updatePackage";
             PackageInfos packageInfos = ChangeToObject(package, packageGroups, packageGroupGoods, unitid);
             Dictionary<string, string> diclist = new Dictionary<string, string>();
-            string ppkch = Newtonsoft.Json.JsonConvert.SerializeObject(packageInfos);
-            diclist.Add("package", ppkch);
+            string packageJson = Newtonsoft.Json.JsonConvert.SerializeObject(packageInfos);
+            diclist.Add("package", packageJson);
             // This produces the same nesting as AddPackage, with the package id added as a string
             // at the outer level.
             para = para + "&paramsJson={\"id\":\"" + package.id + "\",\"package\":" + ParamToString(diclist) + "}";

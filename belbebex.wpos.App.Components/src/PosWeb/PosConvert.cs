@@ -612,11 +612,11 @@ namespace belbebex.wpos.App.Components.PosWeb
             decimal allDsc =currTradeInfo.DscTotal -currTradeInfo.FreeTotal;
             var TableId = currTradeInfo.TableId;
             // The order's table code is looked up by table id; an unknown table leaves it empty.
-            var tablc = CurrUserLogin.CurrReadAllOpt.PosTableInfo.PosTableList.FindAll(p => p.Id == TableId).FirstOrDefault();
+            var table = CurrUserLogin.CurrReadAllOpt.PosTableInfo.PosTableList.FindAll(p => p.Id == TableId).FirstOrDefault();
             string OrderPosCode = "";
-            if (tablc != null)
+            if (table != null)
             {
-                OrderPosCode = tablc.Code;
+                OrderPosCode = table.Code;
             }
             var tmpSale = new PosSale()
             {
