@@ -93,7 +93,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             // An empty ordercode falls back to the trade's LsNo as the sticker number.
             string No = ordercode == "" ? _printTradeInfo.LsNo : ordercode;
             decimal total=new decimal(0);
-            decimal yuzhi=new decimal(0);
+            decimal stickerTotal=new decimal(0);
             decimal mainGoodsNum=new decimal(0);
             decimal totalGoodsNum=new decimal(0);
 
@@ -127,10 +127,10 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                 }
             }
             totalGoodsNum = normalpricetag;
-            // yuzhi is the total sticker count shown on each sticker as the denominator. For
+            // stickerTotal is the total sticker count shown on each sticker as the denominator. For
             // example, 6 from packages plus 4 plain items gives 10.
-            yuzhi = total+ totalGoodsNum;
-            // printedNum runs across all items, so each sticker shows its position out of yuzhi.
+            stickerTotal = total+ totalGoodsNum;
+            // printedNum runs across all items, so each sticker shows its position out of stickerTotal.
             decimal printedNum = new decimal(0);
             //获取主商品套餐信息
             foreach (var retail in nopackages)
@@ -209,8 +209,8 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                                 PrintFormatController printController = new PrintFormatController(PrintType.BillPrint, PrintKind.Local, paperType, _leftMargin, bottomBlankNum, print);
                                 // Package components print with a price of 0. Only plain items
                                 // pass SalePriceActual.
-                                printController.LabelBillPrint(No, goods.ProdName, 0, des, leftMargin, topLine, yuzhi, printedNum,isprice,print, tablecode);
-                                if (yuzhi==printedNum+Math.Floor(quantity))
+                                printController.LabelBillPrint(No, goods.ProdName, 0, des, leftMargin, topLine, stickerTotal, printedNum,isprice,print, tablecode);
+                                if (stickerTotal==printedNum+Math.Floor(quantity))
                                 {
                                     if (!(i < quantity))
                                     {
@@ -273,8 +273,8 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                             PrintFormatController printController = new PrintFormatController(PrintType.BillPrint, PrintKind.Local, paperType, _leftMargin, bottomBlankNum, print);
                             // The leftMargin passed in is used to lay out the sticker, while
                             // _leftMargin from the constructor goes to the controller.
-                            printController.LabelBillPrint(No, retail.GoodsName, retail.SalePriceActual, des, leftMargin, topLine, yuzhi, printedNum,isprice,print, tablecode);
-                            if (yuzhi==printedNum+Math.Floor(retail.Quantity))
+                            printController.LabelBillPrint(No, retail.GoodsName, retail.SalePriceActual, des, leftMargin, topLine, stickerTotal, printedNum,isprice,print, tablecode);
+                            if (stickerTotal==printedNum+Math.Floor(retail.Quantity))
                             {
                                 if (!(i < retail.Quantity))
                                 {
