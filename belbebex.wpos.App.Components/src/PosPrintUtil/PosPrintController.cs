@@ -787,7 +787,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                {
                    // A goods id that is not in the cached catalogue still adds the line, but with
                    // no goods_no.
-                   Goods us = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.Where(g => g.id == item.goodsid).FirstOrDefault();
+                   Goods goods = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.Where(g => g.id == item.goodsid).FirstOrDefault();
                    InvoiceGoodClass invoiceGood = new InvoiceGoodClass();
                    invoiceGood.taxrate = ElectronicInvoiceUtil.taxrate;
                    invoiceGood.goods_name = item.datailname;//商品名称        String(100)    MUST    
@@ -797,9 +797,9 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                    // Convert.ToInt32 rounds a fractional quantity to the nearest even integer, so
                    // 2.5 gives 2 and 3.5 gives 4.
                    invoiceGood.goods_count = Convert.ToInt32(item.quantity);// 购买数量 	Number(9,0)
-                   if (us != null)
+                   if (goods != null)
                    {
-                       invoiceGood.goods_no = us.mnemonic;//商品编号        String    
+                       invoiceGood.goods_no = goods.mnemonic;//商品编号        String    
                    }
                    ElectronicInvoiceUtil.InvoiceGoodlist.Add(invoiceGood);
                }
