@@ -77,10 +77,10 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                 return;
             }
 
-            decimal tInt;
+            decimal enteredValue;
             try
             {
-                tInt = Convert.ToDecimal(txtBox.Text.Trim());
+                enteredValue = Convert.ToDecimal(txtBox.Text.Trim());
             }
             catch
             {
@@ -108,7 +108,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
             if (_isDsc)
             {
                 // Only values above 100 are rejected here, and zero is rejected below.
-                if (tInt.CompareTo(100) > 0)
+                if (enteredValue.CompareTo(100) > 0)
                 {
 
                     string tMsg = "折扣率不允许超过100％！";
@@ -120,7 +120,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                     txtBox.Focus();
                     return;
                 }
-                else if (tInt.CompareTo(0) == 0)
+                else if (enteredValue.CompareTo(0) == 0)
                 {
                     string tMsg = "折扣率输入不正确！";
                     FrmConfirmDialog fCf = new FrmConfirmDialog();
@@ -131,13 +131,13 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                     txtBox.Focus();
                     return;
                 }
-                DscPer = tInt;
+                DscPer = enteredValue;
                 DscAmt = -1;
             }
             else
             {
                 DscPer = -1;
-                DscAmt = tInt;
+                DscAmt = enteredValue;
             }
             // Setting DialogResult closes the modal dialog and returns OK to the caller.
             DialogResult = DialogResult.OK;
