@@ -109,8 +109,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
             }
             // Converts millimetres to hundredths of an inch, truncating whole inches first. 58 mm
             // gives 2 × 100 = 200, and 80 mm gives 3 × 100 = 300.
-            double temp = (int)(widthMm / 25.4) * 100;
-            return (int)temp;
+            return (int)(widthMm / 25.4) * 100;
         }
 
         /// <summary>

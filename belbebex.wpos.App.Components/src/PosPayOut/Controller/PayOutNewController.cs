@@ -2547,8 +2547,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
             if (ZeroStr.Contains(" "))
             {
                 int index = ZeroStr.IndexOf(' ');
-                string s1 = ZeroStr.Substring(0, index);//找零金额
-                ZeroStr = s1;
+                ZeroStr = ZeroStr.Substring(0, index);//找零金额
             }
 
             // The outstanding label shows the paid amount here, or 0.00 once it exceeds the total.
