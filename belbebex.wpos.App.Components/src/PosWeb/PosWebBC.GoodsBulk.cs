@@ -12,7 +12,7 @@ namespace belbebex.wpos.App.Components.PosWeb
 {
     public partial class PosWebBC
     {
-        private static string _namespacetrl = "belbebex.wpos.App.DAL.CSPos.";
+        private static string _entityNamespace = "belbebex.wpos.App.DAL.CSPos.";
         private void DoGoodses(List<Goods> goodses)
         {
             if (mybasicMsg.Connection.State == System.Data.ConnectionState.Closed)

@@ -59,7 +59,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                             #region 首次更新初始化表。
 
                             //员工信息
-                            if ((_namespacetrl + "PosEmployee") == sync.obj[0].GetType().FullName)
+                            if ((_entityNamespace + "PosEmployee") == sync.obj[0].GetType().FullName)
                             {
                                 // On a first sync all rows of this type are queued in one bulk
                                 // insert.
@@ -79,7 +79,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.PosEmployee.InsertAllOnSubmit(t);
                             }
                             //商品
-                            else if ((_namespacetrl + "Goods") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "Goods") == sync.obj[0].GetType().FullName)
                             {
                                 List<Goods> t = new List<Goods>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -91,7 +91,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.Goods.InsertAllOnSubmit(t);
                             }
                             //商品规格
-                            else if ((_namespacetrl + "GoodsSpec") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "GoodsSpec") == sync.obj[0].GetType().FullName)
                             {
                                 List<GoodsSpec> t = new List<GoodsSpec>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -103,7 +103,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.GoodsSpec.InsertAllOnSubmit(t);
                             }
                             //单位
-                            else if ((_namespacetrl + "GoodsUnit") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "GoodsUnit") == sync.obj[0].GetType().FullName)
                             {
                                 List<GoodsUnit> t = new List<GoodsUnit>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -115,11 +115,11 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.GoodsUnit.InsertAllOnSubmit(t);
                             }
                             //商品的规格
-                            else if ((_namespacetrl + "GoodsGoodsSpecr") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "GoodsGoodsSpecr") == sync.obj[0].GetType().FullName)
                             {
                             }
                             //菜品类别
-                            else if ((_namespacetrl + "Category") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "Category") == sync.obj[0].GetType().FullName)
                             {
                                 List<Category> t = new List<Category>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -131,7 +131,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.Category.InsertAllOnSubmit(t);
                             }
                             //套餐
-                            else if ((_namespacetrl + "Package") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "Package") == sync.obj[0].GetType().FullName)
                             {
                                 List<Package> t = new List<Package>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -150,7 +150,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                             }
 
                             //套餐分组    
-                            else if ((_namespacetrl + "PackageGroup") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PackageGroup") == sync.obj[0].GetType().FullName)
                             {
                                 List<PackageGroup> t = new List<PackageGroup>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -179,7 +179,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.PackageGroup.InsertAllOnSubmit(t);
                             }
                             //套餐菜品                            
-                            else if ((_namespacetrl + "PackageGroupGoods") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PackageGroupGoods") == sync.obj[0].GetType().FullName)
                             {
                                 List<PackageGroupGoods> t = new List<PackageGroupGoods>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -205,7 +205,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.PackageGroupGoods.InsertAllOnSubmit(t); ;
                             }
                             //方案
-                            else if ((_namespacetrl + "PosPromotion") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosPromotion") == sync.obj[0].GetType().FullName)
                             {
                                 List<PosPromotion> t = new List<PosPromotion>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -217,7 +217,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.PosPromotion.InsertAllOnSubmit(t);
                             }
                             //方案辅助
-                            else if ((_namespacetrl + "PosPromotionCatr") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosPromotionCatr") == sync.obj[0].GetType().FullName)
                             {
                                 List<PosPromotionCatr> t = new List<PosPromotionCatr>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -230,7 +230,7 @@ namespace belbebex.wpos.App.Components.PosWeb
 
                             }
                             //方案商品
-                            else if ((_namespacetrl + "PosPromotionGoods") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosPromotionGoods") == sync.obj[0].GetType().FullName)
                             {
                                 List<PosPromotionGoods> t = new List<PosPromotionGoods>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -242,7 +242,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.PosPromotionGoods.InsertAllOnSubmit(t);
                             }
                             //配置信息
-                            else if ((_namespacetrl + "PosConfig") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosConfig") == sync.obj[0].GetType().FullName)
                             {
                                 List<PosConfig> t = new List<PosConfig>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -256,7 +256,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.PosConfig.InsertAllOnSubmit(t);
                             }
                             //员工权限
-                            else if ((_namespacetrl + "PosEmployeer") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosEmployeer") == sync.obj[0].GetType().FullName)
                             {
                                 // Employee rights are fully replaced: every existing row is queued
                                 // for deletion before the new set is inserted. On submit, the
@@ -280,7 +280,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.PosEmployeer.InsertAllOnSubmit(t);
                             }
                             //权限
-                            else if ((_namespacetrl + "PosAuthority") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosAuthority") == sync.obj[0].GetType().FullName)
                             {
                                 List<PosAuthority> t = new List<PosAuthority>();
                                 foreach (var posEmployeer in sync.obj)
@@ -292,7 +292,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                             }
 
                             //促销买赠
-                            else if ((_namespacetrl + "PosDietPromotionBuyGive") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosDietPromotionBuyGive") == sync.obj[0].GetType().FullName)
                             {
                                 List<PosDietPromotionBuyGive> t = new List<PosDietPromotionBuyGive>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -304,7 +304,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.PosDietPromotionBuyGive.InsertAllOnSubmit(t);
                             }
                             //促销特价
-                            else if ((_namespacetrl + "PosDietPromotionDiscount") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosDietPromotionDiscount") == sync.obj[0].GetType().FullName)
                             {
                                 List<PosDietPromotionDiscount> t = new List<PosDietPromotionDiscount>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -316,7 +316,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.PosDietPromotionDiscount.InsertAllOnSubmit(t);
                             }
                             //满减促销
-                            else if ((_namespacetrl + "PosDietPromotionSatisfyReduce") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosDietPromotionSatisfyReduce") == sync.obj[0].GetType().FullName)
                             {
                                 List<PosDietPromotionSatisfyReduce> t = new List<PosDietPromotionSatisfyReduce>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -328,7 +328,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.PosDietPromotionSatisfyReduce.InsertAllOnSubmit(t);
                             }
                             //推荐促销
-                            else if ((_namespacetrl + "PosDietPromotionSpecial") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosDietPromotionSpecial") == sync.obj[0].GetType().FullName)
                             {
                                 List<PosDietPromotionSpecial> t = new List<PosDietPromotionSpecial>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -340,7 +340,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.PosDietPromotionSpecial.InsertAllOnSubmit(t);
                             }
                             //整单优惠
-                            else if ((_namespacetrl + "PosDietPromotionTotalReduce") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosDietPromotionTotalReduce") == sync.obj[0].GetType().FullName)
                             {
                                 List<PosDietPromotionTotalReduce> t = new List<PosDietPromotionTotalReduce>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -352,7 +352,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.PosDietPromotionTotalReduce.InsertAllOnSubmit(t);
                             }
                             //支付方式
-                            else if ((_namespacetrl + "PosPayment") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosPayment") == sync.obj[0].GetType().FullName)
                             {
                                 List<PosPayment> t = new List<PosPayment>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -364,7 +364,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.PosPayment.InsertAllOnSubmit(t);
                             }
                             //分店
-                            else if ((_namespacetrl + "Branch") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "Branch") == sync.obj[0].GetType().FullName)
                             {
                                 List<Branch> t = new List<Branch>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -376,7 +376,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.Branch.InsertAllOnSubmit(t);
                             }
                             //会员
-                            else if ((_namespacetrl + "PosMember") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosMember") == sync.obj[0].GetType().FullName)
                             {
                                 List<PosMember> t = new List<PosMember>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -388,7 +388,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.PosMember.InsertAllOnSubmit(t);
                             }
                             //会员等级
-                            else if ((_namespacetrl + "PosMemberGrade") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosMemberGrade") == sync.obj[0].GetType().FullName)
                             {
                                 List<PosMemberGrade> t = new List<PosMemberGrade>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -401,7 +401,7 @@ namespace belbebex.wpos.App.Components.PosWeb
 
                             }
                             //退菜原因
-                            else if ((_namespacetrl + "GiveBackReason") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "GiveBackReason") == sync.obj[0].GetType().FullName)
                             {
                                 List<GiveBackReason> t = new List<GiveBackReason>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -414,7 +414,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                             }
                             //厨打
                             //打印
-                            else if ((_namespacetrl + "PosMenu") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosMenu") == sync.obj[0].GetType().FullName)
                             {
                                 List<PosMenu> t = new List<PosMenu>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -425,7 +425,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 }
                                 mybasicMsg.PosMenu.InsertAllOnSubmit(t);
                             }
-                            else if ((_namespacetrl + "PosMenuGoods") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosMenuGoods") == sync.obj[0].GetType().FullName)
                             {
                                 List<PosMenuGoods> t = new List<PosMenuGoods>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -438,7 +438,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                             }
 
                             //区域
-                            else if ((_namespacetrl + "PosArea") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosArea") == sync.obj[0].GetType().FullName)
                             {
                                 List<PosArea> t = new List<PosArea>();
                                 for (int i = 0; i < sync.obj.Count; i++)
@@ -450,7 +450,7 @@ namespace belbebex.wpos.App.Components.PosWeb
                                 mybasicMsg.PosArea.InsertAllOnSubmit(t);
                             }
                             //餐台
-                            else if ((_namespacetrl + "PosTable") == sync.obj[0].GetType().FullName)
+                            else if ((_entityNamespace + "PosTable") == sync.obj[0].GetType().FullName)
                             {
                                 List<PosTable> t = new List<PosTable>();
                                 for (int i = 0; i < sync.obj.Count; i++)
