@@ -326,11 +326,11 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
             if (posSalePayments.FirstOrDefault() != null)
             {
                 // -999 means no change row was found, so cash rows keep their stored amounts.
-                decimal tuizhaojin = new decimal(-999);
-                PosSalePayment tuizhaojinsalepayment = posSalePayments.FindAll(g => g.paymentcode == "0").FirstOrDefault();
-                if (tuizhaojinsalepayment != null)
+                decimal changeAmount = new decimal(-999);
+                PosSalePayment changePayment = posSalePayments.FindAll(g => g.paymentcode == "0").FirstOrDefault();
+                if (changePayment != null)
                 {
-                    tuizhaojin = tuizhaojinsalepayment.amount;
+                    changeAmount = changePayment.amount;
                 }
                 foreach (PosSalePayment saleP in posSalePayments)
                 {
@@ -354,16 +354,16 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                         // With a cash row of 100 and a change row of -20, cash shows 80 and the
                         // change is used up. With a cash row of 10 and a change of -20, cash shows
                         // 0 and the remaining -10 carries on to the next cash row.
-                        if (tuizhaojin != new decimal(0) && tuizhaojin != new decimal(-999))
+                        if (changeAmount != new decimal(0) && changeAmount != new decimal(-999))
                         {
-                            if (saleP.amount > Math.Abs(tuizhaojin))
+                            if (saleP.amount > Math.Abs(changeAmount))
                             {
-                                payInfo.PayTotal += tuizhaojin;
-                                tuizhaojin = new decimal(0);
+                                payInfo.PayTotal += changeAmount;
+                                changeAmount = new decimal(0);
                             }
                             else
                             {
-                                tuizhaojin += saleP.amount;
+                                changeAmount += saleP.amount;
                                 payInfo.PayTotal = new decimal(0);
                             }
                         }
