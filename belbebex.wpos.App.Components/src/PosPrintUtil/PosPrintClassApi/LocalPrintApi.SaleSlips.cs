@@ -35,11 +35,11 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
 
             // The label count covers only price-tag goods. Rows with goodsinfoid 0 or -9999 are
             // left out, so they never add to the total printed on each label.
-            List<PosOrderDetail> _tailpuidan = posordertail.FindAll(h => h.goodsinfoid != 0 && h.goodsinfoid != -9999);
+            List<PosOrderDetail> _goodsDetails = posordertail.FindAll(h => h.goodsinfoid != 0 && h.goodsinfoid != -9999);
             // Running label count across every row of this call. Package rows and ordinary rows
             // add to the same counter, so numbering carries on from one group to the next.
             decimal currTotalQty = 0;
-            foreach (var item in _tailpuidan)
+            foreach (var item in _goodsDetails)
             {
                 // Each goodsinfoid is expected to match a loaded Goods entry, because the result
                 // is dereferenced straight away.
