@@ -145,8 +145,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                             if (hislist.Count > 0)
                             {
                                 string jsonback = PosApi.backupCard(_paycode);
-                                JObject resultb = PosApi.JsonToJobject(jsonback);
-                                if ("True".Equals((string)resultb["isSuccess"]))
+                                JObject rollbackResult = PosApi.JsonToJobject(jsonback);
+                                if ("True".Equals((string)rollbackResult["isSuccess"]))
                                 {
                                     WXLog.Debug(string.Concat("卡券回退成功，券号为：", _paycode));
                                 }

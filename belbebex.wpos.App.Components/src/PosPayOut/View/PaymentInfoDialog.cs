@@ -370,13 +370,13 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                             goodsmsgList.Add(goodsmsg);
                         }
                     }
-                    String sthjson = PosApi.ObjectToJson(goodsmsgList);
+                    String goodsJson = PosApi.ObjectToJson(goodsmsgList);
                     String json = PosApi.HZFScanPay(tradeNo, 
                         "tradeDesc", 
                         Convert.ToInt32(pay * 100).ToString(),
                         "",
                         _paycode,
-                        sthjson); //惠支付付款码条码支付
+                        goodsJson); //惠支付付款码条码支付
                     WXLog.Debug("惠支付支付，结果返回：" + json);
                     Action action = () =>
                     {
