@@ -2714,8 +2714,8 @@ namespace belbebex.wpos.App.Components.PosPayOut.Controller
                         string wTransCode = "D";
                         // The bank reversal uses code "D" with the recorded amount in cents, the
                         // same 33-byte layout as the sale request.
-                        int Ttotal = Convert.ToInt32(cardPayment.PayTotal * 100);
-                        string wReturnMny = (Ttotal).ToString().PadLeft(12, '0');
+                        int amountInCents = Convert.ToInt32(cardPayment.PayTotal * 100);
+                        string wReturnMny = (amountInCents).ToString().PadLeft(12, '0');
                         SendBuf = System.Text.Encoding.Default.GetBytes(wPosTenant + wUserCode + wTransCode + wReturnMny);
 
                         CreditTrans.creditTrans(SendBuf, ReadBuf);
