@@ -257,11 +257,11 @@ namespace belbebex.wpos.App.Components.PosWeb
                     {                        
                         // The parent local id is looked up again on every update, so the link
                         // follows the package's current local row.
-                        var myplist = (from p in mybasicMsg.Package where p.id == posnew.packageid select p).ToList().FirstOrDefault();
+                        var parentPackage = (from p in mybasicMsg.Package where p.id == posnew.packageid select p).ToList().FirstOrDefault();
                         var parentlocalid = "";
-                        if (myplist != null)
+                        if (parentPackage != null)
                         {
-                            parentlocalid = myplist.localid;
+                            parentlocalid = parentPackage.localid;
                         }
                         mylist.FirstOrDefault().created = posnew.created;
                         mylist.FirstOrDefault().groupname = posnew.groupname;
@@ -281,10 +281,10 @@ namespace belbebex.wpos.App.Components.PosWeb
                         // with a new local id.
                         posnew.localid = Guid.NewGuid().ToString();
                         var parentlocalid = "";
-                        var mylist1 = (from p in mybasicMsg.Package where p.id == posnew.packageid select p).ToList().FirstOrDefault();
-                        if (mylist1 != null)
+                        var parentPackage = (from p in mybasicMsg.Package where p.id == posnew.packageid select p).ToList().FirstOrDefault();
+                        if (parentPackage != null)
                         {
-                            parentlocalid = mylist1.localid;
+                            parentlocalid = parentPackage.localid;
                         }
                         posnew.parentlocalid = parentlocalid;
                         mybasicMsg.PackageGroup.InsertOnSubmit(posnew);
