@@ -349,24 +349,24 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
             if (CurrUserLogin.CurrReadAllOpt.PosConfig.ChudaPrint.PrintType == 0)//散菜单点
             {
                 #region 散菜单点
-                // count1 must equal the index of the current item in _detailList, because the
+                // currentIndex must equal the index of the current item in _detailList, because the
                 // set-meal scan starts there. For that reason every path through the loop,
                 // including each skip, increments it.
-                int count1 = 0;//当前下标
+                int currentIndex = 0;//当前下标
                 foreach (var item in _detailList)//已经厨打过的商品和已独立的商品不再打印，条件增加已经照单不在打印
                 {
                     // Supplied rows are always skipped. Rows already printed are skipped only in
                     // table mode.
                     if ((Convert.ToBoolean(item.isprinted) && CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable) || Convert.ToBoolean(item.issupply))
                     {
-                        count1++;
+                        currentIndex++;
                         continue;//过滤掉已经厨打的子菜，并且当点菜模式为餐台模式
                     }
                     // When ChuDaPacPrnTyp is 0, set-meal children are printed along with their
                     // parent, not on tickets of their own.
                     if (item.parentpackagid > 0 && CurrUserLogin.CurrReadAllOpt.PosOptPrm.ChuDaPacPrnTyp == 0)
                     {
-                        count1++;
+                        currentIndex++;
                         continue;//过滤掉子菜单
                     }
 
@@ -383,7 +383,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                             // current package, or shares the same non-zero parent package with it.
                             // Example: set 5, then children with parent 5, 5 and 5 all go on one
                             // ticket. The scan stops at the first row that breaks this chain.
-                            for (int i = count1; i < _detailList.Count - 1; i++)
+                            for (int i = currentIndex; i < _detailList.Count - 1; i++)
                             {
                                 if (!(_detailList[i].packageid != null && _detailList[i].packageid != 0 && _detailList[i].packageid == _detailList[i + 1].parentpackagid)
                                     && (_detailList[i].parentpackagid != _detailList[i + 1].parentpackagid || _detailList[i].parentpackagid == 0))
@@ -407,7 +407,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                     {
                         pfcData.ChudaPrint(_printPosSale, _printItem, _printSaleGoodsSpec, print, 0, "", "",null,titile);
                     }
-                    count1++;
+                    currentIndex++;
                 }
                 #endregion
             }
