@@ -956,13 +956,13 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
                }
                // This is a second cut to two digits after the decimal point of the text form.
                // After the "0.00" step it keeps the value as it is, e.g. "12.50".
-               int i_number = posOrder.receivedamount.ToString().LastIndexOf(".");
-               if (i_number != -1)
+               int dotIndex = posOrder.receivedamount.ToString().LastIndexOf(".");
+               if (dotIndex != -1)
                {
-                   if ((i_number + 3) >= posOrder.receivedamount.ToString().Length)
+                   if ((dotIndex + 3) >= posOrder.receivedamount.ToString().Length)
                        pay.amount = Convert.ToDecimal(posOrder.receivedamount.ToString().Substring(0, posOrder.receivedamount.ToString().Length));
                    else
-                       pay.amount = Convert.ToDecimal(posOrder.receivedamount.ToString().Substring(0, i_number + 3));
+                       pay.amount = Convert.ToDecimal(posOrder.receivedamount.ToString().Substring(0, dotIndex + 3));
                    posOrder.receivedamount = (pay.amount);
                }
                else
