@@ -530,7 +530,7 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
             _labGoods.Text = "商品" + _goodsesList.Count + "个";
             // One column per 160 px of panel width. For example, an 800 px panel gives 5 columns.
             var columnCount = _pnlGoods.Width / 160;
-            int ss = 0;
+            int rowIndex = 0;
             for (int i = 0; i < _goodsesList.Count; i++)
             {
                 var btn = new MetroButton();
@@ -547,12 +547,12 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                 {
                     // A dish not in this list is looked up in the plan entries of all plans. A
                     // match means another plan already prints it.
-                    var pp = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.FindAll(p => p.chooseid == _goodsesList[i].id && p.idtype == 1).FirstOrDefault();
-                    if (pp != null)
+                    var otherPlanEntry = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.FindAll(p => p.chooseid == _goodsesList[i].id && p.idtype == 1).FirstOrDefault();
+                    if (otherPlanEntry != null)
                     {
 
                         btn.ForeColor = Color.FromArgb(235, 128, 4);
-                        var PosPrintPlan = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlans.FindAll(p => p.localid == pp.newplanid).FirstOrDefault();
+                        var PosPrintPlan = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlans.FindAll(p => p.localid == otherPlanEntry.newplanid).FirstOrDefault();
                         if (PosPrintPlan != null)
                         {
                             btn.Text += PosPrintPlan.planname;
@@ -645,13 +645,13 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                 btn.TextAlign = ContentAlignment.BottomLeft;
                 btn.Tag = _goodsesList[i];
                 btn.Size = new Size(150, 146);
-                // ss counts rows and advances every columnCount dishes. With 5 columns, i=7 is in
+                // rowIndex counts rows and advances every columnCount dishes. With 5 columns, i=7 is in
                 // row 1 at x=(7-5)*155+5=315 and y=151+5=156.
                 if (i > 0 && i % columnCount == 0)
                 {
-                    ss += 1;
+                    rowIndex += 1;
                 }
-                btn.Location = new Point((i - columnCount * ss) * 155 + 5, 151 * ss + columnCount);
+                btn.Location = new Point((i - columnCount * rowIndex) * 155 + 5, 151 * rowIndex + columnCount);
 
                 btn.MouseClick += GoodsButtonMouseClick;
                 btn.TabStop = false;
@@ -844,11 +844,11 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
 
                     }
                 }
-                var pp = new PosPrintPlanGoodr();
-                pp.chooseid = id;
-                pp.idtype = type;
-                pp.choosename = name;
-                _goodrs.Add(pp);
+                var planEntry = new PosPrintPlanGoodr();
+                planEntry.chooseid = id;
+                planEntry.idtype = type;
+                planEntry.choosename = name;
+                _goodrs.Add(planEntry);
             }
 
         }
@@ -874,18 +874,18 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                             return false;
                         }
                     }
-                    var yy = new Choose();
-                    yy.ChooseId = id;
-                    yy.Type = type;
-                    yy.name = name;
-                    _deleteChoose.Add(yy);
+                    var deleteChoose = new Choose();
+                    deleteChoose.ChooseId = id;
+                    deleteChoose.Type = type;
+                    deleteChoose.name = name;
+                    _deleteChoose.Add(deleteChoose);
                 }
 
-                var xx = new Choose();
-                xx.ChooseId = id;
-                xx.Type = type;
-                xx.name = name;
-                _addChooses.Add(xx);
+                var addChoose = new Choose();
+                addChoose.ChooseId = id;
+                addChoose.Type = type;
+                addChoose.name = name;
+                _addChooses.Add(addChoose);
             }
             return true;
         }
@@ -898,11 +898,11 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
         {
             foreach (var chooses in _addChooses)
             {
-                var pp = new PosPrintPlanGoodr();
-                pp.chooseid = chooses.ChooseId;
-                pp.idtype = chooses.Type;
-                pp.choosename = chooses.name;
-                _goodrs.Add(pp);
+                var planEntry = new PosPrintPlanGoodr();
+                planEntry.chooseid = chooses.ChooseId;
+                planEntry.idtype = chooses.Type;
+                planEntry.choosename = chooses.name;
+                _goodrs.Add(planEntry);
             }
             _deleteChoose.Clear();
             _addChooses.Clear();
@@ -923,36 +923,36 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
         {
             InitControll();
             bool issure = true;
-            var xx = new Choose();
-            xx.ChooseId = id;
-            xx.Type = 0;
-            xx.name = name;
-            _addChooses.Add(xx);
+            var categoryChoose = new Choose();
+            categoryChoose.ChooseId = id;
+            categoryChoose.Type = 0;
+            categoryChoose.name = name;
+            _addChooses.Add(categoryChoose);
             var list = new List<GoodTemp>();
             var smallCateList = _posConfigBc.GetSamllCategoriesList(id);
             if (smallCateList.Count > 0)
             {
                 foreach (var smallcate in smallCateList)
                 {
-                    var ss = new Choose();
-                    ss.ChooseId = smallcate.id;
-                    ss.Type = 0;
-                    ss.name = smallcate.catname;
-                    _addChooses.Add(ss);
+                    var smallCategoryChoose = new Choose();
+                    smallCategoryChoose.ChooseId = smallcate.id;
+                    smallCategoryChoose.Type = 0;
+                    smallCategoryChoose.name = smallcate.catname;
+                    _addChooses.Add(smallCategoryChoose);
                     list = _tradeProdBc.ReadBody(smallcate.id, smallcate.catname);
 
                     var templist = list
                         .Where(oo => !oo.Isdeleted)
                         .OrderByDescending(oo => oo.Orderid != 0).ThenBy(oo => oo.Orderid);
                     // The last sort, by Orderid, decides the order in which the dishes are queued.
-                    var oooo = templist.OrderBy(p => p.Orderid).ToList();
-                    foreach (var gg in oooo)
+                    var sortedGoods = templist.OrderBy(p => p.Orderid).ToList();
+                    foreach (var goods in sortedGoods)
                     {
-                        var bb = new Choose();
-                        bb.ChooseId = gg.Id;
-                        bb.Type = 1;
-                        bb.name = gg.ProdName;
-                        _addChooses.Add(bb);
+                        var goodsChoose = new Choose();
+                        goodsChoose.ChooseId = goods.Id;
+                        goodsChoose.Type = 1;
+                        goodsChoose.name = goods.ProdName;
+                        _addChooses.Add(goodsChoose);
                     }
                 }
             }
@@ -964,15 +964,15 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                 var goodstemps1 = _goodsesList
                            .Where(oo => oo.isdeleted == false && oo.catid == id && oo.parentid == 0)
                            .OrderByDescending(oo => oo.neworderid != 0).ThenBy(oo => oo.neworderid);
-                var oooo = goodstemps1.OrderBy(p => p.neworderid).ToList();
-                foreach (var goods in oooo)
+                var sortedGoods = goodstemps1.OrderBy(p => p.neworderid).ToList();
+                foreach (var goods in sortedGoods)
                 {
 
-                    var bb = new Choose();
-                    bb.ChooseId = goods.id;
-                    bb.Type = 1;
-                    bb.name = goods.goodsname;
-                    _addChooses.Add(bb);
+                    var goodsChoose = new Choose();
+                    goodsChoose.ChooseId = goods.id;
+                    goodsChoose.Type = 1;
+                    goodsChoose.name = goods.goodsname;
+                    _addChooses.Add(goodsChoose);
                 }
             }
             if (issure)
@@ -998,20 +998,20 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
             InitControll();
             bool issure = true; //新增时为true
             InitControll();
-            var xx = new Choose();
-            xx.ChooseId = id;
-            xx.Type = 0;
-            xx.name = name;
-            _addChooses.Add(xx);
+            var categoryChoose = new Choose();
+            categoryChoose.ChooseId = id;
+            categoryChoose.Type = 0;
+            categoryChoose.name = name;
+            _addChooses.Add(categoryChoose);
             List<Goods> goodstemps = _posConfigBc.GetGoodsesList(id);
 
             foreach (var goods in goodstemps)
             {
-                var bb = new Choose();
-                bb.ChooseId = goods.id;
-                bb.Type = 1;
-                bb.name = goods.goodsname;
-                _addChooses.Add(bb);
+                var goodsChoose = new Choose();
+                goodsChoose.ChooseId = goods.id;
+                goodsChoose.Type = 1;
+                goodsChoose.name = goods.goodsname;
+                _addChooses.Add(goodsChoose);
             }
             if (issure)
             {
@@ -1030,11 +1030,11 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
         /// </summary>
         private bool AddGoods(int id, string name)
         {
-            var bb = new Choose();
-            bb.ChooseId = id;
-            bb.Type = 1;
-            bb.name = name;
-            _addChooses.Add(bb);
+            var goodsChoose = new Choose();
+            goodsChoose.ChooseId = id;
+            goodsChoose.Type = 1;
+            goodsChoose.name = name;
+            _addChooses.Add(goodsChoose);
             ChangeGooods();
             return true;
         }
@@ -1084,7 +1084,7 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                 var goodtemp = new GoodTemp();
                 ReadAllOpt.RepeatCheckPromotion();//记录套餐，重复时，查询套餐为空
 
-                var ss = -999;
+                var firstId = -999;
                 var list = new List<GoodTemp>();
                 var list1 = new List<GoodTemp>();
                 if (goods.Count > 0)
@@ -1127,21 +1127,21 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
 
                 // Only the first hit is used. A set meal's id is compared against dish buttons
                 // too, so it is highlighted only if the ids match.
-                ss = list.ToList().FirstOrDefault().Id;
+                firstId = list.ToList().FirstOrDefault().Id;
                 goodtemp = list.ToList().FirstOrDefault();
                 SelectBig(true, goodtemp.Catid);
                 var btns = _pnlGoods.Controls.OfType<MetroButton>().Select(c => c).ToList();
-                var aa = 0;
+                var buttonNumber = 0;
                 foreach (var btn in btns)
                 {
-                    aa = aa + 1;
+                    buttonNumber = buttonNumber + 1;
                     var goods1 = btn.Tag as Goods;
-                    if (ss == goods1.id)
+                    if (firstId == goods1.id)
                     {
                         SelectAndSwich(btn, goods1);
-                        // Scrolls to the hit's row. aa is the 1-based button index, so with 5
+                        // Scrolls to the hit's row. buttonNumber is the 1-based button index, so with 5
                         // columns and a height of 146, the 7th button gives 146*(7/5)=146.
-                        _pnlGoods.VerticalScroll.Value = btn.Height * (aa / (_pnlGoods.Width / 160));
+                        _pnlGoods.VerticalScroll.Value = btn.Height * (buttonNumber / (_pnlGoods.Width / 160));
                     }
                 }
 
