@@ -566,11 +566,11 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                 if (dialogResult == DialogResult.OK && cat != null)
                 {
                     string strResult = PosApi.DelCategoryById(cat.id.ToString());
-                    JObject obj2 = PosApi.JsonToJobject(strResult);
+                    JObject reply = PosApi.JsonToJobject(strResult);
 
                     // A single delete casts isSuccess to bool. A missing key or a value that
                     // cannot be read as a bool throws here.
-                    if ((bool)obj2["isSuccess"])
+                    if ((bool)reply["isSuccess"])
                     {
 
                         WXLog.Debug("删除分类" + cat.catname + "成功");
@@ -594,7 +594,7 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                     }
                     else
                     {
-                        var error = (string)obj2["error"];
+                        var error = (string)reply["error"];
                             WXLog.Debug("删除分类" + cat.catname + "失败");
                         var str = "删除失败："+error;
                         var dialog = new FrmConfirmDialog();
