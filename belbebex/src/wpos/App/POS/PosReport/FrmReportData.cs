@@ -576,7 +576,7 @@ namespace belbebex.wpos.App.POS.PosReport
             //收银员班次统计
             if ("收银员班次统计".Equals(this.Tag as string))
             {
-                var wc = "当前交班报表无数据或未查询到打印记录";
+                var noDataMsg = "当前交班报表无数据或未查询到打印记录";
                 //交接班打印
                 PosCashierWork cashierWork = GetCurrentPrintType();
                
@@ -599,15 +599,15 @@ namespace belbebex.wpos.App.POS.PosReport
                     else
                     {
                         var fcd2 = new FrmConfirmDialog();
-                        fcd2.SetInit(wc, false);
+                        fcd2.SetInit(noDataMsg, false);
                         fcd2.ShowDialog();                     
                     }
                 }
                 else
                 {
-                    var xz = "您当前未选中记录";
+                    var noSelectionMsg = "您当前未选中记录";
                     var fcd = new FrmConfirmDialog();
-                    fcd.SetInit(xz, false);
+                    fcd.SetInit(noSelectionMsg, false);
                     fcd.ShowDialog();
                 }
             }
@@ -694,17 +694,17 @@ namespace belbebex.wpos.App.POS.PosReport
                 }
                 // isbalance payments of every method are totalled into one entry with Id -1. That
                 // entry is added only when the sum is not zero.
-                var cs = paymentlist.FindAll(p => Convert.ToBoolean(p.isbalance)).Sum(p => p.amount);
-                if (cs != 0)
+                var balanceTotal = paymentlist.FindAll(p => Convert.ToBoolean(p.isbalance)).Sum(p => p.amount);
+                if (balanceTotal != 0)
                 {
                     var gap = new PosPrintPayment
                     {
                         Id = -1,
                         Paymentname = "长款",
                         Count = paymentlist.FindAll(p => Convert.ToBoolean(p.isbalance)).Count,
-                        Denomination = cs
+                        Denomination = balanceTotal
                     };
-                    gap.Value = cs; returnlist.Add(gap);
+                    gap.Value = balanceTotal; returnlist.Add(gap);
                 }
             }
             return returnlist;
@@ -768,13 +768,13 @@ namespace belbebex.wpos.App.POS.PosReport
                         return;
                     }
                     var sn = metroGrid1.CurrentRow.Cells[0].Value.ToString();
-                    // sn1 keeps the raw store code, which is the dictionary key; sn loses its "CZ"
+                    // rawSn keeps the raw store code, which is the dictionary key; sn loses its "CZ"
                     // prefix below.
-                    var sn1 = sn;
+                    var rawSn = sn;
                     // chongzhengdic holds the server's correctFlag per store code and is filled by
                     // getInfoToShow only on the chuzhi screen. The indexer throws for a code that
                     // is not in it, and the outer catch then ends the click with an error message.
-                    if (chongzhengdic[sn1])
+                    if (chongzhengdic[rawSn])
                     {
                         var msg1 = "该储值记录已冲正，请选择其它冲正记录";
                         var fcd1 = new FrmConfirmDialog();
@@ -784,13 +784,13 @@ namespace belbebex.wpos.App.POS.PosReport
                     }
                     //原始支付方式
                     string paymentID = metroGrid1.CurrentRow.Cells[15].Value.ToString();
-                    var pp= CurrUserLogin.CurrReadAllOpt.PayInfoList.FindAll(v => v.id.ToString() == paymentID).FirstOrDefault();
+                    var payInfo= CurrUserLogin.CurrReadAllOpt.PayInfoList.FindAll(v => v.id.ToString() == paymentID).FirstOrDefault();
                     var payType ="";
                     // If no payment method matches, payType stays empty, no branch below sets
                     // flag, and the failure message is shown.
-                    if (pp!=null)
+                    if (payInfo!=null)
                     {
-                        payType = changeType(pp.paymentcode);
+                        payType = changeType(payInfo.paymentcode);
                     }
                    
                     //储值编码
@@ -798,32 +798,32 @@ namespace belbebex.wpos.App.POS.PosReport
                     {
                         sn = sn.Remove(0, 2);
                     }
-                    decimal payamount = 0;
+                    decimal balance = 0;
                     try
                     {
-                        payamount = Convert.ToDecimal(metroGrid1.CurrentRow.Cells[12].Value.ToString());
+                        balance = Convert.ToDecimal(metroGrid1.CurrentRow.Cells[12].Value.ToString());
                     }
                     catch
                     {
-                        payamount = 0;
+                        balance = 0;
                     }
-                    decimal payamount1 = 0;
+                    decimal paidAmount = 0;
                     try
                     {
-                        payamount1 = Convert.ToDecimal(metroGrid1.CurrentRow.Cells[13].Value.ToString());
+                        paidAmount = Convert.ToDecimal(metroGrid1.CurrentRow.Cells[13].Value.ToString());
                     }
                     catch
                     {
-                        payamount1 = 0;
+                        paidAmount = 0;
                     }
-                    decimal payamount2 = 0;
+                    decimal giftAmount = 0;
                     try
                     {
-                        payamount2 = Convert.ToDecimal(metroGrid1.CurrentRow.Cells[14].Value.ToString());
+                        giftAmount = Convert.ToDecimal(metroGrid1.CurrentRow.Cells[14].Value.ToString());
                     }
                     catch
                     {
-                        payamount2 = 0;
+                        giftAmount = 0;
                     }
                     decimal changeamount = 0;
                     // Cell 12 is the member's balance, 13 the paid part of the top-up and 14 its
@@ -831,13 +831,13 @@ namespace belbebex.wpos.App.POS.PosReport
                     // 100 is reversed. With balance 80, the 60 left after the gift is less than
                     // 100, so the cashier is asked whether to reverse 60 instead. With balance 15,
                     // 15-20 is not above zero and the reversal is refused.
-                    if (payamount - payamount2 >= payamount1)
+                    if (balance - giftAmount >= paidAmount)
                     {
-                        changeamount = payamount1;
+                        changeamount = paidAmount;
                     }
-                    else if (payamount - payamount2 > 0)
+                    else if (balance - giftAmount > 0)
                     {
-                        var mes = "当前余额" + (payamount - payamount2).ToString("0.00") + "元，小于冲正金额" + payamount1.ToString("0.00") + "元，是否按照当前余额冲正。";
+                        var mes = "当前余额" + (balance - giftAmount).ToString("0.00") + "元，小于冲正金额" + paidAmount.ToString("0.00") + "元，是否按照当前余额冲正。";
                         var fcd1 = new FrmConfirmDialog();
                         fcd1.SetInit(mes, false);
                         var re1 = fcd1.ShowDialog();
@@ -847,7 +847,7 @@ namespace belbebex.wpos.App.POS.PosReport
                         }
                         else
                         {
-                            changeamount = (payamount - payamount2);
+                            changeamount = (balance - giftAmount);
                         }
                     }
                     else
@@ -864,7 +864,7 @@ namespace belbebex.wpos.App.POS.PosReport
                     {
                         // The gift is added back on top of the paid part, so the examples above
                         // send 120 and 80 to the service and to the log lines below.
-                        changeamount = changeamount+ payamount2;
+                        changeamount = changeamount+ giftAmount;
                         if (payType.Equals("1"))
                         {
                             flag = true;
@@ -904,9 +904,9 @@ namespace belbebex.wpos.App.POS.PosReport
                         {
                             flag = true;
                             mVipTradeHistory.paywaycode ="其它";
-                            // Only payType "6" reads pp here. payType is non-empty only when pp
-                            // was found, so pp is not null at this point.
-                            mVipTradeHistory.paywaycode = pp.paymentcode;
+                            // Only payType "6" reads payInfo here. payType is non-empty only when payInfo
+                            // was found, so payInfo is not null at this point.
+                            mVipTradeHistory.paywaycode = payInfo.paymentcode;
 
                             WXLog.Info("其他支付方式冲正金额为：" + changeamount.ToString());
                         }
@@ -919,8 +919,8 @@ namespace belbebex.wpos.App.POS.PosReport
                         mVipTradeHistory.vipcode = metroGrid1.CurrentRow.Cells[1].Value.ToString();
                         mVipTradeHistory.vipname = metroGrid1.CurrentRow.Cells[2].Value.ToString();
                         mVipTradeHistory.cardno = metroGrid1.CurrentRow.Cells[4].Value.ToString();
-                        mVipTradeHistory.payamount = changeamount - payamount2;
-                        mVipTradeHistory.giftamount = payamount2;
+                        mVipTradeHistory.payamount = changeamount - giftAmount;
+                        mVipTradeHistory.giftamount = giftAmount;
                         mVipTradeHistory.storetype = "2";
 
                         mVipTradeHistory.tradedate = DateTime.Now;
@@ -936,13 +936,13 @@ namespace belbebex.wpos.App.POS.PosReport
                         //网络请求
                         _correctDone = false;
                         reUpload(metroGrid1.CurrentRow.Cells[9].Value.ToString(), changeamount.ToString("0.00"),
-                        metroGrid1.CurrentRow.Cells[10].Value.ToString(), payType, changeamount, mVipTradeHistory, payamount);
+                        metroGrid1.CurrentRow.Cells[10].Value.ToString(), payType, changeamount, mVipTradeHistory, balance);
                         // This is set after reUpload returns, only when it succeeded. reUpload has
                         // then already reloaded the grid and the dictionary, so this marks the row
                         // again for the rest of the session.
                         if (_correctDone)
                         {
-                            chongzhengdic[sn1] = true;
+                            chongzhengdic[rawSn] = true;
                         }
                     }
                     else
