@@ -371,15 +371,15 @@ namespace belbebex.wpos.App.POS.PosMember
                 return;
             }
 
-            string tmp;
-            decimal tot;
+            string payText;
+            decimal payAmount;
             // An empty amount means a profile-only edit. Otherwise it must be in (0, 999999]. Text
             // that is not a number throws here, outside the try block.
             if (!String.IsNullOrEmpty(txtPay.Text))
             {
-                tmp = txtPay.Text.Trim();
-                tot = Convert.ToDecimal(tmp);
-                if (tot > 999999)
+                payText = txtPay.Text.Trim();
+                payAmount = Convert.ToDecimal(payText);
+                if (payAmount > 999999)
                 {
                     FrmConfirmDialog formConfirm2 = new FrmConfirmDialog();
                     formConfirm2.SetInit("储值金额超限", false);
@@ -387,10 +387,10 @@ namespace belbebex.wpos.App.POS.PosMember
                     btnOK.Enabled = true;
                     return;
                 }
-                else if (tot <= 0)
+                else if (payAmount <= 0)
                 {
                     FrmConfirmDialog formConfirm2 = new FrmConfirmDialog();
-                    if (tot == 0)
+                    if (payAmount == 0)
                     {
                         formConfirm2.SetInit("储值金额不能等于0", false);
                     }
@@ -781,9 +781,9 @@ namespace belbebex.wpos.App.POS.PosMember
             }
             else
             {
-                string t1 = "未定义储值规则！";
+                string msg = "未定义储值规则！";
                 FrmConfirmDialog formConfirm = new FrmConfirmDialog();
-                formConfirm.SetInit(t1, false);
+                formConfirm.SetInit(msg, false);
                 formConfirm.ShowDialog();
             }
         }
@@ -995,9 +995,9 @@ namespace belbebex.wpos.App.POS.PosMember
 
                 }
                 else {
-                    string t1 = "未查询到会员信息";
+                    string msg = "未查询到会员信息";
                     FrmConfirmDialog formConfirm = new FrmConfirmDialog();
-                    formConfirm.SetInit(t1, false);
+                    formConfirm.SetInit(msg, false);
                     formConfirm.ShowDialog();
                     return;
 
@@ -1257,8 +1257,8 @@ namespace belbebex.wpos.App.POS.PosMember
         private void metroButton2_Click(object sender, EventArgs e)
         {
             FrmMemberSetPwd memberSetPwd = new FrmMemberSetPwd(false, null);
-            var f2 = memberSetPwd.ShowDialog();
-            if (f2 == DialogResult.OK)
+            var dialogResult = memberSetPwd.ShowDialog();
+            if (dialogResult == DialogResult.OK)
             {
                 // The new password is kept only in memory until OK sends it with UpdateVip. The
                 // button is then locked so it cannot be set twice.
@@ -1804,8 +1804,8 @@ namespace belbebex.wpos.App.POS.PosMember
                 string groupName = qryMemberLabelCodeJo["data"].ToString();
                 string labelName = "";
                 FrmMemberAddLabel frmMemberAddLabel = new FrmMemberAddLabel();
-                DialogResult f2 = frmMemberAddLabel.ShowDialog();
-                if (f2 == DialogResult.OK)
+                DialogResult dialogResult = frmMemberAddLabel.ShowDialog();
+                if (dialogResult == DialogResult.OK)
                 {
                     labelName = frmMemberAddLabel.Tag.ToString();
                     string addMemberLabel = PosApi.addMemberLabel(button.Tag.ToString(), groupName, labelName);
@@ -1813,9 +1813,9 @@ namespace belbebex.wpos.App.POS.PosMember
 
                     if (addMemberLabelJo["isSuccess"].ToString().ToUpper().Equals("TRUE"))
                     {
-                        string t1 = "添加标签成功！";
+                        string msg = "添加标签成功！";
                         FrmConfirmDialog formConfirm = new FrmConfirmDialog();
-                        formConfirm.SetInit(t1, false);
+                        formConfirm.SetInit(msg, false);
                         formConfirm.ShowDialog();
                         showMemberTag();
                         return;
@@ -1832,9 +1832,9 @@ namespace belbebex.wpos.App.POS.PosMember
             }
             else
             {
-                string t1 = "添加标签失败！";
+                string msg = "添加标签失败！";
                 FrmConfirmDialog formConfirm = new FrmConfirmDialog();
-                formConfirm.SetInit(t1, false);
+                formConfirm.SetInit(msg, false);
                 formConfirm.ShowDialog();
             }
             
