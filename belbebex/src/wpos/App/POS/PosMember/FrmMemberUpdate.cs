@@ -756,9 +756,8 @@ namespace belbebex.wpos.App.POS.PosMember
 
         private void ShowDialog(string text)
         {
-            string t1 = text;
             FrmConfirmDialog formConfirm = new FrmConfirmDialog();
-            formConfirm.SetInit(t1,  false);
+            formConfirm.SetInit(text,  false);
             formConfirm.ShowDialog();
         }
 
@@ -774,9 +773,8 @@ namespace belbebex.wpos.App.POS.PosMember
                 {
                     message = message + "充" + s.payLimit + "元赠" + s.presentLimit + "元 " + s.giveMessage + "；";
                 }
-                string t1 = message;
                 FrmConfirmDialog formConfirm = new FrmConfirmDialog();
-                formConfirm.SetInit(t1, false);
+                formConfirm.SetInit(message, false);
                 formConfirm.ShowDialog();
             }
             else
