@@ -256,96 +256,96 @@ namespace belbebex.wpos.App.POS.PosOrder
 								// Declared outside the loop, so a row with an unknown storeType
 								// keeps the previous row's label, or an empty label on the first
 								// row.
-								string text2 = string.Empty;
+								string storeTypeName = string.Empty;
 								// Row 0 fills the upper preview and each later row overwrites the
 								// lower one, so with more than two rows only the last is shown.
 								for (int i = 0; i < jArray.Count; i++)
 								{
 									if (jArray[i]["storeType"].ToString() == "1")
 									{
-										text2 = "储值";
+										storeTypeName = "储值";
 									}
 									else if (jArray[i]["storeType"].ToString() == "2")
 									{
-										text2 = "冲正";
+										storeTypeName = "冲正";
 									}
 									else if (jArray[i]["storeType"].ToString() == "3")
 									{
-										text2 = "消费";
+										storeTypeName = "消费";
 									}
 									else if (jArray[i]["storeType"].ToString() == "4")
 									{
-										text2 = "退款";
+										storeTypeName = "退款";
 									}
 									else if (jArray[i]["storeType"].ToString() == "5")
 									{
-										text2 = "退卡";
+										storeTypeName = "退卡";
 									}
 									// A JSON null or empty lastUpdateAt renders as "" and falls
 									// back to the current time. Any other value must parse as a
 									// date or Convert.ToDateTime throws.
-									string str = Convert.ToDateTime((jArray[i]["lastUpdateAt"].ToString() == "" || jArray[i]["lastUpdateAt"] == null) ? CurrentDateTime.Now.ToString("yyyy.MM.dd HH:mm") : jArray[i]["lastUpdateAt"].ToString()).ToString("yyyy.MM.dd HH:mm");
-									decimal related_tag_factor = Convert.ToDecimal((jArray[i]["vipStore"].ToString() == "" || jArray[i]["vipStore"] == null) ? "0" : jArray[i]["vipStore"].ToString());
-									decimal num2 = Convert.ToDecimal((jArray[i]["payAmount"].ToString() == "" || jArray[i]["payAmount"] == null) ? "0" : jArray[i]["payAmount"].ToString());
-									decimal num3 = Convert.ToDecimal((jArray[i]["giftAmount"].ToString() == "" || jArray[i]["giftAmount"] == null) ? "0" : jArray[i]["giftAmount"].ToString());
-									decimal d = Convert.ToDecimal((jArray[i]["vipOperStore"].ToString() == "" || jArray[i]["vipOperStore"] == null) ? "0" : jArray[i]["vipOperStore"].ToString());
+									string payTime = Convert.ToDateTime((jArray[i]["lastUpdateAt"].ToString() == "" || jArray[i]["lastUpdateAt"] == null) ? CurrentDateTime.Now.ToString("yyyy.MM.dd HH:mm") : jArray[i]["lastUpdateAt"].ToString()).ToString("yyyy.MM.dd HH:mm");
+									decimal vipStore = Convert.ToDecimal((jArray[i]["vipStore"].ToString() == "" || jArray[i]["vipStore"] == null) ? "0" : jArray[i]["vipStore"].ToString());
+									decimal payAmount = Convert.ToDecimal((jArray[i]["payAmount"].ToString() == "" || jArray[i]["payAmount"] == null) ? "0" : jArray[i]["payAmount"].ToString());
+									decimal giftAmount = Convert.ToDecimal((jArray[i]["giftAmount"].ToString() == "" || jArray[i]["giftAmount"] == null) ? "0" : jArray[i]["giftAmount"].ToString());
+									decimal vipOperStore = Convert.ToDecimal((jArray[i]["vipOperStore"].ToString() == "" || jArray[i]["vipOperStore"] == null) ? "0" : jArray[i]["vipOperStore"].ToString());
 									string payType = jArray[i]["payType"].ToString();
-									string text3 = "现金";
-									string text4 = (string)jArray[i]["paymentId"];
+									string payWayName = "现金";
+									string paymentId = (string)jArray[i]["paymentId"];
 									// An empty or "0" paymentId means the payType code names the
 									// method; otherwise the id is looked up in PayInfoList. An
 									// unknown code or an id not in the list leaves the default
 									// cash label.
-									if (string.IsNullOrEmpty(text4) || text4 == "0")
+									if (string.IsNullOrEmpty(paymentId) || paymentId == "0")
 									{
 										if (payType == "1")
 										{
-											text3 = "现金";
+											payWayName = "现金";
 										}
 										else if (payType == "2")
 										{
-											text3 = "银行卡";
+											payWayName = "银行卡";
 										}
 										else if (payType == "3")
 										{
-											text3 = "支付宝";
+											payWayName = "支付宝";
 										}
 										else if (payType == "4")
 										{
-											text3 = "微信";
+											payWayName = "微信";
 										}
 										else if (payType == "5")
 										{
-											text3 = "惠支付";
+											payWayName = "惠支付";
 										}
 										else if (payType == "6")
 										{
-											text3 = "其他";
+											payWayName = "其他";
 										}
 										else if (payType == "7")
 										{
-											text3 = "储值";
+											payWayName = "储值";
 										}
 									}
 									else
 									{
 										try
 										{
-											PosPayment posPayment = CurrUserLogin.CurrReadAllOpt.PayInfoList.Where((PosPayment p) => p.id.ToString() == text4).FirstOrDefault();
+											PosPayment posPayment = CurrUserLogin.CurrReadAllOpt.PayInfoList.Where((PosPayment p) => p.id.ToString() == paymentId).FirstOrDefault();
 											if (posPayment != null)
 											{
-												text3 = CurrUserLogin.CurrReadAllOpt.PayInfoList.Where((PosPayment p) => p.id.ToString() == text4).FirstOrDefault().paymentname;
+												payWayName = CurrUserLogin.CurrReadAllOpt.PayInfoList.Where((PosPayment p) => p.id.ToString() == paymentId).FirstOrDefault().paymentname;
 											}
 										}
 										catch (Exception)
 										{
 										}
 									}
-									string memberShowString = "(会员" + text2 + "凭据)";
+									string memberShowString = "(会员" + storeTypeName + "凭据)";
 									// The third argument is vipOperStore minus payAmount minus
 									// giftAmount, floored at 0. For example 150 - 100 - 20 gives
 									// 30, while 100 - 100 - 20 gives 0 rather than -20.
-									vipPrint2.VipPrintTotalNew(cardno, num2, (d - num2 - num3 < 0m) ? 0m : (d - num2 - num3), related_tag_factor, text3, isTimerCard: false, null, isPreview: true, str, num3, memberShowString);
+									vipPrint2.VipPrintTotalNew(cardno, payAmount, (vipOperStore - payAmount - giftAmount < 0m) ? 0m : (vipOperStore - payAmount - giftAmount), vipStore, payWayName, isTimerCard: false, null, isPreview: true, payTime, giftAmount, memberShowString);
 									// PosPreviewPrint.ps is read straight after each
 									// VipPrintTotalNew call. This assignment must stay before the
 									// next row's call.
@@ -446,84 +446,84 @@ namespace belbebex.wpos.App.POS.PosOrder
 							JArray jArray = (JArray)jObject2["rows"];
 							if (jArray.Count > 0)
 							{
-								string text2 = string.Empty;
+								string storeTypeName = string.Empty;
 								for (int i = 0; i < jArray.Count; i++)
 								{
 									if (jArray[i]["storeType"].ToString() == "1")
 									{
-										text2 = "储值";
+										storeTypeName = "储值";
 									}
 									else if (jArray[i]["storeType"].ToString() == "2")
 									{
-										text2 = "冲正";
+										storeTypeName = "冲正";
 									}
 									else if (jArray[i]["storeType"].ToString() == "3")
 									{
-										text2 = "消费";
+										storeTypeName = "消费";
 									}
 									else if (jArray[i]["storeType"].ToString() == "4")
 									{
-										text2 = "退款";
+										storeTypeName = "退款";
 									}
 									else if (jArray[i]["storeType"].ToString() == "5")
 									{
-										text2 = "退卡";
+										storeTypeName = "退卡";
 									}
-									string str = Convert.ToDateTime((jArray[i]["lastUpdateAt"].ToString() == "" || jArray[i]["lastUpdateAt"] == null) ? CurrentDateTime.Now.ToString("yyyy.MM.dd HH:mm") : jArray[i]["lastUpdateAt"].ToString()).ToString("yyyy.MM.dd HH:mm");
-									decimal related_tag_factor = Convert.ToDecimal((jArray[i]["vipStore"].ToString() == "" || jArray[i]["vipStore"] == null) ? "0" : jArray[i]["vipStore"].ToString());
-									decimal num = Convert.ToDecimal((jArray[i]["payAmount"].ToString() == "" || jArray[i]["payAmount"] == null) ? "0" : jArray[i]["payAmount"].ToString());
-									decimal num2 = Convert.ToDecimal((jArray[i]["giftAmount"].ToString() == "" || jArray[i]["giftAmount"] == null) ? "0" : jArray[i]["giftAmount"].ToString());
-									decimal d = Convert.ToDecimal((jArray[i]["vipOperStore"].ToString() == "" || jArray[i]["vipOperStore"] == null) ? "0" : jArray[i]["vipOperStore"].ToString());
+									string payTime = Convert.ToDateTime((jArray[i]["lastUpdateAt"].ToString() == "" || jArray[i]["lastUpdateAt"] == null) ? CurrentDateTime.Now.ToString("yyyy.MM.dd HH:mm") : jArray[i]["lastUpdateAt"].ToString()).ToString("yyyy.MM.dd HH:mm");
+									decimal vipStore = Convert.ToDecimal((jArray[i]["vipStore"].ToString() == "" || jArray[i]["vipStore"] == null) ? "0" : jArray[i]["vipStore"].ToString());
+									decimal payAmount = Convert.ToDecimal((jArray[i]["payAmount"].ToString() == "" || jArray[i]["payAmount"] == null) ? "0" : jArray[i]["payAmount"].ToString());
+									decimal giftAmount = Convert.ToDecimal((jArray[i]["giftAmount"].ToString() == "" || jArray[i]["giftAmount"] == null) ? "0" : jArray[i]["giftAmount"].ToString());
+									decimal vipOperStore = Convert.ToDecimal((jArray[i]["vipOperStore"].ToString() == "" || jArray[i]["vipOperStore"] == null) ? "0" : jArray[i]["vipOperStore"].ToString());
 									string payType = jArray[i]["payType"].ToString();
-									string text3 = "现金";
-									string text4 = (string)jArray[i]["paymentId"];
-									if (string.IsNullOrEmpty(text4) || text4 == "0")
+									string payWayName = "现金";
+									string paymentId = (string)jArray[i]["paymentId"];
+									if (string.IsNullOrEmpty(paymentId) || paymentId == "0")
 									{
 										if (payType == "1")
 										{
-											text3 = "现金";
+											payWayName = "现金";
 										}
 										else if (payType == "2")
 										{
-											text3 = "银行卡";
+											payWayName = "银行卡";
 										}
 										else if (payType == "3")
 										{
-											text3 = "支付宝";
+											payWayName = "支付宝";
 										}
 										else if (payType == "4")
 										{
-											text3 = "微信";
+											payWayName = "微信";
 										}
 										else if (payType == "5")
 										{
-											text3 = "惠支付";
+											payWayName = "惠支付";
 										}
 										else if (payType == "6")
 										{
-											text3 = "其他";
+											payWayName = "其他";
 										}
 										else if (payType == "7")
 										{
-											text3 = "储值";
+											payWayName = "储值";
 										}
 									}
 									else
 									{
 										try
 										{
-											PosPayment posPayment = CurrUserLogin.CurrReadAllOpt.PayInfoList.Where((PosPayment p) => p.id.ToString() == text4).FirstOrDefault();
+											PosPayment posPayment = CurrUserLogin.CurrReadAllOpt.PayInfoList.Where((PosPayment p) => p.id.ToString() == paymentId).FirstOrDefault();
 											if (posPayment != null)
 											{
-												text3 = CurrUserLogin.CurrReadAllOpt.PayInfoList.Where((PosPayment p) => p.id.ToString() == text4).FirstOrDefault().paymentname;
+												payWayName = CurrUserLogin.CurrReadAllOpt.PayInfoList.Where((PosPayment p) => p.id.ToString() == paymentId).FirstOrDefault().paymentname;
 											}
 										}
 										catch (Exception)
 										{
 										}
 									}
-									string memberShowString = "(会员" + text2 + "凭据)";
-									vipPrint2.VipPrintTotalNew(cardno, num, (d - num - num2 < 0m) ? 0m : (d - num - num2), related_tag_factor, text3, isTimerCard: false, null, isPreview: true, str, num2, memberShowString);
+									string memberShowString = "(会员" + storeTypeName + "凭据)";
+									vipPrint2.VipPrintTotalNew(cardno, payAmount, (vipOperStore - payAmount - giftAmount < 0m) ? 0m : (vipOperStore - payAmount - giftAmount), vipStore, payWayName, isTimerCard: false, null, isPreview: true, payTime, giftAmount, memberShowString);
 									if (i == 0)
 									{
 										printPreview1.ps = PosPreviewPrint.ps;
@@ -592,30 +592,30 @@ namespace belbebex.wpos.App.POS.PosOrder
 
 		private PosMember GetVipInfo(string vipStr)
 		{
-			string text = "";
+			string vipId = "";
 			bool flag = false;
 			if (!string.IsNullOrEmpty(vipStr))
 			{
-				string text2 = vipStr;
-				char[] array = text2.ToCharArray();
-				int num = 0;
+				string strippedCardText = vipStr;
+				char[] array = strippedCardText.ToCharArray();
+				int prefixLength = 0;
 				int num2;
 				for (num2 = 0; num2 < array.Length && (array[num2] < '0' || array[num2] > '9') && (array[num2] < 'A' || array[num2] > 'Z') && (array[num2] < 'a' || array[num2] > 'z'); num2++)
 				{
-					num++;
+					prefixLength++;
 				}
-				text2 = text2.Substring(num, text2.Length - num).ToString();
+				strippedCardText = strippedCardText.Substring(prefixLength, strippedCardText.Length - prefixLength).ToString();
 				// Both the stripped and the raw card text are verified, and SUCCESS from either
 				// proceeds to QryVipById. The member id is read from the raw-text response when it
 				// succeeded, otherwise from the stripped-text response.
-				string json = PosApi.VerifyUserCard(text2, CurrUserLogin.SecretKey);
+				string json = PosApi.VerifyUserCard(strippedCardText, CurrUserLogin.SecretKey);
 				JObject jObject = PosApi.JsonToJobject(json);
 				string json2 = PosApi.VerifyUserCard(vipStr, CurrUserLogin.SecretKey);
 				JObject jObject2 = PosApi.JsonToJobject(json2);
 				if ("SUCCESS".Equals((string)jObject2["Result"]) || "SUCCESS".Equals((string)jObject["Result"]))
 				{
-					text = "SUCCESS".Equals((string)jObject2["Result"]) ? ((string)jObject2["Vip"]) : ((string)jObject["Vip"]);
-					string json3 = PosApi.QryVipById(text);
+					vipId = "SUCCESS".Equals((string)jObject2["Result"]) ? ((string)jObject2["Vip"]) : ((string)jObject["Vip"]);
+					string json3 = PosApi.QryVipById(vipId);
 					JObject jObject3 = PosApi.JsonToJobject(json3);
 					if ("SUCCESS".Equals((string)jObject3["result"]))
 					{
