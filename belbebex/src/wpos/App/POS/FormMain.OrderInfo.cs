@@ -263,10 +263,10 @@ namespace belbebex.wpos.App.POS
                                 // GoodTemps.
                                 if (p.DetailId > 0)
                                 {
-                                    var dd = dao.PosSaleOrderDetail.Where(oo => oo.DetailLocalCode == p.DetailLocalCode && oo.goodsid > 0).ToList();
-                                    foreach (var ee in dd)
+                                    var storedComponents = dao.PosSaleOrderDetail.Where(oo => oo.DetailLocalCode == p.DetailLocalCode && oo.goodsid > 0).ToList();
+                                    foreach (var component in storedComponents)
                                     {
-                                        possaleorderdetails.Add(ee);
+                                        possaleorderdetails.Add(component);
                                     }
                                     continue;
                                 }

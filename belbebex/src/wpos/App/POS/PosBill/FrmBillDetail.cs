@@ -54,8 +54,8 @@ namespace belbebex.wpos.App.POS.PosBill
                 IsRefund.Text = _posSale.isrefund == true ? "是":"否";
 				metroLabel1.Text = "实收额：" + _posSale.receivedamount.ToString("0.00"); ;
 				_posSaleDetails = _posReportBc.GetPosSaleDetails(_posSale.id);
-				var pp= _posSaleDetails.FindAll(v => v.ispackage == true).ToList();
-				foreach (var pack in pp)
+				var packageRows= _posSaleDetails.FindAll(v => v.ispackage == true).ToList();
+				foreach (var pack in packageRows)
 				{
 					// Each non-package row that shares a package row's DetailLocalCode has its
 					// quantity multiplied by that package's quantity. For example, 2 packages each

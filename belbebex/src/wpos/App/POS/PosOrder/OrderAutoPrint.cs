@@ -535,21 +535,21 @@ namespace belbebex.wpos.App.POS.PosOrder
                                         retailProdInfo.RetailLocalId =Convert.ToString (items.retailLocalId);
                                         // The package header collects its parts as GoodTemps. Each
                                         // part has zero member prices and a quantity cut to Int16.
-                                        var tmp = posOrderdetailsBefor.FindAll(v => v.retailLocalId == items.retailLocalId && v.goodsinfoid != 0).ToList();
-                                        if (tmp != null && tmp.Count > 0)
+                                        var partDetails = posOrderdetailsBefor.FindAll(v => v.retailLocalId == items.retailLocalId && v.goodsinfoid != 0).ToList();
+                                        if (partDetails != null && partDetails.Count > 0)
                                         {
                                             retailProdInfo.GoodTemps = new List<belbebex.wpos.App.Components.PosTrade.GoodTemp>();
-                                            foreach (PosOrderDetail temps in tmp)
+                                            foreach (PosOrderDetail partDetail in partDetails)
                                             {
-                                                Goods goodsparter = mybasicMsg.Goods.Where(o => o.id == temps.goodsinfoid).ToList().FirstOrDefault();
+                                                Goods goodsparter = mybasicMsg.Goods.Where(o => o.id == partDetail.goodsinfoid).ToList().FirstOrDefault();
                                                 if (goodsparter != null)
                                                 {
                                                     GoodTemp goods = new GoodTemp(goodsparter);
                                                     goods.ParterRetailLocalId = retailProdInfo.RetailLocalId;
                                                     goods.Memprice = 0;
                                                     goods.Memprice2 = 0;
-                                                    goods.Amount = Convert.ToInt16(temps.quantity);
-                                                    goods.RetailLocalId = temps.localid;
+                                                    goods.Amount = Convert.ToInt16(partDetail.quantity);
+                                                    goods.RetailLocalId = partDetail.localid;
                                                     retailProdInfo.GoodTemps.Add(goods);
                                                 }
                                             }

@@ -473,17 +473,17 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                                     prodTrans.SalePrice = package != null ? Convert.ToDecimal(package.saleprice) : 0;
                                     prodTrans.PrimeSalePrice = package != null ? Convert.ToDecimal(package.saleprice) : 0;
                                     prodTrans.RetailLocalId = temp.retailLocalId;
-                                    var tempsO = LoginInfo.PosOrderDetails
+                                    var partDetails = LoginInfo.PosOrderDetails
                                         .FindAll(v => (v.goodsinfoid != 0 || v.goodsinfoid == null) && v.retailLocalId == temp.retailLocalId).ToList();
                                     prodTrans.GoodTemps = new List<GoodTemp>();
-                                    if (tempsO != null && tempsO.Count > 0)
+                                    if (partDetails != null && partDetails.Count > 0)
                                     {
-                                        foreach (var tempM in tempsO)
+                                        foreach (var partDetail in partDetails)
                                         {
-                                            var tem = mybasicMsg.Goods.Where(o => o.id == tempM.goodsinfoid).ToList().FirstOrDefault();
-                                            if (tem != null)
+                                            var partGoods = mybasicMsg.Goods.Where(o => o.id == partDetail.goodsinfoid).ToList().FirstOrDefault();
+                                            if (partGoods != null)
                                             {
-                                                var goodTemp = new GoodTemp(tem);
+                                                var goodTemp = new GoodTemp(partGoods);
                                                 goodTemp.ParterRetailLocalId = prodTrans.RetailLocalId;
                                                 goodTemp.Memprice = 0;
                                                 goodTemp.Memprice2 = 0;
@@ -1267,21 +1267,21 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                         prodTrans.IsPackage = true;
                         prodTrans.Quantity = Convert.ToDecimal(temp.quantity);
                         prodTrans.RetailLocalId = temp.retailLocalId;
-                        var tempsO = posOrderDetails.FindAll(v => v.retailLocalId == temp.retailLocalId && v.goodsinfoid != 0).ToList();
-                        if (tempsO != null && tempsO.Count > 0)
+                        var partDetails = posOrderDetails.FindAll(v => v.retailLocalId == temp.retailLocalId && v.goodsinfoid != 0).ToList();
+                        if (partDetails != null && partDetails.Count > 0)
                         {
                             prodTrans.GoodTemps = new List<GoodTemp>();
-                            foreach (var tempM in tempsO)
+                            foreach (var partDetail in partDetails)
                             {
-                                var tem = mybasicMsg.Goods.Where(o => o.id == tempM.goodsinfoid).ToList().FirstOrDefault();
-                                if (tem != null)
+                                var partGoods = mybasicMsg.Goods.Where(o => o.id == partDetail.goodsinfoid).ToList().FirstOrDefault();
+                                if (partGoods != null)
                                 {
-                                    var goodTemp = new GoodTemp(tem);
+                                    var goodTemp = new GoodTemp(partGoods);
                                     goodTemp.ParterRetailLocalId = prodTrans.RetailLocalId;
                                     goodTemp.Memprice = 0;
                                     goodTemp.Memprice2 = 0;
-                                    goodTemp.Amount = Convert.ToInt16(tempM.quantity);
-                                    goodTemp.RetailLocalId = tempM.localid;
+                                    goodTemp.Amount = Convert.ToInt16(partDetail.quantity);
+                                    goodTemp.RetailLocalId = partDetail.localid;
                                     prodTrans.GoodTemps.Add(goodTemp);
                                 }
                             }
