@@ -2494,9 +2494,9 @@ namespace belbebex.wpos.App.POS.POSMain
         {
             // Returns false for a missing, empty or "false" value and true for anything else. The
             // check is case-sensitive, so "False" counts as on.
-            string ss = _posConfigBc.GetOptValue("isOpenOutCatering");
+            string openOutCatering = _posConfigBc.GetOptValue("isOpenOutCatering");
             //当前版本如果是轻餐饮相关内容不在进行示范
-            if (string.IsNullOrEmpty(ss) || ss.Equals("false"))
+            if (string.IsNullOrEmpty(openOutCatering) || openOutCatering.Equals("false"))
             {
                 return false;
             }

@@ -227,7 +227,7 @@ namespace belbebex.wpos.App.POS.PosInventory
                                 bottomControlView1.totalMoney.Text = "";
                             }
                             JArray rowArray = (JArray) data["rows"];
-                            var abc = new Action<JArray>((s) =>
+                            var addRows = new Action<JArray>((s) =>
                             {
                                 for (int i = 0; i < rowArray.Count; i++)
                                 {
@@ -244,7 +244,7 @@ namespace belbebex.wpos.App.POS.PosInventory
                                     metroGrid1.Rows.Add(values);
                                 }
                             });
-                            abc.Invoke(rowArray);
+                            addRows.Invoke(rowArray);
                         }
                         else
                         {

@@ -172,19 +172,19 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                             WXLog.Debug("关闭双屏相关内容时出现异常，异常信息：" + ex.ToString());
                         }
 
-                        var pp = System.Diagnostics.Process.GetProcesses();
-                        for (int i = 0; i < pp.Count(); i++)
+                        var processes = System.Diagnostics.Process.GetProcesses();
+                        for (int i = 0; i < processes.Count(); i++)
                         {
                             // Mono reads each name when first asked (then keeps it): a process that has ended since the
                             // list was taken throws there and is skipped; under .NET the names come with the list.
-                            try { _ = pp[i].ProcessName; } catch (InvalidOperationException) { continue; }
+                            try { _ = processes[i].ProcessName; } catch (InvalidOperationException) { continue; }
                             // Any process whose name contains either substring is killed, so an
                             // unrelated process with a matching name would be ended too.
-                            bool isTrue = pp[i].ProcessName.Contains("wpos-Outside") ||
-                                          pp[i].ProcessName.Contains("liveupdate");
-                            if (isTrue)
+                            bool isHelperProcess = processes[i].ProcessName.Contains("wpos-Outside") ||
+                                          processes[i].ProcessName.Contains("liveupdate");
+                            if (isHelperProcess)
                             {
-                                pp[i].Kill();
+                                processes[i].Kill();
                             }
                         }
                         // Exit runs after the dialog has been closed and the helpers killed, so

@@ -289,8 +289,8 @@ namespace belbebex.wpos.App.POS.PosConfig.PrintNewConfig
                     // Duplicate checks, print counts, count edits and row deletion all find their
                     // entry in _posPrintPlanGoodrs through this cell, so the column order must
                     // stay as the designer sets it.
-                    string ss = dr.Cells[4].Value.ToString();
-                    if (goodtem.Id.ToString() == ss)
+                    string rowGoodsId = dr.Cells[4].Value.ToString();
+                    if (goodtem.Id.ToString() == rowGoodsId)
                     {
                         isok = false;
                     }
