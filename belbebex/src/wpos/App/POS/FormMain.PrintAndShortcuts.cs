@@ -20,7 +20,7 @@ namespace belbebex.wpos.App.POS
         #region 打印小票。
         private void print()
         {
-            PosPrintController pp = new PosPrintController();
+            PosPrintController printController = new PosPrintController();
             // Sum of flavor_price × Quantity over rows not deleted, e.g. 2.5 × 2 plus 1 × 3 gives
             // 8. Deleted rows add nothing, and an empty list gives 0.
             var countPrime = (from p in CurrUserLogin.CurrReadAllOpt._printRetails.ToList<RetailProdInfo>()
@@ -40,10 +40,10 @@ namespace belbebex.wpos.App.POS
                 var copyinfo = PosApi.CopyToT(item, new RetailProdInfo());
                 retallprodCopy.Add(copyinfo);
             }
-            pp.PayOutPrint(posale, saleDetail, saleDetailpayment, posprodspec, false, tradCopyInfo, retallprodCopy);
+            printController.PayOutPrint(posale, saleDetail, saleDetailpayment, posprodspec, false, tradCopyInfo, retallprodCopy);
             // The drawer opens only after PayOutPrint returns. Nothing here catches, so a print
             // exception propagates and the drawer stays shut.
-            pp.OpenTheBox();
+            printController.OpenTheBox();
         }
         #endregion
 
@@ -54,7 +54,7 @@ namespace belbebex.wpos.App.POS
             // inner try keeps a logging failure from escaping as well.
             try
             {
-                PosPrintController pp = new PosPrintController();
+                PosPrintController printController = new PosPrintController();
                 var countPrime = (from p in CurrUserLogin.CurrReadAllOpt._printRetails.ToList<RetailProdInfo>()
                                   where p.IsDel == false
                                   select p).ToList().Sum(p => p.flavor_price * p.Quantity);
@@ -65,7 +65,7 @@ namespace belbebex.wpos.App.POS
 
                 CurrTradeInfo tradCopyInfo = PosApi.CopyToT(CurrUserLogin.CurrSaleTradeInfo, new CurrTradeInfo());
                 // Unlike print, the live _printRetails list is passed, not copies.
-                pp.TablePrint(posale, saleDetail, saleDetailpayment, posprodspec, tradCopyInfo, CurrUserLogin.CurrReadAllOpt._printRetails, "");
+                printController.TablePrint(posale, saleDetail, saleDetailpayment, posprodspec, tradCopyInfo, CurrUserLogin.CurrReadAllOpt._printRetails, "");
             }
             catch (Exception ex)
             {
@@ -86,7 +86,7 @@ namespace belbebex.wpos.App.POS
         /// </summary>
         private void prePrint()
         {
-            PosPrintController pp = new PosPrintController();
+            PosPrintController printController = new PosPrintController();
             var countPrime = (from p in CurrUserLogin.CurrReadAllOpt._printRetails.ToList<RetailProdInfo>()
                               where p.IsDel == false
                               select p).ToList().Sum(p => p.flavor_price * p.Quantity);
@@ -94,14 +94,14 @@ namespace belbebex.wpos.App.POS
             List<PosSaleGoodsSpec> posprodspec = new List<PosSaleGoodsSpec>();
             List<PosSaleDetail> saleDetail = PosConvert.ConverToPrintSaleDetail(CurrUserLogin.CurrReadAllOpt._printRetails, out posprodspec);
             List<PosSalePayment> saleDetailpayment = PosConvert.ConverToPrintSalePayments(CurrUserLogin.CurrReadAllOpt._printTradeInfo.LsNo, CurrUserLogin.CurrReadAllOpt._printPayments);
-            pp.PrePrint(posale, saleDetail, saleDetailpayment, posprodspec);
+            printController.PrePrint(posale, saleDetail, saleDetailpayment, posprodspec);
         }
         #endregion
 
         #region 打印标签。
         private void printLable()
         {
-            PosPrintController pp = new PosPrintController();
+            PosPrintController printController = new PosPrintController();
             CurrTradeInfo tradCopyInfo = PosApi.CopyToT(CurrUserLogin.CurrSaleTradeInfo, new CurrTradeInfo());
             List<RetailProdInfo> retallprodCopy = new List<RetailProdInfo>();
             // Labels copy the rows of _printRetails, not CurrRetailProdInfo as print does.
@@ -110,7 +110,7 @@ namespace belbebex.wpos.App.POS
                 var copyinfo = PosApi.CopyToT(item, new RetailProdInfo());
                 retallprodCopy.Add(copyinfo);
             }
-            pp.Xianjie(tradCopyInfo, retallprodCopy, "", "");
+            printController.Xianjie(tradCopyInfo, retallprodCopy, "", "");
         }
         #endregion
 

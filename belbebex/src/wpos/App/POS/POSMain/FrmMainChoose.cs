@@ -2354,17 +2354,17 @@ namespace belbebex.wpos.App.POS.POSMain
             try
             {
 
-                PosPrintController ls = new PosPrintController();
-                // zhekou is the sum of flavor_price * Quantity over rows not deleted. Example:
+                PosPrintController printController = new PosPrintController();
+                // flavorTotal is the sum of flavor_price * Quantity over rows not deleted. Example:
                 // rows with flavor_price 2 and quantities 3 and 1 give 8.
-                decimal zhekou = CurrUserLogin.CurrReadAllOpt._printRetails.Where(p => p.IsDel == false).ToList().Sum(p => p.flavor_price * p.Quantity);
-                PosSale hs = PosConvert.ConvertToPrintSale(CurrUserLogin.CurrReadAllOpt._printTradeInfo, zhekou);
+                decimal flavorTotal = CurrUserLogin.CurrReadAllOpt._printRetails.Where(p => p.IsDel == false).ToList().Sum(p => p.flavor_price * p.Quantity);
+                PosSale hs = PosConvert.ConvertToPrintSale(CurrUserLogin.CurrReadAllOpt._printTradeInfo, flavorTotal);
                 List<PosSaleGoodsSpec> hsItemSpecs = new List<PosSaleGoodsSpec>();
                 List<PosSaleDetail> hsItems = PosConvert.ConverToPrintSaleDetail(CurrUserLogin.CurrReadAllOpt._printRetails, out hsItemSpecs);//产生打印使用的数据
 
                 List<PosSalePayment> hsPayments = PosConvert.ConverToPrintSalePayments(CurrUserLogin.CurrReadAllOpt._printTradeInfo.LsNo, CurrUserLogin.CurrReadAllOpt._printPayments);
-                CurrTradeInfo money = PosApi.CopyToT<CurrTradeInfo>(CurrUserLogin.CurrSaleTradeInfo, new CurrTradeInfo());
-                ls.TablePrint(hs, hsItems, hsPayments, hsItemSpecs, money, CurrUserLogin.CurrReadAllOpt._printRetails, ""); //打印数据
+                CurrTradeInfo tradeInfoCopy = PosApi.CopyToT<CurrTradeInfo>(CurrUserLogin.CurrSaleTradeInfo, new CurrTradeInfo());
+                printController.TablePrint(hs, hsItems, hsPayments, hsItemSpecs, tradeInfoCopy, CurrUserLogin.CurrReadAllOpt._printRetails, ""); //打印数据
             }
             catch (Exception ex)
             {

@@ -421,8 +421,8 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                                             if ("true".Equals((string)datas["success"]))
                                             {
                                                 posSale.orderstatus = OrderStatusPaiSonging;
-                                                var prints = new PosPrintController();
-                                                prints.OrderPrint(posSale, PosConvert.ConvertToListObject(LoginInfo.PosOrderDetails), 1);
+                                                var printController = new PosPrintController();
+                                                printController.OrderPrint(posSale, PosConvert.ConvertToListObject(LoginInfo.PosOrderDetails), 1);
                                                 _dataGridView.Invoke(new ThreadStart(ShowResult));
                                             }
                                         }).Start();
@@ -615,8 +615,8 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                                     {
                                         _posOrderBc.SaveSale(posSale, LoginInfo.PosOrderDetails);//执行保存操作
                                         posSale.paystatus = 1;
-                                        var nCode = new PosPrintController();
-                                        nCode.OrderPrint(posSale, PosConvert.ConvertToListObject(LoginInfo.PosOrderDetails), 0);
+                                        var printController = new PosPrintController();
+                                        printController.OrderPrint(posSale, PosConvert.ConvertToListObject(LoginInfo.PosOrderDetails), 0);
                                         LoginInfo.CurrHistLsPayDetailEntityInfo.Clear();
                                         PosCalculate.TradeDataReset(false, true, LoginInfo.CurrRetailListProdView);
                                         _dataGridView.Invoke(new ThreadStart(ShowResult));
