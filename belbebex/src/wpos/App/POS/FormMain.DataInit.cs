@@ -107,36 +107,36 @@ namespace belbebex.wpos.App.POS
                             }
                             
                             
-                            foreach (var mm in _goods)
+                            foreach (var dish in _goods)
                             {
                                 for (int i = 0; i < _posgalist.Count; i++)
                                 {
                                     // A dish is linked to a plan only when its category is one of
                                     // that plan's linked categories. A dish whose category sits in
                                     // two plans gets one row per plan.
-                                    if (mm.catid == _posgalist[i].chooseid)
+                                    if (dish.catid == _posgalist[i].chooseid)
                                     {
-                                        PosPrintPlanGoodr _pp = new PosPrintPlanGoodr();
-                                        _pp.chooseid = mm.id;
-                                        _pp.choosename = mm.goodsname;
+                                        PosPrintPlanGoodr _newLink = new PosPrintPlanGoodr();
+                                        _newLink.chooseid = dish.id;
+                                        _newLink.choosename = dish.goodsname;
                                         // New rows use idtype 1, so chooseid here holds a dish id,
                                         // not a category id.
-                                        _pp.idtype = 1;
+                                        _newLink.idtype = 1;
                                         // An empty format string gives the default hyphenated Guid
                                         // form.
-                                        _pp.localid = System.Guid.NewGuid().ToString("");
-                                        _pp.newplanid = _posgalist[i].newplanid;
+                                        _newLink.localid = System.Guid.NewGuid().ToString("");
+                                        _newLink.newplanid = _posgalist[i].newplanid;
                                         // The existing-row lookup reads the live list rather than
                                         // _galist. Rows added earlier in this loop are therefore
                                         // seen, so the same dish is never inserted twice for one
                                         // plan.
-                                        var _itemlist = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.FindAll(pp => pp.choosename == mm.goodsname && pp.newplanid == _posgalist[i].newplanid).ToList();
-                                        if (_goods.FindAll(p => p.catid == mm.catid).Count > 0 && _itemlist.FindAll(oo => oo.chooseid == mm.id).Count <= 0)
+                                        var _itemlist = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.FindAll(pp => pp.choosename == dish.goodsname && pp.newplanid == _posgalist[i].newplanid).ToList();
+                                        if (_goods.FindAll(p => p.catid == dish.catid).Count > 0 && _itemlist.FindAll(oo => oo.chooseid == dish.id).Count <= 0)
                                         {
                                             // The in-memory list and the local store are updated
                                             // together so that both hold the same rows.
-                                            CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.Add(_pp);
-                                            this._posConfigBc.InsertPosPrintPlanGoodsR(_pp);
+                                            CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.Add(_newLink);
+                                            this._posConfigBc.InsertPosPrintPlanGoodsR(_newLink);
                                         }
                                     }
                                 }
@@ -186,9 +186,9 @@ namespace belbebex.wpos.App.POS
                     List<object> _newList = DowloadBaseDate.GetNewData(typeof(Package).Name, _isfirstLoad);
                     if (_newList != null && _newList.Count > 0)
                     {
-                        var _goods = _newList.ConvertAll<Package>(delegate(object s) { return (Package)s; }).FindAll(p => p.isdeleted != true);
+                        var _packages = _newList.ConvertAll<Package>(delegate(object s) { return (Package)s; }).FindAll(p => p.isdeleted != true);
                         if (_poslist.Count > 0
-                            && _goods != null && _goods.Count > 0
+                            && _packages != null && _packages.Count > 0
                             && _galist.Count > 0
                             )
                         {
@@ -207,23 +207,23 @@ namespace belbebex.wpos.App.POS
                             }
                             if (_posgalist.Count > 0)
                             {
-                                foreach (var mm in _goods)
+                                foreach (var package in _packages)
                                 {
                                     for (int i = 0; i < _posgalist.Count; i++)
                                     {
-                                        PosPrintPlanGoodr _pp = new PosPrintPlanGoodr();
-                                        _pp.chooseid = mm.id;
-                                        _pp.choosename = mm.packagename;
-                                        _pp.idtype = 1;
-                                        _pp.localid = System.Guid.NewGuid().ToString("");
-                                        _pp.newplanid = _posgalist[i].newplanid;
+                                        PosPrintPlanGoodr _newLink = new PosPrintPlanGoodr();
+                                        _newLink.chooseid = package.id;
+                                        _newLink.choosename = package.packagename;
+                                        _newLink.idtype = 1;
+                                        _newLink.localid = System.Guid.NewGuid().ToString("");
+                                        _newLink.newplanid = _posgalist[i].newplanid;
                                         // Duplicates are detected by set-meal name, plan and id,
                                         // in the same way as for dishes.
-                                        var _itemlist = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.FindAll(pp => pp.choosename == mm.packagename && pp.newplanid == _posgalist[i].newplanid).ToList();
-                                        if (_itemlist.FindAll(oo => oo.chooseid == mm.id).Count <= 0)
+                                        var _itemlist = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.FindAll(pp => pp.choosename == package.packagename && pp.newplanid == _posgalist[i].newplanid).ToList();
+                                        if (_itemlist.FindAll(oo => oo.chooseid == package.id).Count <= 0)
                                         {
-                                            CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.Add(_pp);
-                                            this._posConfigBc.InsertPosPrintPlanGoodsR(_pp);
+                                            CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.Add(_newLink);
+                                            this._posConfigBc.InsertPosPrintPlanGoodsR(_newLink);
                                         }
                                     }
                                 }

@@ -1597,48 +1597,48 @@ namespace belbebex.wpos.App.POS.PosTableView
                         //如果打印方案和菜品口味和菜品信息都不能为空
                         if (posPrintPlans.Count > 0 && goods != null && goods.Count > 0 && posPrintPlanGoodrs.Count > 0)
                         {
-                            List<PosPrintPlanGoodr> PosPrintPlanGoodr = new List<PosPrintPlanGoodr>();
+                            List<PosPrintPlanGoodr> selectedPlanEntries = new List<PosPrintPlanGoodr>();
                             //分离出与当前有关的菜品口味集合
-                            foreach (var kk in posPrintPlanGoodrs)
+                            foreach (var planEntry in posPrintPlanGoodrs)
                             {
                                 // Keeps only the idtype 0 rows whose newplanid matches the localid
                                 // of one of the selected plans (isAutoAddPaint 0, plantype 1).
-                                if (posPrintPlans.FindAll(ll => ll.localid == kk.newplanid).Count > 0)
+                                if (posPrintPlans.FindAll(ll => ll.localid == planEntry.newplanid).Count > 0)
                                 {
-                                    PosPrintPlanGoodr.Add(kk);
+                                    selectedPlanEntries.Add(planEntry);
                                 }
                             }
-                            foreach (var mm in goods)
+                            foreach (var goodsItem in goods)
                             {
                                 //如果发现没有该口味或做法时，在中间关系表将其添加上
-                                for (int i = 0; i < PosPrintPlanGoodr.Count; i++)
+                                for (int i = 0; i < selectedPlanEntries.Count; i++)
                                 {
                                     // A row whose chooseid equals the goods' catid makes the goods
                                     // join that row's plan as a new idtype 1 row, carrying the
                                     // goods id and name. Example: plan P has an idtype 0 row with
                                     // chooseid 12, so each non-deleted goods with catid 12 gets
                                     // its own idtype 1 row for P.
-                                    if (mm.catid == PosPrintPlanGoodr[i].chooseid)
+                                    if (goodsItem.catid == selectedPlanEntries[i].chooseid)
                                     {
-                                        PosPrintPlanGoodr pp = new PosPrintPlanGoodr();
-                                        pp.chooseid = mm.id;
-                                        pp.choosename = mm.goodsname;
-                                        pp.idtype = 1;
-                                        pp.localid = Guid.NewGuid().ToString();
-                                        pp.newplanid = PosPrintPlanGoodr[i].newplanid;
-                                        List<PosPrintPlanGoodr> oo = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.FindAll(p => p.choosename == mm.goodsname && p.newplanid == PosPrintPlanGoodr[i].newplanid).ToList();
-                                        if (goods.FindAll(p => p.catid == mm.catid).Count > 0)
+                                        PosPrintPlanGoodr newEntry = new PosPrintPlanGoodr();
+                                        newEntry.chooseid = goodsItem.id;
+                                        newEntry.choosename = goodsItem.goodsname;
+                                        newEntry.idtype = 1;
+                                        newEntry.localid = Guid.NewGuid().ToString();
+                                        newEntry.newplanid = selectedPlanEntries[i].newplanid;
+                                        List<PosPrintPlanGoodr> sameNameEntries = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.FindAll(p => p.choosename == goodsItem.goodsname && p.newplanid == selectedPlanEntries[i].newplanid).ToList();
+                                        if (goods.FindAll(p => p.catid == goodsItem.catid).Count > 0)
                                         {
                                             // A row is added only when no row with the same goods
                                             // name and plan already holds this goods id, so
                                             // repeated updates do not add the same row twice. Each
                                             // new row goes into the in-memory list and is also
                                             // written through InsertPosPrintPlanGoodsR.
-                                            if (oo.FindAll(p => p.chooseid == mm.id).Count <= 0)
+                                            if (sameNameEntries.FindAll(p => p.chooseid == goodsItem.id).Count <= 0)
                                             {
-                                                CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.Add(pp);
+                                                CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.Add(newEntry);
 
-                                                _posConfigBc.InsertPosPrintPlanGoodsR(pp);
+                                                _posConfigBc.InsertPosPrintPlanGoodsR(newEntry);
                                             }
                                         }
                                     }
@@ -1687,37 +1687,37 @@ namespace belbebex.wpos.App.POS.PosTableView
                         //如果打印方案和菜品口味和菜品信息都不能为空
                         if (posPrintPlans.Count > 0 && package != null && package.Count > 0 && posPrintPlanGoodrs.Count > 0)
                         {
-                            List<PosPrintPlanGoodr> PosPrintPlanGoodr = new List<PosPrintPlanGoodr>();
+                            List<PosPrintPlanGoodr> selectedPlanEntries = new List<PosPrintPlanGoodr>();
                             //分离出与当前有关的菜品口味集合
-                            foreach (var kk in posPrintPlanGoodrs)
+                            foreach (var planEntry in posPrintPlanGoodrs)
                             {
                                 // For packages, only plan rows with chooseid 0 are used. Every
                                 // non-deleted package gets one idtype 1 row per such plan row,
                                 // with the same duplicate check by package name, plan and package
                                 // id.
-                                if (posPrintPlans.FindAll(ll => ll.localid == kk.newplanid && kk.chooseid == 0).Count > 0)
+                                if (posPrintPlans.FindAll(ll => ll.localid == planEntry.newplanid && planEntry.chooseid == 0).Count > 0)
                                 {
-                                    PosPrintPlanGoodr.Add(kk);
+                                    selectedPlanEntries.Add(planEntry);
                                 }
                             }
-                            foreach (var mm in package)
+                            foreach (var pack in package)
                             {
-                                if (PosPrintPlanGoodr.Count > 0)
+                                if (selectedPlanEntries.Count > 0)
                                 {
 
-                                    for (int i = 0; i < PosPrintPlanGoodr.Count; i++)
+                                    for (int i = 0; i < selectedPlanEntries.Count; i++)
                                     {
-                                        PosPrintPlanGoodr pp = new PosPrintPlanGoodr();
-                                        pp.chooseid = mm.id;
-                                        pp.choosename = mm.packagename;
-                                        pp.idtype = 1;
-                                        pp.localid = Guid.NewGuid().ToString();
-                                        pp.newplanid = PosPrintPlanGoodr[i].newplanid;
-                                        List<PosPrintPlanGoodr> oo = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.FindAll(p => p.choosename == mm.packagename && p.newplanid == PosPrintPlanGoodr[i].newplanid).ToList();
-                                        if (oo.FindAll(p => p.chooseid == mm.id).Count <= 0)
+                                        PosPrintPlanGoodr newEntry = new PosPrintPlanGoodr();
+                                        newEntry.chooseid = pack.id;
+                                        newEntry.choosename = pack.packagename;
+                                        newEntry.idtype = 1;
+                                        newEntry.localid = Guid.NewGuid().ToString();
+                                        newEntry.newplanid = selectedPlanEntries[i].newplanid;
+                                        List<PosPrintPlanGoodr> sameNameEntries = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.FindAll(p => p.choosename == pack.packagename && p.newplanid == selectedPlanEntries[i].newplanid).ToList();
+                                        if (sameNameEntries.FindAll(p => p.chooseid == pack.id).Count <= 0)
                                         {
-                                            CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.Add(pp);
-                                            _posConfigBc.InsertPosPrintPlanGoodsR(pp);
+                                            CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.Add(newEntry);
+                                            _posConfigBc.InsertPosPrintPlanGoodsR(newEntry);
                                         }
                                     }
                                 }
