@@ -532,9 +532,9 @@ namespace belbebex.wpos.App.POS
                                 if (CurrUserLogin.CurrRetailProdInfo[i].Status == 0)
                                     CurrUserLogin.CurrRetailProdInfo[i].Status = 1;//本应该有的属性
                             }
-                            foreach (RetailProdInfo ggg in CurrUserLogin.CurrRetailProdInfo)
+                            foreach (RetailProdInfo prod in CurrUserLogin.CurrRetailProdInfo)
                             {
-                                WXLog.Info($"FormMain页面btnPayOut_Click方法{ggg.GoodsName}gg.Amount::{ggg.Quantity}行数1795");
+                                WXLog.Info($"FormMain页面btnPayOut_Click方法{prod.GoodsName}gg.Amount::{prod.Quantity}行数1795");
                             }
                             DialogResult res = frm.ShowDialog();
 

@@ -229,9 +229,9 @@ namespace belbebex.wpos.App.POS.PosTableView
                 var currentListProds = CurrUserLogin.CurrRetailProdInfo.FindAll(p => p.Status == 0).ToList();
                 if (currentListProds.Count > 0)
                 {
-                    foreach (RetailProdInfo ff in currentListProds)
+                    foreach (RetailProdInfo prod in currentListProds)
                     {
-                        CurrUserLogin.CurrRetailProdInfo.Remove(ff);
+                        CurrUserLogin.CurrRetailProdInfo.Remove(prod);
                     }
                     CurrUserLogin.CurrRetailListProdView = null;
                 }

@@ -705,13 +705,13 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                 }
                 _bigId = nCurrId;
 
-                foreach (var tmp in _pnlBig.Controls)
+                foreach (var control in _pnlBig.Controls)
                 {
-                    if (tmp is GooodConfigButton)
+                    if (control is GooodConfigButton)
                     {
-                        GooodConfigButton tmpBtn = tmp as GooodConfigButton;
-                        tmpBtn.BackColor = Color.FromArgb(243, 243, 243);
-                        tmpBtn.ForeColor = Color.FromArgb(71, 71, 71);
+                        GooodConfigButton button = control as GooodConfigButton;
+                        button.BackColor = Color.FromArgb(243, 243, 243);
+                        button.ForeColor = Color.FromArgb(71, 71, 71);
                     }
                 }
                 item.BackColor = Color.FromArgb(252, 127, 0);
@@ -1008,13 +1008,13 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                     }
                     // Choosing a subcategory also moves the current main category to its parent.
                     _bigId = nCurrId;
-                    foreach (var tmp in _pnlSmall.Controls)
+                    foreach (var control in _pnlSmall.Controls)
                     {
-                        if (tmp is GooodConfigButton)
+                        if (control is GooodConfigButton)
                         {
-                            GooodConfigButton tmpBtn = tmp as GooodConfigButton;
-                            tmpBtn.BackColor = Color.FromArgb(243, 243, 243);
-                            tmpBtn.ForeColor = Color.FromArgb(71, 71, 71);
+                            GooodConfigButton button = control as GooodConfigButton;
+                            button.BackColor = Color.FromArgb(243, 243, 243);
+                            button.ForeColor = Color.FromArgb(71, 71, 71);
                         }
                     }
                     item.BackColor = Color.FromArgb(252, 127, 0);
@@ -1029,13 +1029,13 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                 var item = obj as GooodConfigButton;
                 if (item != null)
                 {
-                    foreach (var tmp in _pnlSmall.Controls)
+                    foreach (var control in _pnlSmall.Controls)
                     {
-                        if (tmp is GooodConfigButton)
+                        if (control is GooodConfigButton)
                         {
-                            GooodConfigButton tmpBtn = tmp as GooodConfigButton;
-                            tmpBtn.BackColor = Color.FromArgb(243, 243, 243);
-                            tmpBtn.ForeColor = Color.FromArgb(71, 71, 71);
+                            GooodConfigButton button = control as GooodConfigButton;
+                            button.BackColor = Color.FromArgb(243, 243, 243);
+                            button.ForeColor = Color.FromArgb(71, 71, 71);
                         }
                     }
                     Category cat = item.Tag as Category;
