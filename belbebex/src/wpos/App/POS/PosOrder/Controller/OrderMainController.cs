@@ -980,77 +980,77 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
             RowIndex = 0;
             // Rows are added as id, code, source, time, pay status, order status, and must match
             // the grid's column order. GetCurrentPosSale reads the "id" column.
-            Action<List<PosOrderInfo>> rrr = s =>
+            Action<List<PosOrderInfo>> addRows = s =>
             {
 
                 s.ForEach(g =>
                 {
                     RowIndex++;
                     string ordercode = g.ordercode;
-                    string sw = "微信";
+                    string source = "微信";
                     // Modes not listed, for example 5, show the default source "微信". Statuses not
                     // listed show "已下单".
                     switch (g.ordermode)
                     {
                         case 0:
-                            sw = "APP点餐";
+                            source = "APP点餐";
                             break;
                         case 1:
                             // Bussiness "1" chooses the restaurant wording; any other value
                             // chooses the shop wording.
-                            sw = LoginInfo.Bussiness == "1" ? "堂食" : "店售";
+                            source = LoginInfo.Bussiness == "1" ? "堂食" : "店售";
                             break;
                         case 2:
-                            sw = "店内自提";
+                            source = "店内自提";
                             break;
                         case 3:
-                            sw = "预约点餐";
+                            source = "预约点餐";
                             break;
                         case 4:
-                            sw = LoginInfo.Bussiness == "1" ? "外卖" : "外送";
+                            source = LoginInfo.Bussiness == "1" ? "外卖" : "外送";
                             break;
                         case 6:
-                            sw = "美团";
+                            source = "美团";
                             break;
                         case 7:
-                            sw = "饿了么";
+                            source = "饿了么";
                             break;
                     }
                     string time = g.allocationdate;
-                    string zt = "已下单";
+                    string status = "已下单";
                     switch (g.orderstatus)
                     {
                         case 1:
-                            zt = "已下单";
+                            status = "已下单";
                             break;
                         case 2:
-                            zt = "已接单";
+                            status = "已接单";
                             break;
                         case 3:
-                            zt = "正在派送";
+                            status = "正在派送";
                             break;
                         case 4:
-                            zt = "已完成";
+                            status = "已完成";
                             break;
                         case 5:
-                            zt = "已上菜";
+                            status = "已上菜";
                             break;
                         case 6:
-                            zt = "已完成";
+                            status = "已完成";
                             break;
                         case 7:
-                            zt = "已自提";
+                            status = "已自提";
                             break;
                         case 8:
-                            zt = "排队中";
+                            status = "排队中";
                             break;
                         case 9:
-                            zt = "已拒绝";
+                            status = "已拒绝";
                             break;
                     }
-                    string zfzt = g.paystatus == 1 ? "已支付" : "未支付";
+                    string payStatus = g.paystatus == 1 ? "已支付" : "未支付";
                     string id = g.id;
-                    object[] value = { id, ordercode, sw, time, zfzt, zt };
+                    object[] value = { id, ordercode, source, time, payStatus, status };
                     _dataGridView.Rows.Add(value);
                 });
             };
@@ -1059,7 +1059,7 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                 _labPrompt.Visible = false;
                 _detailGridView.Visible = true;
                 _detailGridView.Dock = System.Windows.Forms.DockStyle.Fill;
-                rrr(list);
+                addRows(list);
                 if (_dataGridView.Rows.Count > 0)
                 {
                     for (int i = 0; i < _dataGridView.Rows.Count; i++)
@@ -1114,7 +1114,7 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
         {
             _detailGridView.Rows.Clear();
             _detailGridView.DataSource = null;
-            Action<List<PosOrderDetail>> rrr = s =>
+            Action<List<PosOrderDetail>> addRows = s =>
             {
                 s.ForEach(g =>
                 {
@@ -1138,7 +1138,7 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
             // that case.
             if (list != null && list.Count > 0)
             {
-                rrr(list);
+                addRows(list);
             }
 
         }
