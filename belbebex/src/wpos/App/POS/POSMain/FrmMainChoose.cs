@@ -2386,8 +2386,8 @@ namespace belbebex.wpos.App.POS.POSMain
         {
             // Same data preparation as printLD, sent to PrePrint. Exceptions are not caught here.
             PosPrintController printController = new PosPrintController();
-            decimal zhekou = CurrUserLogin.CurrReadAllOpt._printRetails.Where(p => p.IsDel == false).ToList().Sum(p => p.flavor_price * p.Quantity);
-            PosSale hs = PosConvert.ConvertToPrintSale(CurrUserLogin.CurrReadAllOpt._printTradeInfo, zhekou);
+            decimal flavorTotal = CurrUserLogin.CurrReadAllOpt._printRetails.Where(p => p.IsDel == false).ToList().Sum(p => p.flavor_price * p.Quantity);
+            PosSale hs = PosConvert.ConvertToPrintSale(CurrUserLogin.CurrReadAllOpt._printTradeInfo, flavorTotal);
             List<PosSaleGoodsSpec> hsItemSpecs = new List<PosSaleGoodsSpec>();
             List<PosSaleDetail> hsItems = PosConvert.ConverToPrintSaleDetail(CurrUserLogin.CurrReadAllOpt._printRetails, out hsItemSpecs);//产生打印使用的数据
 
@@ -2737,8 +2737,8 @@ namespace belbebex.wpos.App.POS.POSMain
         }
         public void UploadData()
         {
-            HistLsBC a = new HistLsBC();
-            a.UploadSale();
+            HistLsBC histlsbc = new HistLsBC();
+            histlsbc.UploadSale();
         }
         /// <summary>
         /// 自动检测升级
