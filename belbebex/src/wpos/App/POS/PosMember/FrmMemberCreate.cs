@@ -590,10 +590,10 @@ namespace belbebex.wpos.App.POS.PosMember
                 }
 
                 {
-                    JObject z = PosApi.JsonToJobject(json);
+                    JObject saveReply = PosApi.JsonToJobject(json);
                     // Only a lowercase "result" key with the value SUCCESS counts as success for
                     // SaveVip.
-                    if ("SUCCESS".Equals((string)z["result"]))
+                    if ("SUCCESS".Equals((string)saveReply["result"]))
                     {
                         _currCreatVipStage = 2;
                         WXLog.Debug("当前会员创建阶段：完成会员信息创建");
@@ -601,7 +601,7 @@ namespace belbebex.wpos.App.POS.PosMember
                         // This always holds here, since the stage was set just above.
                         if (_currCreatVipStage == 2)
                         {
-                            JObject jsonstr = (JObject)z["data"];
+                            JObject jsonstr = (JObject)saveReply["data"];
                             // vipid is kept in a field so that a retry after a failed card
                             // initialisation or top-up can reuse it without saving the member
                             // again.
@@ -782,7 +782,7 @@ namespace belbebex.wpos.App.POS.PosMember
                             // comes from the SaveVip response.
                             if (isSuccess)
                             {
-                                JObject IM = (JObject)z["data"];
+                                JObject IM = (JObject)saveReply["data"];
                                 m = DowloadBaseDate.JsonToPosMember(IM);
 
                             }
@@ -1208,7 +1208,7 @@ namespace belbebex.wpos.App.POS.PosMember
         /// </summary>
         public void GetStoreRule()
         {
-            List<StoreRuleDetail> sd = new List<StoreRuleDetail>();
+            List<StoreRuleDetail> storeRuleDetails = new List<StoreRuleDetail>();
             string responseString = PosApi.qryStoreRuleWeb(CurrUserLogin.PosTenant);
             JObject responseObj = PosApi.JsonToJobject(responseString);
             try
@@ -1252,12 +1252,12 @@ namespace belbebex.wpos.App.POS.PosMember
                                 smd.giveMessage = " + " + jsonItem["afterStoreDataName"].ToString() + " 优惠券";
                             }
 
-                            sd.Add(smd);
+                            storeRuleDetails.Add(smd);
                         }
                         // Sorting by payLimit from high to low lets GetAdaptRule take the first
                         // rule reached as the best one. For example, rules 500→80 and 200→20 give
                         // a pay of 300 the 20 bonus, and a pay of 600 the 80 bonus.
-                        _storeRuleDetails = sd != null ? sd.OrderByDescending(p => p.payLimit).ToList() : new List<StoreRuleDetail>();
+                        _storeRuleDetails = storeRuleDetails != null ? storeRuleDetails.OrderByDescending(p => p.payLimit).ToList() : new List<StoreRuleDetail>();
 
                         // Top-up entry is only opened once rules have loaded.
                         this.txtPay.ReadOnly = false;
