@@ -940,21 +940,21 @@ namespace belbebex.wpos.App.POS.PosConfig.PrintNewConfig
             {
                 serialDetection.Interval = 120000;
                 btnComNew.Text = "正在检测...";
-                foreach (ComPrints oo in _comPrintses)
+                foreach (ComPrints comPrint in _comPrintses)
                 {
                     comNo++;
                     // Port names are re-read for each printer so an adapter removed since the last
                     // check is noticed.
                     this.ComPorts = SerialPort.GetPortNames();
-                    List<string> li = ComPorts.ToList().FindAll(p => p == oo.Port);
+                    List<string> li = ComPorts.ToList().FindAll(p => p == comPrint.Port);
                     // Port no longer present: the printer goes back to unchecked, State "0".
                     if (li.Count == 0)
                     {
-                        int index = _comPrintses.FindIndex(pp => pp.Port == oo.Port);
-                        int i = _posPrintInfo.FindIndex(pp => pp.PrintPort == oo.Port);
+                        int index = _comPrintses.FindIndex(pp => pp.Port == comPrint.Port);
+                        int i = _posPrintInfo.FindIndex(pp => pp.PrintPort == comPrint.Port);
                         if (i > -1)
                         {
-                            int j = _posPrintInfo.FindIndex(pp => pp.PrintPort == oo.Port);
+                            int j = _posPrintInfo.FindIndex(pp => pp.PrintPort == comPrint.Port);
                             if (j > -1)
                             {
                                 _posPrintInfo[i].PrintStatus = "未检测";
@@ -970,8 +970,8 @@ namespace belbebex.wpos.App.POS.PosConfig.PrintNewConfig
                         {
 
                             serialPort1.Close();
-                            serialPort1.PortName = oo.Port;
-                            serialPort1.BaudRate = Convert.ToInt32(oo.BaudRate);
+                            serialPort1.PortName = comPrint.Port;
+                            serialPort1.BaudRate = Convert.ToInt32(comPrint.BaudRate);
                             if (!serialPort1.IsOpen)
                             {
                                 serialPort1.Open();
@@ -981,15 +981,15 @@ namespace belbebex.wpos.App.POS.PosConfig.PrintNewConfig
                             byte[] msg1 = { 0x1b, 0x76 };
                             serialPort1.Write(msg1, 0, msg1.Length);
                            
-                            int index = _comPrintses.FindIndex(pp => pp.Port == oo.Port);
-                            int j = _posPrintInfo.FindIndex(pp => pp.PrintPort == oo.Port);
+                            int index = _comPrintses.FindIndex(pp => pp.Port == comPrint.Port);
+                            int j = _posPrintInfo.FindIndex(pp => pp.PrintPort == comPrint.Port);
                             _posPrintInfo[j].PrintStatus = "已连接";
                             _comPrintses[index].State = "1";
                         }
                         catch (Exception)
                         {
-                            int index = _comPrintses.FindIndex(pp => pp.Port == oo.Port);
-                            int j = _posPrintInfo.FindIndex(pp => pp.PrintPort == oo.Port);
+                            int index = _comPrintses.FindIndex(pp => pp.Port == comPrint.Port);
+                            int j = _posPrintInfo.FindIndex(pp => pp.PrintPort == comPrint.Port);
                             _posPrintInfo[j].PrintStatus = "未连接";
                             _comPrintses[index].State = "2";
                             serialPort1.Close();
@@ -1017,18 +1017,18 @@ namespace belbebex.wpos.App.POS.PosConfig.PrintNewConfig
             {
                 serialDetection.Enabled = false;
                 btnComNew.Text = "正在检测...";
-                foreach (ComPrints oo in _comPrintses)
+                foreach (ComPrints comPrint in _comPrintses)
                 {
                     comNo++;
                     this.ComPorts = SerialPort.GetPortNames();
-                    List<string> li = ComPorts.ToList().FindAll(p => p == oo.Port);
+                    List<string> li = ComPorts.ToList().FindAll(p => p == comPrint.Port);
                     if (li.Count == 0)
                     {
-                        int index = _comPrintses.FindIndex(pp => pp.Port == oo.Port);
-                        int i = _posPrintInfo.FindIndex(pp => pp.PrintPort == oo.Port);
+                        int index = _comPrintses.FindIndex(pp => pp.Port == comPrint.Port);
+                        int i = _posPrintInfo.FindIndex(pp => pp.PrintPort == comPrint.Port);
                         if (i > -1)
                         {
-                            int j = _posPrintInfo.FindIndex(pp => pp.PrintPort == oo.Port);
+                            int j = _posPrintInfo.FindIndex(pp => pp.PrintPort == comPrint.Port);
                             if (j > -1)
                             {
                                 _posPrintInfo[i].PrintStatus = "未检测";
@@ -1046,25 +1046,25 @@ namespace belbebex.wpos.App.POS.PosConfig.PrintNewConfig
                             {
                                 serialPort1.Close();
                             }
-                            serialPort1.PortName = oo.Port;
-                            serialPort1.BaudRate = Convert.ToInt32(oo.BaudRate);
+                            serialPort1.PortName = comPrint.Port;
+                            serialPort1.BaudRate = Convert.ToInt32(comPrint.BaudRate);
                             if (!serialPort1.IsOpen)
                             {
                                 serialPort1.Open();
                             }
                             byte[] msg1 = { 0x1b, 0x76 };
                             serialPort1.Write(msg1, 0, msg1.Length);
-                            rst = "端口号:" + oo.Port + "连接成功";
-                            int index = _comPrintses.FindIndex(pp => pp.Port == oo.Port);
-                            int j = _posPrintInfo.FindIndex(pp => pp.PrintPort == oo.Port);
+                            rst = "端口号:" + comPrint.Port + "连接成功";
+                            int index = _comPrintses.FindIndex(pp => pp.Port == comPrint.Port);
+                            int j = _posPrintInfo.FindIndex(pp => pp.PrintPort == comPrint.Port);
                             _posPrintInfo[j].PrintStatus = "已连接";
                             _comPrintses[index].State = "1";
                         }
                         catch (Exception exception)
                         {
                             rst = exception.Message;
-                            int index = _comPrintses.FindIndex(pp => pp.Port == oo.Port);
-                            int j = _posPrintInfo.FindIndex(pp => pp.PrintPort == oo.Port);
+                            int index = _comPrintses.FindIndex(pp => pp.Port == comPrint.Port);
+                            int j = _posPrintInfo.FindIndex(pp => pp.PrintPort == comPrint.Port);
                             _posPrintInfo[j].PrintStatus = "未连接";
                             _comPrintses[index].State = "2";
                             serialPort1.Close();
