@@ -1676,14 +1676,14 @@ namespace belbebex.wpos.App.POS.POSMain
                     {
                         for (int i = 0; i < array.Count; i++)
                         {
-                            string str1 = (string)array[i];
+                            string messageJson = (string)array[i];
 
-                            JObject json2 = PosApi.JsonToJobject(str1);
-                            JObject json1 = (JObject)json2["message"];
-                            int id = (int)json1["id"];
-                            string title = (string)json1["title"];
-                            string content = (string)json1["content"];
-                            DateTime sendDate = (DateTime)json1["send_date"];
+                            JObject messageItem = PosApi.JsonToJobject(messageJson);
+                            JObject message = (JObject)messageItem["message"];
+                            int id = (int)message["id"];
+                            string title = (string)message["title"];
+                            string content = (string)message["content"];
+                            DateTime sendDate = (DateTime)message["send_date"];
                             var messagelist = new messagenotification();
                             messagelist.id = id;
                           
