@@ -252,9 +252,8 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                         if (bIscatDel || bIsGoodsDel)
                         {
 
-                            var str2 = strCatgoods;
                             var dialog2 = new FrmConfirmDialog();
-                            dialog2.SetInit(str2, false);
+                            dialog2.SetInit(strCatgoods, false);
                             dialog2.ShowDialog();
                         }
                     }
