@@ -63,9 +63,8 @@ namespace belbebex.wpos.App.POS.PosTrade
             _rSum = rpc.RemainProdReadRSum(out str);
             if (null == _rSum)
             {
-                string a = str;
                 FrmConfirmDialog fm = new FrmConfirmDialog();
-                fm.SetInit(a, false);
+                fm.SetInit(str, false);
                 fm.ShowDialog();
                 this.Close();
                 return;
@@ -168,9 +167,8 @@ namespace belbebex.wpos.App.POS.PosTrade
                     _rDetail = rpc.RemainProdReadRDetail(RnoID, out strinfo);
                     if (null == _rDetail)
                     {
-                        string a = strinfo;
                         FrmConfirmDialog fm2 = new FrmConfirmDialog();
-                        fm2.SetInit(a, false);
+                        fm2.SetInit(strinfo, false);
                         fm2.ShowDialog();
                         this.Close();
                     }
