@@ -142,9 +142,9 @@ namespace belbebex.wpos.App.POS.PosTrade
             }
             else
             {
-                string a = "没有挂账数据";
+                string msg = "没有挂账数据";
                 FrmConfirmDialog fm = new FrmConfirmDialog();
-                fm.SetInit(a, false);
+                fm.SetInit(msg, false);
                 fm.ShowDialog();
                 this.Close();
             }
