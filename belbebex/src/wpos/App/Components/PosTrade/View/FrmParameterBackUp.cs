@@ -106,8 +106,8 @@ namespace belbebex.wpos.App.Components.PosTrade.View
             var isSuccess = jo["isSuccess"].ToString().ToUpper();
             if (isSuccess == "TRUE")
             {
-                JObject joo = (JObject)jo["data"];
-                recoverCode = joo["recoverCode"].ToString();
+                JObject replyData = (JObject)jo["data"];
+                recoverCode = replyData["recoverCode"].ToString();
                 // The recovery code is also stored locally under "recoverCode" so it is kept after
                 // the dialog closes.
                 configBc.SaveOpt("recoverCode", recoverCode);
@@ -133,14 +133,14 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                 // the catch and false is returned.
                 if (isSuccess == "TRUE" && data != "")
                 {
-                    JObject joo = (JObject)jo["data"];
-                    WXLog.Info("参数恢复：" + joo["data"]);
+                    JObject replyData = (JObject)jo["data"];
+                    WXLog.Info("参数恢复：" + replyData["data"]);
                     // The payload sits one level deeper, as a JSON string under data.data, so it
                     // is parsed a second time.
-                    JObject jso = PosApi.JsonToJobject(joo["data"].ToString());
+                    JObject savedConfig = PosApi.JsonToJobject(replyData["data"].ToString());
                     //更新本地配置
                     PosConfigBC config = new PosConfigBC();
-                    bool isSet = config.setAllParameterConfig(jso);
+                    bool isSet = config.setAllParameterConfig(savedConfig);
                     if (isSet)
                     {
                         //数据恢复成功后，隐藏此窗口，退出程序，请用户手动启动程序
