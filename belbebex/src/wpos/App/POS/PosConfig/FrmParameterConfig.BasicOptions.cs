@@ -35,252 +35,252 @@ namespace belbebex.wpos.App.POS.PosConfig
         {
             if (ctrl.Name.Contains("Round"))
             {
-                foreach (var cctrl in metroPanel1.Controls)
+                foreach (var control in metroPanel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("Round"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("Round"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
             }
             else if (ctrl.Name.Contains("CutDegree"))
             {
-                foreach (var cctrl in metroPanel1.Controls)
+                foreach (var control in metroPanel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("CutDegree"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("CutDegree"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
             }
             else if (ctrl.Name.Contains("Desk"))
             {
-                foreach (var cctrl in this.panel1.Controls)
+                foreach (var control in this.panel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("Desk"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("Desk"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
             }
             else if (ctrl.Name.Contains("Manage"))
             {
-                foreach (var cctrl in this.panel1.Controls)
+                foreach (var control in this.panel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("Manage"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("Manage"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
             }
             else if (ctrl.Name.Contains("Num"))
             {
-                foreach (var cctrl in metroPanel1.Controls)
+                foreach (var control in metroPanel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("Num"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("Num"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
             }
             else if (ctrl.Name.Contains("Image"))
             {
-                foreach (var cctrl in metroPanel1.Controls)
+                foreach (var control in metroPanel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("Image"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("Image"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
             }
             else if (ctrl.Name.Contains("Table"))
             {
-                foreach (var cctrl in this.panel1.Controls)
+                foreach (var control in this.panel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("Table"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("Table"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
             }
             else if (ctrl.Name.Contains("Merge"))
             {
-                foreach (var cctrl in metroPanel1.Controls)
+                foreach (var control in metroPanel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("Merge"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("Merge"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
             }
             else if (ctrl.Name.Contains("AutoPrint"))
             {
-                foreach (var cctrl in metroPanel1.Controls)
+                foreach (var control in metroPanel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("AutoPrint"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("AutoPrint"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
             }
             else if (ctrl.Name.Contains("Prefix"))
             {
-                foreach (var cctrl in metroPanel1.Controls)
+                foreach (var control in metroPanel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("Prefix"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("Prefix"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
             }
             else if (ctrl.Name.Contains("AutoRun"))
             {
-                foreach (var cctrl in metroPanel1.Controls)
+                foreach (var control in metroPanel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("AutoRun"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("AutoRun"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
             }
             else if (ctrl.Name.Contains("AppOrder"))
             {
-                foreach (var cctrl in metroPanel1.Controls)
+                foreach (var control in metroPanel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("AppOrder"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("AppOrder"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
             }
             else if (ctrl.Name.Contains("btnprintNo"))
             {
-                foreach (var cctrl in metroPanel1.Controls)
+                foreach (var control in metroPanel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("btnprintNo"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("btnprintNo"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
             }
             else if (ctrl.Name.Contains("WxOrder"))
             {
-                foreach (var cctrl in metroPanel1.Controls)
+                foreach (var control in metroPanel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("WxOrder"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("WxOrder"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
             }
             else if (ctrl.Name.Contains("Replay"))
             {
-                foreach (var cctrl in metroPanel1.Controls)
+                foreach (var control in metroPanel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("Replay"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("Replay"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
             }
             else if (ctrl.Name.Contains("PrintFlavor"))
             {
-                foreach (var cctrl in metroPanel1.Controls)
+                foreach (var control in metroPanel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("PrintFlavor"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("PrintFlavor"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
             }
             else if (ctrl.Name.Contains("Catering"))
             {
-                foreach (var cctrl in metroPanel1.Controls)
+                foreach (var control in metroPanel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("Catering"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("Catering"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
             }
             else if (ctrl.Name.Contains("NoCard"))
             {
-                foreach (var cctrl in metroPanel1.Controls)
+                foreach (var control in metroPanel1.Controls)
                 {
-                    if (cctrl is MetroButton)
+                    if (control is MetroButton)
                     {
-                        var ccctrl = cctrl as MetroButton;
-                        if (ccctrl != null && ccctrl.Name.Contains("NoCard"))
+                        var button = control as MetroButton;
+                        if (button != null && button.Name.Contains("NoCard"))
                         {
-                            SetNoChoose(ccctrl);
+                            SetNoChoose(button);
                         }
                     }
                 }
