@@ -2265,8 +2265,8 @@ namespace belbebex.wpos.App.POS.POSMain
                     CurrUserLogin.CurrReadAllOpt.IsDianCan = false;
 
                     //数据入库
-                    bool bll = PosCalculate.SaveSaleInfo(3, prods, false);
-                    if (!bll)
+                    bool saved = PosCalculate.SaveSaleInfo(3, prods, false);
+                    if (!saved)
                     {
                         WXLog.Error("落单失败：数据保存失败");
                         throw new Exception("落单失败：数据保存失败");
@@ -2289,8 +2289,8 @@ namespace belbebex.wpos.App.POS.POSMain
                     CurrUserLogin.CurrHistLsPayDetailEntityInfo.Clear();
                     CurrUserLogin.CurrRetailProdInfo = prods;//小键盘前购商品的值 追加订单明细中 待入库数据添加
 
-                    bool bll = PosCalculate.SaveSaleInfo(3, prods, false);
-                    if (!bll)
+                    bool saved = PosCalculate.SaveSaleInfo(3, prods, false);
+                    if (!saved)
                     {
                         WXLog.Error("落单失败：数据保存失败");
                         throw new Exception("落单失败：数据保存失败");
