@@ -1195,23 +1195,23 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                 return;
             }
             var tableses = LoginInfo.CurrReadAllOpt.PosTableInfo.PosTableList;
-            var tableses1 =
+            var table =
                 tableses.FindAll(p => p.Code == po.tablecode).FirstOrDefault();
             // With no matching local table the order is not booked, but the caller still sends the
             // accept status to the server.
-            if (tableses1 == null)
+            if (table == null)
                 return;
             WXLog.Info("手动接单接口返回信息:桌台");
-            AddNewTablControl(tableses1);
+            AddNewTablControl(table);
             WXLog.Info("手动接单接口返回信息:刷新桌台");
             // True when the table already has an unpaid local sale. Its existing lines and totals
             // are then loaded into the temp objects.
-            isOrderFull = GetTableNotPayInfo(tableses1.Id, ref tempCurrSaleTradeInfo, ref tempCurrRetailProdInfo);//查询出当前桌台的订单信息
+            isOrderFull = GetTableNotPayInfo(table.Id, ref tempCurrSaleTradeInfo, ref tempCurrRetailProdInfo);//查询出当前桌台的订单信息
             if (!string.IsNullOrEmpty(po.remark))
                 tempCurrSaleTradeInfo.Des = po.remark;
             else
                 tempCurrSaleTradeInfo.Des = "";
-            tempCurrSaleTradeInfo.DeskNo = tableses1.Name;
+            tempCurrSaleTradeInfo.DeskNo = table.Name;
             if (isOrderFull)
             {
                 if (!string.IsNullOrEmpty(tempCurrSaleTradeInfo.PosOrderId))
@@ -1232,7 +1232,7 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                 PosCalculate.GetSaleCode();
                 tempCurrSaleTradeInfo.LsNo = LoginInfo.CurrSaleTradeInfo.LsNo;
                 tempCurrSaleTradeInfo.PosOrderId = po.id;
-                tempCurrSaleTradeInfo.TableId = tableses1.Id;
+                tempCurrSaleTradeInfo.TableId = table.Id;
                 if (!string.IsNullOrEmpty(po.allocationdate))
                 {
                     // DateTime.Parse uses the current culture and throws on a date it cannot read.
