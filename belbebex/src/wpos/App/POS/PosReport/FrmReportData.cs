@@ -618,21 +618,21 @@ namespace belbebex.wpos.App.POS.PosReport
                 CurrUserLogin.CurrReadAllOpt.IsRibanciOrJiaoban = true;
                 // Cells follow the ribanci rows: 0 date, 1 start time, 2 end time, 3 reserve
                 // amount.
-                var rbcST = metroGrid1.CurrentRow.Cells[0].Value.ToString();
-                var rbcST1 = metroGrid1.CurrentRow.Cells[1].Value.ToString();
-                var rbcET1 = metroGrid1.CurrentRow.Cells[3].Value.ToString();
+                var shiftDate = metroGrid1.CurrentRow.Cells[0].Value.ToString();
+                var startTime = metroGrid1.CurrentRow.Cells[1].Value.ToString();
+                var reserveAmount = metroGrid1.CurrentRow.Cells[3].Value.ToString();
                 // "---" in the end time marks an open shift, which is printed up to the current
                 // minute. Appending ":59" takes in the whole last minute, so "18:30" becomes
                 // "18:30:59".
-                var dqrbcET = metroGrid1.CurrentRow.Cells[2].Value.ToString() != "---" ? metroGrid1.CurrentRow.Cells[2].Value.ToString() + ":59" : DateTime.Now.ToString("HH:mm") + ":59";
+                var endTime = metroGrid1.CurrentRow.Cells[2].Value.ToString() != "---" ? metroGrid1.CurrentRow.Cells[2].Value.ToString() + ":59" : DateTime.Now.ToString("HH:mm") + ":59";
 
-                var startDate = Convert.ToDateTime(rbcST + " " + rbcST1);
+                var startDate = Convert.ToDateTime(shiftDate + " " + startTime);
 
-                var endDate = Convert.ToDateTime(rbcST + " " + dqrbcET);
+                var endDate = Convert.ToDateTime(shiftDate + " " + endTime);
 
                 List<TransferPaymentPrintRecord> tpPrintRecords = new List<TransferPaymentPrintRecord>();
-                printCommon.TransferPrint(2, calculate(rbcST + " " + rbcST1, rbcST + " " + dqrbcET),
-            tpPrintRecords, null, null, rbcST + " " + rbcST1, rbcST + " " + dqrbcET, rbcET1, "");
+                printCommon.TransferPrint(2, calculate(shiftDate + " " + startTime, shiftDate + " " + endTime),
+            tpPrintRecords, null, null, shiftDate + " " + startTime, shiftDate + " " + endTime, reserveAmount, "");
 
                 CurrUserLogin.CurrReadAllOpt.IsRibanciOrJiaoban = false;
 
