@@ -715,11 +715,11 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                     {
                         var name = "未知桌台";
                         var tableses = LoginInfo.CurrReadAllOpt.PosTableInfo.PosTableList;
-                        var tableses1 =
+                        var table =
                             tableses.FindAll(p => p.Code == posOrder.tablecode).FirstOrDefault();
-                        if (tableses1 != null)
+                        if (table != null)
                         {
-                            name = tableses1.Name;
+                            name = table.Name;
                         }
 
                         _labname.Text = "订餐源：" + posOrder.consignee + "    桌台：" + name;
@@ -730,11 +730,11 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                     {
                         var name = "未知桌台";
                         var tableses = LoginInfo.CurrReadAllOpt.PosTableInfo.PosTableList;
-                        var tableses1 =
+                        var table =
                             tableses.FindAll(p => p.Code == posOrder.tablecode).FirstOrDefault();
-                        if (tableses1 != null)
+                        if (table != null)
                         {
-                            name = tableses1.Name;
+                            name = table.Name;
                         }
 
                         _labname.Text = "订餐源：微信自助点餐    桌台：" + name;
