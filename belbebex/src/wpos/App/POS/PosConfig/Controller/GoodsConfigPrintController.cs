@@ -961,10 +961,10 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                 // There are no subcategories, so the dishes come from the loaded grid list. That
                 // list must belong to this top category, which holds because the tick only works
                 // on the current top category.
-                var goodstemps1 = _goodsesList
+                var categoryGoods = _goodsesList
                            .Where(oo => oo.isdeleted == false && oo.catid == id && oo.parentid == 0)
                            .OrderByDescending(oo => oo.neworderid != 0).ThenBy(oo => oo.neworderid);
-                var sortedGoods = goodstemps1.OrderBy(p => p.neworderid).ToList();
+                var sortedGoods = categoryGoods.OrderBy(p => p.neworderid).ToList();
                 foreach (var goods in sortedGoods)
                 {
 
@@ -1135,10 +1135,10 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                 foreach (var btn in btns)
                 {
                     buttonNumber = buttonNumber + 1;
-                    var goods1 = btn.Tag as Goods;
-                    if (firstId == goods1.id)
+                    var buttonGoods = btn.Tag as Goods;
+                    if (firstId == buttonGoods.id)
                     {
-                        SelectAndSwich(btn, goods1);
+                        SelectAndSwich(btn, buttonGoods);
                         // Scrolls to the hit's row. buttonNumber is the 1-based button index, so with 5
                         // columns and a height of 146, the 7th button gives 146*(7/5)=146.
                         _pnlGoods.VerticalScroll.Value = btn.Height * (buttonNumber / (_pnlGoods.Width / 160));
@@ -1230,8 +1230,8 @@ namespace belbebex.wpos.App.POS.PosConfig.Controller
                         if (item is MetroButton)
                         {
                             var btn = item as MetroButton;
-                            Category category1 = btn.Tag as Category;
-                            if (category1 != null && category1.id == pid)
+                            Category buttonCategory = btn.Tag as Category;
+                            if (buttonCategory != null && buttonCategory.id == pid)
                             {
                                 _bigId = pid;
                             }
