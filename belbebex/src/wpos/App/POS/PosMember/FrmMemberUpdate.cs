@@ -867,9 +867,9 @@ namespace belbebex.wpos.App.POS.PosMember
                 }
                 // fixedStore "FALSE" lets the cashier edit the gift amount. Any other value,
                 // including a missing one, locks it to the rule's value.
-                string status1 = storeRuleDetailsJm["vipStoreRule"]["fixedStore"] != null ? storeRuleDetailsJm["vipStoreRule"]["fixedStore"].ToString() : "";
+                string fixedStore = storeRuleDetailsJm["vipStoreRule"]["fixedStore"] != null ? storeRuleDetailsJm["vipStoreRule"]["fixedStore"].ToString() : "";
 
-                if (status1.ToUpper().Equals("FALSE"))
+                if (fixedStore.ToUpper().Equals("FALSE"))
                 {
                     txtgive.ReadOnly = false;
                 }
@@ -1657,15 +1657,15 @@ namespace belbebex.wpos.App.POS.PosMember
                             // rows are sized as (count / columns + 1) · 60.
                             int with = ((tableLayoutPanelTM.Width - 10) / 120);
                             int ColumnCount = (jaLabelList.Count / with);
-                            int flag1 = 0;
+                            int labelIndex = 0;
                             MetroFramework.Controls.MetroLabel subLabel = new MetroFramework.Controls.MetroLabel();
                             for (int j = 0; j < (ColumnCount + 1); j++)
                             {
                                 for (int k = 0; k < with; k++)
                                 {
-                                    if (flag1 <= jaLabelList.Count)
+                                    if (labelIndex <= jaLabelList.Count)
                                     {
-                                        if (flag1 == jaLabelList.Count)
+                                        if (labelIndex == jaLabelList.Count)
                                         {
                                             MetroFramework.Controls.MetroButton m = new MetroFramework.Controls.MetroButton();
                                             m.Width = 110;
@@ -1682,7 +1682,7 @@ namespace belbebex.wpos.App.POS.PosMember
                                             m.Tag = jArray[i]["groupId"].ToString();
                                             m.Click += new EventHandler(tagbtnAdd_Click);
                                             subLabel.Controls.Add(m);
-                                            flag1++;
+                                            labelIndex++;
                                         }
                                         else
                                         {
@@ -1690,7 +1690,7 @@ namespace belbebex.wpos.App.POS.PosMember
                                             r.Width = 110;
                                             r.DoubleText = true;
                                             r.Height = 39;
-                                            r.Text = lableInfo[flag1].labelName.ToString();
+                                            r.Text = lableInfo[labelIndex].labelName.ToString();
                                             r.Location = new System.Drawing.Point((10 * (1 + k) + (r.Width * k)), (15 * (1 + j) + (r.Height * j)));
                                             // The first time through, labelList is empty, so the
                                             // member's existing labels from labeIDList are checked
@@ -1700,7 +1700,7 @@ namespace belbebex.wpos.App.POS.PosMember
                                             if (labelList.Count > 0 && !flag)
                                             {
                                                 if (labelList.Keys.Contains(jArray[i]["groupId"].ToString())
-                                                    && labelList[jArray[i]["groupId"].ToString()] == lableInfo[flag1].labelID.ToString())
+                                                    && labelList[jArray[i]["groupId"].ToString()] == lableInfo[labelIndex].labelID.ToString())
                                                 {
                                                     r.IsChecked = true;
                                                     r.ForeColor = System.Drawing.Color.White;
@@ -1716,18 +1716,18 @@ namespace belbebex.wpos.App.POS.PosMember
                                             else
                                             {
                                                 flag = true;
-                                                if (labeIDList.Contains(lableInfo[flag1].labelID.ToString()))
+                                                if (labeIDList.Contains(lableInfo[labelIndex].labelID.ToString()))
                                                 {
                                                     r.IsChecked = true;
                                                     r.ForeColor = System.Drawing.Color.White;
                                                     r.BackColor = Color.FromArgb(235, 128, 4);
                                                     if (labelList.Keys.Contains(jArray[i]["groupId"].ToString()))
                                                     {
-                                                        labelList[jArray[i]["groupId"].ToString()] = lableInfo[flag1].labelID.ToString();
+                                                        labelList[jArray[i]["groupId"].ToString()] = lableInfo[labelIndex].labelID.ToString();
                                                     }
                                                     else
                                                     {
-                                                        labelList.Add(jArray[i]["groupId"].ToString(), lableInfo[flag1].labelID.ToString());
+                                                        labelList.Add(jArray[i]["groupId"].ToString(), lableInfo[labelIndex].labelID.ToString());
                                                     }
 
 
@@ -1746,11 +1746,11 @@ namespace belbebex.wpos.App.POS.PosMember
                                             r.FontWeight = MetroFramework.MetroButtonWeight.Regular;
                                             // The tag "groupId X labelId" is split back apart on
                                             // the letter X in tagbtn_Click.
-                                            r.Tag = jArray[i]["groupId"].ToString() + "X" + lableInfo[flag1].labelID.ToString();
+                                            r.Tag = jArray[i]["groupId"].ToString() + "X" + lableInfo[labelIndex].labelID.ToString();
                                             r.Click += new EventHandler(tagbtn_Click);
                                             subLabel.Controls.Add(r);
 
-                                            flag1++;
+                                            labelIndex++;
                                         }
                                     }
 
