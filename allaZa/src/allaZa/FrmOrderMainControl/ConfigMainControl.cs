@@ -204,11 +204,11 @@ namespace allaZa.FrmOrderMainControl
         {
             FrmConfirmDialog frmRf = new FrmConfirmDialog();
             frmRf.StartPosition = FormStartPosition.CenterScreen;
-            string ss = "请拨打我们的客服电话400-000-0000联系技术支持";
+            string message = "请拨打我们的客服电话400-000-0000联系技术支持";
             // An empty or null oemmobile falls back to the default support number.
             if (CurrUserLogin.CurrReadAllOpt.oemmobile != null && CurrUserLogin.CurrReadAllOpt.oemmobile != "")
-                ss = "请拨打我们的客服电话" + CurrUserLogin.CurrReadAllOpt.oemmobile + "联系技术支持";
-            frmRf.SetInit(ss, "确定", "取消");
+                message = "请拨打我们的客服电话" + CurrUserLogin.CurrReadAllOpt.oemmobile + "联系技术支持";
+            frmRf.SetInit(message, "确定", "取消");
             frmRf.ShowDialog();
         }
         /// <summary>
@@ -364,10 +364,10 @@ namespace allaZa.FrmOrderMainControl
                 {
                     FrmConfirmDialog frmRf = new FrmConfirmDialog();
                     frmRf.StartPosition = FormStartPosition.CenterScreen;
-                    string ss = "请检查商户是否过期或者网络异常，如寻求帮助请拨打我们的客服电话400-000-0000联系技术支持";
+                    string message = "请检查商户是否过期或者网络异常，如寻求帮助请拨打我们的客服电话400-000-0000联系技术支持";
                     if (CurrUserLogin.CurrReadAllOpt.oemmobile != null && CurrUserLogin.CurrReadAllOpt.oemmobile != "")
-                        ss = "请检查商户是否过期或者网络异常，如寻求帮助请拨打我们的客服电话" + CurrUserLogin.CurrReadAllOpt.oemmobile + "联系技术支持";
-                    frmRf.SetInit(ss, "确定", "取消");
+                        message = "请检查商户是否过期或者网络异常，如寻求帮助请拨打我们的客服电话" + CurrUserLogin.CurrReadAllOpt.oemmobile + "联系技术支持";
+                    frmRf.SetInit(message, "确定", "取消");
                     frmRf.ShowDialog();
                 }
                 // The reset runs after both branches so the button is never left disabled.
