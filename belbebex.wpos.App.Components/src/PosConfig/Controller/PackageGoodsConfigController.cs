@@ -766,9 +766,9 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
         private void SmallCatChoosed(Category cat)
         {
             _selectSmallCats.Add(cat);
-            var l1 = _selectSmallCats.FindAll(p => (p.parentid == cat.parentid)).Count();
-            var l2 = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Categories.FindAll(p => (p.parentid == cat.parentid)).Count;
-            if (l1 == l2)
+            var selectedSiblingCount = _selectSmallCats.FindAll(p => (p.parentid == cat.parentid)).Count();
+            var siblingCount = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Categories.FindAll(p => (p.parentid == cat.parentid)).Count;
+            if (selectedSiblingCount == siblingCount)
             {
                 Category parentCat = _selectBigCats.FindAll(p => (p.id == cat.parentid)).FirstOrDefault();
                 if (parentCat == null)
@@ -826,11 +826,11 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
         {
             _selectGoods.Add(goods);
 			
-            // l1 counts selected goods in the category and l2 counts all goods in that category in
-            // the catalogue, so equality means the whole category is now picked.
-            var l1 = _selectGoods.FindAll(p => p.catid == goods.catid).ToList().Count();
-            var l2 = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.FindAll(p => p.catid == goods.catid).ToList().Count();
-            if (l1 == l2)
+            // selectedGoodsCount counts the selected goods of the category and categoryGoodsCount all of
+            // its goods in the catalogue, so equality means the whole category is now picked.
+            var selectedGoodsCount = _selectGoods.FindAll(p => p.catid == goods.catid).ToList().Count();
+            var categoryGoodsCount = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.FindAll(p => p.catid == goods.catid).ToList().Count();
+            if (selectedGoodsCount == categoryGoodsCount)
             {
                 Category parentCat = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Categories.FindAll(p => p.id == goods.catid).FirstOrDefault();
                 if (parentCat != null)
@@ -839,9 +839,9 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
                     {
                         _selectSmallCats.Add(parentCat);
 
-                        var cnt1 = _selectSmallCats.FindAll(p => p.parentid == parentCat.parentid).Count();
-                        var cnt2 = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Categories.FindAll(p => p.parentid == parentCat.parentid).Count;
-                        if (cnt1 == cnt2)
+                        var selectedSiblingCount = _selectSmallCats.FindAll(p => p.parentid == parentCat.parentid).Count();
+                        var siblingCount = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Categories.FindAll(p => p.parentid == parentCat.parentid).Count;
+                        if (selectedSiblingCount == siblingCount)
                         {
                             Category bcat = _selectBigCats.FindAll(p => (p.id == parentCat.parentid)).FirstOrDefault();
                             if (bcat == null)
