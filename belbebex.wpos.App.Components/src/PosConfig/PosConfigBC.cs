@@ -174,15 +174,15 @@ namespace belbebex.wpos.App.Components.PosConfig
             // from the main list.
             foreach (var t in newcates)
             {
-                var temp = PosTrade.CurrUserLogin.CurrReadAllOpt.GoodsInfo.Categories.FindAll(p => p.id.Equals(t.parentid)).FirstOrDefault();
-                if (temp != null)
+                var parentCat = PosTrade.CurrUserLogin.CurrReadAllOpt.GoodsInfo.Categories.FindAll(p => p.id.Equals(t.parentid)).FirstOrDefault();
+                if (parentCat != null)
                 {
                     // Duplicates are detected by catcode, not by object identity. Two subs under
                     // one parent therefore add it only once.
-                    var isExist = vBigcates.FindAll(p => p.catcode.Equals(temp.catcode)).Count();
+                    var isExist = vBigcates.FindAll(p => p.catcode.Equals(parentCat.catcode)).Count();
                     if (isExist == 0)
                     {
-                        vBigcates.Add(temp);
+                        vBigcates.Add(parentCat);
                     }
                 }
             }
