@@ -100,18 +100,18 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
         private void metroButton1_Click(object sender, EventArgs e)
         {
 
-            string s1;
+            string emptyNameMessage;
 
             // A name made only of spaces is not empty here and passes.
             if (string.IsNullOrEmpty(metroTb.Text))
             {
-                s1 = "口味名称不能为空";
+                emptyNameMessage = "口味名称不能为空";
                 if (CurrUserLogin.Bussiness == "5")
                 {
-                    s1 = CurrUserLogin.CurrReadAllOpt.BussinessRemark + "名称不能为空";
+                    emptyNameMessage = CurrUserLogin.CurrReadAllOpt.BussinessRemark + "名称不能为空";
                 }
                 var icon= new FrmConfirmDialog();
-                icon.SetInit(s1, false);
+                icon.SetInit(emptyNameMessage, false);
                 icon.ShowDialog();
                 return;
             }
@@ -119,13 +119,13 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
             // is rejected. The text box allows 32767 chars, so this check is the only limit.
             if (metroTb.Text.Length > 10)
             {
-                string strTemp3 = "口味名称字数超限";
+                string tooLongMessage = "口味名称字数超限";
                 if (CurrUserLogin.Bussiness == "5")
                 {
-                    strTemp3 = CurrUserLogin.CurrReadAllOpt.BussinessRemark + "名称字数超限";
+                    tooLongMessage = CurrUserLogin.CurrReadAllOpt.BussinessRemark + "名称字数超限";
                 }
                 var icon = new FrmConfirmDialog();
-                icon.SetInit(strTemp3, false);
+                icon.SetInit(tooLongMessage, false);
                 icon.ShowDialog();
                 return;
             }
@@ -228,13 +228,13 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
                 }
                 else
                 {
-                    string strTemp = "未获取到口味信息，请重试";
+                    string missingSpecMessage = "未获取到口味信息，请重试";
                     if (CurrUserLogin.Bussiness == "5")
                     {
-                        strTemp = "未获取到" + CurrUserLogin.CurrReadAllOpt.BussinessRemark + "信息，请重试";
+                        missingSpecMessage = "未获取到" + CurrUserLogin.CurrReadAllOpt.BussinessRemark + "信息，请重试";
                     }
                     var icon = new FrmConfirmDialog();
-                    icon.SetInit(strTemp, false);
+                    icon.SetInit(missingSpecMessage, false);
                     icon.ShowDialog();
                     // Closes with Cancel, so the caller sees no change when there was nothing to
                     // edit.
