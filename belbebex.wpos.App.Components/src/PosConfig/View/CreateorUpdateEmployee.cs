@@ -288,10 +288,10 @@ namespace belbebex.wpos.App.Components.PosConfig.View
                 JArray roleinfoArr = (JArray)data["rows"];
                 for (int i = 0; i < roleinfoArr.Count; i++)
                 {
-                    var row1 = (JObject)roleinfoArr[i];
+                    var row = (JObject)roleinfoArr[i];
                     RoleInfo roleInfo = new RoleInfo();
-                    roleInfo.id = PosConvert.GetValueByObj(row1, "id");
-                    roleInfo.name = (string)row1["roleName"];
+                    roleInfo.id = PosConvert.GetValueByObj(row, "id");
+                    roleInfo.name = (string)row["roleName"];
                     this.RoleInfos.Add(roleInfo);
                 }
             }
