@@ -344,9 +344,9 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
             // with children are left out of the list.
             if (NewCat.parentid != -1)
                 return true;
-            var aa =
+            var childCat =
             CurrUserLogin.CurrReadAllOpt.GoodsInfo.Categories.FindAll(p => p.parentid == NewCat.id).FirstOrDefault();
-            if (aa == null)
+            if (childCat == null)
                 return true;
             return false;
         }
