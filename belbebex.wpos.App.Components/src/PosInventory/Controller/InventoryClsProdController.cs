@@ -908,10 +908,10 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
                         mylist.Add(mc1);
 
                         decimal iPrice = liBody1[n].Takeoutprice;
-                        string str2 = iPrice.ToString("0.00");
+                        string priceText = iPrice.ToString("0.00");
 
                         MutilColor mc2 = new MutilColor();
-                        mc2.Text = str2;
+                        mc2.Text = priceText;
                         mc2.Alignment = ContentAlignment.MiddleLeft;
                         mc2.DefaultColor = Color.FromArgb(228, 108, 10);
                         mc2.DisableColor = Color.White;
@@ -922,19 +922,19 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
 
                         mylist.Add(mc2);
 
-                        string str1 = "";
+                        string statusText = "";
                         // A status of 0 shows as on sale. Every other value shows as disabled.
                         if (liBody1[n].Status == 0)
                         {
-                            str1 = "在售";
+                            statusText = "在售";
                         }
                         else
                         {
-                            str1 = "停用";
+                            statusText = "停用";
                         }
 
                         MutilColor mc3 = new MutilColor();
-                        mc3.Text = str1;
+                        mc3.Text = statusText;
                         mc3.Alignment = ContentAlignment.MiddleRight;
                         mc3.DefaultColor = Color.FromArgb(141, 141, 141);
                         mc3.DisableColor = Color.White;
@@ -988,20 +988,20 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
                         {
                             str = liBody1[n].ProdName;
                         }
-                        string str1 = "";
+                        string statusText = "";
                         if (liBody1[n].Status == 0)
                         {
-                            str1 = "在售";
+                            statusText = "在售";
                         }
                         else
                         {
-                            str1 = "停用";
+                            statusText = "停用";
                         }
                         decimal iPrice = liBody1[n].Takeoutprice;
-                        string str2 = iPrice.ToString("0.00");
+                        string priceText = iPrice.ToString("0.00");
                         // Text is appended to with +=, but the button is new here, so it holds
                         // only this product's name, then a new line, then the price and status.
-                        btnG[p, k].Text += str + Environment.NewLine + str2 + "    " + str1;
+                        btnG[p, k].Text += str + Environment.NewLine + priceText + "    " + statusText;
                         string unit = liBody1[n].UnitName;
                         btnG[p, k].IsMutilColors = true;
                         List<MutilColor> mylist = new List<MutilColor>();
