@@ -343,9 +343,9 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
             }
             catch (Exception)
             {
-                string msg1 = "输入的不是数值！";
+                string msg = "输入的不是数值！";
                 PosTrade.View.FrmConfirmDialog FrmConfirmDialog1 = new PosTrade.View.FrmConfirmDialog();
-                FrmConfirmDialog1.SetInit(msg1,false);
+                FrmConfirmDialog1.SetInit(msg,false);
                 FrmConfirmDialog1.ShowDialog();
                 return;
             }
@@ -416,13 +416,13 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
                 return null;
             }
             //判断改数量的权限
-            string msg1;
+            string msg;
             // Right 8 covers changing quantity; without it the user is told and null is returned.
             if (!this._currCashier.GetCashierRight(8, true))
             {
-                msg1 = "无此权限，不能进行此操作！";
+                msg = "无此权限，不能进行此操作！";
                 PosTrade.View.FrmConfirmDialog FrmConfirmDialog1 = new PosTrade.View.FrmConfirmDialog();
-                FrmConfirmDialog1.SetInit(msg1,false);
+                FrmConfirmDialog1.SetInit(msg,false);
                 FrmConfirmDialog1.ShowDialog();
                 return null;
             }
@@ -470,10 +470,10 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
             // 8 are checked.
             if (!this._currCashier.GetCashierRight(8, true))
             {
-                string msg1;
-                msg1 = "无此权限，不能进行此操作！";
+                string msg;
+                msg = "无此权限，不能进行此操作！";
                 PosTrade.View.FrmConfirmDialog FrmConfirmDialog1 = new PosTrade.View.FrmConfirmDialog();
-                FrmConfirmDialog1.SetInit(msg1,false);
+                FrmConfirmDialog1.SetInit(msg,false);
                 FrmConfirmDialog1.ShowDialog();
                 return -999;
             }
