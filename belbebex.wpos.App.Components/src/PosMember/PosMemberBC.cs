@@ -249,9 +249,9 @@ namespace belbebex.wpos.App.Components.PosMember
                     posMemberGradeList.Clear();
                     for (int i = 0; i < data.Count; i++)
                     {
-                        JObject tem = (JObject)data[i];
-                        PosMemberGrade member = DowloadBaseDate.JsonToType(tem);
-                        posMemberGradeList.Add(member);
+                        JObject item = (JObject)data[i];
+                        PosMemberGrade grade = DowloadBaseDate.JsonToType(item);
+                        posMemberGradeList.Add(grade);
                     }
                 }
                 catch (System.Exception ex)
