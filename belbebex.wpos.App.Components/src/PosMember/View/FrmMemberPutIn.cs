@@ -157,7 +157,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                 string mzkcode = txtCode.Text.Trim();
                 int index = mzkcode.IndexOf(';');
                 int sign = mzkcode.IndexOf('?');
-                int i1 = mzkcode.IndexOf('\r');
+                int crIndex = mzkcode.IndexOf('\r');
                 int n = mzkcode.Length;
                 string m = "";
                 if (index >= 0 && sign >= 0)
@@ -295,11 +295,11 @@ namespace belbebex.wpos.App.Components.PosMember.View
                     mzkcode = txtCode.Text.Trim();
                     index = mzkcode.IndexOf(';');
                     sign = mzkcode.IndexOf('?');
-                    int i1 = mzkcode.IndexOf('\r');
+                    int crIndex = mzkcode.IndexOf('\r');
                     n = mzkcode.Length;
                     m = "";
                     // With a '\r' present, m stays empty unless the '\r' comes after the '?'.
-                    if (i1 < 0)
+                    if (crIndex < 0)
                     {
                         if (index >= 0 && sign >= 0)
                         {
@@ -310,7 +310,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                             m = mzkcode.Substring(0, n);
                         }
                     }
-                    if (i1 > sign)
+                    if (crIndex > sign)
                     {
                         // When a carriage return follows the '?', one more character has to go.
                         // For example, ";12345?\r" has n = 8, and Substring(1, 5) gives "12345".
@@ -371,7 +371,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                         string mzkcode = txtCode.Text.Trim();
                         int index = mzkcode.IndexOf(';');
                         int sign = mzkcode.IndexOf('?');
-                        int i1 = mzkcode.IndexOf('\r');
+                        int crIndex = mzkcode.IndexOf('\r');
                         int n = mzkcode.Length;
                         string m = "";
                         if (index >= 0 && sign >= 0)
@@ -645,10 +645,10 @@ namespace belbebex.wpos.App.Components.PosMember.View
                 mzkcode = txtCode.Text.Trim();
                 index = mzkcode.IndexOf(';');
                 sign = mzkcode.IndexOf('?');
-                int i1 = mzkcode.IndexOf('\r');
+                int crIndex = mzkcode.IndexOf('\r');
                 n = mzkcode.Length;
                 m = "";
-                if (i1 < 0)
+                if (crIndex < 0)
                 {
                     if (index >= 0 && sign >= 0)
                     {
@@ -659,7 +659,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                         m = mzkcode.Substring(0, n);
                     }
                 }
-                if (i1 > sign)
+                if (crIndex > sign)
                 {
                     m = mzkcode.Substring(index + 1, n - 3);
                 }
