@@ -249,13 +249,13 @@ namespace belbebex.wpos.App.Components.PosMember.View
                         // "False", hence both spellings.
                         this.isAllowRefund = false;
                         string gradeCard = PosApi.checkVipType(_posMember.gradeid);
-                        JObject jo2 = PosApi.JsonToJobject(gradeCard);
-                        if ("0".Equals((string)jo2["success"]))
+                        JObject gradeReply = PosApi.JsonToJobject(gradeCard);
+                        if ("0".Equals((string)gradeReply["success"]))
                         {
-                            JObject jo3 = jo2["object"] == null || jo2["object"].ToString() == "" ? null : (JObject)jo2["object"];
-                            if (jo3 != null)
+                            JObject grade = gradeReply["object"] == null || gradeReply["object"].ToString() == "" ? null : (JObject)gradeReply["object"];
+                            if (grade != null)
                             {
-                                if (jo3["allowRefund"].ToString().Equals("False") || jo3["allowRefund"].ToString().Equals("false"))
+                                if (grade["allowRefund"].ToString().Equals("False") || grade["allowRefund"].ToString().Equals("false"))
                                 {
                                     this.isAllowRefund = false;
                                     FrmConfirmDialog dig = new FrmConfirmDialog();
@@ -581,13 +581,13 @@ namespace belbebex.wpos.App.Components.PosMember.View
                                     // Unlike metroCheck_Click, this check runs after the boxes are
                                     // filled and shows no message when refunds are refused.
                                     string gradeCard = PosApi.checkVipType(_posMember.gradeid);
-                                    JObject jo2 = PosApi.JsonToJobject(gradeCard);
-                                    if ("0".Equals((string)jo2["success"]))
+                                    JObject gradeReply = PosApi.JsonToJobject(gradeCard);
+                                    if ("0".Equals((string)gradeReply["success"]))
                                     {
-                                        JObject jo3 = jo2["object"] == null || jo2["object"].ToString() == "" ? null : (JObject)jo2["object"];
-                                        if (jo3 != null)
+                                        JObject grade = gradeReply["object"] == null || gradeReply["object"].ToString() == "" ? null : (JObject)gradeReply["object"];
+                                        if (grade != null)
                                         {
-                                            if (jo3["allowRefund"].ToString().Equals("False") || jo3["allowRefund"].ToString().Equals("false"))
+                                            if (grade["allowRefund"].ToString().Equals("False") || grade["allowRefund"].ToString().Equals("false"))
                                             {
                                                 this.isAllowRefund = false;
                                             }
