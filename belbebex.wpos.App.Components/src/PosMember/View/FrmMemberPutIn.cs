@@ -601,7 +601,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                     // The member view needs a member grade. Without one, only a message is shown.
                     if (vipInfo.posMemberGrade != null)
                     {
-                        frmMS.pp = coupons;
+                        frmMS.timesCards = coupons;
                         frmMS.Tag = vipInfo;
                         frmMS.SetInit();
                         frmMS.ShowDialog();

@@ -33,7 +33,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
         public string vipname;
         public string vipscore;
         public string vipStore;
-        public JArray pp = new JArray();
+        public JArray timesCards = new JArray();
 
         public FrmMemberShow()
         {
@@ -124,8 +124,8 @@ namespace belbebex.wpos.App.Components.PosMember.View
             
 
 
-            // pp must be filled before the form loads; with no cards the panel stays empty.
-            if (pp != null && pp.Count > 0)
+            // timesCards must be filled before the form loads; with no cards the panel stays empty.
+            if (timesCards != null && timesCards.Count > 0)
             {
                 // Tiles are built off the UI thread so the form can show before all cards are laid
                 // out.
@@ -137,7 +137,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                     int maxK = (TimerCardShowPanel.Width - 10) / 230;
                     // Whole rows needed before skipping; the outer loop runs one extra row for the
                     // remainder, e.g. 5 cards at 2 per row gives kp = 2 and rows 0 to 2.
-                    int kp = pp.Count / maxK;
+                    int kp = timesCards.Count / maxK;
                     
                     int p = 0;
                     for (int k = 0; k < kp + 1; k++)
@@ -145,7 +145,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
 
                             for (int j = 0; j < maxK; j++)
                             {
-                                if (p >= pp.Count)
+                                if (p >= timesCards.Count)
                                 {
                                     // Every card has been placed or skipped.
                                     return;
@@ -153,15 +153,15 @@ namespace belbebex.wpos.App.Components.PosMember.View
 
                                 // A card with no uses left is skipped: scan forward to the first
                                 // card that still has uses, and stop drawing if none remain.
-                                if (pp[p]["tmRemainTimes"].ToString() == "0")
+                                if (timesCards[p]["tmRemainTimes"].ToString() == "0")
                                 {
 
                                     bool b = false;
-                                    for (int i = p; i < pp.Count; i++)
+                                    for (int i = p; i < timesCards.Count; i++)
                                     {
                                         try
                                         {
-                                            if (pp[i]["tmRemainTimes"].ToString() == "0")
+                                            if (timesCards[i]["tmRemainTimes"].ToString() == "0")
                                             {
                                                 continue;
                                             }
@@ -183,14 +183,14 @@ namespace belbebex.wpos.App.Components.PosMember.View
                                     DateTime now = Common.CurrentDateTime.Now;
                                     // Type 1 never expires, type 2 expires tmInterval days after
                                     // createAt, and any other type uses the fixed endTime.
-                                    if (pp[p]["tmIntervalType"].ToString().Trim().Equals("1"))
+                                    if (timesCards[p]["tmIntervalType"].ToString().Trim().Equals("1"))
                                     {
                                         _time = "有效期：无限期";
                                     }
-                                    else if (pp[p]["tmIntervalType"].ToString().Trim().Equals("2"))
+                                    else if (timesCards[p]["tmIntervalType"].ToString().Trim().Equals("2"))
                                     {
-                                        int num = Convert.ToInt32(pp[p]["tmInterval"].ToString());
-                                        string time = pp[p]["createAt"].ToString();
+                                        int num = Convert.ToInt32(timesCards[p]["tmInterval"].ToString());
+                                        string time = timesCards[p]["createAt"].ToString();
 
                                         DateTime _TimeDate1 = Convert.ToDateTime(time);
 
@@ -207,7 +207,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                                             // not use up a column, and the next card takes the
                                             // same slot.
                                             j--;
-                                            if (p >= pp.Count)
+                                            if (p >= timesCards.Count)
                                             {
                                                 return;
                                             }
@@ -218,13 +218,13 @@ namespace belbebex.wpos.App.Components.PosMember.View
                                     }
                                     else
                                     {
-                                        String _endTime = pp[p]["endTime"] != null ? pp[p]["endTime"].ToString() : "";
+                                        String _endTime = timesCards[p]["endTime"] != null ? timesCards[p]["endTime"].ToString() : "";
                                         if (now > Convert.ToDateTime(_endTime))
                                         {
                                             _time = "已过期";
                                             p++;
                                             j--;
-                                            if (p >= pp.Count)
+                                            if (p >= timesCards.Count)
                                             {
                                                 return;
                                             }
@@ -249,7 +249,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                                 btn.IsMutilColors = true;
                                 {
                                     MutilColor mul = new MutilColor();
-                                    mul.Text = pp[p]["typeName"].ToString();
+                                    mul.Text = timesCards[p]["typeName"].ToString();
                                     mul.Alignment = ContentAlignment.TopCenter;
                                     mul.DefaultColor = Color.Black;
                                     mul.DisableColor = Color.White;
@@ -260,7 +260,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                                 }
                                 {
                                     MutilColor mul = new MutilColor();
-                                    mul.Text = pp[p]["tmGoodsName"].ToString() + " X " + pp[p]["tmRemainTimes"].ToString();
+                                    mul.Text = timesCards[p]["tmGoodsName"].ToString() + " X " + timesCards[p]["tmRemainTimes"].ToString();
                                     mul.Alignment = ContentAlignment.MiddleLeft;
                                     mul.DefaultColor = Color.Black;
                                     mul.DisableColor = Color.White;
@@ -300,7 +300,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                                 btn.FontSize = MetroButtonSize.Px20;
                                 btn.FontWeight = MetroButtonWeight.Regular;
                                 // Keeps the card's JSON object with its tile.
-                                btn.Tag = pp[p];
+                                btn.Tag = timesCards[p];
                                 // Controls are added through Invoke because this code runs on the
                                 // worker thread, not the thread that owns the panel.
                                 try
