@@ -34,16 +34,16 @@ namespace belbebex.wpos.App.Components.PosReport
                 {
                     var gos = dc.Goods.Where(go => go.id == l.goodsid);
                     var goss = gos.Select(go => new { goodsname = go.goodsname, saleprice = go.saleprice, barcode = go.barcode, standardname = go.standardname });
-                    var go1 = goss.ToList().FirstOrDefault();
+                    var goods = goss.ToList().FirstOrDefault();
                     // Goods ids with no Goods record are left out of the report without any
                     // message.
-                    if (go1 != null)
+                    if (goods != null)
                     {
                         Xiaoshoubaobiao XSBB = new Xiaoshoubaobiao();
                         XSBB.id = Convert.ToString(l.goodsid);
-                        XSBB.goodsname = go1.goodsname;
-                        XSBB.standardname = go1.standardname;
-                        XSBB.bar = go1.barcode;
+                        XSBB.goodsname = goods.goodsname;
+                        XSBB.standardname = goods.standardname;
+                        XSBB.bar = goods.barcode;
                         // Each figure reloads every detail row in the span and filters by goods id
                         // in memory. The cost grows with the number of goods times the rows in the
                         // span.
