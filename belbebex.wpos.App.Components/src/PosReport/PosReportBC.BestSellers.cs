@@ -34,7 +34,7 @@ namespace belbebex.wpos.App.Components.PosReport
 
                 // Bundled lines and free lines are left out here; bundled lines are counted in the
                 // set section below.
-                var q2 = from sd in dataContext.PosSaleDetail
+                var saleLineQuery = from sd in dataContext.PosSaleDetail
                          join ps in dataContext.PosSale on sd.saleid equals ps.id
                          where ps.createat >= start && ps.createat <= end
                          && !Convert.ToBoolean(sd.ispackage) && !Convert.ToBoolean(sd.isfreeofcharge)
@@ -42,10 +42,10 @@ namespace belbebex.wpos.App.Components.PosReport
 
                 // The sale lines are fetched once into memory, and all later filtering for each
                 // item runs against this list.
-                var result2 = q2.ToList();
+                var saleLines = saleLineQuery.ToList();
                 // Anonymous types compare by value, so Distinct leaves one entry per goodsid even
                 // though each entry is a wrapper object.
-                var goodsids = result2.Select(aa => new { aa.sd.goodsid }).ToList().Distinct();
+                var goodsids = saleLines.Select(aa => new { aa.sd.goodsid }).ToList().Distinct();
                 
                 foreach (var p in goodsids)
                 {
@@ -73,7 +73,7 @@ namespace belbebex.wpos.App.Components.PosReport
                         cx.goodsname = f.goodsname;
                         cx.standername = f.standardname;
                         // Cancelled sales are left out, and refund sales are taken off what was sold.
-                        var rows = result2.FindAll(poss => poss.sd.goodsid == p.goodsid && !Convert.ToBoolean(poss.iscancel));
+                        var rows = saleLines.FindAll(poss => poss.sd.goodsid == p.goodsid && !Convert.ToBoolean(poss.iscancel));
                         var sold = rows.FindAll(poss => !Convert.ToBoolean(poss.isrefund));
                         var refunded = rows.FindAll(poss => Convert.ToBoolean(poss.isrefund));
                         cx.mount = sold.Sum(poss => poss.sd.quantity) - refunded.Sum(poss => poss.sd.quantity);
