@@ -30,7 +30,7 @@ namespace belbebex.wpos.App.Components.PosReport
                 List<ZhiFu> zhiFus = new List<ZhiFu>();
                 // Cancelled sales are excluded; both ends of the period are inclusive. The joined
                 // rows are loaded into memory once and filtered per payment method below.
-                var paymentgmV22_09_05_157 = db.PosSalePayment
+                var payments = db.PosSalePayment
                             .Join(db.PosSale,
                                   psp => psp.possaleid,
                                   ps => ps.id,
@@ -45,8 +45,8 @@ namespace belbebex.wpos.App.Components.PosReport
                     // Net takings for this payment method: non-refund amounts minus the absolute
                     // refund amounts, so refunds count as deductions whether stored signed or
                     // unsigned. Example: sales 100 and 50, refund stored as -30 or 30, total 120.
-                    decimal pmt = paymentgmV22_09_05_157.FindAll(g => (!Convert.ToBoolean(g.isrefund)) && g.paymentcode == payInfo.paymentcode).Sum(g => g.amount)
-                        - Math.Abs(paymentgmV22_09_05_157.FindAll(g => Convert.ToBoolean(g.isrefund) && g.paymentcode == payInfo.paymentcode).Sum(g => g.amount));
+                    decimal pmt = payments.FindAll(g => (!Convert.ToBoolean(g.isrefund)) && g.paymentcode == payInfo.paymentcode).Sum(g => g.amount)
+                        - Math.Abs(payments.FindAll(g => Convert.ToBoolean(g.isrefund) && g.paymentcode == payInfo.paymentcode).Sum(g => g.amount));
                     ZhiFu zhifu = new ZhiFu();
                     zhifu.name = payInfo.paymentname;
                     zhifu.total = pmt;
@@ -54,7 +54,7 @@ namespace belbebex.wpos.App.Components.PosReport
                     {
                         // For cash, non-refund rows with payment code "0" are also added to the
                         // cash total. Refund rows with code "0" are not counted here.
-                        decimal zlpmt = paymentgmV22_09_05_157.FindAll(g => (!Convert.ToBoolean(g.isrefund)) && g.paymentcode == "0").Sum(g => g.amount);
+                        decimal zlpmt = payments.FindAll(g => (!Convert.ToBoolean(g.isrefund)) && g.paymentcode == "0").Sum(g => g.amount);
                         zhifu.total += zlpmt;
                     }
                     zhiFus.Add(zhifu);
@@ -64,7 +64,7 @@ namespace belbebex.wpos.App.Components.PosReport
                 PosPayment CKZF = CurrUserLogin.CurrReadAllOpt.PayInfoList.FindAll(v => v.paymentcode == "CKZF").FirstOrDefault();
                 if (CKZF == null)
                 {
-                    decimal CKZFPMT = paymentgmV22_09_05_157.FindAll(g => (!Convert.ToBoolean(g.isrefund)) && g.paymentcode == "CKZF").Sum(g => g.amount) - Math.Abs(paymentgmV22_09_05_157.FindAll(g => Convert.ToBoolean(g.isrefund) && g.paymentcode == "CKZF").Sum(g => g.amount));
+                    decimal CKZFPMT = payments.FindAll(g => (!Convert.ToBoolean(g.isrefund)) && g.paymentcode == "CKZF").Sum(g => g.amount) - Math.Abs(payments.FindAll(g => Convert.ToBoolean(g.isrefund) && g.paymentcode == "CKZF").Sum(g => g.amount));
                     ZhiFu zhifuCKZF = new ZhiFu();
                     zhifuCKZF.name = "次卡支付";
                     zhifuCKZF.total = CKZFPMT;
