@@ -312,11 +312,11 @@ namespace allaZa.FrmOrderMainControl
                                     return;
                                 }
 
-                                var ab = CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.FindAll(p => p.order.id == orderinfo.order.id).FirstOrDefault();
+                                var sharedEntry = CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.FindAll(p => p.order.id == orderinfo.order.id).FirstOrDefault();
                                 // Marks the shared entry as dealt so later passes and other
                                 // screens do not offer the same order again.
-                                if (ab != null)
-                                    ab.isDeal = true;
+                                if (sharedEntry != null)
+                                    sharedEntry.isDeal = true;
                                 CurrUserLogin.CurrReadAllOpt.isExistDealOrder = true;
                                 string orderDetails = PosApi.GetOrderDetailByOrderId(orderinfo.order.id);
                                 CurrUserLogin.CurrReadAllOpt.LastOrderDetailInfo = DownloadPosOrder.ConvertPosOrderDetails(orderDetails);
@@ -370,9 +370,9 @@ namespace allaZa.FrmOrderMainControl
                                         frmNewsNotice.Close();
                                         return;
                                     }
-                                    var ab = CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.FindAll(p => p.order.id == orderinfo.order.id).FirstOrDefault();
-                                    if (ab != null)
-                                        ab.isDeal = true;
+                                    var sharedEntry = CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.FindAll(p => p.order.id == orderinfo.order.id).FirstOrDefault();
+                                    if (sharedEntry != null)
+                                        sharedEntry.isDeal = true;
                                     CurrUserLogin.CurrReadAllOpt.isExistDealOrder = true;
                                     string orderDetails = PosApi.GetOrderDetailByOrderId(orderinfo.order.id);
                                     CurrUserLogin.CurrReadAllOpt.LastOrderDetailInfo = DownloadPosOrder.ConvertPosOrderDetails(orderDetails);
@@ -496,9 +496,9 @@ namespace allaZa.FrmOrderMainControl
                                 frmNewsNotice.Close();
                                 return;
                             }
-                            var ab = CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.FindAll(p => p.order.id == orderinfo.order.id).FirstOrDefault();
-                            if (ab!=null)
-                            ab.isDeal = true;
+                            var sharedEntry = CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.FindAll(p => p.order.id == orderinfo.order.id).FirstOrDefault();
+                            if (sharedEntry!=null)
+                            sharedEntry.isDeal = true;
                             CurrUserLogin.CurrReadAllOpt.isExistDealOrder = true;
 
                             string orderDetails = PosApi.GetOrderDetailByOrderId(orderinfo.order.id);
@@ -548,9 +548,9 @@ namespace allaZa.FrmOrderMainControl
                                     frmNewsNotice.Close();
                                     return;
                                 }
-                                var ab = CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.FindAll(p => p.order.id == orderinfo.order.id).FirstOrDefault();
-                                if (ab != null)
-                                    ab.isDeal = true;
+                                var sharedEntry = CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.FindAll(p => p.order.id == orderinfo.order.id).FirstOrDefault();
+                                if (sharedEntry != null)
+                                    sharedEntry.isDeal = true;
                                 CurrUserLogin.CurrReadAllOpt.isExistDealOrder = true;
 
                                 string orderDetails = PosApi.GetOrderDetailByOrderId(orderinfo.order.id);
