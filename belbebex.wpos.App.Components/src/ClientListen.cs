@@ -358,8 +358,8 @@ namespace belbebex.wpos.App.Components
                     int start = clientMessage.IndexOf("(@)") + 3;
                     if (start >= clientMessage.Length - "(@)".Length - start)
                     {
-                        string strr = GetReturnMsg("接收消息不完整");
-                        SendMessage(strr, clientSocket);
+                        string reply = GetReturnMsg("接收消息不完整");
+                        SendMessage(reply, clientSocket);
                         return;
                     }
                     clientMessage = clientMessage.Substring(start, clientMessage.Length - "(@)".Length - start);
@@ -426,14 +426,14 @@ namespace belbebex.wpos.App.Components
                 {
                     if (string.IsNullOrEmpty(requestobj.sub_pos_code))
                     {
-                        string strr = GetReturnMsg("从机号不能为空");
-                        SendMessage(strr, socketWatch);
+                        string reply = GetReturnMsg("从机号不能为空");
+                        SendMessage(reply, socketWatch);
                         return;
                     }
                     if (requestobj.sub_pos_code.Length < 8)
                     {
-                        string strr = GetReturnMsg("从机号不能小于八位");
-                        SendMessage(strr, socketWatch);
+                        string reply = GetReturnMsg("从机号不能小于八位");
+                        SendMessage(reply, socketWatch);
                         return;
                     }
                         if (!CheckSubCode(requestobj.sub_pos_code))
@@ -441,16 +441,16 @@ namespace belbebex.wpos.App.Components
                             
                             if (currClientCount >= maxClientCount)
                             {
-                                string strr = GetReturnMsg("从机数量已达到上限");
-                                SendMessage(strr, socketWatch);
+                                string reply = GetReturnMsg("从机数量已达到上限");
+                                SendMessage(reply, socketWatch);
                                 return;
                             }
 
 
                             if (!SaveSubCode(requestobj.sub_pos_code))
                             {
-                                string strr = GetReturnMsg("从机号保存失败");
-                                SendMessage(strr, socketWatch);
+                                string reply = GetReturnMsg("从机号保存失败");
+                                SendMessage(reply, socketWatch);
                                 return;
                             }
                         }
@@ -553,8 +553,8 @@ namespace belbebex.wpos.App.Components
             {
                 try
                 {
-                    string strr = GetErrorMsg(ex.Message + ex.StackTrace);
-                    SendMessage(strr, socketWatch);
+                    string reply = GetErrorMsg(ex.Message + ex.StackTrace);
+                    SendMessage(reply, socketWatch);
                 }
                 catch
                 {
