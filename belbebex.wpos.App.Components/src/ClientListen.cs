@@ -592,8 +592,8 @@ namespace belbebex.wpos.App.Components
                 table = JsonToObject<ChangeTableClass>(requestobj.ParaList.ToString());
                 if (table.oldTableId != table.tableId)
                 {
-                    var oridb = PosTrade.ReadAllOpt.GetConnectionNew(0);
-                    BasicInfor mybasicMsg = new BasicInfor(oridb);
+                    var connection = PosTrade.ReadAllOpt.GetConnectionNew(0);
+                    BasicInfor mybasicMsg = new BasicInfor(connection);
                     if (mybasicMsg.Connection.State == System.Data.ConnectionState.Closed)
                     {
                         mybasicMsg.Connection.Open();
@@ -655,7 +655,7 @@ namespace belbebex.wpos.App.Components
                     {
                         mybasicMsg.Connection.Close();
                         mybasicMsg.Dispose();
-                        oridb.Dispose();
+                        connection.Dispose();
                     }
                 }
                 responseObj.result = "success";
@@ -837,8 +837,8 @@ namespace belbebex.wpos.App.Components
             ReturnJsonClass responseObj = new ReturnJsonClass();
             try
             {
-                var oridb = ReadAllOpt.GetConnectionNew(0);
-                var mybasicMsg = new BasicInfor(oridb);
+                var connection = ReadAllOpt.GetConnectionNew(0);
+                var mybasicMsg = new BasicInfor(connection);
                 try
                 {
                     if (mybasicMsg.Connection.State == System.Data.ConnectionState.Closed)
@@ -1700,7 +1700,7 @@ namespace belbebex.wpos.App.Components
                 {
                     mybasicMsg.Connection.Close();
                     mybasicMsg.Dispose();
-                    oridb.Dispose();
+                    connection.Dispose();
                 }
             }
             catch (Exception ex)
@@ -1825,8 +1825,8 @@ namespace belbebex.wpos.App.Components
                 if (uploadCash != null)
                 {
                     CurrUserLogin.CurrSaleTradeInfo.IsInXudan = false;
-                    var oridb = ReadAllOpt.GetConnectionNew(0);
-                    var mybasicMsg = new BasicInfor(oridb);
+                    var connection = ReadAllOpt.GetConnectionNew(0);
+                    var mybasicMsg = new BasicInfor(connection);
                     try
                     {
                         if (mybasicMsg.Connection.State == System.Data.ConnectionState.Closed)
@@ -2110,7 +2110,7 @@ namespace belbebex.wpos.App.Components
                     {
                         mybasicMsg.Connection.Close();
                         mybasicMsg.Dispose();
-                        oridb.Dispose();
+                        connection.Dispose();
                     }
                 }
                 try
@@ -2163,8 +2163,8 @@ namespace belbebex.wpos.App.Components
                     responseObj.returntime = this.GetFormatTime(System.DateTime.Now);
                     return ObjectToJson(responseObj);
                 }
-                var oridb = ReadAllOpt.GetConnectionNew(0);
-                var mybasicMsg = new BasicInfor(oridb);
+                var connection = ReadAllOpt.GetConnectionNew(0);
+                var mybasicMsg = new BasicInfor(connection);
                 if (mybasicMsg.Connection.State == System.Data.ConnectionState.Closed)
                 {
                     mybasicMsg.Connection.Open();
@@ -2246,7 +2246,7 @@ namespace belbebex.wpos.App.Components
                 {
                     mybasicMsg.Connection.Close();
                     mybasicMsg.Dispose();
-                    oridb.Dispose();
+                    connection.Dispose();
                 }
 
 
@@ -2492,8 +2492,8 @@ namespace belbebex.wpos.App.Components
         /// </summary>
         public void IniSubCode()
         {
-            var oridb = ReadAllOpt.GetConnectionNew(0);
-            BasicInfor mybasicMsg = new BasicInfor(oridb);
+            var connection = ReadAllOpt.GetConnectionNew(0);
+            BasicInfor mybasicMsg = new BasicInfor(connection);
             try
             {
                 if (mybasicMsg.Connection.State == System.Data.ConnectionState.Closed)
@@ -2515,7 +2515,7 @@ namespace belbebex.wpos.App.Components
             {
                 mybasicMsg.Connection.Close();
                 mybasicMsg.Dispose();
-                oridb.Dispose();
+                connection.Dispose();
             }
 
         }
@@ -2556,8 +2556,8 @@ namespace belbebex.wpos.App.Components
             sub.status = 1;
             sub.subbranchid = PosTrade.CurrUserLogin.BranchId;
             sub.subposid = PosTrade.CurrUserLogin.PosId;
-            var oridb = ReadAllOpt.GetConnectionNew(0);
-            BasicInfor mybasicMsg = new BasicInfor(oridb);
+            var connection = ReadAllOpt.GetConnectionNew(0);
+            BasicInfor mybasicMsg = new BasicInfor(connection);
             try
             {
                 if (mybasicMsg.Connection.State == System.Data.ConnectionState.Closed)
@@ -2586,7 +2586,7 @@ namespace belbebex.wpos.App.Components
             {
                 mybasicMsg.Connection.Close();
                 mybasicMsg.Dispose();
-                oridb.Dispose();
+                connection.Dispose();
             }
 
             return result;
@@ -2601,8 +2601,8 @@ namespace belbebex.wpos.App.Components
         {
             bool result = false;
 
-            var oridb = ReadAllOpt.GetConnectionNew(0);
-            BasicInfor mybasicMsg = new BasicInfor(oridb);
+            var connection = ReadAllOpt.GetConnectionNew(0);
+            BasicInfor mybasicMsg = new BasicInfor(connection);
             try
             {
                 if (mybasicMsg.Connection.State == System.Data.ConnectionState.Closed)
@@ -2633,7 +2633,7 @@ namespace belbebex.wpos.App.Components
             {
                 mybasicMsg.Connection.Close();
                 mybasicMsg.Dispose();
-                oridb.Dispose();
+                connection.Dispose();
             }
             return result;
         }
@@ -2653,8 +2653,8 @@ namespace belbebex.wpos.App.Components
         {
             int packageid = prodInfo.GoodsId;
             List<Goods> pagegoods = new List<Goods>();
-            var oridb = ReadAllOpt.GetConnectionNew(0);
-            var mybasicMsg = new BasicInfor(oridb);
+            var connection = ReadAllOpt.GetConnectionNew(0);
+            var mybasicMsg = new BasicInfor(connection);
             try
             {
                 if (mybasicMsg.Connection.State == System.Data.ConnectionState.Closed)
@@ -2696,7 +2696,7 @@ namespace belbebex.wpos.App.Components
             {
                 mybasicMsg.Connection.Close();
                 mybasicMsg.Dispose();
-                oridb.Dispose();
+                connection.Dispose();
             }
 
         }
