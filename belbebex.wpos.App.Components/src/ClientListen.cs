@@ -857,7 +857,7 @@ namespace belbebex.wpos.App.Components
                     {
 
                         var tablename = tableinfo.Keys.FirstOrDefault();
-                        var temdt = tableinfo.Values.FirstOrDefault().updatetime;
+                        var updatedSince = tableinfo.Values.FirstOrDefault().updatetime;
                         startcount = tableinfo.Values.FirstOrDefault().startcount;
                         endcount = tableinfo.Values.FirstOrDefault().endcount;
 
@@ -865,7 +865,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.Category>();
                             var querytem = from oo in table
-                                      where oo.lastupdateat >= temdt
+                                      where oo.lastupdateat >= updatedSince
                                       select oo;
                             List<belbebex.wpos.App.DAL.CSPos.Category> categorylist = querytem.Skip(startcount).Take(endcount-startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -889,7 +889,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.Goods>();
                             var goodsquerytem = from oo in table
-                                      where oo.lastupdateat >= temdt
+                                      where oo.lastupdateat >= updatedSince
                                       select oo;
                             List<belbebex.wpos.App.DAL.CSPos.Goods> goodlist = goodsquerytem.Skip(startcount).Take(endcount-startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -959,7 +959,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.Package>();
                             var packagequerytem = from oo in table
-                                                   where oo.lastupdateat >= temdt
+                                                   where oo.lastupdateat >= updatedSince
                                                    select oo;
                             List<belbebex.wpos.App.DAL.CSPos.Package> packagelist = packagequerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1029,7 +1029,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosPromotion>();
                             var promotionquerytem = from oo in table
-                                                      where oo.lastupdateat >= temdt
+                                                      where oo.lastupdateat >= updatedSince
                                                       select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosPromotion> promotionlist = promotionquerytem.ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1053,7 +1053,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosDietPromotionBuyGive>();
                             var dietpromotionbuygivequerytem = from oo in table
-                                                    where oo.lastupdateat >= temdt
+                                                    where oo.lastupdateat >= updatedSince
                                                     select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosDietPromotionBuyGive> dietpromotionbuygivelist = dietpromotionbuygivequerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1077,7 +1077,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosDietPromotionSatisfyReduce>();
                             var dietpromotionsatisfyreducequerytem = from oo in table
-                                                               where oo.lastupdateat >= temdt
+                                                               where oo.lastupdateat >= updatedSince
                                                                select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosDietPromotionSatisfyReduce> dietpromotionsatisfyreducelist = dietpromotionsatisfyreducequerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1101,7 +1101,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosDietPromotionTotalReduce>();
                             var dietpromotiontotalreducequerytem = from oo in table
-                                                                     where oo.lastupdateat >= temdt
+                                                                     where oo.lastupdateat >= updatedSince
                                                                      select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosDietPromotionTotalReduce> dietpromotiontotalreducelist = dietpromotiontotalreducequerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1125,7 +1125,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosDietPromotionSpecial>();
                             var dietpromotionspecialquerytem = from oo in table
-                                                                   where oo.lastupdateat >= temdt
+                                                                   where oo.lastupdateat >= updatedSince
                                                                    select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosDietPromotionSpecial> dietpromotionspeciallist = dietpromotionspecialquerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1172,7 +1172,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosEmployee>();
                             var employeequerytem = from oo in table
-                                                      where oo.lastupdateat >= temdt
+                                                      where oo.lastupdateat >= updatedSince
                                                       select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosEmployee> employeelist = employeequerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1200,7 +1200,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.Branch>();
                             var branchquerytem = from oo in table
-                                                   where oo.lastupdateat >= temdt
+                                                   where oo.lastupdateat >= updatedSince
                                                    select oo;
                             List<belbebex.wpos.App.DAL.CSPos.Branch> branchlist = branchquerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1224,7 +1224,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosTable>();
                             var branchtablequerytem = from oo in table
-                                                   where oo.lastupdateat >= temdt
+                                                   where oo.lastupdateat >= updatedSince
                                                    select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosTable> branchtablelist = branchtablequerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1248,7 +1248,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosArea>();
                             var brancharealquerytem = from oo in table
-                                                      where oo.lastupdateat >= temdt
+                                                      where oo.lastupdateat >= updatedSince
                                                       select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosArea> brancharealist = brancharealquerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1272,7 +1272,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.GoodsUnit>();
                             var goodsunitquerytem = from oo in table
-                                                    where oo.lastupdateat >= temdt
+                                                    where oo.lastupdateat >= updatedSince
                                                     select oo;
                             List<belbebex.wpos.App.DAL.CSPos.GoodsUnit> goodsunitlist = goodsunitquerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1342,7 +1342,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosPromotion>();
                             var dietpromotionquerytem = from oo in table
-                                                     where oo.lastupdateat >= temdt
+                                                     where oo.lastupdateat >= updatedSince
                                                      select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosPromotion> dietpromotionlist = dietpromotionquerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1366,7 +1366,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosDietPromotionDiscount>();
                             var dietpromotiondiscountquerytem = from oo in table
-                                                        where oo.lastupdateat >= temdt
+                                                        where oo.lastupdateat >= updatedSince
                                                         select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosDietPromotionDiscount> dietpromotiondiscountlist = dietpromotiondiscountquerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1390,7 +1390,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosAuthority>();
                             var authorityquerytem = from oo in table
-                                                    where oo.lastupdateat >= temdt
+                                                    where oo.lastupdateat >= updatedSince
                                                     select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosAuthority> authoritylist = authorityquerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1414,7 +1414,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosMenu>();
                             var menuquerytem = from oo in table
-                                                    where oo.lastupdateat >= temdt
+                                                    where oo.lastupdateat >= updatedSince
                                                     select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosMenu> menulist = menuquerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1438,7 +1438,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosMenuGoods>();
                             var menugoodsquerytem = from oo in table
-                                                    where oo.lastupdateat >= temdt
+                                                    where oo.lastupdateat >= updatedSince
                                                     select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosMenuGoods> menugoodslist = menugoodsquerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1485,7 +1485,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosMember>();
                             var vipquerytem = from oo in table
-                                              where oo.lastupdateat >= temdt
+                                              where oo.lastupdateat >= updatedSince
                                               select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosMember> viplist = vipquerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1509,7 +1509,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosMemberGrade>();
                             var viptypequerytem = from oo in table
-                                              where oo.lastupdateat >= temdt
+                                              where oo.lastupdateat >= updatedSince
                                               select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosMemberGrade> viptypelist = viptypequerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1533,7 +1533,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<PosSaleOrder>();
                             var possaleorderquerytem = from oo in table
-                                                  where oo.createat >= temdt
+                                                  where oo.createat >= updatedSince
                                                   select oo;
                             List<PosSaleOrder> possaleorderlist = possaleorderquerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1557,7 +1557,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<PosSaleOrderDetail>();
                             var possaleorderdetailquerytem = from oo in table
-                                                       where oo.createat >= temdt
+                                                       where oo.createat >= updatedSince
                                                        select oo;
                             List<PosSaleOrderDetail> possaleorderdetaillist = possaleorderdetailquerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1604,7 +1604,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosSale>();
                             var possalequerytem = from oo in table
-                                                 where oo.createat >= temdt
+                                                 where oo.createat >= updatedSince
                                                  select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosSale> possalelist = possalequerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1628,7 +1628,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosSaleDetail>();
                             var possaledetailquerytem = from oo in table
-                                                  where oo.createat >= temdt
+                                                  where oo.createat >= updatedSince
                                                   select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosSaleDetail> possaledetaillist = possaledetailquerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
@@ -1652,7 +1652,7 @@ namespace belbebex.wpos.App.Components
                         {
                             var table = mybasicMsg.GetTable<belbebex.wpos.App.DAL.CSPos.PosSalePayment>();
                             var possalepaymentquerytem = from oo in table
-                                                        where oo.lastupdateat >= temdt
+                                                        where oo.lastupdateat >= updatedSince
                                                         select oo;
                             List<belbebex.wpos.App.DAL.CSPos.PosSalePayment> possalepaymentlist = possalepaymentquerytem.Skip(startcount).Take(endcount - startcount).ToList();
                             List<dynamic> dynamics = new List<dynamic>();
