@@ -603,7 +603,7 @@ namespace belbebex.wpos.App.Components
                     if (saleorder != null)
                         saleorder.tableid = tableid;
 
-                    PosTableControl ptc = CurrUserLogin.CurrReadAllOpt.PosTableInfo.PosTableList.Where(c => c.Id == table.oldTableId).FirstOrDefault();
+                    PosTableControl oldTable = CurrUserLogin.CurrReadAllOpt.PosTableInfo.PosTableList.Where(c => c.Id == table.oldTableId).FirstOrDefault();
                     try
                     {
                         try
@@ -643,7 +643,7 @@ namespace belbebex.wpos.App.Components
 
 
                         PosCalculate.BindingData(saleorder, posSale);
-                        sOldTableInfo = ptc.Code;
+                        sOldTableInfo = oldTable.Code;
 
                         sNewTableInfo = table.tableCode;
                         CurrUserLogin.CurrReadAllOpt.SetCurrPrintTradeInfo();
