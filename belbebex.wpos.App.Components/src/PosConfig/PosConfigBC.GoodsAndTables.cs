@@ -75,12 +75,12 @@ namespace belbebex.wpos.App.Components.PosConfig
                     basic.Connection.Open();
                 try
                 {
-                    var ao = basic.Goods.Where(oo => oo.id == id);
+                    var query = basic.Goods.Where(oo => oo.id == id);
                     // The query is run twice here; the second run gives the same first row unless
                     // the table changed in between.
-                    if (ao.ToList().Count > 0)
+                    if (query.ToList().Count > 0)
                     {
-                        return ao.ToList().FirstOrDefault();
+                        return query.ToList().FirstOrDefault();
                     }
                     return null;
                 }
@@ -232,10 +232,10 @@ namespace belbebex.wpos.App.Components.PosConfig
                     basic.Connection.Open();
                 try
                 {
-                    var ao = basic.PosArea.Where(oo => oo.id == id);
-                    if (ao.ToList().Count > 0)
+                    var query = basic.PosArea.Where(oo => oo.id == id);
+                    if (query.ToList().Count > 0)
                     {
-                        return ao.ToList().FirstOrDefault();
+                        return query.ToList().FirstOrDefault();
                     }
                     return null;
                 }
@@ -323,10 +323,10 @@ namespace belbebex.wpos.App.Components.PosConfig
                     basic.Connection.Open();
                 try
                 {
-                    var ao = basic.PosTable.Where(oo => oo.id == id);
-                    if (ao.ToList().Count > 0)
+                    var query = basic.PosTable.Where(oo => oo.id == id);
+                    if (query.ToList().Count > 0)
                     {
-                        return ao.ToList().FirstOrDefault();
+                        return query.ToList().FirstOrDefault();
                     }
                     return null;
                 }
@@ -455,10 +455,10 @@ namespace belbebex.wpos.App.Components.PosConfig
                     basic.Connection.Open();
                 try
                 {
-                    var ao = basic.PosEmployee.Where(oo => oo.id == id);
-                    if (ao.ToList().Count > 0)
+                    var query = basic.PosEmployee.Where(oo => oo.id == id);
+                    if (query.ToList().Count > 0)
                     {
-                        return ao.ToList().FirstOrDefault();
+                        return query.ToList().FirstOrDefault();
                     }
                     return null;
                 }
@@ -525,9 +525,9 @@ namespace belbebex.wpos.App.Components.PosConfig
                 if (basic.Connection.State == System.Data.ConnectionState.Closed)
                     basic.Connection.Open();
                 try {
-                    var ao = basic.Package.Where(oo => oo.id == id);
-                    if (ao.ToList().Count > 0) {
-                        return ao.ToList().FirstOrDefault();
+                    var query = basic.Package.Where(oo => oo.id == id);
+                    if (query.ToList().Count > 0) {
+                        return query.ToList().FirstOrDefault();
                     }
                     return null;
                 }
