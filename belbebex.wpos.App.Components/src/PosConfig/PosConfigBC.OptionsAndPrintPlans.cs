@@ -285,7 +285,7 @@ namespace belbebex.wpos.App.Components.PosConfig
                         // Existing links with the same chooseid and idtype under this plan are
                         // found in the cached print plan list in memory, not by querying the
                         // database, so the cache must be current for the old rows to be replaced.
-                        var delpri = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.FindAll(g =>
+                        var oldLinks = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.FindAll(g =>
                                                                                                       g.chooseid ==
                                                                                                       p.chooseid &&
                                                                                                       g.idtype ==
@@ -293,12 +293,12 @@ namespace belbebex.wpos.App.Components.PosConfig
                                                                                                       g.newplanid ==
                                                                                                       _posPrintPlan.
                                                                                                         localid);
-                        if (delpri.Count > 0)
+                        if (oldLinks.Count > 0)
                         {
                             // Matching old rows are queued for deletion before the new row is
                             // queued for insert, so one good or category ends up with a single
                             // link per plan.
-                            var delids = delpri.Select(g => g.localid).ToList();
+                            var delids = oldLinks.Select(g => g.localid).ToList();
                             work.PosPrintPlanGoodr.DeleteAllOnSubmit(work.PosPrintPlanGoodr.Where(g => delids.Contains(g.localid)).ToList());
                         }
                         work.PosPrintPlanGoodr.InsertOnSubmit(p);
@@ -343,23 +343,23 @@ namespace belbebex.wpos.App.Components.PosConfig
                 {
                     // An item is kept when its localid appears in the second list; only items
                     // missing from that list have their links removed.
-                    var theone = _posPrintPlanGoodrs.FindAll(g => g.localid == p.localid).FirstOrDefault();
-                    if (theone == null)
+                    var keptItem = _posPrintPlanGoodrs.FindAll(g => g.localid == p.localid).FirstOrDefault();
+                    if (keptItem == null)
                     {
 
                         // Rows to delete come from the cached print plan list, matched by
                         // chooseid, idtype and the item's own newplanid, so all duplicate links of
                         // that item under its plan are removed together.
-                        var delsq = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.FindAll(g =>
+                        var linksToDelete = CurrUserLogin.CurrReadAllOpt.PrintPlan.PosPrintPlanGoodrs.FindAll(g =>
                                                                                                         g.chooseid ==
                                                                                                         p.chooseid &&
                                                                                                         g.idtype ==
                                                                                                         p.idtype &&
                                                                                                         g.newplanid ==
                                                                                                         p.newplanid);
-                        if (delsq.Count > 0)
+                        if (linksToDelete.Count > 0)
                         {
-                            var delids = delsq.Select(g => g.localid).ToList();
+                            var delids = linksToDelete.Select(g => g.localid).ToList();
                             work.PosPrintPlanGoodr.DeleteAllOnSubmit(work.PosPrintPlanGoodr.Where(g => delids.Contains(g.localid)).ToList());
                         }
                     }
