@@ -232,7 +232,7 @@ namespace OrderPrint.PosPrintClassApi
             var head1 = "";
             var head2 = "";
             var Ordermodeinfo = "";
-            String moerensesrver = "外卖单";
+            String takeoutLabel = "外卖单";
 
             if (String.IsNullOrEmpty(title))
             {
@@ -331,7 +331,7 @@ namespace OrderPrint.PosPrintClassApi
                 // Mode 4 adds a centred "外卖单" line under the header.
                 if (ordermode == 4)
                 {
-                    Ordermodeinfo = PosPub.StrByCenterFormat(moerensesrver, _lineNum - 15);
+                    Ordermodeinfo = PosPub.StrByCenterFormat(takeoutLabel, _lineNum - 15);
                 }
             }
             if (PrintKind.Com == _printKind)
@@ -349,7 +349,7 @@ namespace OrderPrint.PosPrintClassApi
 
                 if (ordermode == 4)
                 {
-                    Ordermodeinfo = PosPub.StrByCenterFormat(moerensesrver, _lineNum -15);
+                    Ordermodeinfo = PosPub.StrByCenterFormat(takeoutLabel, _lineNum -15);
                 }
             }
             if (PrintKind.Web == _printKind)
@@ -399,7 +399,7 @@ namespace OrderPrint.PosPrintClassApi
 
                 if(ordermode==4)
                 {
-                    Ordermodeinfo = PosPub.StrByCenterFormat(moerensesrver, _lineNum - 20);
+                    Ordermodeinfo = PosPub.StrByCenterFormat(takeoutLabel, _lineNum - 20);
                 }
             }
             PrintStr(centredHead1,true,1);
@@ -589,17 +589,17 @@ namespace OrderPrint.PosPrintClassApi
             var datawith = datacount + chnStr + dataother + chnStr + datasubtotal;
             var lengthwith = System.Text.Encoding.Default.GetByteCount(datawith);
             var lenghtwithout = System.Text.Encoding.Default.GetByteCount(datawithoutdetail);
-            int temps = 0;
+            int nameWidth = 0;
             WXLog.Debug(datawith);
             //计算出产品名称一个数量单价总价应该占的字节个数
 
             if (PaperType.X58 == _paperType)
             {
-                temps = this._posOpt.nCharPerLine - lengthwith-4;
+                nameWidth = this._posOpt.nCharPerLine - lengthwith-4;
             }
             else
             {
-                temps = this._posOpt.nCharPerLine - lengthwith-6;
+                nameWidth = this._posOpt.nCharPerLine - lengthwith-6;
             }
 
             // Isprintn puts the name on its own wrapped rows, each at most nCharPerLine-4 bytes.
@@ -637,26 +637,26 @@ namespace OrderPrint.PosPrintClassApi
                     }
                     PrintStr(nameModifystr, false, 1);
                 }
-                var partsecond = PosPub.StrByRightFormat(datawith, datawith.Length + temps - 1, chnStr);
+                var partsecond = PosPub.StrByRightFormat(datawith, datawith.Length + nameWidth - 1, chnStr);
                 PrintStr(partsecond, false, 1);
             }
             else
             {
                 //口味是否独立一行
                 //所有名称及口味总的需要的字节
-                WXLog.Debug(datawithoutdetail + "  " + datawithoutdetail.Length + "  " + temps);
-                // The name fits in front of the numbers, so it is padded to temps-1 bytes and the
+                WXLog.Debug(datawithoutdetail + "  " + datawithoutdetail.Length + "  " + nameWidth);
+                // The name fits in front of the numbers, so it is padded to nameWidth-1 bytes and the
                 // numbers are appended on the same line.
-                if (temps > lenghtwithout && datawithoutdetail != "")
+                if (nameWidth > lenghtwithout && datawithoutdetail != "")
                 {
-                    datadetail = PosPub.StrByLeftFormat(datawithoutdetail, temps - 1) + datawith;
+                    datadetail = PosPub.StrByLeftFormat(datawithoutdetail, nameWidth - 1) + datawith;
                     PrintStr(datadetail, false, 1);
                 }
-                else if (temps == lenghtwithout && datawithoutdetail != "") //一行刚刚好等于
+                else if (nameWidth == lenghtwithout && datawithoutdetail != "") //一行刚刚好等于
                 {
-                    // When the name exactly fills temps bytes, one leading space of the numeric
+                    // When the name exactly fills nameWidth bytes, one leading space of the numeric
                     // block is dropped so the line keeps its width.
-                    datadetail = PosPub.StrByLeftFormat(datawithoutdetail, temps) +(datawith.Substring(0,1)==" "?(datawith.Length>2?datawith.Substring(1,datawith.Length-1):datawith):datawith);
+                    datadetail = PosPub.StrByLeftFormat(datawithoutdetail, nameWidth) +(datawith.Substring(0,1)==" "?(datawith.Length>2?datawith.Substring(1,datawith.Length-1):datawith):datawith);
 
                     PrintStr(datadetail, false, 1);
                 }
@@ -687,7 +687,7 @@ namespace OrderPrint.PosPrintClassApi
                         }
                         else
                         {
-                            nameModifystr = PosPub.StrByLeftFormat(datadetail, temps - 1) + datawith;
+                            nameModifystr = PosPub.StrByLeftFormat(datadetail, nameWidth - 1) + datawith;
                         }
                         PrintStr(nameModifystr, false, 1);
                     }
@@ -1168,7 +1168,7 @@ namespace OrderPrint.PosPrintClassApi
                 detailList = detailList.OrderBy(g => g.groupId).ToList();
             }
 
-            var temstr = "";
+            var currentGroupId = "";
 
             //当前正在打印的分单
             int podNum = 1;
@@ -1184,9 +1184,9 @@ namespace OrderPrint.PosPrintClassApi
                 {
                     if (_printKind == PrintKind.Web || _printKind == PrintKind.Com)
                     {
-                        // temstr holds the group currently being printed. The first item always
+                        // currentGroupId holds the group currently being printed. The first item always
                         // opens portion 1.
-                        if (string.IsNullOrEmpty(temstr))
+                        if (string.IsNullOrEmpty(currentGroupId))
                         {
                             if (PaperType.X58 == _paperType)
                             {
@@ -1197,9 +1197,9 @@ namespace OrderPrint.PosPrintClassApi
                                 PrintStr("------------------第" + podNum + "份-----------------------", false, 1);
                             }
                             podNum++;
-                            temstr = item.groupId;
+                            currentGroupId = item.groupId;
                         }
-                        else if (item.groupId != temstr)
+                        else if (item.groupId != currentGroupId)
                         {
                             if (PaperType.X58 == _paperType)
                             {
@@ -1210,7 +1210,7 @@ namespace OrderPrint.PosPrintClassApi
                                 PrintStr("------------------第" + podNum + "份-----------------------", false, 1);
                             }
                             podNum++;
-                            temstr = item.groupId;
+                            currentGroupId = item.groupId;
                         }
                     }
                     else
@@ -1221,7 +1221,7 @@ namespace OrderPrint.PosPrintClassApi
                         {
                             _posWinDriver = new PosPrinter(_paperType);
                         }
-                        if (string.IsNullOrEmpty(temstr))
+                        if (string.IsNullOrEmpty(currentGroupId))
                         {
                             if (PaperType.X58 == _paperType)
                             {
@@ -1232,9 +1232,9 @@ namespace OrderPrint.PosPrintClassApi
                                 _posWinDriver.PrintLine("------------------第" + podNum + "份-----------------------", 1);
                             }
                             podNum++;
-                            temstr = item.groupId;
+                            currentGroupId = item.groupId;
                         }
-                        else if (item.groupId != temstr)
+                        else if (item.groupId != currentGroupId)
                         {
                             if (PaperType.X58 == _paperType)
                             {
@@ -1245,7 +1245,7 @@ namespace OrderPrint.PosPrintClassApi
                                 _posWinDriver.PrintLine("------------------第" + podNum + "份-----------------------", 1);
                             }
                             podNum++;
-                            temstr = item.groupId;
+                            currentGroupId = item.groupId;
                         }
                     }
                 }
@@ -1323,7 +1323,7 @@ namespace OrderPrint.PosPrintClassApi
         /// </summary>
         private void PrinDetail(ChudaPrintS KsPrint, string DetailName, string strCountN, int NameLen, int CountNLen)
         {
-            var ds = DetailName;
+            var remaining = DetailName;
             var str_length = Encoding.Default.GetBytes(DetailName).Length;//获取名称及口味的字节长度
             // The name width plus the quantity column width. For example, local X58 with font code
             // 1 gives 13 + 6 = 19.
@@ -1336,9 +1336,9 @@ namespace OrderPrint.PosPrintClassApi
 
             for (var i = 0; i < row; i++)
             {
-                var posnum = CutString(ds, print_num);
-                lastdetailname = ds.Substring(0, posnum);
-                ds = ds.Remove(0, posnum);
+                var posnum = CutString(remaining, print_num);
+                lastdetailname = remaining.Substring(0, posnum);
+                remaining = remaining.Remove(0, posnum);
 
                 if (i == row - 1)
                 {
