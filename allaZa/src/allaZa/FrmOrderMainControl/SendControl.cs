@@ -327,10 +327,10 @@ namespace allaZa.FrmOrderMainControl
                 else
                 {
                     // When the backend returns no message, the tip shows a null text.
-                    String maeesage = (String)resultsJo["message"];
+                    String message = (String)resultsJo["message"];
                     FrmConfirmDialog tip = new FrmConfirmDialog();
                     tip.StartPosition = FormStartPosition.CenterScreen;
-                    tip.SetInit(maeesage, "关闭", "");
+                    tip.SetInit(message, "关闭", "");
                     tip.ShowDialog();
                 }
             }
