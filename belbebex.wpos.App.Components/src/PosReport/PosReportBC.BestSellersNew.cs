@@ -182,7 +182,7 @@ namespace belbebex.wpos.App.Components.PosReport
                         var cancelListpackage = cancelList.FindAll(p => p.packageid == packageid);
                         // Net quantity of a package is non-refunded rows minus refunded rows; for
                         // example rows of 3 sold and 1 refunded give 3-1 = 2.
-                        var maount = cancelListpackage.FindAll(p => p.isrefund != true).Sum(p => p.quantity) - cancelListpackage.FindAll(p => p.isrefund == true).Sum(p => p.quantity);
+                        var netQuantity = cancelListpackage.FindAll(p => p.isrefund != true).Sum(p => p.quantity) - cancelListpackage.FindAll(p => p.isrefund == true).Sum(p => p.quantity);
                         var isrefundpacklist = cancelList.FindAll(p => p.packageid == packageid);
                         decimal cancelamount = 0;
                         if (isrefundpacklist != null && isrefundpacklist.Count > 0)
@@ -206,9 +206,9 @@ namespace belbebex.wpos.App.Components.PosReport
                         }
                         // A fully refunded package nets to zero quantity; the price is set to 0
                         // instead of dividing by zero.
-                        if (maount != 0)
+                        if (netQuantity != 0)
                         {
-                            var goodsprice = cancelamount / maount;
+                            var goodsprice = cancelamount / netQuantity;
                             // Rounding through "0.##" keeps at most two decimals, so 10/3 becomes
                             // 3.33.
                             change.goodsprice = Convert.ToDecimal(goodsprice.ToString("0.##"));
@@ -217,7 +217,7 @@ namespace belbebex.wpos.App.Components.PosReport
                         {
                             change.goodsprice = 0;
                         }
-                        change.mount = maount;
+                        change.mount = netQuantity;
 
                         var actenceprice = cancelList.FindAll(p => p.packageid == packageid);
                         var receivedamountpac = actenceprice.FindAll(p => p.iscancel == false);
