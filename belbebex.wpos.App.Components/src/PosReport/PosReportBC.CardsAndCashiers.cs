@@ -118,19 +118,19 @@ namespace belbebex.wpos.App.Components.PosReport
 
                 // The rows in the time range are loaded into memory once here. The grouping by
                 // cashier below runs over that list.
-                var r = from aa in qu.ToList()
+                var saleCashiers = from aa in qu.ToList()
                         select new
                         {
-                            cc = aa.cashier
+                            cashierId = aa.cashier
                         };
 
-                // Distinct on an anonymous type compares by the cc value, so each cashier id gets
+                // Distinct on an anonymous type compares by value, so each cashier id gets
                 // exactly one report row.
-                var cashiers = r.Distinct();
+                var cashiers = saleCashiers.Distinct();
                 foreach (var p in cashiers)
                 {
                     var employeeQuery = from go in db.PosEmployee
-                             where go.id == p.cc
+                             where go.id == p.cashierId
                              select new
                              {
                                  code = go.code,
@@ -140,16 +140,16 @@ namespace belbebex.wpos.App.Components.PosReport
                     Xiaoshoubaobiao row = new Xiaoshoubaobiao();
                     // The report row reuses goods-style fields: id holds the cashier id as text,
                     // bar holds the employee code and goodsname holds the employee name.
-                    row.id = Convert.ToString(p.cc);
+                    row.id = Convert.ToString(p.cashierId);
                     row.bar = employee != null ? employee.code : "";
                     row.goodsname = employee != null ? employee.name : "";
                     // Sales with status 4 or 3 count as received and status 2 counts as refund.
                     // Other statuses are left out of all three totals.
-                    row.recivedtotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cc && (poss.orderstatus ==4 || poss.orderstatus ==3)).Sum(poss => poss.totalamount));
+                    row.recivedtotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cashierId && (poss.orderstatus ==4 || poss.orderstatus ==3)).Sum(poss => poss.totalamount));
                     // The discount total is the sum of discount, give and truncation amounts over
                     // the same status 3 and 4 sales as the received total.
-                    row.dsctotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cc && (poss.orderstatus ==4 || poss.orderstatus ==3)).Sum(poss => poss.discountamount + poss.giveamount + poss.truncamount));
-                    row.refundtotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cc && poss.orderstatus == 2).Sum(poss => poss.totalamount));
+                    row.dsctotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cashierId && (poss.orderstatus ==4 || poss.orderstatus ==3)).Sum(poss => poss.discountamount + poss.giveamount + poss.truncamount));
+                    row.refundtotal = Convert.ToDecimal(qu.ToList().FindAll(poss => poss.cashier == p.cashierId && poss.orderstatus == 2).Sum(poss => poss.totalamount));
                     // The net total is received minus refunds. Discounts are reported separately
                     // and not subtracted again. For example, 500 received and 80 refunded gives
                     // 420.
