@@ -15,13 +15,13 @@ namespace belbebex.wpos.App.Components.PosConfig.View
     {
         /// <summary>
         /// Snapshot of the edited object's values, taken in btnTemp and written back by
-        /// btnCancel_Click: dBKH holds topLine, zBJ leftMargin, leixing PaperType, isno priceTicket
-        /// and isprice isLabelPrice.
+        /// btnCancel_Click: the saved... fields hold the like-named values, isprice holds
+        /// isLabelPrice.
         /// </summary>
-        int dBKH;
-        int zBJ;
-        int leixing;
-        bool isno;
+        int savedTopLine;
+        int savedLeftMargin;
+        int savedPaperType;
+        bool savedPriceTicket;
         bool isprice;
         string shopName;
         string remark1;
@@ -48,9 +48,9 @@ namespace belbebex.wpos.App.Components.PosConfig.View
         private void btnTemp() 
         {
             metroLabel1.Text = _driverPrint.PrintName;
-            leixing = _driverPrint.PaperType;
-            dBKH = _driverPrint.topLine;
-            zBJ = _driverPrint.leftMargin;
+            savedPaperType = _driverPrint.PaperType;
+            savedTopLine = _driverPrint.topLine;
+            savedLeftMargin = _driverPrint.leftMargin;
             isprice = _driverPrint.isLabelPrice;
             shopName = _driverPrint.ShopNameInfo;
             remark1 = _driverPrint.Remark1Info;
@@ -61,7 +61,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View
             showRemark2 = _driverPrint.isShowRemark2;
             // PaperType 0 and 1 select the first two size buttons. Any other value selects
             // btn4060.
-            if (leixing == 0)//58mm
+            if (savedPaperType == 0)//58mm
             {
                 // The 235,128,4 background with white text marks the selected option. 240,240,240
                 // with black text marks the others.
@@ -73,7 +73,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View
                 btn4060.BackColor = System.Drawing.Color.FromArgb(240, 240, 240);
                 btn4060.ForeColor = System.Drawing.Color.Black;
             }
-            else if (leixing == 1)//80mm
+            else if (savedPaperType == 1)//80mm
             {
                 btn80.BackColor = System.Drawing.Color.FromArgb(235, 128, 4);
                 btn80.ForeColor = System.Drawing.Color.White;
@@ -94,9 +94,9 @@ namespace belbebex.wpos.App.Components.PosConfig.View
                 btn80.ForeColor = System.Drawing.Color.Black;
             }
 
-            isno = _driverPrint.priceTicket;
+            savedPriceTicket = _driverPrint.priceTicket;
             // priceTicket true means label printing and false means receipt printing.
-            if (isno)//标签打印
+            if (savedPriceTicket)//标签打印
             {
                 btnIs.BackColor = System.Drawing.Color.FromArgb(235, 128, 4);
                 btnIs.ForeColor = System.Drawing.Color.White;
@@ -371,7 +371,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View
         /// </summary>
         private void btn58_Click(object sender, EventArgs e)
         {
-            // Writes straight to the object. Cancel restores it from leixing.
+            // Writes straight to the object. Cancel restores it from savedPaperType.
             _driverPrint.PaperType = 0;
             btn58.BackColor = System.Drawing.Color.FromArgb(235, 128, 4);
             btn58.ForeColor = System.Drawing.Color.White;
@@ -596,10 +596,10 @@ namespace belbebex.wpos.App.Components.PosConfig.View
             // Puts back the values from the btnTemp snapshot. The designer gives btnCancel
             // DialogResult.Cancel, so a click on it also closes the dialog.
             metroLabel1.Text = _driverPrint.PrintName;
-            _driverPrint.priceTicket = isno;
-            _driverPrint.PaperType = leixing;
-            _driverPrint.leftMargin = zBJ;
-            _driverPrint.topLine = dBKH;
+            _driverPrint.priceTicket = savedPriceTicket;
+            _driverPrint.PaperType = savedPaperType;
+            _driverPrint.leftMargin = savedLeftMargin;
+            _driverPrint.topLine = savedTopLine;
             _driverPrint.isLabelPrice = isprice;
             _driverPrint.ShopNameInfo = shopName;
             _driverPrint.Remark1Info = remark1;
