@@ -100,16 +100,16 @@ namespace belbebex.wpos.App.Components.PosLogin
             nState = 0;
             cashierwork = new PosCashierWork();
 
-            var cw = mybasicMsg.PosCashierWork.Select(w => w).ToList();//找到当前营业日的班次交接情况
-            if (cw.Count > 0)
+            var cashierWorks = mybasicMsg.PosCashierWork.Select(w => w).ToList();//找到当前营业日的班次交接情况
+            if (cashierWorks.Count > 0)
             {
-                var _cw = (from c in cw select c).LastOrDefault();
-                if (!_cw.logoutat.HasValue)
+                var lastWork = (from c in cashierWorks select c).LastOrDefault();
+                if (!lastWork.logoutat.HasValue)
                 {
-                    if (_cw.empcode.Equals(sUserCode))
+                    if (lastWork.empcode.Equals(sUserCode))
                     {
                         nState = 2;
-                        cashierwork = _cw;
+                        cashierwork = lastWork;
                         return;
                     }
                     else
@@ -313,12 +313,12 @@ namespace belbebex.wpos.App.Components.PosLogin
             {
                 if (OrganType == "1")//公司
                 {
-                    var list1 = mybasicMsg.Branch.Where(k => k.subcode == fid).ToList();
+                    var childBranches = mybasicMsg.Branch.Where(k => k.subcode == fid).ToList();
                     var list = (from k in mybasicMsg.Branch select k).ToList();
                     var result = (from c in list
                                   where c.id == fid
                                   || c.subcode == fid
-                                  || list1.Exists(p => p.id == c.subcode)
+                                  || childBranches.Exists(p => p.id == c.subcode)
 
                                   select c).ToList();
 
