@@ -456,7 +456,7 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
 
             _labGoods.Text = "商品" + _goodsesList.Count + "个";
 
-            int numy = 0;
+            int rowIndex = 0;
             for (int i = 0; i < _goodsesList.Count; i++)
             {
                 var btn = new MetroButton();
@@ -561,16 +561,16 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
                 }
 
                 // Starts a new row every _count tiles. With _count = 4 the rows begin at i = 4, 8,
-                // 12 and so on; i = 0 is skipped so the first row stays at numy = 0.
+                // 12 and so on; i = 0 is skipped so the first row stays at rowIndex = 0.
                 if (i > 0 && (i + num) % _count == 0)
                 {
-                    numy++;
+                    rowIndex++;
                 }
 
-                // Column is (i - _count * numy) and row is numy, so with _count = 4 the item at i
+                // The column is i - _count * rowIndex, so with _count = 4 the item at i
                 // = 5 lands in column 1, row 1. Each cell is wid pixels square, with a 5 px left
                 // and 10 px top margin.
-                btn.Location = new Point((i + num - _count * numy) * wid + 5, wid * numy + 10);
+                btn.Location = new Point((i + num - _count * rowIndex) * wid + 5, wid * rowIndex + 10);
                 btn.TabStop = false;
                 btn.Click += GoodsClick;
 
