@@ -129,10 +129,10 @@ namespace belbebex.wpos.App.Components.PosConfig.View
                 return;
             }
 
-            decimal dissc = 0;
+            decimal discountRate = 0;
             // Convert.ToDecimal parses with the current culture and throws on malformed text. That
             // exception is turned into a message here.
-            try { dissc = Convert.ToDecimal(this.discount.Text); }
+            try { discountRate = Convert.ToDecimal(this.discount.Text); }
             catch (Exception)
             {
                 string content = "请输入正确的折扣上限格式";
@@ -144,7 +144,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View
 
             // The limit is a percentage from 0 to 100 inclusive. For example, 80 means the
             // customer pays 80% of the price, which is a 20% discount.
-            if (dissc < 0 || dissc > 100)
+            if (discountRate < 0 || discountRate > 100)
             {
                 string content = "折扣率超限请重新输入";
                 FrmConfirmDialog deleg = new FrmConfirmDialog();
@@ -233,8 +233,8 @@ namespace belbebex.wpos.App.Components.PosConfig.View
                         // must check DialogResult before casting Tag.
                         if ((bool)job["isSuccess"])
                         {
-                            var data1 = (JObject)job["data"];
-                            _employee = DowloadBaseDate.JsonToEmployee(data1);
+                            var data = (JObject)job["data"];
+                            _employee = DowloadBaseDate.JsonToEmployee(data);
                             // The record handed back keeps the submitted discount rate and amount,
                             // not whatever the parsed response carries for them.
                             _employee.discountamount = employee.discountamount;
