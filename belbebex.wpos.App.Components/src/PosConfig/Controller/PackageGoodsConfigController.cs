@@ -124,12 +124,12 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
         private void InitPackageDate(bool isInit)
         {
             //大类显示方法
-            var items1 = (from c in _pnlBig.Controls.OfType<PackageConfigButton>() select c).ToList();
+            var buttons = (from c in _pnlBig.Controls.OfType<PackageConfigButton>() select c).ToList();
 
             if (!isInit)
             {
                 var index = 0;
-                foreach (var button in items1)
+                foreach (var button in buttons)
                 {
                     var cat = button.Tag as Category;
                     index = _pnlBig.Controls.IndexOf(button);
@@ -145,7 +145,7 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
             }
 
 
-            foreach (var button in items1)
+            foreach (var button in buttons)
             {
                 _pnlBig.Controls.Remove(button);
             }
@@ -326,10 +326,10 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
                 foreach (PackageGroupGoods g in _existGoods)
                 {
                     //从原有包商品数据中去除已经选择的商品
-                    var tempG =
+                    var listedGoods =
                     _goodsesList.FindAll(p => (p.id == g.goodsid)).FirstOrDefault();
-                    if (tempG != null) 
-                        _goodsesList.Remove(tempG);
+                    if (listedGoods != null) 
+                        _goodsesList.Remove(listedGoods);
                 }
 
                 InitPageGoodsDate(isInit);
@@ -344,10 +344,10 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
                 foreach (PackageGroupGoods g in _existGoods)
                 {
                     //从原有包商品数据中去除已经选择的商品
-                    var tempG =
+                    var listedGoods =
                     _goodsesList.FindAll(p => (p.id == g.goodsid)).FirstOrDefault();
-                    if (tempG != null) 
-                        _goodsesList.Remove(tempG);
+                    if (listedGoods != null) 
+                        _goodsesList.Remove(listedGoods);
                 }
 
                 InitPageGoodsDate(isInit);
@@ -365,12 +365,12 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
         private void InitPageGroupDate(bool isInit)
         {
             //小类显示方法
-            var items1 = (from c in _pnlSmall.Controls.OfType<PackageConfigButton>() select c).ToList();
+            var buttons = (from c in _pnlSmall.Controls.OfType<PackageConfigButton>() select c).ToList();
 
             if (!isInit)
             {
                 var index = 0;
-                foreach (var button in items1)
+                foreach (var button in buttons)
                 {
                     var cat = button.Tag as Category;
                     index = _pnlSmall.Controls.IndexOf(button);
@@ -385,7 +385,7 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
             else
             {
 
-                foreach (var button in items1)
+                foreach (var button in buttons)
                 {
                     _pnlSmall.Controls.Remove(button);
                 }
@@ -493,9 +493,9 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
             foreach (PackageGroupGoods g in _existGoods)
             {
                 //从原有包商品数据中去除已经选择的商品
-                var tempG = _goodsesList.FindAll(p => (p.id == g.goodsid)).FirstOrDefault();
-                if (tempG != null)
-                    _goodsesList.Remove(tempG);
+                var listedGoods = _goodsesList.FindAll(p => (p.id == g.goodsid)).FirstOrDefault();
+                if (listedGoods != null)
+                    _goodsesList.Remove(listedGoods);
             }
 
             if (_goodsesList.Count > 0)
@@ -516,12 +516,12 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
         private void InitPageGoodsDate(bool isInit)
         {
             //商品显示方法
-            var items1 = (from c in _pnlGoods.Controls.OfType<PackageConfigButton>() select c).ToList();
+            var buttons = (from c in _pnlGoods.Controls.OfType<PackageConfigButton>() select c).ToList();
 
             if (!isInit)
             {
                 var index = 0;
-                foreach (var button in items1)
+                foreach (var button in buttons)
                 {
                     var goods = button.Tag as Goods;
                     index = _pnlGoods.Controls.IndexOf(button);
@@ -535,7 +535,7 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
             }
             else
             {
-                foreach (var button in items1)
+                foreach (var button in buttons)
                 {
                     _pnlGoods.Controls.Remove(button);
                 }
@@ -705,8 +705,8 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
             {
                 foreach (var smallcat in smallL)
                 {
-                    var tempCat = _selectSmallCats.FindAll(p => (p.id == smallcat.id)).FirstOrDefault();
-                    if (tempCat == null)
+                    var alreadySelected = _selectSmallCats.FindAll(p => (p.id == smallcat.id)).FirstOrDefault();
+                    if (alreadySelected == null)
                     {
                         SmallCatChoosed(smallcat);
                     }
@@ -719,8 +719,8 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
             {
                 foreach (var g in goods)
                 {
-                    Goods tempG = _selectGoods.FindAll(p => (p.id == g.id)).FirstOrDefault();
-                    if (tempG == null)
+                    Goods alreadySelected = _selectGoods.FindAll(p => (p.id == g.id)).FirstOrDefault();
+                    if (alreadySelected == null)
                     {
                         _selectGoods.Add(g);
                     }
@@ -784,8 +784,8 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
             {
                 foreach (var g in goods)
                 {
-                    Goods tempG = _selectGoods.FindAll(p => (p.id == g.id)).FirstOrDefault();
-                    if (tempG == null)
+                    Goods alreadySelected = _selectGoods.FindAll(p => (p.id == g.id)).FirstOrDefault();
+                    if (alreadySelected == null)
                     {
                         _selectGoods.Add(g);
                     }
