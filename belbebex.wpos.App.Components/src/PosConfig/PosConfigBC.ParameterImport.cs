@@ -54,29 +54,29 @@ namespace belbebex.wpos.App.Components.PosConfig
                     // below.
                     var localid1 = (temp["local_id"]).ToString();
                     var x = db.PosPrintPlan.Where(p => p.localid == localid1).ToList();
-                    PosPrintPlan pptem = new PosPrintPlan();
-                    pptem.localid = temp["local_id"] == null ? "" : (temp["local_id"]).ToString();
-                    pptem.planname = temp["plan_name"] == null ? "" : (temp["plan_name"]).ToString();
+                    PosPrintPlan row = new PosPrintPlan();
+                    row.localid = temp["local_id"] == null ? "" : (temp["local_id"]).ToString();
+                    row.planname = temp["plan_name"] == null ? "" : (temp["plan_name"]).ToString();
                     // Numeric fields fall back to 0 when they are absent or empty strings. A
                     // non-numeric value makes Convert throw, which aborts the restore and returns
                     // false.
-                    pptem.plantype = temp["plan_type"] != null && (temp["plan_type"]).ToString() != "" ? Convert.ToInt32((temp["plan_type"]).ToString()) : 0;
-                    pptem.printid = temp["print_id"] != null && (temp["print_id"]).ToString() != "" ? Convert.ToInt32((temp["print_id"]).ToString()) : 0;
-                    pptem.papertype = temp["papertype"] != null && (temp["papertype"]).ToString() != "" ? Convert.ToInt32((temp["papertype"]).ToString()) : 0;
-                    pptem.printtype = temp["print_type"] != null && (temp["print_type"]).ToString() != "" ? Convert.ToInt32((temp["print_type"]).ToString()) : 0;
-                    pptem.bottomblank = temp["bottom_blank"] != null && (temp["bottom_blank"]).ToString() != "" ? Convert.ToInt32((temp["bottom_blank"]).ToString()) : 0;
-                    pptem.leftmargin = temp["left_margin"] != null && (temp["left_margin"]).ToString() != "" ? Convert.ToInt32((temp["left_margin"]).ToString()) : 0;
-                    pptem.posprintid = temp["pos_print_id"] == null ? "" : (temp["pos_print_id"]).ToString();
+                    row.plantype = temp["plan_type"] != null && (temp["plan_type"]).ToString() != "" ? Convert.ToInt32((temp["plan_type"]).ToString()) : 0;
+                    row.printid = temp["print_id"] != null && (temp["print_id"]).ToString() != "" ? Convert.ToInt32((temp["print_id"]).ToString()) : 0;
+                    row.papertype = temp["papertype"] != null && (temp["papertype"]).ToString() != "" ? Convert.ToInt32((temp["papertype"]).ToString()) : 0;
+                    row.printtype = temp["print_type"] != null && (temp["print_type"]).ToString() != "" ? Convert.ToInt32((temp["print_type"]).ToString()) : 0;
+                    row.bottomblank = temp["bottom_blank"] != null && (temp["bottom_blank"]).ToString() != "" ? Convert.ToInt32((temp["bottom_blank"]).ToString()) : 0;
+                    row.leftmargin = temp["left_margin"] != null && (temp["left_margin"]).ToString() != "" ? Convert.ToInt32((temp["left_margin"]).ToString()) : 0;
+                    row.posprintid = temp["pos_print_id"] == null ? "" : (temp["pos_print_id"]).ToString();
                     // Convert.ToBoolean on the string form accepts "True" or "False" in any case.
                     // Values like "1" or "0" throw and fail the whole restore.
-                    pptem.iscancle = temp["is_cancle"] != null && (temp["is_cancle"]).ToString() != "" ? Convert.ToBoolean((temp["is_cancle"]).ToString()) : false;
-                    pptem.IsPrintOtherOrder = temp["IsPrintOtherOrder"] != null && (temp["IsPrintOtherOrder"]).ToString() != "" ? Convert.ToInt32((temp["IsPrintOtherOrder"]).ToString()) : 0;
-                    pptem.printcount = temp["printcount"] != null && (temp["printcount"]).ToString() != "" ? Convert.ToInt32((temp["printcount"]).ToString()) : 0;
-                    pptem.lableWidth = temp["lableWidth"] != null && (temp["lableWidth"]).ToString() != "" ? Convert.ToInt32((temp["lableWidth"]).ToString()) : 0;
-                    pptem.lableHeight = temp["lableHeight"] != null && (temp["lableHeight"]).ToString() != "" ? Convert.ToInt32((temp["lableHeight"]).ToString()) : 0;
-                    pptem.columnDiatance = temp["columnDiatance"] != null && (temp["columnDiatance"]).ToString() != "" ? Convert.ToInt32((temp["columnDiatance"]).ToString()) : 0;
-                    pptem.columnCount = temp["columnCount"] != null && (temp["columnCount"]).ToString() != "" ? Convert.ToInt32((temp["columnCount"]).ToString()) : 0;
-                    db.PosPrintPlan.InsertOnSubmit(pptem);
+                    row.iscancle = temp["is_cancle"] != null && (temp["is_cancle"]).ToString() != "" ? Convert.ToBoolean((temp["is_cancle"]).ToString()) : false;
+                    row.IsPrintOtherOrder = temp["IsPrintOtherOrder"] != null && (temp["IsPrintOtherOrder"]).ToString() != "" ? Convert.ToInt32((temp["IsPrintOtherOrder"]).ToString()) : 0;
+                    row.printcount = temp["printcount"] != null && (temp["printcount"]).ToString() != "" ? Convert.ToInt32((temp["printcount"]).ToString()) : 0;
+                    row.lableWidth = temp["lableWidth"] != null && (temp["lableWidth"]).ToString() != "" ? Convert.ToInt32((temp["lableWidth"]).ToString()) : 0;
+                    row.lableHeight = temp["lableHeight"] != null && (temp["lableHeight"]).ToString() != "" ? Convert.ToInt32((temp["lableHeight"]).ToString()) : 0;
+                    row.columnDiatance = temp["columnDiatance"] != null && (temp["columnDiatance"]).ToString() != "" ? Convert.ToInt32((temp["columnDiatance"]).ToString()) : 0;
+                    row.columnCount = temp["columnCount"] != null && (temp["columnCount"]).ToString() != "" ? Convert.ToInt32((temp["columnCount"]).ToString()) : 0;
+                    db.PosPrintPlan.InsertOnSubmit(row);
                     // Each row is submitted on its own, so a bad entry fails after the earlier
                     // rows are already written inside the transaction. Nothing is kept unless the
                     // commit is reached.
@@ -87,15 +87,15 @@ namespace belbebex.wpos.App.Components.PosConfig
                 {
                     var localid1 = (temp["local_id"]).ToString();
                     var x = db.PosPrintPlanGoodr.Where(p => p.localid == localid1).ToList();
-                    PosPrintPlanGoodr pptem = new PosPrintPlanGoodr();
-                    pptem.localid = temp["local_id"] == null ? "" : (temp["local_id"]).ToString();
-                    pptem.planid = temp["plan_id"] != null && (temp["plan_id"]).ToString() != "" ? Convert.ToInt32((temp["plan_id"]).ToString()) : 0;
-                    pptem.chooseid = temp["choose_id"] != null && (temp["choose_id"]).ToString() != "" ? Convert.ToInt32((temp["choose_id"]).ToString()) : 0;
-                    pptem.idtype = temp["id_type"] != null && (temp["id_type"]).ToString() != "" ? Convert.ToInt32((temp["id_type"]).ToString()) : 0;
-                    pptem.choosename = temp["choose_name"] == null ? "" : (temp["choose_name"]).ToString();
-                    pptem.newplanid = temp["new_plan_id"] == null ? "" : (temp["new_plan_id"]).ToString();
-                    pptem.printNUM = temp["printNUM"] == null ? "" : (temp["printNUM"]).ToString();
-                    db.PosPrintPlanGoodr.InsertOnSubmit(pptem);
+                    PosPrintPlanGoodr row = new PosPrintPlanGoodr();
+                    row.localid = temp["local_id"] == null ? "" : (temp["local_id"]).ToString();
+                    row.planid = temp["plan_id"] != null && (temp["plan_id"]).ToString() != "" ? Convert.ToInt32((temp["plan_id"]).ToString()) : 0;
+                    row.chooseid = temp["choose_id"] != null && (temp["choose_id"]).ToString() != "" ? Convert.ToInt32((temp["choose_id"]).ToString()) : 0;
+                    row.idtype = temp["id_type"] != null && (temp["id_type"]).ToString() != "" ? Convert.ToInt32((temp["id_type"]).ToString()) : 0;
+                    row.choosename = temp["choose_name"] == null ? "" : (temp["choose_name"]).ToString();
+                    row.newplanid = temp["new_plan_id"] == null ? "" : (temp["new_plan_id"]).ToString();
+                    row.printNUM = temp["printNUM"] == null ? "" : (temp["printNUM"]).ToString();
+                    db.PosPrintPlanGoodr.InsertOnSubmit(row);
                     db.SubmitChanges();
                 }
                 JArray PosPrintTag = Jdata["posprinttag"] == null ? new JArray() : (JArray)Jdata["posprinttag"];
@@ -105,21 +105,21 @@ namespace belbebex.wpos.App.Components.PosConfig
                     // The read is unguarded, so a tag without it aborts the restore.
                     var localid1 = (temp["localid"]).ToString();
                     var x = db.PosPrintTagConfig.Where(p => p.localid == localid1).ToList();
-                    PosPrintTagConfig pptem = new PosPrintTagConfig();
-                    pptem.printplanid = temp["print_plan_id"] == null ? "" : (temp["print_plan_id"]).ToString();
-                    pptem.name = temp["name"] == null ? "" : (temp["name"]).ToString();
-                    pptem.topDistance = temp["topDistance"] != null && (temp["topDistance"]).ToString() != "" ? Convert.ToInt32((temp["topDistance"]).ToString()) : 0;
-                    pptem.leftDistance = temp["leftDistance"] != null && (temp["leftDistance"]).ToString() != "" ? Convert.ToInt32((temp["leftDistance"]).ToString()) : 0;
-                    pptem.heightM = temp["heightM"] != null && (temp["heightM"]).ToString() != "" ? Convert.ToInt32((temp["heightM"]).ToString()) : 0;
-                    pptem.widthM = temp["widthM"] != null && (temp["widthM"]).ToString() != "" ? Convert.ToInt32((temp["widthM"]).ToString()) : 0;
-                    pptem.size = temp["size"] != null && (temp["size"]).ToString() != "" ? Convert.ToInt32((temp["size"]).ToString()) : 0;
-                    pptem.isBold = temp["isBold"] != null && (temp["isBold"]).ToString() != "" ? Convert.ToBoolean((temp["isBold"]).ToString()) : false;
-                    pptem.autoTxt = temp["autoTxt"] == null ? "" : (temp["autoTxt"]).ToString();
-                    pptem.localid = temp["localid"] == null ? "" : (temp["localid"]).ToString();
-                    pptem.barCode = temp["barCode"] == null ? "" : (temp["barCode"]).ToString();
-                    pptem.isBargraph = temp["isBargraph"] != null && (temp["isBargraph"]).ToString() != "" ? Convert.ToBoolean((temp["isBargraph"]).ToString()) : false;
-                    pptem.isdeleted = temp["isdeleted"] != null && (temp["isdeleted"]).ToString() != "" ? Convert.ToBoolean((temp["isdeleted"]).ToString()) : false;
-                    db.PosPrintTagConfig.InsertOnSubmit(pptem);
+                    PosPrintTagConfig row = new PosPrintTagConfig();
+                    row.printplanid = temp["print_plan_id"] == null ? "" : (temp["print_plan_id"]).ToString();
+                    row.name = temp["name"] == null ? "" : (temp["name"]).ToString();
+                    row.topDistance = temp["topDistance"] != null && (temp["topDistance"]).ToString() != "" ? Convert.ToInt32((temp["topDistance"]).ToString()) : 0;
+                    row.leftDistance = temp["leftDistance"] != null && (temp["leftDistance"]).ToString() != "" ? Convert.ToInt32((temp["leftDistance"]).ToString()) : 0;
+                    row.heightM = temp["heightM"] != null && (temp["heightM"]).ToString() != "" ? Convert.ToInt32((temp["heightM"]).ToString()) : 0;
+                    row.widthM = temp["widthM"] != null && (temp["widthM"]).ToString() != "" ? Convert.ToInt32((temp["widthM"]).ToString()) : 0;
+                    row.size = temp["size"] != null && (temp["size"]).ToString() != "" ? Convert.ToInt32((temp["size"]).ToString()) : 0;
+                    row.isBold = temp["isBold"] != null && (temp["isBold"]).ToString() != "" ? Convert.ToBoolean((temp["isBold"]).ToString()) : false;
+                    row.autoTxt = temp["autoTxt"] == null ? "" : (temp["autoTxt"]).ToString();
+                    row.localid = temp["localid"] == null ? "" : (temp["localid"]).ToString();
+                    row.barCode = temp["barCode"] == null ? "" : (temp["barCode"]).ToString();
+                    row.isBargraph = temp["isBargraph"] != null && (temp["isBargraph"]).ToString() != "" ? Convert.ToBoolean((temp["isBargraph"]).ToString()) : false;
+                    row.isdeleted = temp["isdeleted"] != null && (temp["isdeleted"]).ToString() != "" ? Convert.ToBoolean((temp["isdeleted"]).ToString()) : false;
+                    db.PosPrintTagConfig.InsertOnSubmit(row);
                     db.SubmitChanges();
                 }
                 JArray PosConfig = Jdata["posconfig"] == null ? new JArray() : (JArray)Jdata["posconfig"];
@@ -129,27 +129,27 @@ namespace belbebex.wpos.App.Components.PosConfig
                     // A missing name throws here.
                     var package_name = (temp["package_name"]).ToString();
                     var x = db.PosConfig.Where(p => p.packagename == package_name).ToList();
-                    DAL.CSPos.PosConfig pptem = new DAL.CSPos.PosConfig();
+                    DAL.CSPos.PosConfig row = new DAL.CSPos.PosConfig();
                     // id is checked only for presence, not emptiness. An empty string reaches
                     // Convert.ToInt32 and throws, unlike the other numeric fields.
-                    pptem.id = temp["id"] != null ? Convert.ToInt32((temp["id"]).ToString()) : 0;
-                    pptem.packagename = temp["package_name"] == null ? "" : (temp["package_name"]).ToString();
-                    pptem.config = temp["config"] == null ? "" : (temp["config"]).ToString();
-                    pptem.isdeleted = temp["is_deleted"] != null && (temp["is_deleted"]).ToString() != "" ? Convert.ToBoolean((temp["is_deleted"]).ToString()) : false;
-                    pptem.localid = temp["local_id"] == null ? "" : (temp["local_id"]).ToString();
-                    db.PosConfig.InsertOnSubmit(pptem);
+                    row.id = temp["id"] != null ? Convert.ToInt32((temp["id"]).ToString()) : 0;
+                    row.packagename = temp["package_name"] == null ? "" : (temp["package_name"]).ToString();
+                    row.config = temp["config"] == null ? "" : (temp["config"]).ToString();
+                    row.isdeleted = temp["is_deleted"] != null && (temp["is_deleted"]).ToString() != "" ? Convert.ToBoolean((temp["is_deleted"]).ToString()) : false;
+                    row.localid = temp["local_id"] == null ? "" : (temp["local_id"]).ToString();
+                    db.PosConfig.InsertOnSubmit(row);
                     db.SubmitChanges();
                     // Only the package named "printconfig.pos" triggers the logo check. The name
                     // is trimmed first, so surrounding whitespace still matches, but case must
                     // match exactly.
-                    if (pptem.packagename.Trim().Equals("printconfig.pos"))
+                    if (row.packagename.Trim().Equals("printconfig.pos"))
                     {//打印机配置文件存放
                         // Errors here are logged and swallowed, so a bad printer config or a
                         // failed logo download never aborts the restore or rolls back the
                         // transaction.
                         try
                         {
-                            JObject conJO = PosApi.JsonToJobject(pptem.config);
+                            JObject conJO = PosApi.JsonToJobject(row.config);
                             var conDrivingPrintJA = (JArray)conJO["DriverPrint"];
                             bool isTrue = false;//是否已保存LOGO图片到文件
                             foreach (var temp1 in conDrivingPrintJA)
@@ -217,11 +217,11 @@ namespace belbebex.wpos.App.Components.PosConfig
                     }
                     else
                     {
-                        PosOpt pptem = new PosOpt();
-                        pptem.OptValue = temp["OptValue"] == null ? "" : (temp["OptValue"]).ToString();
-                        pptem.OptName = temp["OptName"] == null ? "" : (temp["OptName"]).ToString();
-                        pptem.Ftype = temp["Ftype"] == null ? "" : (temp["Ftype"]).ToString();
-                        db.PosOpt.InsertOnSubmit(pptem);
+                        PosOpt row = new PosOpt();
+                        row.OptValue = temp["OptValue"] == null ? "" : (temp["OptValue"]).ToString();
+                        row.OptName = temp["OptName"] == null ? "" : (temp["OptName"]).ToString();
+                        row.Ftype = temp["Ftype"] == null ? "" : (temp["Ftype"]).ToString();
+                        db.PosOpt.InsertOnSubmit(row);
                         db.SubmitChanges();
                     }
 
