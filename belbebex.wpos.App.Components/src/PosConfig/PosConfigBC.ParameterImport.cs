@@ -151,22 +151,22 @@ namespace belbebex.wpos.App.Components.PosConfig
                         {
                             JObject conJO = PosApi.JsonToJobject(row.config);
                             var conDrivingPrintJA = (JArray)conJO["DriverPrint"];
-                            bool isTrue = false;//是否已保存LOGO图片到文件
+                            bool logoSaved = false;//是否已保存LOGO图片到文件
                             foreach (var temp1 in conDrivingPrintJA)
                             {
                                 // A missing isPrintgLogo flag counts as false. Once one entry has
-                                // saved or found the logo, isTrue makes the remaining entries skip
+                                // saved or found the logo, logoSaved makes the remaining entries skip
                                 // the download.
                                 if (temp1["isPrintgLogo"] != null && (bool)temp1["isPrintgLogo"])
                                 {//打印LOGO
-                                    if (isTrue)
+                                    if (logoSaved)
                                         continue;
                                     string fileFullName = SystemFilePath.DirData + "\\LOGO.jpg";
                                     // An existing LOGO.jpg is never replaced, even if the tenant's
                                     // logo has changed since it was saved.
                                     if (File.Exists(fileFullName))
                                     {//存在时就退出
-                                        isTrue = true;
+                                        logoSaved = true;
                                         break;
                                     }
                                     string strResponse = PosApi.GetLogo(CurrUserLogin.PosTenantId);
@@ -181,12 +181,12 @@ namespace belbebex.wpos.App.Components.PosConfig
                                         string strLogoImgurl = (string)jsontenant["imgUrl"];
                                         if (!string.IsNullOrEmpty(strLogoImgurl))
                                         {//不为空则下载
-                                            // isTrue stays false when the download fails, so a
+                                            // logoSaved stays false when the download fails, so a
                                             // later DriverPrint entry with logo printing on will
                                             // try the download again.
                                             if (DownPic(strLogoImgurl, SystemFilePath.DirData))
                                             {
-                                                isTrue = true;
+                                                logoSaved = true;
                                             }
                                         }
                                     }
