@@ -19,7 +19,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View
         //接收数据字符串
         private string recStr = "";
 
-        private string rst = "";
+        private string testResult = "";
 
         private string curCom = "";
 
@@ -214,7 +214,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View
             }
             if (recStr != "")
             {
-                rst = "端口号:" + curCom + " 波特率:" + curBaudRate + " ESC/POS通用串口打印机已联机！";
+                testResult = "端口号:" + curCom + " 波特率:" + curBaudRate + " ESC/POS通用串口打印机已联机！";
                 _state = "1";
             }
         }
@@ -248,9 +248,9 @@ namespace belbebex.wpos.App.Components.PosConfig.View
                 // is awaited.
                 _state = "1";
                 _comPrint.State = _state;
-                rst = "端口号:" + curCom + " 波特率:" + curBaudRate + " ESC/POS通用串口打印机已联机！";
+                testResult = "端口号:" + curCom + " 波特率:" + curBaudRate + " ESC/POS通用串口打印机已联机！";
 
-                string tempstr = rst;
+                string tempstr = testResult;
                 FrmConfirmDialog frm = new FrmConfirmDialog();
                 frm.SetInit(tempstr, false);
                 frm.ShowDialog();
@@ -258,9 +258,9 @@ namespace belbebex.wpos.App.Components.PosConfig.View
             }
             catch (Exception ex)
             {
-                rst = "端口号:" + curCom + " 波特率:" + curBaudRate + " ESC/POS通用串口打印机无法连接！";
+                testResult = "端口号:" + curCom + " 波特率:" + curBaudRate + " ESC/POS通用串口打印机无法连接！";
                 FrmConfirmDialog frm = new FrmConfirmDialog();
-                frm.SetInit(rst, false);
+                frm.SetInit(testResult, false);
                 frm.ShowDialog();
                 _state = "2";
                 _comPrint.State = _state;
