@@ -250,9 +250,8 @@ namespace belbebex.wpos.App.Components.PosConfig.View
                 _comPrint.State = _state;
                 testResult = "端口号:" + curCom + " 波特率:" + curBaudRate + " ESC/POS通用串口打印机已联机！";
 
-                string tempstr = testResult;
                 FrmConfirmDialog frm = new FrmConfirmDialog();
-                frm.SetInit(tempstr, false);
+                frm.SetInit(testResult, false);
                 frm.ShowDialog();
 
             }
