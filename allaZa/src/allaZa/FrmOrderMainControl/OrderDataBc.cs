@@ -279,10 +279,10 @@ namespace allaZa.FrmOrderMainControl
                     foreach (PosOrderDetail detail in orderDetails)
                     {
                         detail.orderinfoid = orderinfoid;
-                        PosOrderDetail list1 = (from o in bcInfo.PosOrderDetail.Where(o => o.id == detail.id).ToList()
+                        PosOrderDetail storedDetail = (from o in bcInfo.PosOrderDetail.Where(o => o.id == detail.id).ToList()
                                                 select o).FirstOrDefault();
 
-                        if (list1 == null)
+                        if (storedDetail == null)
                         {
                             bcInfo.PosOrderDetail.InsertOnSubmit(detail);
                             bcInfo.SubmitChanges();
@@ -293,33 +293,33 @@ namespace allaZa.FrmOrderMainControl
                         {
                             // Equals on the entity decides whether to skip the update. What counts
                             // as equal depends on how PosOrderDetail defines Equals.
-                            if (list1.Equals(detail))
+                            if (storedDetail.Equals(detail))
                             {
                                 continue;
                             }
-                            list1.cashierdiscount = detail.cashierdiscount;
-                            list1.createat = detail.createat;
-                            list1.createby = detail.createby;
-                            list1.goodsinfoid = detail.goodsinfoid;
-                            list1.goodsinfoname = detail.goodsinfoname;
-                            list1.goodspackageid = detail.goodspackageid;
-                            list1.goodspackagename = detail.goodspackagename;
-                            list1.id = detail.id;
-                            list1.isdeleted = detail.isdeleted;
-                            list1.isfreeofcharge = detail.isfreeofcharge;
-                            list1.ispackage = detail.ispackage;
-                            list1.isrefund = detail.isrefund;
-                            list1.lastupdateat = detail.lastupdateat;
-                            list1.lastupdateby = detail.lastupdateby;
-                            list1.ordercode = detail.ordercode;
-                            list1.orderinfoid = detail.orderinfoid;
-                            list1.quantity = detail.quantity;
-                            list1.receivedamount = detail.receivedamount;
-                            list1.saleprice = detail.saleprice;
-                            list1.salepriceactual = detail.salepriceactual;
-                            list1.taste = detail.taste;
-                            list1.totalamount = detail.totalamount;
-                            list1.tasteName = detail.tasteName;
+                            storedDetail.cashierdiscount = detail.cashierdiscount;
+                            storedDetail.createat = detail.createat;
+                            storedDetail.createby = detail.createby;
+                            storedDetail.goodsinfoid = detail.goodsinfoid;
+                            storedDetail.goodsinfoname = detail.goodsinfoname;
+                            storedDetail.goodspackageid = detail.goodspackageid;
+                            storedDetail.goodspackagename = detail.goodspackagename;
+                            storedDetail.id = detail.id;
+                            storedDetail.isdeleted = detail.isdeleted;
+                            storedDetail.isfreeofcharge = detail.isfreeofcharge;
+                            storedDetail.ispackage = detail.ispackage;
+                            storedDetail.isrefund = detail.isrefund;
+                            storedDetail.lastupdateat = detail.lastupdateat;
+                            storedDetail.lastupdateby = detail.lastupdateby;
+                            storedDetail.ordercode = detail.ordercode;
+                            storedDetail.orderinfoid = detail.orderinfoid;
+                            storedDetail.quantity = detail.quantity;
+                            storedDetail.receivedamount = detail.receivedamount;
+                            storedDetail.saleprice = detail.saleprice;
+                            storedDetail.salepriceactual = detail.salepriceactual;
+                            storedDetail.taste = detail.taste;
+                            storedDetail.totalamount = detail.totalamount;
+                            storedDetail.tasteName = detail.tasteName;
                             bcInfo.SubmitChanges();
                             result = result && true;
                         }
