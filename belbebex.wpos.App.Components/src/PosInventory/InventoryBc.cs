@@ -73,7 +73,7 @@ namespace belbebex.wpos.App.Components.PosInventory
         /// </summary>
         public List<Category> SelectChild(List<Category> categories, List<Category> lastcategories)
         {
-            var temps = new List<Category>();
+            var children = new List<Category>();
             foreach (var category in categories)
             {
                 var readSmall = ReadSmall(category.id);
@@ -81,18 +81,18 @@ namespace belbebex.wpos.App.Components.PosInventory
                 {
                     lastcategories.Add(category);
                 }
-                temps.AddRange(readSmall);
+                children.AddRange(readSmall);
             }
-            if (temps.Count > 0)
+            if (children.Count > 0)
             {
-                var readSmall = SelectChild(temps, lastcategories);
+                var readSmall = SelectChild(children, lastcategories);
                 if (readSmall.Count > 0)
                 {
                     return readSmall;
                 }
-                return temps;
+                return children;
             }
-            return temps;
+            return children;
         }
 
         public string GetGoodsUnitNameById(int id)
