@@ -119,24 +119,24 @@ namespace belbebex.wpos.App.Components.DoubleShow.Screen.View
 						ProdName1 += PosPub.StrByLeftFormat(g.GoodsName, ProdName_length);
 						string RecOrders = g.RecOrder.ToString();
 						string Count = "";
-						decimal Count2 = g.Quantity;
+						decimal signedQuantity = g.Quantity;
 						// Only the displayed quantity and subtotal are negated for refunds.
 						// CurrCount still adds the raw quantity.
 						if (g.IsRefund)
 						{
-							Count2 = -1 * g.Quantity;
+							signedQuantity = -1 * g.Quantity;
 						}
 						if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.NumShow == 1)
 						{
-							Count = Count2.ToString("0.0");
+							Count = signedQuantity.ToString("0.0");
 						}
 						else if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.NumShow == 3)
 						{
-							Count = Count2.ToString("0.000");
+							Count = signedQuantity.ToString("0.000");
 						}
 						else
 						{
-							Count = Count2.ToString("0.00");
+							Count = signedQuantity.ToString("0.00");
 						}
 						// This also changes the shared item. A free item with no flavor price
 						// shows a unit price and subtotal of 0.
@@ -182,7 +182,7 @@ namespace belbebex.wpos.App.Components.DoubleShow.Screen.View
 							ProdName1,
 							"",
 							Count + "*" + strSalePriceActual,
-							(Count2 * Convert.ToDecimal(strSalePriceActual)).ToString("0.00"),
+							(signedQuantity * Convert.ToDecimal(strSalePriceActual)).ToString("0.00"),
 							RecOrders
 						};
 						this.CurrTotal += g.Total - g.MljTotal;
@@ -224,14 +224,14 @@ namespace belbebex.wpos.App.Components.DoubleShow.Screen.View
 				}
 				if (this.ProdGridView.Rows.Count > 0)
 				{
-					for (int rui = 0; rui < this.ProdGridView.Rows.Count; rui++)
+					for (int i = 0; i < this.ProdGridView.Rows.Count; i++)
 					{
 						if (CurrUserLogin.Mstep == "退货")
 						{
-							this.ProdGridView.Rows[rui].DefaultCellStyle.ForeColor = Color.Red;
-							this.ProdGridView.Rows[rui].DefaultCellStyle.SelectionForeColor = Color.Red;
+							this.ProdGridView.Rows[i].DefaultCellStyle.ForeColor = Color.Red;
+							this.ProdGridView.Rows[i].DefaultCellStyle.SelectionForeColor = Color.Red;
 						}
-						this.ProdGridView.Rows[rui].DefaultCellStyle.Font = new Font("微软雅黑 ", 12f, FontStyle.Regular, GraphicsUnit.Point, 134);
+						this.ProdGridView.Rows[i].DefaultCellStyle.Font = new Font("微软雅黑 ", 12f, FontStyle.Regular, GraphicsUnit.Point, 134);
 					}
 				}
 			}
