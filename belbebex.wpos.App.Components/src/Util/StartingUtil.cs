@@ -221,12 +221,12 @@ namespace belbebex.wpos.App.Components.Util
             try
             {
                 WXLog.Info("初始化系统显示样式，开始。");
-                string xEle = WXXMLFile.GetUniqueNodeElement(ConfigureFileType.SystemXML, "SystemStyle");
+                string styleXml = WXXMLFile.GetUniqueNodeElement(ConfigureFileType.SystemXML, "SystemStyle");
 
                 // The style XML is only parsed, as a check that it is well-formed; the document is
                 // not kept.
                 XmlDocument xmlDoc = new XmlDocument();
-                xmlDoc.LoadXml(xEle);
+                xmlDoc.LoadXml(styleXml);
             }
             catch (Exception exp)
             {
