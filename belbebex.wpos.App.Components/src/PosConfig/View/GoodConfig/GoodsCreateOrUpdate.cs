@@ -565,9 +565,8 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
         /// </summary>
         private void ShowMessage(string text)
         {
-            string text2 = text;
             FrmConfirmDialog frmConfirmDialog = new FrmConfirmDialog();
-            frmConfirmDialog.SetInit(text2, false);
+            frmConfirmDialog.SetInit(text, false);
             frmConfirmDialog.ShowDialog();
         }
 
