@@ -137,22 +137,22 @@ namespace belbebex.wpos.App.Common.PosPublic
 
         public static string CutString(string s, int len,string style)
         {
-            string type = s;
+            string text = s;
             // Each character outside 0x00-0xFF counts as 2 columns. Text that fits is returned
             // unchanged.
-            if (Regex.Replace(type, "[^\x00-\xff]", "zz", RegexOptions.IgnoreCase).Length <= len)
+            if (Regex.Replace(text, "[^\x00-\xff]", "zz", RegexOptions.IgnoreCase).Length <= len)
             {
-                return type;
+                return text;
             }
             // Trims one character at a time from the end until the text plus the style suffix
             // fits; this is quadratic in the length.
-            for (int k = type.Length; k >= 0; k--)
+            for (int k = text.Length; k >= 0; k--)
             {
-                type = type.Substring(0, k);
+                text = text.Substring(0, k);
                 if (Regex.Replace(
-                    type, "[^\x00-\xff]", "zz", RegexOptions.IgnoreCase).Length <= (len - style.Length))
+                    text, "[^\x00-\xff]", "zz", RegexOptions.IgnoreCase).Length <= (len - style.Length))
                 {
-                    return type + style;
+                    return text + style;
                 }
             }
             return "";
