@@ -578,8 +578,7 @@ namespace allaZa.PosWeb
                     {
                         try
                         {
-                            string datemat = value;
-                            objtype = Convert.ToDateTime(datemat);
+                            objtype = Convert.ToDateTime(value);
                         }
                         catch (Exception ex)
                         {
