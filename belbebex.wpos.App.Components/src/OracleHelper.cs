@@ -219,8 +219,7 @@ namespace belbebex.wpos.App.Components
                 da.Fill(ds);
                 // Only the first result table is returned; this throws if the procedure yields no
                 // table.
-                DataTable dt = ds.Tables[0];
-                return dt;
+                return ds.Tables[0];
             }
             catch (Exception ex)
             {
@@ -240,8 +239,7 @@ namespace belbebex.wpos.App.Components
             Encoding code1 = Encoding.GetEncoding("iso8859-1");
             Encoding code2 = Encoding.GetEncoding("gb2312");
             byte[] bt1 = code1.GetBytes(read);
-            string strutf8 = code2.GetString(bt1);
-            return strutf8;
+            return code2.GetString(bt1);
         }
       #endregion
 
