@@ -7,9 +7,9 @@ namespace belbebex.wpos.App.Util.Utility
 {
     public class PlayBeepSound
     {
-        private const int arightSound = 2000;
-        private const int fallaciouSound = 500;
-        private const int continuanceLenth = 500;
+        private const int successFrequency = 2000;
+        private const int alarmFrequency = 500;
+        private const int toneDuration = 500;
         //声明系统音响
         [DllImport("kernel32.dll")] //声明外部函数　
         public static extern bool Beep(int freq, int duration);
@@ -22,10 +22,10 @@ namespace belbebex.wpos.App.Util.Utility
         {
             if (sta)
                 // 表示播放成功音响，2000Hz的频率持续500毫秒
-                Beep(arightSound, continuanceLenth);
+                Beep(successFrequency, toneDuration);
             else
                 // 表示播放报警音，500Hz的频率持续500毫秒
-                Beep(fallaciouSound, continuanceLenth);
+                Beep(alarmFrequency, toneDuration);
         }
 
         /// <summary>

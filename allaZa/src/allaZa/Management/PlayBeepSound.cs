@@ -10,9 +10,9 @@ namespace allaZa.Management
         /// Beep frequencies in Hz: 2000 for success and 500 for failure, each lasting 500 ms.
         /// kernel32 Beep blocks the calling thread for that time.
         /// </summary>
-        const int arightSound = 2000;
-        const int fallaciouSound = 500;
-        const int continuanceLenth = 500;
+        const int successFrequency = 2000;
+        const int alarmFrequency = 500;
+        const int toneDuration = 500;
 
         [DllImport("kernel32.dll")]
         public static extern bool Beep(int freq, int duration);
@@ -21,11 +21,11 @@ namespace allaZa.Management
         {
             if (sta)
             {
-                Beep(arightSound, continuanceLenth);
+                Beep(successFrequency, toneDuration);
             }
             else
             {
-                Beep(fallaciouSound, continuanceLenth);
+                Beep(alarmFrequency, toneDuration);
             }
         }
 
