@@ -502,14 +502,14 @@ namespace belbebex.wpos.App.LiveUpdate.Business
                         Stream st = myrp.GetResponseStream();
                         Stream so = new System.IO.FileStream(SystemFilePath.UpdateFileName, System.IO.FileMode.Create);
                         long totalDownloadedByte = 0;
-                        byte[] by = new byte[1024];
-                        int osize = st.Read(by, 0, by.Length);
-                        while (osize > 0)
+                        byte[] buffer = new byte[1024];
+                        int bytesRead = st.Read(buffer, 0, buffer.Length);
+                        while (bytesRead > 0)
                         {
-                            totalDownloadedByte = osize + totalDownloadedByte;
+                            totalDownloadedByte = bytesRead + totalDownloadedByte;
                             System.Windows.Forms.Application.DoEvents();
-                            so.Write(by, 0, osize);
-                            osize = st.Read(by, 0, by.Length);
+                            so.Write(buffer, 0, bytesRead);
+                            bytesRead = st.Read(buffer, 0, buffer.Length);
 
                             fPercentage = (float)totalDownloadedByte / (float)totalBytes * 100;
                             UpgradeProgressInfo info = new UpgradeProgressInfo { File = finfo, ProgressPercentage = (int)fPercentage, ActionState = DOWNLOADING };
@@ -608,14 +608,14 @@ namespace belbebex.wpos.App.LiveUpdate.Business
                 Stream st = myrp.GetResponseStream();
                 Stream so = new System.IO.FileStream(SystemFilePath.UpdateFileName, System.IO.FileMode.Create);
                 long totalDownloadedByte = 0;
-                byte[] by = new byte[1024];
-                int osize = st.Read(by, 0, by.Length);
-                while (osize > 0)
+                byte[] buffer = new byte[1024];
+                int bytesRead = st.Read(buffer, 0, buffer.Length);
+                while (bytesRead > 0)
                 {
-                    totalDownloadedByte = osize + totalDownloadedByte;
+                    totalDownloadedByte = bytesRead + totalDownloadedByte;
                     System.Windows.Forms.Application.DoEvents();
-                    so.Write(by, 0, osize);
-                    osize = st.Read(by, 0, by.Length);
+                    so.Write(buffer, 0, bytesRead);
+                    bytesRead = st.Read(buffer, 0, buffer.Length);
                 }
 
 
