@@ -885,16 +885,16 @@ namespace belbebex.wpos.App.Util.Query
                 // written.
                 if (iState != 2)
                 {
-                    string strTemp = "";
+                    string valueText = "";
                     if (GetIDValue() == null)
                     {
-                        strTemp = "null";
+                        valueText = "null";
                     }
                     else
                     {
-                        strTemp = GetIDValue();
+                        valueText = GetIDValue();
                     }
-                    strTagInstance = strTagInstance + "\r\n    <id name ='" + GetIDName() + "'>" + strTemp + "</id>";
+                    strTagInstance = strTagInstance + "\r\n    <id name ='" + GetIDName() + "'>" + valueText + "</id>";
 
                     string[] names = GetFields();
 
@@ -902,14 +902,14 @@ namespace belbebex.wpos.App.Util.Query
                     {
                         if (GetField(names[i]) == null)
                         {
-                            strTemp = "null";
+                            valueText = "null";
                         }
                         else
                         {
-                            strTemp = GetField(names[i]).ToString();
+                            valueText = GetField(names[i]).ToString();
                         }
 
-                        strTagInstance = strTagInstance + "\r\n    <property name ='" + names[i] + "'>" + strTemp + "</property>";
+                        strTagInstance = strTagInstance + "\r\n    <property name ='" + names[i] + "'>" + valueText + "</property>";
                     }
 
                 }
