@@ -40,9 +40,9 @@ namespace belbebex.wpos.App.Common.PosPublic
         /// </summary>
         public static string IntFillZeroToStr(decimal num,int len)
         {
-            string tempstr = num.ToString();
-            for (; tempstr.Length < len; tempstr = "0" + tempstr) ;
-            return tempstr;
+            string padded = num.ToString();
+            for (; padded.Length < len; padded = "0" + padded) ;
+            return padded;
         }
 
         /// <summary>
