@@ -33,7 +33,7 @@ namespace belbebex.wpos.App.Components.DoubleShow.Screen.View
         /// Shared index: timer1_Tick uses it for the video list and GetIamge uses it for the
         /// picture folder. IsShowVideo lets only one of them act.
         /// </summary>
-        private int i = 0;
+        private int mediaIndex = 0;
         private int countTime = 0;
 
         private DoubleScreenModel.DoubleScreenS _doubleScreen;
@@ -210,28 +210,28 @@ namespace belbebex.wpos.App.Components.DoubleShow.Screen.View
                         // The timer stays off while a file is being started so no further tick
                         // begins another one meanwhile.
                         timer1.Enabled = false;
-                        // The index wraps to the start: with 3 videos, i runs 0, 1, 2, then 3 + 1
+                        // The index wraps to the start: with 3 videos, mediaIndex runs 0, 1, 2, then 3 + 1
                         // > 3 resets it to 0.
-                        if (i + 1 > _doubleScreen.VideoInfos.Count)
+                        if (mediaIndex + 1 > _doubleScreen.VideoInfos.Count)
                         {
                             //轮询
-                            i = 0;
+                            mediaIndex = 0;
                         }
-                        if (File.Exists(_doubleScreen.VideoInfos[i].FullName))
+                        if (File.Exists(_doubleScreen.VideoInfos[mediaIndex].FullName))
                         {
-                            myVlcControl.Play(new FileInfo(_doubleScreen.VideoInfos[i].FullName));
-                            WXLog.Info("开始播放" + _doubleScreen.VideoInfos[i].FullName);
+                            myVlcControl.Play(new FileInfo(_doubleScreen.VideoInfos[mediaIndex].FullName));
+                            WXLog.Info("开始播放" + _doubleScreen.VideoInfos[mediaIndex].FullName);
                         }
                         else
                         {
                             labNote.Visible = true;
-                            labNote.Text = "未找到" + _doubleScreen.VideoInfos[i].FullName + "，请检查文件是否存在";
-                            WXLog.Info("未找到" + _doubleScreen.VideoInfos[i].FullName + "，请检查文件是否存在");
+                            labNote.Text = "未找到" + _doubleScreen.VideoInfos[mediaIndex].FullName + "，请检查文件是否存在";
+                            WXLog.Info("未找到" + _doubleScreen.VideoInfos[mediaIndex].FullName + "，请检查文件是否存在");
                         }
                         // Set even when the file is missing, so the index still advances and the
                         // next file is tried once _stopTime has passed.
                         _isPlaying = true;
-                        i++;
+                        mediaIndex++;
                         timer1.Enabled = true;
                     }
                     else
@@ -331,7 +331,7 @@ namespace belbebex.wpos.App.Components.DoubleShow.Screen.View
         }
 
         /// <summary>
-        /// Returns the next picture from index i, skipping files that are not images or fail to
+        /// Returns the next picture at mediaIndex, skipping files that are not images or fail to
         /// load, and wraps to the first file after the last. The caller has already found at least
         /// one file with an image extension.
         /// </summary>
@@ -354,36 +354,36 @@ namespace belbebex.wpos.App.Components.DoubleShow.Screen.View
                 {
                     // The folder is listed again on every call, so files added or removed take
                     // effect on the next picture.
-                    string s = strfiles[i].Substring(strfiles[i].LastIndexOf(".") + 1).ToLower();
+                    string s = strfiles[mediaIndex].Substring(strfiles[mediaIndex].LastIndexOf(".") + 1).ToLower();
                     if (s == "png" || s == "bmp" || s == "jpg" || s == "jpeg")
                     {
-                        pic = Image.FromFile(strfiles[i]);
-                        i++;
-                        if (i + 1 > strfiles.Length)
+                        pic = Image.FromFile(strfiles[mediaIndex]);
+                        mediaIndex++;
+                        if (mediaIndex + 1 > strfiles.Length)
                         {
                             //轮询
-                            i = 0;
+                            mediaIndex = 0;
                         }
                         return pic;
                     }
                     else
                     {
-                        i++;
-                        if (i + 1 > strfiles.Length)
+                        mediaIndex++;
+                        if (mediaIndex + 1 > strfiles.Length)
                         {
                             //轮询
-                            i = 0;
+                            mediaIndex = 0;
                         }
                         return GetIamge(attempts + 1);
                     }
                 }
                 catch (Exception)
                 {
-                    i++;
-                    if (i + 1 > strfiles.Length)
+                    mediaIndex++;
+                    if (mediaIndex + 1 > strfiles.Length)
                     {
                         //轮询
-                        i = 0;
+                        mediaIndex = 0;
                     }
                     return GetIamge(attempts + 1);
                 }
