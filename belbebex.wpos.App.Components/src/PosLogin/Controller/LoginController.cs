@@ -17,7 +17,7 @@ namespace belbebex.wpos.App.Components.PosLogin.Controller
     public class loginController
     {
         public int nState;     //0:初始化班别，1:清除上一班次金额错误，进入新班次，2：进入断网班次 
-        private belbebex.wpos.App.DAL.CSPos.PosEmployee ku = new DAL.CSPos.PosEmployee();
+        private belbebex.wpos.App.DAL.CSPos.PosEmployee _employee = new DAL.CSPos.PosEmployee();
         
         public loginBC _loginBC = new loginBC();
 
@@ -31,11 +31,11 @@ namespace belbebex.wpos.App.Components.PosLogin.Controller
             List<belbebex.wpos.App.DAL.CSPos.PosEmployee> someUsers = _loginBC.CheckUser(userCode, userPass, mybasicMsg);
             if (someUsers != null && someUsers.Count > 0)
             {
-                ku = someUsers.FindAll(p => p.passwordforlocal == userPass).ToList<DAL.CSPos.PosEmployee>().FirstOrDefault<DAL.CSPos.PosEmployee>();
-                if (ku != null && ku.loginname != "")
+                _employee = someUsers.FindAll(p => p.passwordforlocal == userPass).ToList<DAL.CSPos.PosEmployee>().FirstOrDefault<DAL.CSPos.PosEmployee>();
+                if (_employee != null && _employee.loginname != "")
                 {
                     message = "";
-                    return ku;
+                    return _employee;
                 }
                 else
                 {
@@ -58,10 +58,10 @@ namespace belbebex.wpos.App.Components.PosLogin.Controller
                 _mybasicMsg.Connection.Open();
 
             }
-            belbebex.wpos.App.DAL.CSPos.Branch cb = null;
+            belbebex.wpos.App.DAL.CSPos.Branch branch = null;
             try
             {
-                cb = _mybasicMsg.Branch.Where(oo => oo.branchcode == code).ToList<DAL.CSPos.Branch>().FirstOrDefault<DAL.CSPos.Branch>();
+                branch = _mybasicMsg.Branch.Where(oo => oo.branchcode == code).ToList<DAL.CSPos.Branch>().FirstOrDefault<DAL.CSPos.Branch>();
             }
             finally
             {
@@ -69,7 +69,7 @@ namespace belbebex.wpos.App.Components.PosLogin.Controller
                 _mybasicMsg.Dispose();
                 conn.Dispose();
             }
-            return cb;
+            return branch;
         }
 
         /// <summary>
@@ -97,28 +97,28 @@ namespace belbebex.wpos.App.Components.PosLogin.Controller
                 List<belbebex.wpos.App.DAL.CSPos.PosEmployee> someUsers = _loginBC.CheckUser(sy_name, pass, _mybasicMsg);
                 if (someUsers != null && someUsers.Count > 0)
                 {
-                    ku = someUsers.FindAll(p => p.passwordforlocal.Equals(pass)).ToList<DAL.CSPos.PosEmployee>().FirstOrDefault<DAL.CSPos.PosEmployee>();
-                    if (ku != null && ku.loginname != "")
+                    _employee = someUsers.FindAll(p => p.passwordforlocal.Equals(pass)).ToList<DAL.CSPos.PosEmployee>().FirstOrDefault<DAL.CSPos.PosEmployee>();
+                    if (_employee != null && _employee.loginname != "")
                     {
-                        if (Convert.ToBoolean(ku.state) == false)
+                        if (Convert.ToBoolean(_employee.state) == false)
                         {
                             #region 按交接班记录判断班次状况
                             //获得一个有效的班次数据
-                            PosCashierWork posW = null;
-                            _loginBC.bJiaoBan(_mybasicMsg, ku.code, out nState, out posW);
+                            PosCashierWork cashierWork = null;
+                            _loginBC.bJiaoBan(_mybasicMsg, _employee.code, out nState, out cashierWork);
                             if (nState == 0 || nState == 2)
                             {
                                 int compID = CurrUserLogin.OragId;
                                 //获得用户的权限
-                                crLogin = _loginBC.getCashierRight(ku, compID, _mybasicMsg, out message);
+                                crLogin = _loginBC.getCashierRight(_employee, compID, _mybasicMsg, out message);
                                 CurrUserLogin.CurrReadAllOpt.ChuzhiTotal = 0m;
                                 CurrUserLogin.CurrReadAllOpt.ZengsongTotal = 0m;
                                 if (nState == 2)
                                 {
                                     if (ServiceLocator.CurrentUser == null) ServiceLocator.CurrentUser = new UserInfo();
-                                    ServiceLocator.CurrentUser.Reserve = posW.reservationfund == null ? 0 : posW.reservationfund.Value;
-                                    ServiceLocator.CurrentUser.LoginTime = posW.loginat == null ? DateTime.Now : posW.loginat.Value;
-                                    CurrUserLogin.CurrReadAllOpt.ChuzhiTotal = posW.chuzhitotal == null ? 0m : posW.chuzhitotal.Value;
+                                    ServiceLocator.CurrentUser.Reserve = cashierWork.reservationfund == null ? 0 : cashierWork.reservationfund.Value;
+                                    ServiceLocator.CurrentUser.LoginTime = cashierWork.loginat == null ? DateTime.Now : cashierWork.loginat.Value;
+                                    CurrUserLogin.CurrReadAllOpt.ChuzhiTotal = cashierWork.chuzhitotal == null ? 0m : cashierWork.chuzhitotal.Value;
                                 }
                                 return crLogin;
                             }
@@ -156,8 +156,8 @@ namespace belbebex.wpos.App.Components.PosLogin.Controller
             List<belbebex.wpos.App.DAL.CSPos.PosEmployee> someUsers = _loginBC.CheckUser(userCode, userPassOld, mybasicMsg);
             if (someUsers != null && someUsers.Count > 0)
             {
-                ku = someUsers.FindAll(p => p.passwordforlocal == userPassOld).ToList<DAL.CSPos.PosEmployee>().FirstOrDefault<DAL.CSPos.PosEmployee>();
-                if (ku != null && ku.loginname != "")
+                _employee = someUsers.FindAll(p => p.passwordforlocal == userPassOld).ToList<DAL.CSPos.PosEmployee>().FirstOrDefault<DAL.CSPos.PosEmployee>();
+                if (_employee != null && _employee.loginname != "")
                 {
                     if (ServiceLocator.CurrentUser == null)
                     {
@@ -165,9 +165,9 @@ namespace belbebex.wpos.App.Components.PosLogin.Controller
                         ServiceLocator.CurrentUser.UserID = new Guid();
                     }
 
-                    ServiceLocator.CurrentUser.LoginName = ku.loginname;
-                    ServiceLocator.CurrentUser.UserName = ku.name;
-                    ServiceLocator.CurrentUser.Password = ku.passwordforlocal;
+                    ServiceLocator.CurrentUser.LoginName = _employee.loginname;
+                    ServiceLocator.CurrentUser.UserName = _employee.name;
+                    ServiceLocator.CurrentUser.Password = _employee.passwordforlocal;
                     if (_loginBC.ChangePass(userCode, userPassOld, userPassNew, out message))
                         return true;
                     else
@@ -186,10 +186,10 @@ namespace belbebex.wpos.App.Components.PosLogin.Controller
 
         public bool FindUser(string userCode, out string message)
         {
-            ku = _loginBC.FindUser(userCode);
-            if (ku != null && ku.loginname != "")
+            _employee = _loginBC.FindUser(userCode);
+            if (_employee != null && _employee.loginname != "")
             {
-                message = ku.name;
+                message = _employee.name;
                 return true;
 
             }
