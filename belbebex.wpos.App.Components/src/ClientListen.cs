@@ -25,8 +25,8 @@ namespace belbebex.wpos.App.Components
     public class ClientListen
     {
         private bool isCheckSubPos = false;   //是否检查从机号
-        int temtableid;//储存桌台id的一个变量：
-        int tempeopleAmount;//储存桌台人数的一个变量：
+        int savedTableId;//储存桌台id的一个变量：
+        int savedPeopleAmount;//储存桌台人数的一个变量：
         RetailListProdView temRetailListProdView;
         public int Sign;//发送支付消息标志:
         public CurrTradeInfo directBillTradeInfocopy;
@@ -735,8 +735,8 @@ namespace belbebex.wpos.App.Components
                 }
 
                 tableName = CurrUserLogin.CurrSaleTradeInfo.DeskNo;
-                temtableid = CurrUserLogin.CurrSaleTradeInfo.TableId;
-                tempeopleAmount = CurrUserLogin.CurrSaleTradeInfo.PeopleAmount;
+                savedTableId = CurrUserLogin.CurrSaleTradeInfo.TableId;
+                savedPeopleAmount = CurrUserLogin.CurrSaleTradeInfo.PeopleAmount;
                 CurrUserLogin.CurrRetailProdInfo.Clear();
 
                 PosCalculate.TradeDataReset(true, false, CurrUserLogin.CurrRetailListProdView);
@@ -806,8 +806,8 @@ namespace belbebex.wpos.App.Components
                         throw;
                     }
                 }
-                temtableid = CurrUserLogin.CurrSaleTradeInfo.TableId;
-                tempeopleAmount = CurrUserLogin.CurrSaleTradeInfo.PeopleAmount;
+                savedTableId = CurrUserLogin.CurrSaleTradeInfo.TableId;
+                savedPeopleAmount = CurrUserLogin.CurrSaleTradeInfo.PeopleAmount;
                 tableName = CurrUserLogin.CurrSaleTradeInfo.DeskNo;
                 __actLuodan(uploadField.retailProdList, uploadField.table);
                 responseObj.result = "success";
@@ -1818,8 +1818,8 @@ namespace belbebex.wpos.App.Components
             {
                 UploadCashClass uploadCash = null;
 
-                temtableid = CurrUserLogin.CurrSaleTradeInfo.TableId;
-                tempeopleAmount = CurrUserLogin.CurrSaleTradeInfo.PeopleAmount;
+                savedTableId = CurrUserLogin.CurrSaleTradeInfo.TableId;
+                savedPeopleAmount = CurrUserLogin.CurrSaleTradeInfo.PeopleAmount;
                 tableName = CurrUserLogin.CurrSaleTradeInfo.DeskNo;
                 uploadCash = JsonToObject<UploadCashClass>(requestobj.ParaList.ToString());
                 if (uploadCash != null)
@@ -2122,8 +2122,8 @@ namespace belbebex.wpos.App.Components
 
                 }
                 CurrUserLogin.CurrSaleTradeInfo.DeskNo = tableName ;
-                CurrUserLogin.CurrSaleTradeInfo.TableId = temtableid;
-                CurrUserLogin.CurrSaleTradeInfo.PeopleAmount = tempeopleAmount;
+                CurrUserLogin.CurrSaleTradeInfo.TableId = savedTableId;
+                CurrUserLogin.CurrSaleTradeInfo.PeopleAmount = savedPeopleAmount;
                 responseObj.result = "success";
                 responseObj.newData = true;
                 responseObj.message = "上传成功";
