@@ -617,12 +617,12 @@ namespace belbebex.wpos.App.Components
                                         where psp.id == saleorder.id
                                         select psp;
 
-                            PosSaleOrder psp1 = query.FirstOrDefault();
-                            if (psp1 != null)
+                            PosSaleOrder storedOrder = query.FirstOrDefault();
+                            if (storedOrder != null)
                             {
-                                psp1.tableid = saleorder.tableid;
-                                psp1.tableamount = saleorder.tableamount;
-                                psp1.status = saleorder.status;
+                                storedOrder.tableid = saleorder.tableid;
+                                storedOrder.tableamount = saleorder.tableamount;
+                                storedOrder.status = saleorder.status;
                                 mybasicMsg.SubmitChanges();
                             }
                         }
