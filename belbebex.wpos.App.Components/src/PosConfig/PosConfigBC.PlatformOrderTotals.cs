@@ -76,19 +76,19 @@ namespace belbebex.wpos.App.Components.PosConfig
                     else
                     {
                         //添加
-                        PosOpt pop = new PosOpt();
+                        PosOpt amountOpt = new PosOpt();
                         // On the first order, both rows are created with Ftype "0". The amount
                         // starts at this order's amount and the count starts at "1".
-                        pop.OptName = "MEITUANAMOUNT";
-                        pop.OptValue = orinfo.orderinfo.receivedamount.ToString();
-                        pop.Ftype = "0";
-                        db.PosOpt.InsertOnSubmit(pop);
+                        amountOpt.OptName = "MEITUANAMOUNT";
+                        amountOpt.OptValue = orinfo.orderinfo.receivedamount.ToString();
+                        amountOpt.Ftype = "0";
+                        db.PosOpt.InsertOnSubmit(amountOpt);
 
-                        PosOpt pop1 = new PosOpt();
-                        pop1.OptName = "MEITUANNUM";
-                        pop1.OptValue = "1";
-                        pop1.Ftype = "0";
-                        db.PosOpt.InsertOnSubmit(pop1);
+                        PosOpt countOpt = new PosOpt();
+                        countOpt.OptName = "MEITUANNUM";
+                        countOpt.OptValue = "1";
+                        countOpt.Ftype = "0";
+                        db.PosOpt.InsertOnSubmit(countOpt);
                         //将美团账单数据添加到收银员账单
                         var meituanobj = new { name = ServiceLocator.CurrentUser.LoginName, time = ServiceLocator.CurrentUser.LoginTime };
 
@@ -146,17 +146,17 @@ namespace belbebex.wpos.App.Components.PosConfig
                     else
                     {
                         //添加
-                        PosOpt pop = new PosOpt();
-                        pop.OptName = "ELEMEAMOUNT";
-                        pop.OptValue = orinfo.orderinfo.receivedamount.ToString();
-                        pop.Ftype = "0";
-                        db.PosOpt.InsertOnSubmit(pop);
+                        PosOpt amountOpt = new PosOpt();
+                        amountOpt.OptName = "ELEMEAMOUNT";
+                        amountOpt.OptValue = orinfo.orderinfo.receivedamount.ToString();
+                        amountOpt.Ftype = "0";
+                        db.PosOpt.InsertOnSubmit(amountOpt);
 
-                        PosOpt pop1 = new PosOpt();
-                        pop1.OptName = "ELEMENUM";
-                        pop1.OptValue = "1";
-                        pop1.Ftype = "0";
-                        db.PosOpt.InsertOnSubmit(pop1);
+                        PosOpt countOpt = new PosOpt();
+                        countOpt.OptName = "ELEMENUM";
+                        countOpt.OptValue = "1";
+                        countOpt.Ftype = "0";
+                        db.PosOpt.InsertOnSubmit(countOpt);
 
                         //将饿了么账单数据添加到收银员账单
                         var meituanobj = new { name = ServiceLocator.CurrentUser.LoginName, time = ServiceLocator.CurrentUser.LoginTime };
