@@ -29,13 +29,13 @@ namespace belbebex.wpos.App.Components.PosConfig
                         // Only an entity loaded through basic is change-tracked, so copying the
                         // incoming values onto this row is what makes SubmitChanges issue the
                         // update.
-                        var postnew = basic.Goods.Where(oo => oo.id == posOld.id).ToList().FirstOrDefault();
+                        var tracked = basic.Goods.Where(oo => oo.id == posOld.id).ToList().FirstOrDefault();
                         // The stored localid is kept across the copy so an update can never
                         // replace the row's local identity with whatever the incoming object
                         // carries.
                         string localid = posOld.localid;
-                        postnew = PosApi.CopyToT(goods, postnew);
-                        postnew.localid = localid;
+                        tracked = PosApi.CopyToT(goods, tracked);
+                        tracked.localid = localid;
                     }
                     else
                     {
@@ -197,10 +197,10 @@ namespace belbebex.wpos.App.Components.PosConfig
                     PosArea posOld = GetPosArea(System.Convert.ToInt32(area.id));
                     if (posOld != null)
                     {
-                        var postnew = basic.PosArea.Where(oo => oo.id == posOld.id).ToList().FirstOrDefault();
+                        var tracked = basic.PosArea.Where(oo => oo.id == posOld.id).ToList().FirstOrDefault();
                         string localid = posOld.localid;
-                        postnew = PosApi.CopyToT(area, postnew);
-                        postnew.localid = localid;
+                        tracked = PosApi.CopyToT(area, tracked);
+                        tracked.localid = localid;
                     }
                     else
                     {
@@ -289,10 +289,10 @@ namespace belbebex.wpos.App.Components.PosConfig
                     PosTable posOld = GetPosTable(System.Convert.ToInt32(table.id));
                     if (posOld != null)
                     {
-                        var postnew = basic.PosTable.Where(oo => oo.id == posOld.id).ToList().FirstOrDefault();
+                        var tracked = basic.PosTable.Where(oo => oo.id == posOld.id).ToList().FirstOrDefault();
                         string localid = posOld.localid;
-                        postnew = PosApi.CopyToT(table, postnew);
-                        postnew.localid = localid;
+                        tracked = PosApi.CopyToT(table, tracked);
+                        tracked.localid = localid;
                     }
                     else
                     {
@@ -416,10 +416,10 @@ namespace belbebex.wpos.App.Components.PosConfig
                     var posOld = GetEmployee(posnew.id);
                     if (posOld != null)
                     {                        
-                        var postnew = basic.PosEmployee.Where(oo => oo.id == posOld.id).ToList().FirstOrDefault();
+                        var tracked = basic.PosEmployee.Where(oo => oo.id == posOld.id).ToList().FirstOrDefault();
                         string localid = posOld.localid;
-                        postnew = PosApi.CopyToT(posnew, postnew);
-                        postnew.localid = localid;
+                        tracked = PosApi.CopyToT(posnew, tracked);
+                        tracked.localid = localid;
                         
                         // This extra submit writes the update early; the one below then finds
                         // nothing pending for it.
@@ -479,10 +479,10 @@ namespace belbebex.wpos.App.Components.PosConfig
                 try {
                     var posOld = GetPackage(posnew.id);
                     if (posOld != null) {                        
-                        var postnew = basic.Package.Where(oo => oo.id == posOld.id).ToList().FirstOrDefault();
+                        var tracked = basic.Package.Where(oo => oo.id == posOld.id).ToList().FirstOrDefault();
                         string localid = posOld.localid;
-                        postnew = PosApi.CopyToT(posnew, postnew);
-                        postnew.localid = localid;
+                        tracked = PosApi.CopyToT(posnew, tracked);
+                        tracked.localid = localid;
                     } else {
                         // A new package is its own parent: parentlocalid gets the same fresh GUID
                         // as localid. An update keeps the stored localid but takes parentlocalid
