@@ -198,15 +198,15 @@ namespace belbebex.wpos.App.Components.PosConfig
                     // The row is found a second time through this context because GetPosPayment
                     // uses its own context, which is already disposed. Only rows loaded through
                     // infor are tracked, so SubmitChanges only writes those.
-                    PosPayment payment2 = (from oo in infor.PosPayment
+                    PosPayment tracked = (from oo in infor.PosPayment
                         where oo.id == payment.id
                         select oo).ToList<PosPayment>().FirstOrDefault<PosPayment>();
                     string localid = payment.localid;
                     // CopyToT overwrites the tracked row with every field from posnew, including
                     // localid. The saved localid is put back afterwards so the row keeps the local
                     // key it already had, whatever posnew carries.
-                    payment2 = PosApi.CopyToT<PosPayment>(posnew, payment2);
-                    payment2.localid = localid;
+                    tracked = PosApi.CopyToT<PosPayment>(posnew, tracked);
+                    tracked.localid = localid;
                 }
                 else
                 {
@@ -331,14 +331,14 @@ namespace belbebex.wpos.App.Components.PosConfig
                 GoodsSpec spec = this.GetGoodsSpec(posnew.id);
                 if (spec != null)
                 {
-                    GoodsSpec spec2 = (from oo in infor.GoodsSpec
+                    GoodsSpec tracked = (from oo in infor.GoodsSpec
                         where oo.id == spec.id
                         select oo).ToList<GoodsSpec>().FirstOrDefault<GoodsSpec>();
                     string localid = spec.localid;
                     // This mirrors SavePosPayment: copy every field, then restore the stored
                     // localid.
-                    spec2 = PosApi.CopyToT<GoodsSpec>(posnew, spec2);
-                    spec2.localid = localid;
+                    tracked = PosApi.CopyToT<GoodsSpec>(posnew, tracked);
+                    tracked.localid = localid;
                 }
                 else if ((spec == null) && (posnew.isdeleted == false))
                 {
