@@ -20,8 +20,8 @@ namespace belbebex.wpos.App.Components.PosReport
         /// </summary>
         public List<ChangXiao> GetGoodsesByTime(DateTime start, DateTime end)
         {
-            IDbConnection icm = ReadAllOpt.GetConnectionNew();
-            BasicInfor dataContext = new BasicInfor(icm);
+            IDbConnection connection = ReadAllOpt.GetConnectionNew();
+            BasicInfor dataContext = new BasicInfor(connection);
             // The connection is opened only if it is closed, so one handed back already open is
             // used as it is.
             if (dataContext.Connection.State == ConnectionState.Closed)
@@ -122,7 +122,7 @@ namespace belbebex.wpos.App.Components.PosReport
                 // connection is not left open on failure.
                 dataContext.Connection.Close();
                 dataContext.Dispose();
-                icm.Dispose();
+                connection.Dispose();
             }
         }
 
