@@ -175,8 +175,8 @@ namespace belbebex.wpos.App.Components.PosMember.View
                 // ("0" means found) and column 1 holds the error message. Every field passes
                 // through ISO8859_GB2312.
                 DataTable custdt = oh.findcust(m);
-                String z = oh.ISO8859_GB2312(custdt.Rows[0][0].ToString());
-                switch (z)
+                String custStatus = oh.ISO8859_GB2312(custdt.Rows[0][0].ToString());
+                switch (custStatus)
                 {
                     case "0":
                         // The results are stored in the shared PosConfig.eFutureMember, not in
@@ -286,7 +286,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                         m = mzkcode.Substring(0, n);
                     }
                     DataTable custdt = oh.findcust(m);
-                    String z = oh.ISO8859_GB2312(custdt.Rows[0][0].ToString());
+                    String custStatus = oh.ISO8859_GB2312(custdt.Rows[0][0].ToString());
                     String msg = oh.ISO8859_GB2312(custdt.Rows[0][1].ToString());
 
                     // Connection 2 serves the stored-value card lookup. In findmzk, column 0 equal
@@ -327,10 +327,10 @@ namespace belbebex.wpos.App.Components.PosMember.View
 
                     // Details are shown if either the customer record or the stored-value card was
                     // found. Otherwise both messages are joined for the cashier.
-                    if (z == "0" || msgRs == "1")
+                    if (custStatus == "0" || msgRs == "1")
                     {
                         var frmMS = new FrmMemberShow();
-                        if (z == "0")
+                        if (custStatus == "0")
                         {
                             frmMS.vipcode = oh.ISO8859_GB2312(custdt.Rows[0][2].ToString());
                             frmMS.vipname = oh.ISO8859_GB2312(custdt.Rows[0][4].ToString());
@@ -383,8 +383,8 @@ namespace belbebex.wpos.App.Components.PosMember.View
                             m = mzkcode.Substring(0, n);
                         }
                         DataTable custdt = oh.findcust(m);
-                        string z = oh.ISO8859_GB2312(custdt.Rows[0][0].ToString());
-                        switch (z)
+                        string custStatus = oh.ISO8859_GB2312(custdt.Rows[0][0].ToString());
+                        switch (custStatus)
                         {
                             case "0":
                                 PosConfig.eFutureMember.CardNo = oh.ISO8859_GB2312(custdt.Rows[0][2].ToString());
@@ -638,7 +638,7 @@ namespace belbebex.wpos.App.Components.PosMember.View
                     m = mzkcode.Substring(0, n);
                 }
                 DataTable custdt = oh.findcust(m);
-                String z = oh.ISO8859_GB2312(custdt.Rows[0][0].ToString());
+                String custStatus = oh.ISO8859_GB2312(custdt.Rows[0][0].ToString());
                 String msg = oh.ISO8859_GB2312(custdt.Rows[0][1].ToString());
 
                 oh = new OracleHelper(2);
@@ -672,10 +672,10 @@ namespace belbebex.wpos.App.Components.PosMember.View
                     strMsg = "卡号不存在！";
                 }
 
-                if (z == "0" || msgRs == "1")
+                if (custStatus == "0" || msgRs == "1")
                 {
                     var frmMS = new FrmMemberShow();
-                    if (z == "0")
+                    if (custStatus == "0")
                     {
                         frmMS.vipcode = oh.ISO8859_GB2312(custdt.Rows[0][2].ToString());
                         frmMS.vipname = oh.ISO8859_GB2312(custdt.Rows[0][4].ToString());
