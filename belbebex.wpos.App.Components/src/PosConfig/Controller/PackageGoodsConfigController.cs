@@ -597,7 +597,7 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
                     {
                         loadImage = Resources._42;
                     }
-                    Image yx = Resources._123;
+                    Image bandImage = Resources._123;
                     // Overlays the band image on the bottom 40 % of the picture, where the white
                     // caption text sits. For a 200×150 picture, the band covers y 90 to 150 at
                     // full width. Graphics.FromImage throws for indexed-pixel images, so the band is
@@ -610,7 +610,7 @@ namespace belbebex.wpos.App.Components.PosConfig.Controller
                     {
                         var imgSize = new Size(loadImage.Width, Convert.ToInt32(loadImage.Height * 0.4));
                         var loadRec = new Rectangle(new Point(0, Convert.ToInt32(loadImage.Height * 0.6)), imgSize);
-                        gra.DrawImage(yx, loadRec, new Rectangle(0, 0, yx.Width, yx.Height), GraphicsUnit.Pixel);
+                        gra.DrawImage(bandImage, loadRec, new Rectangle(0, 0, bandImage.Width, bandImage.Height), GraphicsUnit.Pixel);
                     }
                     finally
                     {
