@@ -288,20 +288,20 @@ namespace belbebex.wpos.App.Components.PosInventory
             // Matches exact goods code or barcode, or a case-insensitive part of the mnemonic, so
             // a short input can match many goods and opens the picker dialog. A null mnemonic
             // throws here.
-            IEnumerable<Goods> goodse =
+            IEnumerable<Goods> matches =
                 from a in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses
                 where (a.goodscode == prodCode || a.barcode == prodCode || a.mnemonic.ToUpper().Contains(prodCode.ToUpper()))
                 select a;
-            if (goodse == null || goodse.ToList().Count == 0)
+            if (matches == null || matches.ToList().Count == 0)
             {
                 msg = "输入的商品编码或者条码不存在，请重新输入！";
                 return false;
             }
-            if (goodse.ToList().Count > 1)
+            if (matches.ToList().Count > 1)
             {
-                return GetProdID(goodse.ToList(), ref ProdID);
+                return GetProdID(matches.ToList(), ref ProdID);
             }
-            ProdID = goodse.ToList().FirstOrDefault().id;
+            ProdID = matches.ToList().FirstOrDefault().id;
             return true;
         }
         /// <summary>
@@ -784,10 +784,10 @@ namespace belbebex.wpos.App.Components.PosInventory
                  from oo in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses
                  where oo.id == p.GoodsId
                  select oo;
-                var goodse = goods.ToList().FirstOrDefault();
-                if (goodse != null)
+                var match = goods.ToList().FirstOrDefault();
+                if (match != null)
                 {
-                    goodse.takeoutprice = p.TakeOutPrice;
+                    match.takeoutprice = p.TakeOutPrice;
                 }
             }
         }
