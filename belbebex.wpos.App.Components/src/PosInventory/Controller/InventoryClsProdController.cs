@@ -1252,8 +1252,8 @@ namespace belbebex.wpos.App.Components.PosInventory.Controller
                         {
                             FrmConfirmDialog _FrmConfirmDialog = new FrmConfirmDialog();
                             _FrmConfirmDialog.SetInit("该商品已录入，重复录入会覆盖已录入的记录，是否继续？");
-                            DialogResult rult = _FrmConfirmDialog.ShowDialog();
-                            if (rult == DialogResult.Cancel)
+                            DialogResult answer = _FrmConfirmDialog.ShowDialog();
+                            if (answer == DialogResult.Cancel)
                             {
                                 return;
                             }
