@@ -32,18 +32,18 @@ namespace belbebex.wpos.App.Components.PosReport
                     List<IGrouping<string, PosCashierWork>> Group = CashierList.GroupBy(v => Convert.ToDateTime(v.loginat).ToString("yyyy-MM-dd")).ToList();
                     foreach (IGrouping<string, PosCashierWork> dayGroup in Group)
                     {
-                        DayWork nd = new DayWork();
-                        nd.daytimer = Convert.ToDateTime(dayGroup.FirstOrDefault().loginat).ToString("yyyy-MM-dd");
+                        DayWork dayWork = new DayWork();
+                        dayWork.daytimer = Convert.ToDateTime(dayGroup.FirstOrDefault().loginat).ToString("yyyy-MM-dd");
                         // A null login sorts first, so one null in the group makes the whole day
                         // show "00:00".
-                        nd.starttime = dayGroup.ToList().OrderBy(v => v.loginat).First().loginat.HasValue ? Convert.ToDateTime(dayGroup.ToList().OrderBy(v => v.loginat).First().loginat).ToString("HH:mm") : "00:00";
+                        dayWork.starttime = dayGroup.ToList().OrderBy(v => v.loginat).First().loginat.HasValue ? Convert.ToDateTime(dayGroup.ToList().OrderBy(v => v.loginat).First().loginat).ToString("HH:mm") : "00:00";
                         // Uses the logout of the record with the latest login that day, not the
                         // latest logout overall; if that record has no logout yet, the day shows
                         // "---" even when earlier records signed out.
-                        nd.endtime = dayGroup.ToList().OrderBy(v => v.loginat).Last().logoutat.HasValue ? Convert.ToDateTime(dayGroup.ToList().OrderBy(v => v.loginat).Last().logoutat).ToString("HH:mm") : "---";        //没有签退记录的数据
+                        dayWork.endtime = dayGroup.ToList().OrderBy(v => v.loginat).Last().logoutat.HasValue ? Convert.ToDateTime(dayGroup.ToList().OrderBy(v => v.loginat).Last().logoutat).ToString("HH:mm") : "---";        //没有签退记录的数据
                         // Null float amounts are skipped by Sum; a day with none totals "0.00".
-                        nd.reserveAmount = Convert.ToDecimal(dayGroup.Sum(v => v.reservationfund)).ToString("0.00");
-                        SaleList.Add(nd);
+                        dayWork.reserveAmount = Convert.ToDecimal(dayGroup.Sum(v => v.reservationfund)).ToString("0.00");
+                        SaleList.Add(dayWork);
                     }
 
                 }
