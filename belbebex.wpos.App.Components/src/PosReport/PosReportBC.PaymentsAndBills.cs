@@ -179,8 +179,8 @@ namespace belbebex.wpos.App.Components.PosReport
                     // Both dates are parsed with the current culture; a bad or empty end date
                     // throws here, and the catch then returns null rather than an empty list.
                     DateTime start = Convert.ToDateTime(startdatestr);
-                    DateTime endti = Convert.ToDateTime(enddatestr);
-                    return db.PosSale.OrderByDescending(ps => ps.createat).Where(ps => ps.createat >= start && ps.createat <= endti).ToList();
+                    DateTime end = Convert.ToDateTime(enddatestr);
+                    return db.PosSale.OrderByDescending(ps => ps.createat).Where(ps => ps.createat >= start && ps.createat <= end).ToList();
                 }
             }
             catch (Exception ex)
