@@ -26,16 +26,16 @@ namespace OrderPrint.PosPrintController
 
         public void OrderPrint(PosOrderInfo posOrder, List<PosOrderDetail> posOrderDetails, string title = "")
         {
-            BillPrintS ss = _printControlBc.GetBillPrintSInfo();
-            if (ss == null || ss.PrintCount <= 0) return;
+            BillPrintS settings = _printControlBc.GetBillPrintSInfo();
+            if (settings == null || settings.PrintCount <= 0) return;
             List<PosPrintPlan> planList = _printControlBc.GetPrintPlanList();
-            for (int i = 0; i < ss.PrintCount; i++)
+            for (int i = 0; i < settings.PrintCount; i++)
             {
                 foreach (PosPrintPlan p in planList.FindAll(p => p.plantype == (int)PlanType.Bill && p.isPrintBill == 1))
                 {
                     if (GetDate(p))
                     {
-                        new LocalPrintApi(_leftmargin).OrderPrint(posOrder, posOrderDetails, _printKind, _papertype, _bottomblank, _print, ss, title);
+                        new LocalPrintApi(_leftmargin).OrderPrint(posOrder, posOrderDetails, _printKind, _papertype, _bottomblank, _print, settings, title);
                     }
                 }
             }
@@ -46,8 +46,8 @@ namespace OrderPrint.PosPrintController
         /// </summary>
         public void ChudaOrder(PosOrderInfo posOrder, List<PosOrderDetail> posOrderDetails, int sign, string title)
         {
-            ChudaPrintS ss = _printControlBc.GetChudaPrintSInfo();
-            ForChudaPlans(ss, p => new LocalPrintApi(_leftmargin).ChudaPrint(posOrder, posOrderDetails, _printKind, _papertype, p, _print, sign, ss, title));
+            ChudaPrintS settings = _printControlBc.GetChudaPrintSInfo();
+            ForChudaPlans(settings, p => new LocalPrintApi(_leftmargin).ChudaPrint(posOrder, posOrderDetails, _printKind, _papertype, p, _print, sign, settings, title));
         }
 
         /// <summary>
@@ -63,11 +63,11 @@ namespace OrderPrint.PosPrintController
             return _printControlBc.ReadPosOptValue(sKey, sValue);
         }
 
-        private void ForChudaPlans(ChudaPrintS ss, Action<PosPrintPlan> print)
+        private void ForChudaPlans(ChudaPrintS settings, Action<PosPrintPlan> print)
         {
-            if (ss == null || ss.PrintCount <= 0) return;
+            if (settings == null || settings.PrintCount <= 0) return;
             List<PosPrintPlan> planList = _printControlBc.GetPrintPlanList();
-            for (int i = 0; i < ss.PrintCount; i++)
+            for (int i = 0; i < settings.PrintCount; i++)
                 foreach (PosPrintPlan p in planList.FindAll(p => p.plantype == (int)PlanType.Chuda))
                     if (GetDate(p)) print(p);
         }
