@@ -850,10 +850,10 @@ namespace allaZa.FrmOrderMainControl
                 //自配送
                 if (sSendWay.Equals("1"))
                 {
-                    PosOpt posOpt1 = (from oo in bcInfo.PosOpt.Where(oo => oo.OptName == "SenderName").ToList() select oo).FirstOrDefault();
-                    if (posOpt1 != null)
+                    PosOpt senderNameOpt = (from oo in bcInfo.PosOpt.Where(oo => oo.OptName == "SenderName").ToList() select oo).FirstOrDefault();
+                    if (senderNameOpt != null)
                     {
-                        posOpt1.OptValue = sSenderName;
+                        senderNameOpt.OptValue = sSenderName;
                     }
                     else
                     {
@@ -864,10 +864,10 @@ namespace allaZa.FrmOrderMainControl
                         bcInfo.PosOpt.InsertOnSubmit(po);
                     }
 
-                    PosOpt posOpt2 = (from oo in bcInfo.PosOpt.Where(oo => oo.OptName == "SenderTel").ToList() select oo).FirstOrDefault();
-                    if (posOpt2 != null)
+                    PosOpt senderTelOpt = (from oo in bcInfo.PosOpt.Where(oo => oo.OptName == "SenderTel").ToList() select oo).FirstOrDefault();
+                    if (senderTelOpt != null)
                     {
-                        posOpt2.OptValue = sSenderTel;
+                        senderTelOpt.OptValue = sSenderTel;
                     }
                     else
                     {
