@@ -284,38 +284,38 @@ namespace allaZa
                 }
                 WXLog.Debug("showLastOrderTimer2");
 
-                UnDealOrderInfo orderinfo1 = null;
+                UnDealOrderInfo nextOrder = null;
                 // Pick order for the next notice: if any undealt entry is orderstatus 10 with
                 // paystatus 2, type 2 is tried first, then 1. Otherwise the order is 1, then 3,
                 // then 2. GetEarlyOrder never returns null, only an entry whose order is null.
                 UnDealOrderInfo unDealOrderInfo = CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.FindAll(p => p.order.paystatus == (int)PayStatusTypeMode.Paid && p.order.orderstatus == (int)OrderStatusMode.Wangjidan && !p.isDeal).FirstOrDefault();
                 if (unDealOrderInfo != null)
                 {
-                    orderinfo1 = GetEarlyOrder(2);
-                    if (orderinfo1.order == null)
-                        orderinfo1 = GetEarlyOrder(1);
+                    nextOrder = GetEarlyOrder(2);
+                    if (nextOrder.order == null)
+                        nextOrder = GetEarlyOrder(1);
                 }
                 else
                 {
-                    orderinfo1 = GetEarlyOrder(1);
-                    if (orderinfo1.order == null)
+                    nextOrder = GetEarlyOrder(1);
+                    if (nextOrder.order == null)
                     {
-                        orderinfo1 = GetEarlyOrder(3);
+                        nextOrder = GetEarlyOrder(3);
                     }
-                    if (orderinfo1.order == null)
+                    if (nextOrder.order == null)
                     {
-                        orderinfo1 = GetEarlyOrder(2);
+                        nextOrder = GetEarlyOrder(2);
                     }
 
                 }
                 WXLog.Debug("showLastOrderTimer3");
-                if (orderinfo1.order == null)
+                if (nextOrder.order == null)
                 {
                     ShowNewNoticetimer.Enabled = true;
                     return;
                 }
                 //外卖非手动接单状态，播放美团或者饿了么铃声
-                if (orderinfo1.order.ordermode == (int)PosOrderMode.MeiTuan && CurrUserLogin.CurrReadAllOpt.isSendOrder && (!CurrUserLogin.CurrReadAllOpt.isExistDealOrder))
+                if (nextOrder.order.ordermode == (int)PosOrderMode.MeiTuan && CurrUserLogin.CurrReadAllOpt.isSendOrder && (!CurrUserLogin.CurrReadAllOpt.isExistDealOrder))
                 {
                     try
                     {
@@ -337,7 +337,7 @@ namespace allaZa
                 }
                 else
                 {
-                    if ((orderinfo1.order.orderstatus != 11 && orderinfo1.order.orderstatus != 12) && CurrUserLogin.CurrReadAllOpt.isSendOrder && (!CurrUserLogin.CurrReadAllOpt.isExistDealOrder))
+                    if ((nextOrder.order.orderstatus != 11 && nextOrder.order.orderstatus != 12) && CurrUserLogin.CurrReadAllOpt.isSendOrder && (!CurrUserLogin.CurrReadAllOpt.isExistDealOrder))
                     {
                         try
                         {
@@ -367,37 +367,37 @@ namespace allaZa
                         WXLog.Debug("showLastOrderTimer5");
                         // Marking the entry dealt by id keeps it from being chosen again and from
                         // holding the early return at the top true.
-                        UnDealOrderInfo info = CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.FindAll(p => p.order.id == orderinfo1.order.id).FirstOrDefault();
+                        UnDealOrderInfo info = CurrUserLogin.CurrReadAllOpt.UnDealOrderInfoList.FindAll(p => p.order.id == nextOrder.order.id).FirstOrDefault();
                         if (info != null)
                             info.isDeal = true;
                         CurrUserLogin.CurrReadAllOpt.isExistDealOrder = true;
                         // Details are fetched and saved before the notice is built, because every
                         // notice form receives LastOrderDetailInfo.
-                        string jsonDetail = PosApi.GetOrderDetailByOrderId(orderinfo1.order.id);
+                        string jsonDetail = PosApi.GetOrderDetailByOrderId(nextOrder.order.id);
                         CurrUserLogin.CurrReadAllOpt.LastOrderDetailInfo = DownloadPosOrder.ConvertPosOrderDetails(jsonDetail);
-                        bool detailsSaved = _orderDataBc.SaveOrderDetailOrderData(CurrUserLogin.CurrReadAllOpt.LastOrderDetailInfo, orderinfo1.order.id);
+                        bool detailsSaved = _orderDataBc.SaveOrderDetailOrderData(CurrUserLogin.CurrReadAllOpt.LastOrderDetailInfo, nextOrder.order.id);
 
                         WXLog.Debug("保存订单明细" + detailsSaved);
 
                         //退单功能
-                        if (orderinfo1.order.orderstatus == (int)OrderStatusMode.Wangjidan && orderinfo1.order.paystatus == (int)PayStatusTypeMode.Paid)
+                        if (nextOrder.order.orderstatus == (int)OrderStatusMode.Wangjidan && nextOrder.order.paystatus == (int)PayStatusTypeMode.Paid)
                         {
                             frmRefundOrder = new FrmRefundOrder();
-                            frmRefundOrder.SetInit(true, true, orderinfo1.order, CurrUserLogin.CurrReadAllOpt.LastOrderDetailInfo);
+                            frmRefundOrder.SetInit(true, true, nextOrder.order, CurrUserLogin.CurrReadAllOpt.LastOrderDetailInfo);
                             frmRefundOrder.Show();
                             // If the form closed itself during SetInit or Show, the reference is
                             // dropped.
                             if (frmRefundOrder.IsDisposed)
                                 frmRefundOrder = null;
                         }
-                        else if ((orderinfo1.order.orderstatus == 11 || orderinfo1.order.orderstatus == 12) && orderinfo1.order.paystatus == 1)
+                        else if ((nextOrder.order.orderstatus == 11 || nextOrder.order.orderstatus == 12) && nextOrder.order.paystatus == 1)
                         {
-                            if (orderinfo1.order.orderstatus != 11)
+                            if (nextOrder.order.orderstatus != 11)
                             {
                                 try
                                 {
                                     frmAbnormalNotice = new FrmAbnormalNotice();
-                                    frmAbnormalNotice.SetInit(true, true, orderinfo1.order, CurrUserLogin.CurrReadAllOpt.LastOrderDetailInfo);
+                                    frmAbnormalNotice.SetInit(true, true, nextOrder.order, CurrUserLogin.CurrReadAllOpt.LastOrderDetailInfo);
                                     frmAbnormalNotice.Show();
                                     if (frmAbnormalNotice.IsDisposed)
                                         frmAbnormalNotice = null;
@@ -414,7 +414,7 @@ namespace allaZa
                             {
 
                                 frmNewsNotice = new FrmNewsNotice();
-                                frmNewsNotice.SetInit(true, true, orderinfo1.order, CurrUserLogin.CurrReadAllOpt.LastOrderDetailInfo);
+                                frmNewsNotice.SetInit(true, true, nextOrder.order, CurrUserLogin.CurrReadAllOpt.LastOrderDetailInfo);
                                 // Needed to show above this widget, which is itself topmost.
                                 frmNewsNotice.TopMost = true;
                                 frmNewsNotice.Show();
