@@ -365,9 +365,9 @@ namespace allaZa.FrmOrderMainControl
             try
             {
                 // The argument must be a PrintInfo; any other type throws here and is only logged.
-                PrintInfo obB = ((PrintInfo)obj);
+                PrintInfo printInfo = ((PrintInfo)obj);
                 PosPrintController p = new PosPrintController();
-                p.OrderPrint(obB.order, obB.orderDetails, "");
+                p.OrderPrint(printInfo.order, printInfo.orderDetails, "");
             }
             catch (Exception e)
             {
