@@ -37,8 +37,8 @@ namespace belbebex.wpos.App.Components.PosTrade
             {
                 // Only "0" counts as open. BackHistLsOrder sets an order to "1" once its sale is
                 // reversed, and that removes it from this count and from the lists below.
-                var v1= DataMng.HistLsOrder.Where(oo => oo.ProdStatus == "0");
-                return v1.ToList().Count();
+                var openOrders= DataMng.HistLsOrder.Where(oo => oo.ProdStatus == "0");
+                return openOrders.ToList().Count();
             }
             finally
             {
@@ -64,10 +64,10 @@ namespace belbebex.wpos.App.Components.PosTrade
                 // Ordering by RNo gives the daily sequence numbers from MaxHistLsOrderRNo in
                 // ascending order. On any failure the method returns null, not an empty list, and
                 // message carries the error text.
-                var v1 = from k in DataMng.HistLsOrder where k.ProdStatus == "0" orderby k.RNo select k; 
+                var openOrders = from k in DataMng.HistLsOrder where k.ProdStatus == "0" orderby k.RNo select k; 
 
                 message = "";
-                return v1.ToList();
+                return openOrders.ToList();
             }
             catch (Exception ee)
             {
@@ -96,32 +96,32 @@ namespace belbebex.wpos.App.Components.PosTrade
                 DataMng.Connection.Open();
             try
             {
-                // A term that is not a number leaves tr at 0, so a text search can still match an
+                // A term that is not a number leaves termRNo at 0, so a text search can still match an
                 // order whose RNo is 0. The customer code, phone and name tests still run on the
                 // raw term.
-                int tr = 0;
+                int termRNo = 0;
                 if (string.IsNullOrEmpty(term))
-                    tr = 0;
+                    termRNo = 0;
                 else
                 {
                     try
                     {
-                        tr = Convert.ToInt32(term);
+                        termRNo = Convert.ToInt32(term);
                     }
                     catch (Exception)
                     {
-                        tr = 0;
+                        termRNo = 0;
                     }
                 }
 
-                var v1 = from k in DataMng.HistLsOrder where k.ProdStatus == "0" orderby k.RNo  select k;
+                var openOrders = from k in DataMng.HistLsOrder where k.ProdStatus == "0" orderby k.RNo  select k;
                 // The filter runs in memory after every open order is loaded. The match is exact
                 // on each field, so a partial phone number or name finds nothing. An empty term
                 // matches orders whose code, phone or name is an empty string.
-                var vv = v1.ToList().FindAll(p => (p.RNo == tr && p.RNo != null) || p.OrderCustCode == term || p.Telphone == term || p.OrderCUstName == term);
+                var matches = openOrders.ToList().FindAll(p => (p.RNo == termRNo && p.RNo != null) || p.OrderCustCode == term || p.Telphone == term || p.OrderCUstName == term);
           
                 message = "";
-                return vv.ToList();
+                return matches.ToList();
             }
             catch (Exception ee)
             {
@@ -147,9 +147,9 @@ namespace belbebex.wpos.App.Components.PosTrade
                 DataMng.Connection.Open();
             try
             {
-                var v1 = from k in DataMng.HistLsDetail where k.LsID == LsID select k;
+                var details = from k in DataMng.HistLsDetail where k.LsID == LsID select k;
                 message = "";
-                return v1.ToList();
+                return details.ToList();
             }
             catch (Exception ee)
             {
@@ -178,10 +178,10 @@ namespace belbebex.wpos.App.Components.PosTrade
                 DataMng.Connection.Open();
             try
             {
-                var v1 = from k in DataMng.Product where k.ID == ProdID select new { ProdName = k.ProdName, ProdCode = k.ProdCode };
-                var vv = v1.ToList().FirstOrDefault();
-                ProdCode = vv.ProdCode;
-                return vv.ProdName;
+                var prods = from k in DataMng.Product where k.ID == ProdID select new { ProdName = k.ProdName, ProdCode = k.ProdCode };
+                var prod = prods.ToList().FirstOrDefault();
+                ProdCode = prod.ProdCode;
+                return prod.ProdName;
             }
             catch
             {
@@ -210,8 +210,8 @@ namespace belbebex.wpos.App.Components.PosTrade
             {
                 // When nothing matches this returns null, not "". The "" fallback applies only
                 // when the query throws.
-                var v1 = from k in DataMng.ColorSizeItem where k.ID == ID && k.ItemType == ItemType select k.ItemName;
-                return v1.ToList().FirstOrDefault();
+                var itemNames = from k in DataMng.ColorSizeItem where k.ID == ID && k.ItemType == ItemType select k.ItemName;
+                return itemNames.ToList().FirstOrDefault();
             }
             catch
             {
@@ -238,8 +238,8 @@ namespace belbebex.wpos.App.Components.PosTrade
             try
             {
                 // As in GetColorSizeName, a missing ID gives null and only an exception gives "".
-                var v1 = from k in DataMng.ClsItem where k.ID == ID select k.ClsName;
-                return v1.ToList().FirstOrDefault();
+                var clsNames = from k in DataMng.ClsItem where k.ID == ID select k.ClsName;
+                return clsNames.ToList().FirstOrDefault();
             }
             catch
             {
@@ -274,7 +274,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                 int RNo = MaxHistLsOrderRNo(out message);
                 string ddate = CurrentDateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 System.Guid g = System.Guid.NewGuid() ;
-                string thID = g.ToString();
+                string reversalLsID = g.ToString();
 
                 if (RNo == -1)
                 {
@@ -292,105 +292,105 @@ namespace belbebex.wpos.App.Components.PosTrade
                     // inserts reach the database only at SubmitChanges, and Rollback undoes a
                     // partial write.
                     DataMng.Transaction = DataMng.Connection.BeginTransaction();
-                   var v5 = from k in DataMng.HistLsSum where k.ID==LsID select k;
-                        foreach (var p in v5.ToList())
+                   var sums = from k in DataMng.HistLsSum where k.ID==LsID select k;
+                        foreach (var p in sums.ToList())
                         {
-                            HistLsSum v1 = new HistLsSum();
-                            v1.ID=thID;
-                            v1.POSID = p.POSID;
-                            v1.OrganID = p.OrganID;
-                            v1.StoreID = p.StoreID;
-                            v1.LsNo = p.LsNo;
-                            v1.sDateTime = ddate;
+                            HistLsSum reversedSum = new HistLsSum();
+                            reversedSum.ID=reversalLsID;
+                            reversedSum.POSID = p.POSID;
+                            reversedSum.OrganID = p.OrganID;
+                            reversedSum.StoreID = p.StoreID;
+                            reversedSum.LsNo = p.LsNo;
+                            reversedSum.sDateTime = ddate;
 
                             // DscTotal, VipTotal, Tscore and VipScore are copied unsigned, while
                             // the money totals are negated. For example, Total 120.00 becomes
                             // -120.00.
-                            v1.TradeFlag = "B";
-                            v1.CashierID = p.CashierID == null ? 0 : Convert.ToInt32(p.CashierID);
-                            v1.DscTotal = p.DscTotal == null ? 0 : Convert.ToDecimal(p.DscTotal);
-                            v1.Total = p.Total == null  ? 0 : -Convert.ToDecimal(p.Total);
-                            v1.TotalPay =  p.TotalPay == null ? 0 : - Convert.ToDecimal(p.TotalPay);
-                            v1.Change = p.Change == null ? 0 : -Convert.ToDecimal(p.Change);
+                            reversedSum.TradeFlag = "B";
+                            reversedSum.CashierID = p.CashierID == null ? 0 : Convert.ToInt32(p.CashierID);
+                            reversedSum.DscTotal = p.DscTotal == null ? 0 : Convert.ToDecimal(p.DscTotal);
+                            reversedSum.Total = p.Total == null  ? 0 : -Convert.ToDecimal(p.Total);
+                            reversedSum.TotalPay =  p.TotalPay == null ? 0 : - Convert.ToDecimal(p.TotalPay);
+                            reversedSum.Change = p.Change == null ? 0 : -Convert.ToDecimal(p.Change);
 
-                            v1.CustType = p.CustType;
-                            v1.VipID = p.VipID == null ? 0 : Convert.ToInt32(p.VipID);
-                            v1.InvCode = "";
+                            reversedSum.CustType = p.CustType;
+                            reversedSum.VipID = p.VipID == null ? 0 : Convert.ToInt32(p.VipID);
+                            reversedSum.InvCode = "";
 
-                            v1.VipTotal = p.VipTotal == null ? 0 : Convert.ToDecimal(p.VipTotal);
-                            v1.Tscore = p.Tscore == null ? 0 : Convert.ToDecimal(p.Tscore);
-                            v1.VipScore = p.VipScore == null ? 0 : Convert.ToDecimal(p.VipScore);
-                            v1.TradeMemo = p.TradeMemo;
-                            v1.IsUpSend = "0";
+                            reversedSum.VipTotal = p.VipTotal == null ? 0 : Convert.ToDecimal(p.VipTotal);
+                            reversedSum.Tscore = p.Tscore == null ? 0 : Convert.ToDecimal(p.Tscore);
+                            reversedSum.VipScore = p.VipScore == null ? 0 : Convert.ToDecimal(p.VipScore);
+                            reversedSum.TradeMemo = p.TradeMemo;
+                            reversedSum.IsUpSend = "0";
 
-                            v1.TranDscTotal = p.TranDscTotal == null ? 0 : -Convert.ToDecimal(p.TranDscTotal);
-                            v1.UploadTime = "";
-                            DataMng.HistLsSum.InsertOnSubmit(v1);
+                            reversedSum.TranDscTotal = p.TranDscTotal == null ? 0 : -Convert.ToDecimal(p.TranDscTotal);
+                            reversedSum.UploadTime = "";
+                            DataMng.HistLsSum.InsertOnSubmit(reversedSum);
                         }
 
 
 
-                        var v2 = from k in DataMng.HistLsDetail where k.LsID==LsID select k;
-                        foreach (var p in v2.ToList())
+                        var details = from k in DataMng.HistLsDetail where k.LsID==LsID select k;
+                        foreach (var p in details.ToList())
                         {
-                            HistLsDetail v1 = new HistLsDetail();
+                            HistLsDetail reversedDetail = new HistLsDetail();
                             // Each copied line gets a fresh ID but points at the new summary
-                            // through thID. That link is how HistLsDetailRead(thID) finds the
+                            // through reversalLsID. That link is how HistLsDetailRead(reversalLsID) finds the
                             // reversed lines.
-                            v1.ID =Guid.NewGuid().ToString();
-                            v1.POSID = p.POSID;
-                            v1.OrganID = p.OrganID;
-                            v1.StoreID = p.StoreID;
-                            v1.LsID = thID;
-                            v1.TradeFlag = p.TradeFlag;
-                            v1.ClerkID = p.ClerkID;
-                            v1.ProdID = p.ProdID;
-                            v1.BarCode = p.BarCode;
-                            v1.ColorID = p.ColorID == null ? 0 : Convert.ToInt32(p.ColorID);
-                            v1.SizeID = p.SizeID == null ? 0 : Convert.ToInt32(p.SizeID);
-                            v1.ClsID = p.ClsID;
-                            v1.Price = p.Price;
+                            reversedDetail.ID =Guid.NewGuid().ToString();
+                            reversedDetail.POSID = p.POSID;
+                            reversedDetail.OrganID = p.OrganID;
+                            reversedDetail.StoreID = p.StoreID;
+                            reversedDetail.LsID = reversalLsID;
+                            reversedDetail.TradeFlag = p.TradeFlag;
+                            reversedDetail.ClerkID = p.ClerkID;
+                            reversedDetail.ProdID = p.ProdID;
+                            reversedDetail.BarCode = p.BarCode;
+                            reversedDetail.ColorID = p.ColorID == null ? 0 : Convert.ToInt32(p.ColorID);
+                            reversedDetail.SizeID = p.SizeID == null ? 0 : Convert.ToInt32(p.SizeID);
+                            reversedDetail.ClsID = p.ClsID;
+                            reversedDetail.Price = p.Price;
                             // Only Amount and Total change sign. Price and all the discount fields
                             // keep the original sign. For example, 2 × 30.00 becomes Amount -2 and
                             // Total -60.00 at Price 30.00.
-                            v1.Amount = -p.Amount;
-                            v1.DscTotal = p.DscTotal;
-                            v1.Total = -p.Total;
-                            v1.DscFlag = p.DscFlag;
-                            v1.TranDscTotal = p.TranDscTotal;
-                            v1.IsUpSend = "0";
-                            v1.UploadTime = "";
-                            v1.HandDscTotal = p.HandDscTotal;
-                            v1.HandUserID = p.HandUserID == null ? 0 : Convert.ToInt32(p.HandUserID);
-                            v1.MljTotal = p.MljTotal;
+                            reversedDetail.Amount = -p.Amount;
+                            reversedDetail.DscTotal = p.DscTotal;
+                            reversedDetail.Total = -p.Total;
+                            reversedDetail.DscFlag = p.DscFlag;
+                            reversedDetail.TranDscTotal = p.TranDscTotal;
+                            reversedDetail.IsUpSend = "0";
+                            reversedDetail.UploadTime = "";
+                            reversedDetail.HandDscTotal = p.HandDscTotal;
+                            reversedDetail.HandUserID = p.HandUserID == null ? 0 : Convert.ToInt32(p.HandUserID);
+                            reversedDetail.MljTotal = p.MljTotal;
 
-                            DataMng.HistLsDetail.InsertOnSubmit(v1);
+                            DataMng.HistLsDetail.InsertOnSubmit(reversedDetail);
                         }
 
-                        var v3 = from k in DataMng.HistLsPayDetail where k.LsID == LsID select k;
-                        foreach (var p in v3.ToList())
+                        var payDetails = from k in DataMng.HistLsPayDetail where k.LsID == LsID select k;
+                        foreach (var p in payDetails.ToList())
                         {
-                            HistLsPayDetail v1 = new HistLsPayDetail();
-                            v1.ID = Guid.NewGuid().ToString();
+                            HistLsPayDetail reversedPay = new HistLsPayDetail();
+                            reversedPay.ID = Guid.NewGuid().ToString();
 
-                            v1.POSID = p.POSID;
-                            v1.OrganID = p.OrganID;
-                            v1.StoreID = p.StoreID;
-                            v1.LsID = thID;
+                            reversedPay.POSID = p.POSID;
+                            reversedPay.OrganID = p.OrganID;
+                            reversedPay.StoreID = p.StoreID;
+                            reversedPay.LsID = reversalLsID;
                             // Each payment line is rewritten as PayType "0" with no PayCode or
                             // VipId, whatever it was originally. Only the amounts are negated and
                             // kept.
-                            v1.PayType = "0";
-                            v1.PayCode = "";
-                            v1.VipId = null;
-                            v1.Amount = -p.Amount;
-                            v1.OldAmount = -p.OldAmount;
-                            v1.IsUpSend = "0";
-                            v1.UploadTime = "";
-                            DataMng.HistLsPayDetail.InsertOnSubmit(v1);
+                            reversedPay.PayType = "0";
+                            reversedPay.PayCode = "";
+                            reversedPay.VipId = null;
+                            reversedPay.Amount = -p.Amount;
+                            reversedPay.OldAmount = -p.OldAmount;
+                            reversedPay.IsUpSend = "0";
+                            reversedPay.UploadTime = "";
+                            DataMng.HistLsPayDetail.InsertOnSubmit(reversedPay);
                         }
-                        var v4 = from c in DataMng.HistLsOrder where c.LsID == LsID select c;
-                        foreach (var p in v4.ToList())
+                        var heldOrders = from c in DataMng.HistLsOrder where c.LsID == LsID select c;
+                        foreach (var p in heldOrders.ToList())
                         {
                             // These changes are tracked by the context and saved by the same
                             // SubmitChanges as the inserts.
@@ -398,7 +398,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                         }
                         DataMng.SubmitChanges();
                         DataMng.Transaction.Commit();
-                        WXLog.Info("成功保存订单:" + thID + "时间：" + ddate);
+                        WXLog.Info("成功保存订单:" + reversalLsID + "时间：" + ddate);
                         return true;
                     }
                     catch (Exception eee)
@@ -447,21 +447,21 @@ namespace belbebex.wpos.App.Components.PosTrade
             {
                 int NewHistoryLsNo = 0;
 
-                var v1 = from o in DataMng.HistLsOrder select o;
+                var orders = from o in DataMng.HistLsOrder select o;
 
                 // Substring throws if a MakeDate is shorter than 10 characters. That exception
                 // lands in the catch, and the method returns -1.
-                var vv = v1.ToList().FindAll(p => p.MakeDate.Substring(0, 10) == CurrentDateTime.Now.ToString("yyyy-MM-dd"));
+                var todayOrders = orders.ToList().FindAll(p => p.MakeDate.Substring(0, 10) == CurrentDateTime.Now.ToString("yyyy-MM-dd"));
 
 
 
-                if (vv.ToList() == null || vv.ToList().Count == 0)
+                if (todayOrders.ToList() == null || todayOrders.ToList().Count == 0)
                     NewHistoryLsNo = 0;
                 else
                 {
                     // Max skips null RNo values. If every RNo for today is null, maxD has no
                     // value, .Value throws, and the method returns -1.
-                    int? maxD = vv.ToList().Select(p => p.RNo).Max();
+                    int? maxD = todayOrders.ToList().Select(p => p.RNo).Max();
 
                     NewHistoryLsNo = Convert.ToInt32(maxD.Value);
                 }
@@ -502,8 +502,8 @@ namespace belbebex.wpos.App.Components.PosTrade
             try {
                 PosCalculate.TradeCancle();//重新计算商品流水
 
-                var v1 = from k in DataMng.HistLsDetail where k.LsID == LsID select k;
-                foreach (var p in v1.ToList())
+                var details = from k in DataMng.HistLsDetail where k.LsID == LsID select k;
+                foreach (var p in details.ToList())
                 {
                     RetailProdInfo ri = new RetailProdInfo();
                     // RecOrder is each line's position in the checkout list, starting at 0 after
@@ -660,8 +660,8 @@ namespace belbebex.wpos.App.Components.PosTrade
                     CurrUserLogin.CurrRetailProdInfo.Add(ri);
                 }
                 // HistLsSum.ID is the sale's LsID. If there are several rows, the last one wins.
-                var v2 = from k in DataMng.HistLsSum where k.ID == LsID select k;
-                foreach (var p in v2.ToList())
+                var sums = from k in DataMng.HistLsSum where k.ID == LsID select k;
+                foreach (var p in sums.ToList())
                 {
                     CurrUserLogin.CurrSaleTradeInfo.DscTotal = p.DscTotal == null ? 0 : Convert.ToDecimal(p.DscTotal);
                     CurrUserLogin.CurrSaleTradeInfo.Total = p.Total == null ? 0 : Convert.ToDecimal(p.Total);
@@ -674,12 +674,12 @@ namespace belbebex.wpos.App.Components.PosTrade
                     CurrUserLogin.CurrSaleTradeInfo.AutoDscTotal = p.TranDscTotal == null ? 0 : Convert.ToDecimal(p.TranDscTotal);
                 }
 
-                var v3 = from k in DataMng.HistLsOrder where k.LsID == LsID select k.Total;
+                var orderTotals = from k in DataMng.HistLsOrder where k.LsID == LsID select k.Total;
 
                 // If no held order exists for this sale, FirstOrDefault on a nullable Total gives
                 // null, and .ToString() on that yields "". A non-null Total becomes its decimal
                 // text, for example "120.00".
-                message = v3.ToList().FirstOrDefault().ToString(); ;
+                message = orderTotals.ToList().FirstOrDefault().ToString(); ;
 
                 return true;
             }
