@@ -45,11 +45,11 @@ namespace belbebex.wpos.App.Components.PosTrade
                 try
                 {
                     //清汇总
-                    var records = _db.RSum.Select(oo => oo).ToList();
-                    _db.RSum.DeleteAllOnSubmit(records);
+                    var sumRecords = _db.RSum.Select(oo => oo).ToList();
+                    _db.RSum.DeleteAllOnSubmit(sumRecords);
                     //清明细
-                    var records1 = _db.RDetail.Select(oo => oo).ToList();
-                    _db.RDetail.DeleteAllOnSubmit(records1);
+                    var detailRecords = _db.RDetail.Select(oo => oo).ToList();
+                    _db.RDetail.DeleteAllOnSubmit(detailRecords);
 
                     // DeleteAllOnSubmit only queues deletes. They reach the database here, and
                     // summary and detail rows are committed together or not at all.
@@ -104,24 +104,24 @@ namespace belbebex.wpos.App.Components.PosTrade
                 try
                 {
                     //订货订单
-                    var lsid = _db.HistLsOrder.Select(o => o.LsID).ToList();
-                    var records = _db.HistLsOrder.Select(oo => oo).ToList();
-                    _db.HistLsOrder.DeleteAllOnSubmit(records);
+                    var orderLsIds = _db.HistLsOrder.Select(o => o.LsID).ToList();
+                    var orderRecords = _db.HistLsOrder.Select(oo => oo).ToList();
+                    _db.HistLsOrder.DeleteAllOnSubmit(orderRecords);
                     //订货流水
-                    var r = _db.HistLsSum.Select(o => o);
+                    var allSums = _db.HistLsSum.Select(o => o);
                     // The whole table is loaded and then filtered in memory. Contains on a List
                     // scans it, so the cost grows with the row count times the number of order
                     // IDs. Sum rows match on ID, while detail and payment rows match on LsID.
-                    var records1 = r.ToList().FindAll(p => lsid.Contains(p.ID));
-                    _db.HistLsSum.DeleteAllOnSubmit(records1);
+                    var sumRecords = allSums.ToList().FindAll(p => orderLsIds.Contains(p.ID));
+                    _db.HistLsSum.DeleteAllOnSubmit(sumRecords);
                     //订货明细
-                    var r2 = _db.HistLsDetail.Select(o => o);
-                    var records2 = r2.ToList().FindAll(p => lsid.Contains(p.LsID));
-                    _db.HistLsDetail.DeleteAllOnSubmit(records2);
+                    var allDetails = _db.HistLsDetail.Select(o => o);
+                    var detailRecords = allDetails.ToList().FindAll(p => orderLsIds.Contains(p.LsID));
+                    _db.HistLsDetail.DeleteAllOnSubmit(detailRecords);
                     //订货付款明细
-                    var r3 = _db.HistLsPayDetail.Select(o => o);
-                    var records3 = r3.ToList().FindAll(p => lsid.Contains(p.LsID));
-                    _db.HistLsPayDetail.DeleteAllOnSubmit(records3);
+                    var allPayDetails = _db.HistLsPayDetail.Select(o => o);
+                    var payRecords = allPayDetails.ToList().FindAll(p => orderLsIds.Contains(p.LsID));
+                    _db.HistLsPayDetail.DeleteAllOnSubmit(payRecords);
 
                     // HistLsOrder and the three linked tables are submitted in one batch under one
                     // transaction, so order links and their records go together.
@@ -224,21 +224,21 @@ namespace belbebex.wpos.App.Components.PosTrade
                     // This is the complement of ResetOrderLs: it keeps every record whose ID
                     // appears in HistLsOrder and leaves HistLsOrder itself untouched. If
                     // HistLsOrder is empty, every sum, detail and payment record is deleted.
-                    var lsid = _db.HistLsOrder.Select(o => o.LsID).ToList();
+                    var orderLsIds = _db.HistLsOrder.Select(o => o.LsID).ToList();
                     //非订货流水
-                    var r = _db.HistLsSum.Select(o => o);
+                    var allSums = _db.HistLsSum.Select(o => o);
                     // The negated match keeps order-linked sums. The same rule is applied by LsID
                     // to details and payments below.
-                    var records1 = r.ToList().FindAll(p => !lsid.Contains(p.ID));
-                    _db.HistLsSum.DeleteAllOnSubmit(records1);
+                    var sumRecords = allSums.ToList().FindAll(p => !orderLsIds.Contains(p.ID));
+                    _db.HistLsSum.DeleteAllOnSubmit(sumRecords);
                     //非订货明细
-                    var r2 = _db.HistLsDetail.Select(o => o);
-                    var records2 = r2.ToList().FindAll(p => !lsid.Contains(p.LsID));
-                    _db.HistLsDetail.DeleteAllOnSubmit(records2);
+                    var allDetails = _db.HistLsDetail.Select(o => o);
+                    var detailRecords = allDetails.ToList().FindAll(p => !orderLsIds.Contains(p.LsID));
+                    _db.HistLsDetail.DeleteAllOnSubmit(detailRecords);
                     //非订货付款明细
-                    var r3 = _db.HistLsPayDetail.Select(o => o);
-                    var records3 = r3.ToList().FindAll(p => !lsid.Contains(p.LsID));
-                    _db.HistLsPayDetail.DeleteAllOnSubmit(records3);
+                    var allPayDetails = _db.HistLsPayDetail.Select(o => o);
+                    var payRecords = allPayDetails.ToList().FindAll(p => !orderLsIds.Contains(p.LsID));
+                    _db.HistLsPayDetail.DeleteAllOnSubmit(payRecords);
 
                     _db.SubmitChanges();
                     _db.Transaction.Commit();
