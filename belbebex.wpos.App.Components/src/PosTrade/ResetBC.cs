@@ -39,7 +39,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                 {
                     _db.Connection.Open();
                 }
-                // The context's Transaction takes a DbTransaction, hence the cast. Once it is set,
+                // The context's Transaction takes the DbTransaction BeginTransaction returns. Once it is set,
                 // SubmitChanges runs its deletes inside this transaction.
                 _db.Transaction = _db.Connection.BeginTransaction();
                 try
