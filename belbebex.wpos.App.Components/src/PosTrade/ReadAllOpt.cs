@@ -350,28 +350,28 @@ namespace belbebex.wpos.App.Components.PosTrade
                         
                         // Options are matched by name within Ftype 0 only. An existing row takes
                         // the pushed value; an unknown name is inserted as a new Ftype 0 row.
-                        var pattern = mybasicMsg.PosOpt.Where(oo => oo.OptName == item.name && oo.Ftype == "0").ToList().FirstOrDefault();
-                        if(pattern!=null)
+                        var existingOpt = mybasicMsg.PosOpt.Where(oo => oo.OptName == item.name && oo.Ftype == "0").ToList().FirstOrDefault();
+                        if(existingOpt!=null)
                         {
-                            pattern.OptValue = item.value.ToString();
+                            existingOpt.OptValue = item.value.ToString();
                         }
                         else
                         {
-                            PosOpt pp = new PosOpt();
-                            pp.Ftype = "0";
-                            pp.OptName = item.name;
+                            PosOpt newOpt = new PosOpt();
+                            newOpt.Ftype = "0";
+                            newOpt.OptName = item.name;
                             // For business type 5, the image display option is stored as 0 only
                             // when the row is newly inserted; an existing row receives the pushed
                             // value. The in-memory copy below is forced to 0 in both cases.
                             if (CurrUserLogin.Bussiness == "5"&&item.name=="IamgeShow")
                             {
-                                pp.OptValue = "0";
+                                newOpt.OptValue = "0";
                             }
                             else
                             {
-                                pp.OptValue = item.value;
+                                newOpt.OptValue = item.value;
                             }
-                            mybasicMsg.PosOpt.InsertOnSubmit(pp);
+                            mybasicMsg.PosOpt.InsertOnSubmit(newOpt);
                         }
                         // Mirrors the options that matter for printing and ordering straight into
                         // the live PosOptPrm, so they apply without rereading. Convert.ToInt32
@@ -595,8 +595,8 @@ namespace belbebex.wpos.App.Components.PosTrade
             }
             else
             {
-                var pp = isFrist.OrderBy(p => p.loginat).FirstOrDefault();
-                if (pp.logoutat != null)
+                var firstWork = isFrist.OrderBy(p => p.loginat).FirstOrDefault();
+                if (firstWork.logoutat != null)
                 {
                     CurrUserLogin.CurrReadAllOpt.isFristLogin = false;
                 }
@@ -910,7 +910,7 @@ namespace belbebex.wpos.App.Components.PosTrade
             //促销价 实际零售价 比较 取价低的作为售价 
             try
             {
-                foreach (var pp in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses)
+                foreach (var goods in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses)
                 {
 
                     // The sale price is raised to the highest of saleprice, memprice and memprice2
@@ -918,19 +918,19 @@ namespace belbebex.wpos.App.Components.PosTrade
                     // give 12; a saleprice of 15 with the same member prices stays 15. An
                     // exception leaves the goods already processed adjusted and the rest
                     // unchanged.
-                    if (pp.memprice > pp.saleprice && pp.memprice2 > pp.saleprice)
+                    if (goods.memprice > goods.saleprice && goods.memprice2 > goods.saleprice)
                     {
-                        pp.saleprice = pp.memprice > pp.memprice2 ? pp.memprice : pp.memprice2;
+                        goods.saleprice = goods.memprice > goods.memprice2 ? goods.memprice : goods.memprice2;
                     }
                     else
                     {
-                        if (pp.memprice > pp.saleprice)
+                        if (goods.memprice > goods.saleprice)
                         {
-                            pp.saleprice = pp.memprice;
+                            goods.saleprice = goods.memprice;
                         }
-                        if (pp.memprice2 > pp.saleprice)
+                        if (goods.memprice2 > goods.saleprice)
                         {
-                            pp.saleprice = pp.memprice2;
+                            goods.saleprice = goods.memprice2;
                         }
 
                     }
@@ -945,22 +945,22 @@ namespace belbebex.wpos.App.Components.PosTrade
 
             try
             {
-                foreach (var pp in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Packages)
+                foreach (var package in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Packages)
                 {
                      // Packages follow the same rule with nullable vip prices. A null price
                      // compares as not greater, so it never wins. Example: saleprice 20, vipprice
                      // null and vipPrice2 25 give 25.
-                     if (pp.vipprice > pp.saleprice&&pp.vipPrice2>pp.saleprice)
+                     if (package.vipprice > package.saleprice&&package.vipPrice2>package.saleprice)
                     {
-                        pp.saleprice = Convert.ToDecimal(pp.vipprice>pp.vipPrice2&&pp.vipprice.HasValue&&pp.vipPrice2.HasValue?pp.vipprice:pp.vipPrice2);
+                        package.saleprice = Convert.ToDecimal(package.vipprice>package.vipPrice2&&package.vipprice.HasValue&&package.vipPrice2.HasValue?package.vipprice:package.vipPrice2);
                     }
-                    if (pp.vipprice > pp.saleprice )
+                    if (package.vipprice > package.saleprice )
                     {
-                        pp.saleprice =Convert.ToDecimal(pp.vipprice);
+                        package.saleprice =Convert.ToDecimal(package.vipprice);
                     }
-                    if (pp.vipPrice2 > pp.saleprice)
+                    if (package.vipPrice2 > package.saleprice)
                     {
-                        pp.saleprice = Convert.ToDecimal(pp.vipPrice2);
+                        package.saleprice = Convert.ToDecimal(package.vipPrice2);
                     }
                 }
             }
@@ -999,10 +999,10 @@ namespace belbebex.wpos.App.Components.PosTrade
             }
             else
             {
-                foreach (var pp in dbPosPromotionList)
+                foreach (var promotion in dbPosPromotionList)
                 {
-                    if (CheckTime(pp))
-                        CurrUserLogin.CurrReadAllOpt.TradePromotion.PosPromotions.Add(pp);
+                    if (CheckTime(promotion))
+                        CurrUserLogin.CurrReadAllOpt.TradePromotion.PosPromotions.Add(promotion);
                 }
 
                 if (CurrUserLogin.CurrReadAllOpt.TradePromotion.PosPromotions.Count <= 0)
@@ -1043,11 +1043,11 @@ namespace belbebex.wpos.App.Components.PosTrade
             { 
                 var dbPosPromotionList = mybasicMsg.PosPromotion.Where(oo => oo.promotionstatus == 0 && !Convert.ToBoolean(oo.isdeleted)).ToList();
                 CurrUserLogin.CurrReadAllOpt.TradePromotion.PosPromotions.Clear();
-                foreach (var pp in dbPosPromotionList)
+                foreach (var promotion in dbPosPromotionList)
                 {
-                    if (CheckTime(pp))
+                    if (CheckTime(promotion))
                     {
-                        CurrUserLogin.CurrReadAllOpt.TradePromotion.PosPromotions.Add(pp);
+                        CurrUserLogin.CurrReadAllOpt.TradePromotion.PosPromotions.Add(promotion);
                     }
                 }
             }
@@ -1155,22 +1155,22 @@ namespace belbebex.wpos.App.Components.PosTrade
                     CurrUserLogin.CurrReadAllOpt.PosMenuGoodses = mybasicMsg.PosMenuGoods.Where(oo => !oo.ispackage && !oo.isdeleted && oo.menuid == menuMode.id).ToList();
                     try
                     {
-                        foreach (var pp in CurrUserLogin.CurrReadAllOpt.PosMenuGoodses)
+                        foreach (var menuGoods in CurrUserLogin.CurrReadAllOpt.PosMenuGoodses)
                         {
 
                             // Prices are raised to the higher vip price by the package rule.
                             // Example: saleprice 18, vipprice 22 and vipprice2 20 give 22.
-                            if (pp.vipprice > pp.saleprice&&pp.vipprice2>pp.saleprice)
+                            if (menuGoods.vipprice > menuGoods.saleprice&&menuGoods.vipprice2>menuGoods.saleprice)
                             {
-                                pp.saleprice = Convert.ToDecimal(pp.vipprice>pp.vipprice2&&pp.vipprice.HasValue&&pp.vipprice2.HasValue?pp.vipprice:pp.vipprice2);
+                                menuGoods.saleprice = Convert.ToDecimal(menuGoods.vipprice>menuGoods.vipprice2&&menuGoods.vipprice.HasValue&&menuGoods.vipprice2.HasValue?menuGoods.vipprice:menuGoods.vipprice2);
                             }
-                            if (pp.vipprice > pp.saleprice )
+                            if (menuGoods.vipprice > menuGoods.saleprice )
                             {
-                                pp.saleprice = Convert.ToDecimal(pp.vipprice);
+                                menuGoods.saleprice = Convert.ToDecimal(menuGoods.vipprice);
                             }
-                            if (pp.vipprice2 > pp.saleprice)
+                            if (menuGoods.vipprice2 > menuGoods.saleprice)
                             {
-                                pp.saleprice = Convert.ToDecimal(pp.vipprice2);
+                                menuGoods.saleprice = Convert.ToDecimal(menuGoods.vipprice2);
                             }
                         }
                     }
@@ -1998,7 +1998,7 @@ namespace belbebex.wpos.App.Components.PosTrade
             // -999.
             var myLs = mybasicMsg.PosOpt.Where(o => o.Ftype == "1").ToList();
 
-            string mytemp = "";
+            string posName = "";
             CurrUserLogin.PosId = Convert.ToInt32(FindValue("PosID", "-999", myLs));
 
             int myOrganId = -999;
@@ -2078,7 +2078,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                 CurrUserLogin.BranchId = -999;
                 WXLog.Debug("获取商户信息过程中产生异常：" + ex.ToString());
             }
-            CurrUserLogin.PosName = mytemp;
+            CurrUserLogin.PosName = posName;
             string myOrganName = "";
             CurrUserLogin.OragId = myOrganId;
             CurrUserLogin.OrganCode = GetOrganCode(mybasicMsg, CurrUserLogin.OragId, ref myOrganName);
@@ -2091,20 +2091,20 @@ namespace belbebex.wpos.App.Components.PosTrade
         /// </summary>
         public static void SetPrintFlag(BasicInfor mybasicMsg, string name, string value)
         {
-            var oo = mybasicMsg.PosOpt.Where(o => o.OptName == name);
-            if (oo == null || oo.ToList().Count == 0)
+            var opts = mybasicMsg.PosOpt.Where(o => o.OptName == name);
+            if (opts == null || opts.ToList().Count == 0)
             {
-                PosOpt pp = new PosOpt();
-                pp.Ftype = "0";
-                pp.OptName = name;
-                pp.OptValue = value;
-                mybasicMsg.PosOpt.InsertOnSubmit(pp);
+                PosOpt newOpt = new PosOpt();
+                newOpt.Ftype = "0";
+                newOpt.OptName = name;
+                newOpt.OptValue = value;
+                mybasicMsg.PosOpt.InsertOnSubmit(newOpt);
                 mybasicMsg.SubmitChanges();
             }
             else
             {
-                var temp = oo.ToList().FirstOrDefault();
-                temp.OptValue = value;
+                var existingOpt = opts.ToList().FirstOrDefault();
+                existingOpt.OptValue = value;
                 mybasicMsg.SubmitChanges();
             }
 
@@ -2218,8 +2218,8 @@ namespace belbebex.wpos.App.Components.PosTrade
         private static List<PosPayment> ReadPayInfo(BasicInfor mybasicMsg)
         {
             // Deleted payment methods are left out, and the list is ordered by ordernumber.
-            var dd = mybasicMsg.PosPayment.Where(o => !o.isdeleted).OrderBy(o => o.currencycode);
-            return dd.OrderBy(g => g.ordernumber).ToList();
+            var payments = mybasicMsg.PosPayment.Where(o => !o.isdeleted).OrderBy(o => o.currencycode);
+            return payments.OrderBy(g => g.ordernumber).ToList();
         }
 
         /// <summary>
@@ -2231,8 +2231,8 @@ namespace belbebex.wpos.App.Components.PosTrade
         {
             // An exact string match on created, so the caller must pass the same eight-digit
             // year-month-day form that the rows store.
-            var dd = mybasicMsg.PosStackSell.Where(oo => oo.created == datetime);
-            return dd.ToList();
+            var stackSells = mybasicMsg.PosStackSell.Where(oo => oo.created == datetime);
+            return stackSells.ToList();
         }
 
         /// <summary>
@@ -2243,17 +2243,17 @@ namespace belbebex.wpos.App.Components.PosTrade
             // The newest non-deleted printconfig.pos row, by highest id, wins. With no row, or
             // with JSON that fails to parse, the configuration starts empty and CheckPosConfigNull
             // fills in the defaults.
-            var myobj = mybasicMsg.PosConfig.Where(oo => oo.packagename == "printconfig.pos" && !Convert.ToBoolean(oo.isdeleted)).ToList();
+            var printConfigRows = mybasicMsg.PosConfig.Where(oo => oo.packagename == "printconfig.pos" && !Convert.ToBoolean(oo.isdeleted)).ToList();
 
-            var pp = myobj.OrderByDescending(oo => oo.id).ToList().FirstOrDefault();
+            var printConfigRow = printConfigRows.OrderByDescending(oo => oo.id).ToList().FirstOrDefault();
             try
             {
-                CurrUserLogin.CurrReadAllOpt.PosConfig = PosApi.JsonToObject<PosConfigS>(pp.config);
+                CurrUserLogin.CurrReadAllOpt.PosConfig = PosApi.JsonToObject<PosConfigS>(printConfigRow.config);
                 // Checked on the raw JSON text. If the stored bill section has no IsPrintMember
                 // key, member printing defaults to on.
-                if (pp.config.Contains("BillPrint"))
+                if (printConfigRow.config.Contains("BillPrint"))
                 {
-                    if (!pp.config.Contains("IsPrintMember"))
+                    if (!printConfigRow.config.Contains("IsPrintMember"))
                     {
                         CurrUserLogin.CurrReadAllOpt.PosConfig.BillPrint.IsPrintMember = true;
                     }
@@ -2301,7 +2301,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                 var currVersion = PosApi.ConvertToCommonVersion(System.Reflection.Assembly.GetEntryAssembly().GetName().Version.ToString());
                 if (myVerison == null)
                 {
-                    InitPosConfig(mybasicMsg, pp);
+                    InitPosConfig(mybasicMsg, printConfigRow);
                     PosOpt pLocalVersion = new PosOpt();
                     pLocalVersion.Ftype = "0";
                     pLocalVersion.OptName = "currentVerison";
@@ -2316,14 +2316,14 @@ namespace belbebex.wpos.App.Components.PosTrade
                 WXLog.Error("初始打印方案出错", ex);
             }
             //读取库中config文件                
-            var ss = mybasicMsg.PosConfig.Where(oo => oo.packagename == "screenconfig.pos" && !Convert.ToBoolean(oo.isdeleted)).ToList();
+            var screenConfigRows = mybasicMsg.PosConfig.Where(oo => oo.packagename == "screenconfig.pos" && !Convert.ToBoolean(oo.isdeleted)).ToList();
             // The screen configuration follows the same newest-row rule. Any failure gives a fresh
             // DoubleScreenS, and VideoInfos is never left null.
-            var pp2 = ss.OrderByDescending(oo => oo.id).ToList().FirstOrDefault();
+            var screenConfigRow = screenConfigRows.OrderByDescending(oo => oo.id).ToList().FirstOrDefault();
             try
             {
 
-                CurrUserLogin.CurrReadAllOpt.DoubleScreen = PosApi.JsonToObject<DoubleScreenModel.DoubleScreenS>(pp2.config);
+                CurrUserLogin.CurrReadAllOpt.DoubleScreen = PosApi.JsonToObject<DoubleScreenModel.DoubleScreenS>(screenConfigRow.config);
             }
             catch (Exception)
             {
@@ -2338,42 +2338,42 @@ namespace belbebex.wpos.App.Components.PosTrade
         /// <summary>
         /// Converts the LocalPrint block of the stored print configuration into bill text rows,
         /// print plans and driver printer entries, then saves the configuration. Returns without
-        /// change when pp is null or has no LocalPrint; the caller still records the version, so
+        /// change when printConfigRow is null or has no LocalPrint; the caller still records the version, so
         /// the conversion is not retried.
         /// </summary>
-        private static void InitPosConfig(BasicInfor mybasicMsg, DAL.CSPos.PosConfig pp)
+        private static void InitPosConfig(BasicInfor mybasicMsg, DAL.CSPos.PosConfig printConfigRow)
         {
-            if (pp != null)
+            if (printConfigRow != null)
             {
-                string mytemp = pp.config;
-                var mydata = PosApi.JsonToJobject(mytemp);
-                string tmpObj = "";
+                string storedJson = printConfigRow.config;
+                var mydata = PosApi.JsonToJobject(storedJson);
+                string localPrintValue = "";
                 JObject myLocalPrint = (JObject)mydata["LocalPrint"];
                 if (myLocalPrint == null)
                 {
                     return;
                 }
-                tmpObj = (string)myLocalPrint["BottomFirstCol"];
-                if (!string.IsNullOrEmpty(tmpObj))
+                localPrintValue = (string)myLocalPrint["BottomFirstCol"];
+                if (!string.IsNullOrEmpty(localPrintValue))
                 {
-                    CurrUserLogin.CurrReadAllOpt.PosConfig.BillPrint.FirstRow = tmpObj;
+                    CurrUserLogin.CurrReadAllOpt.PosConfig.BillPrint.FirstRow = localPrintValue;
                 }
-                tmpObj = (string)myLocalPrint["BottomSecondCol"];
-                if (!string.IsNullOrEmpty(tmpObj))
+                localPrintValue = (string)myLocalPrint["BottomSecondCol"];
+                if (!string.IsNullOrEmpty(localPrintValue))
                 {
-                    CurrUserLogin.CurrReadAllOpt.PosConfig.BillPrint.SencondRow = tmpObj;
-                }
-
-                tmpObj = (string)myLocalPrint["BottomThirdCol"];
-                if (!string.IsNullOrEmpty(tmpObj))
-                {
-                    CurrUserLogin.CurrReadAllOpt.PosConfig.BillPrint.ThirdRow = tmpObj;
+                    CurrUserLogin.CurrReadAllOpt.PosConfig.BillPrint.SencondRow = localPrintValue;
                 }
 
-                tmpObj = (string)myLocalPrint["TopFistCol"];
-                if (!string.IsNullOrEmpty(tmpObj))
+                localPrintValue = (string)myLocalPrint["BottomThirdCol"];
+                if (!string.IsNullOrEmpty(localPrintValue))
                 {
-                    CurrUserLogin.CurrReadAllOpt.PosConfig.BillPrint.Head = tmpObj;
+                    CurrUserLogin.CurrReadAllOpt.PosConfig.BillPrint.ThirdRow = localPrintValue;
+                }
+
+                localPrintValue = (string)myLocalPrint["TopFistCol"];
+                if (!string.IsNullOrEmpty(localPrintValue))
+                {
+                    CurrUserLogin.CurrReadAllOpt.PosConfig.BillPrint.Head = localPrintValue;
                 }
                 CurrUserLogin.CurrReadAllOpt.PosConfig.BillPrint.IsPrintMember = true;
 
@@ -2388,10 +2388,10 @@ namespace belbebex.wpos.App.Components.PosTrade
                 int myDriverCounter = 0;
                 if (printer > 0)
                 {
-                    tmpObj = (string)myLocalPrint["BillPrintName"];
-                    if (!string.IsNullOrEmpty(tmpObj))
+                    localPrintValue = (string)myLocalPrint["BillPrintName"];
+                    if (!string.IsNullOrEmpty(localPrintValue))
                     {
-                        var myPosPrintD = myDrivePrintLD.Find(p => p.PrintName == tmpObj);
+                        var myPosPrintD = myDrivePrintLD.Find(p => p.PrintName == localPrintValue);
                         if (myPosPrintD != null)
                         {
                             PosPrintPlan printPlan = new PosPrintPlan();
@@ -2421,10 +2421,10 @@ namespace belbebex.wpos.App.Components.PosTrade
                 printer = PosConvert.GetValueByObj(myLocalPrint, "ChudaPrint");
                 if (printer > 0)
                 {
-                    tmpObj = (string)myLocalPrint["ChudaPrintName"];
-                    if (!string.IsNullOrEmpty(tmpObj))
+                    localPrintValue = (string)myLocalPrint["ChudaPrintName"];
+                    if (!string.IsNullOrEmpty(localPrintValue))
                     {
-                        var myPosPrintD = myDrivePrintLD.Find(p => p.PrintName == tmpObj);
+                        var myPosPrintD = myDrivePrintLD.Find(p => p.PrintName == localPrintValue);
                         if (myPosPrintD != null)
                         {
                             PosPrintPlan printPlan = new PosPrintPlan();
@@ -2453,10 +2453,10 @@ namespace belbebex.wpos.App.Components.PosTrade
                 printer = PosConvert.GetValueByObj(myLocalPrint, "TakeGoodPrint");
                 if (printer > 0)
                 {
-                    tmpObj = (string)myLocalPrint["TakeGoodPrintName"];
-                    if (!string.IsNullOrEmpty(tmpObj))
+                    localPrintValue = (string)myLocalPrint["TakeGoodPrintName"];
+                    if (!string.IsNullOrEmpty(localPrintValue))
                     {
-                        var myPosPrintD = myDrivePrintLD.Find(p => p.PrintName == tmpObj);
+                        var myPosPrintD = myDrivePrintLD.Find(p => p.PrintName == localPrintValue);
                         if (myPosPrintD != null)
                         {
                             PosPrintPlan printPlan = new PosPrintPlan();
@@ -2492,14 +2492,14 @@ namespace belbebex.wpos.App.Components.PosTrade
                 }
 
 
-                var mm = PosApi.ObjectToJson(CurrUserLogin.CurrReadAllOpt.PosConfig);
-                var ss = mybasicMsg.PosConfig.Where(oo => oo.packagename == "printconfig.pos" && !Convert.ToBoolean(oo.isdeleted)).ToList();
-                var pp1 = ss.OrderByDescending(oo => oo.id).ToList().FirstOrDefault();
-                // Saves into pp when a printconfig.pos row exists; otherwise inserts a new row
+                var configJson = PosApi.ObjectToJson(CurrUserLogin.CurrReadAllOpt.PosConfig);
+                var printConfigRows = mybasicMsg.PosConfig.Where(oo => oo.packagename == "printconfig.pos" && !Convert.ToBoolean(oo.isdeleted)).ToList();
+                var latestRow = printConfigRows.OrderByDescending(oo => oo.id).ToList().FirstOrDefault();
+                // Saves into printConfigRow when a printconfig.pos row exists; otherwise inserts a new row
                 // with id 1.
-                if (pp1 != null)
+                if (latestRow != null)
                 {
-                    pp.config = mm;
+                    printConfigRow.config = configJson;
                     mybasicMsg.SubmitChanges();
                 }
                 else
@@ -2509,7 +2509,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                     CreatePosConfig.localid = System.Guid.NewGuid().ToString();
                     CreatePosConfig.id = 1;
                     CreatePosConfig.isdeleted = false;
-                    CreatePosConfig.config = mm;
+                    CreatePosConfig.config = configJson;
                     CreatePosConfig.packagename = "printconfig.pos";
                     mybasicMsg.PosConfig.InsertOnSubmit(CreatePosConfig);
                     mybasicMsg.SubmitChanges();
