@@ -93,7 +93,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
         public static List<GoodTemp> GetGoodsStandard(int goodsid)
         {
             List<Goods> goodsList = new List<Goods>();
-            List<GoodTemp> gg = new List<GoodTemp>();
+            List<GoodTemp> variants = new List<GoodTemp>();
             var goods = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.FindAll(v => v.id == goodsid).FirstOrDefault();
             if (goods != null)
             {
@@ -102,22 +102,22 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                 // variants.
                 if (goods.parentid == 0)
                 {
-                    var mainpp =
+                    var mainGoods =
                         from gs in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses
                         where gs.id == goodsid || gs.parentid == goodsid
                         select gs;
 
-                    goodsList = mainpp.ToList();
+                    goodsList = mainGoods.ToList();
                 }
                 else
                 {
-                    var mainpp = from gs in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses
+                    var mainGoods = from gs in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses
                                  where gs.id == goods.parentid
                                  select gs;
-                    var sonpp = from gs in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses
-                                where gs.id == mainpp.FirstOrDefault().id || gs.parentid == mainpp.FirstOrDefault().id
+                    var familyGoods = from gs in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses
+                                where gs.id == mainGoods.FirstOrDefault().id || gs.parentid == mainGoods.FirstOrDefault().id
                                 select gs;
-                    goodsList = sonpp.ToList();
+                    goodsList = familyGoods.ToList();
                 }
                 // Promotion state is re-evaluated once before the loop so every variant's
                 // CheckPromotion sees the same current rules.
@@ -132,12 +132,12 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                         // Every variant takes the unit name of the item that was clicked, not its
                         // own.
                         gd.UnitName = goods.goodsunitname;
-                        gg.Add(gd);
+                        variants.Add(gd);
                     }
                 }
             }
 
-            return gg;
+            return variants;
         }
 
         #region 属性
@@ -474,8 +474,8 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                 var workingArea = System.Windows.Forms.Screen.AllScreens;
                 var workingRectangle = new System.Drawing.Rectangle();
                 workingRectangle = workingArea[0].Bounds;
-                int v= workingRectangle.Height;//获取显示器的高.
-                if (v <= 768 && spec.Count > 14)
+                int screenHeight= workingRectangle.Height;//获取显示器的高.
+                if (screenHeight <= 768 && spec.Count > 14)
                 {
                     ClsBtnH = 31;
                 }
@@ -505,8 +505,8 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                 var workingArea = System.Windows.Forms.Screen.AllScreens;
                 var workingRectangle = new System.Drawing.Rectangle();
                 workingRectangle = workingArea[0].Bounds;
-                int v = workingRectangle.Height;//获取显示器的高.
-                if (v <= 768 && spec.Count > 14)
+                int screenHeight = workingRectangle.Height;//获取显示器的高.
+                if (screenHeight <= 768 && spec.Count > 14)
                 {
                     ClsBtnH = 31;
                 }
@@ -536,8 +536,8 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                 var workingArea = System.Windows.Forms.Screen.AllScreens;
                 var workingRectangle = new System.Drawing.Rectangle();
                 workingRectangle = workingArea[0].Bounds;
-                int v = workingRectangle.Height;//获取显示器的高.
-                if (v <= 768 && goodsTitem.Count > 14)
+                int screenHeight = workingRectangle.Height;//获取显示器的高.
+                if (screenHeight <= 768 && goodsTitem.Count > 14)
                 {
                     ClsBtnH = 31;
                 }
@@ -1511,25 +1511,25 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                     // Free quantity still earned = floor((sold − refunded − deleted) / buynum) ×
                     // givenum over the other lines. Example: 5 sold, buy 2 get 1, gives floor(5/2)
                     // = 2 free. A buynum of 0 throws here.
-                    int retailbg = Convert.ToInt32(Math.Floor(((saleLines.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity) - refundLines.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity)) - (deletedLines.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity))) / Convert.ToInt32(p.buynum)) * Convert.ToInt32(p.givenum));//上一次的赠送数量 
+                    int earnedFreeQty = Convert.ToInt32(Math.Floor(((saleLines.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity) - refundLines.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity)) - (deletedLines.FindAll(b => b.RetailLocalId != _froDetaliView.Retail.RetailLocalId).Sum(a => a.Quantity))) / Convert.ToInt32(p.buynum)) * Convert.ToInt32(p.givenum));//上一次的赠送数量 
 
-                    var pc = CurrUserLogin.CurrReadAllOpt.PosStackList
+                    var giftStock = CurrUserLogin.CurrReadAllOpt.PosStackList
                         .FindAll(a => a.goodsid == p.givegoodsid && a.created
                             == CurrentDateTime.Now.ToString("yyyyMMdd")).LastOrDefault();
-                    var d = CurrUserLogin.CurrRetailProdInfo.FindAll(a => a.GoodsId == p.givegoodsid
+                    var freeLines = CurrUserLogin.CurrRetailProdInfo.FindAll(a => a.GoodsId == p.givegoodsid
                     && a.RetailLocalId != _froDetaliView.Retail.RetailLocalId && a.FreeGoodsId == _froDetaliView.Retail.GoodsId
                     && a.IsFree && !a.IsDel);
-                    int retailbgd = 0;
-                    if (d.Count > 0)
+                    int givenFreeQty = 0;
+                    if (freeLines.Count > 0)
                     {
                         // Free quantity already handed out = free lines that were not refunded
                         // minus refunded free lines for this promotion's gift item.
-                        retailbgd = Convert.ToInt32(d.FindAll(v => !v.IsRefund).Sum(p1 => p1.Quantity) - d.FindAll(v => v.IsRefund).Sum(p1 => p1.Quantity));
+                        givenFreeQty = Convert.ToInt32(freeLines.FindAll(v => !v.IsRefund).Sum(p1 => p1.Quantity) - freeLines.FindAll(v => v.IsRefund).Sum(p1 => p1.Quantity));
                     }
-                    if (retailbg < retailbgd)
+                    if (earnedFreeQty < givenFreeQty)
                     {
-                        var zsgoodqty = d.LastOrDefault();
-                        if (zsgoodqty != null)
+                        var lastFreeLine = freeLines.LastOrDefault();
+                        if (lastFreeLine != null)
                         {
                             // In table-launch mode the last free line is reduced by the surplus,
                             // or deleted when its quantity equals the surplus exactly; otherwise
@@ -1537,29 +1537,29 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                             // the whole gift.
                             if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable)
                             {
-                                if (zsgoodqty.Quantity == retailbgd - retailbg)
+                                if (lastFreeLine.Quantity == givenFreeQty - earnedFreeQty)
                                 {
-                                    zsgoodqty.IsDel = true;
+                                    lastFreeLine.IsDel = true;
                                 }
-                                else if (zsgoodqty.Quantity > (retailbgd - retailbg))
+                                else if (lastFreeLine.Quantity > (givenFreeQty - earnedFreeQty))
                                 {
-                                    zsgoodqty.Quantity = zsgoodqty.Quantity - retailbgd + retailbg;
+                                    lastFreeLine.Quantity = lastFreeLine.Quantity - givenFreeQty + earnedFreeQty;
                                 }
                             }
                             else
                             {
-                                zsgoodqty.Quantity = retailbg;
-                                zsgoodqty.DscTotal = retailbg * zsgoodqty.PrimeSalePrice;
+                                lastFreeLine.Quantity = earnedFreeQty;
+                                lastFreeLine.DscTotal = earnedFreeQty * lastFreeLine.PrimeSalePrice;
                             }
 
                         }
 
 
-                        if (pc != null)
+                        if (giftStock != null)
                         {
                             // The daily stock lock for the gift item is lowered by the same
                             // surplus.
-                            pc.lockquantity = pc.lockquantity - retailbgd + retailbg;
+                            giftStock.lockquantity = giftStock.lockquantity - givenFreeQty + earnedFreeQty;
                         }
                     }
                 }
@@ -1606,20 +1606,20 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                     mFrmTwoNumPutin.SetInit(0, _froDetaliView.Retail.SalePrice);
                     if (mFrmTwoNumPutin.ShowDialog() == DialogResult.OK)
                     {
-                        string tt = "";
+                        string quantityText = "";
                         if (1 == CurrUserLogin.CurrReadAllOpt.PosOptPrm.NumShow)
                         {
-                            tt = Convert.ToDecimal(mFrmTwoNumPutin.Tag).ToString("0.0");
+                            quantityText = Convert.ToDecimal(mFrmTwoNumPutin.Tag).ToString("0.0");
                         }
                         else if (3 == CurrUserLogin.CurrReadAllOpt.PosOptPrm.NumShow)
                         {
-                            tt = Convert.ToDecimal(mFrmTwoNumPutin.Tag).ToString("0.000");
+                            quantityText = Convert.ToDecimal(mFrmTwoNumPutin.Tag).ToString("0.000");
                         }
                         else
                         {
-                            tt = Convert.ToDecimal(mFrmTwoNumPutin.Tag).ToString("0.00");
+                            quantityText = Convert.ToDecimal(mFrmTwoNumPutin.Tag).ToString("0.00");
                         }
-                        _froDetaliView.Retail.Quantity = Convert.ToDecimal(tt);
+                        _froDetaliView.Retail.Quantity = Convert.ToDecimal(quantityText);
                     }
                     else
                     {
@@ -1701,13 +1701,13 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                 }
                 else
                 {
-                    decimal rrrr = 0;
+                    decimal unitPrice = 0;
                      if (!string.IsNullOrEmpty(CurrUserLogin.CurrSaleTradeInfo.VipName) && CurrUserLogin.CurrSaleTradeInfo.VipType != null)
                     {
                         if (CurrUserLogin.CurrSaleTradeInfo.VipType.preferentialpolicy
                             == 0 && CurrUserLogin.CurrSaleTradeInfo.VipType.preferentialpolicy.HasValue)
                         {
-                            rrrr = _froDetaliView.Retail.SalePrice;
+                            unitPrice = _froDetaliView.Retail.SalePrice;
                         }
                         else if (CurrUserLogin.CurrSaleTradeInfo.VipType.preferentialpolicy
                             == 2 && CurrUserLogin.CurrSaleTradeInfo.VipType.preferentialpolicy.HasValue)
@@ -1715,11 +1715,11 @@ namespace belbebex.wpos.App.Components.PosTrade.View
 
                             if (CurrUserLogin.CurrSaleTradeInfo.VipType.usevipprice == 1)
                             {
-                                rrrr = _froDetaliView.Retail.Vip1Price;
+                                unitPrice = _froDetaliView.Retail.Vip1Price;
                             }
                             else
                             {
-                                rrrr = _froDetaliView.Retail.Vip2Price;
+                                unitPrice = _froDetaliView.Retail.Vip2Price;
                             }
 
                         }
@@ -1728,19 +1728,19 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                             if (CurrUserLogin.CurrSaleTradeInfo.VipType.discountrate
                              .HasValue && _froDetaliView.Retail.IsDscOpen)//会员折扣率
                             {
-                                rrrr = Convert.ToDecimal(_froDetaliView.Retail.SalePrice * CurrUserLogin.CurrSaleTradeInfo.VipType.discountrate.Value/100);
+                                unitPrice = Convert.ToDecimal(_froDetaliView.Retail.SalePrice * CurrUserLogin.CurrSaleTradeInfo.VipType.discountrate.Value/100);
                             }
                             else
                             {
-                                rrrr = _froDetaliView.Retail.SalePrice;
+                                unitPrice = _froDetaliView.Retail.SalePrice;
                             }
                         }
                     }
                     else
                     {
-                        rrrr = _froDetaliView.Retail.SalePrice;
+                        unitPrice = _froDetaliView.Retail.SalePrice;
                     }
-                    _froDetaliView.Retail.SalePrice = rrrr;
+                    _froDetaliView.Retail.SalePrice = unitPrice;
                     _froDetaliView.Retail.PrimeSalePrice = _froDetaliView.Retail.SalePrice;
                 }
 
@@ -1751,8 +1751,8 @@ namespace belbebex.wpos.App.Components.PosTrade.View
             // unit price × quantity, plus the option price. Example: 90% of 20 × 2 + 0 = 36.
             if ((_froDetaliView.Retail.DscRate - 100) != 0)  //存在单品折扣
             {
-                decimal dd4 = (rpinfo.SalePrice * _froDetaliView.Retail.DscRate / (decimal)100.00) * _froDetaliView.Retail.Quantity + _froDetaliView.Retail.flavor_price;
-                ProdDsc(dd4);
+                decimal discountedTotal = (rpinfo.SalePrice * _froDetaliView.Retail.DscRate / (decimal)100.00) * _froDetaliView.Retail.Quantity + _froDetaliView.Retail.flavor_price;
+                ProdDsc(discountedTotal);
             }
 
             // A gifted line stays gifted across the switch: the full price becomes discount and
@@ -1876,8 +1876,8 @@ namespace belbebex.wpos.App.Components.PosTrade.View
             // Deleting a package also deletes every component line that points to it as parent.
             if (retail.IsPackage)
             {
-                List<RetailProdInfo> rr = CurrUserLogin.CurrRetailProdInfo.FindAll(pp => pp.ParentRetailLocalId == retail.RetailLocalId).ToList();
-                foreach (RetailProdInfo r in rr)
+                List<RetailProdInfo> packageParts = CurrUserLogin.CurrRetailProdInfo.FindAll(pp => pp.ParentRetailLocalId == retail.RetailLocalId).ToList();
+                foreach (RetailProdInfo r in packageParts)
                 {
                     r.IsDel = true;
                 }
@@ -1917,8 +1917,8 @@ namespace belbebex.wpos.App.Components.PosTrade.View
             try
             {
                 RetailProdInfo pProdRow = _froDetaliView.Retail;
-                decimal dd = pProdRow.Total + pProdRow.DscTotal;
-                if (dd.CompareTo(Dsc) < 0)
+                decimal undiscountedTotal = pProdRow.Total + pProdRow.DscTotal;
+                if (undiscountedTotal.CompareTo(Dsc) < 0)
                 {
                     string errString = "优惠金额过大！";
                     FrmConfirmDialog pDialog = new FrmConfirmDialog();
