@@ -2009,8 +2009,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                
                 if (_froDetaliView.Retail.SpecNotice != null)
                 {
-                    string ss = _froDetaliView.Retail.SpecNotice.Replace("折", "");
-                    _froDetaliView.Retail.SpecNotice = ss;
+                    _froDetaliView.Retail.SpecNotice = _froDetaliView.Retail.SpecNotice.Replace("折", "");
                 }
             }
             catch (Exception)
@@ -2157,8 +2156,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
             if (_froDetaliView.Retail.SpecNotice != null)
             {
                 // Every "赠" marker is stripped from SpecNotice, not only the last one added.
-                string ss = _froDetaliView.Retail.SpecNotice.Replace("赠", "");
-                _froDetaliView.Retail.SpecNotice = ss;
+                _froDetaliView.Retail.SpecNotice = _froDetaliView.Retail.SpecNotice.Replace("赠", "");
             }
             _froDetaliView.btnzengsong.Text = "取消赠送";
             _froDetaliView.Updata(true);
