@@ -344,7 +344,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
 
                 //添加库存数量
                 this._dd = Retail.Quantity;
-                decimal old = Retail.Quantity;
+                decimal oldQuantity = Retail.Quantity;
                 if (0.00001M >= _dd)
                 {
                     Retail.Quantity = _dd + 0.0001M;
@@ -380,10 +380,10 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                     // Child lines of a package keep their ratio to the package quantity. Example:
                     // package 2 with a child at 4, raised to 3, gives the child 4 / 2 * 3 = 6.
                     // Each child's total is then rebuilt from its own actual price.
-                    List<RetailProdInfo> cc = (from v in CurrUserLogin.CurrRetailProdInfo where v.IsPackageRetail && v.ParentRetailLocalId == Retail.RetailLocalId select v).ToList();
-                    foreach (RetailProdInfo c in cc)
+                    List<RetailProdInfo> packageParts = (from v in CurrUserLogin.CurrRetailProdInfo where v.IsPackageRetail && v.ParentRetailLocalId == Retail.RetailLocalId select v).ToList();
+                    foreach (RetailProdInfo c in packageParts)
                     {
-                        c.Quantity = c.Quantity / old * Retail.Quantity;
+                        c.Quantity = c.Quantity / oldQuantity * Retail.Quantity;
                         c.Total = c.SalePriceActual * c.Quantity;
                     }
                 }
@@ -445,7 +445,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                 }
 
                 this._dd = Retail.Quantity;
-                decimal old = Retail.Quantity;
+                decimal oldQuantity = Retail.Quantity;
                 // The quantity steps down 1 to 0.0001 to 0 rather than straight from 1 to 0.
                 // Reaching 0 closes the popup further below.
                 if (1 == _dd)
@@ -523,10 +523,10 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                 //如果是包装商品加，对应的里面的商品加的数量要乘以
                 if (Retail.IsPackage)
                 {
-                    List<RetailProdInfo> cc = (from v in CurrUserLogin.CurrRetailProdInfo where v.IsPackageRetail && v.ParentRetailLocalId == Retail.RetailLocalId select v).ToList();
-                    foreach (RetailProdInfo c in cc)
+                    List<RetailProdInfo> packageParts = (from v in CurrUserLogin.CurrRetailProdInfo where v.IsPackageRetail && v.ParentRetailLocalId == Retail.RetailLocalId select v).ToList();
+                    foreach (RetailProdInfo c in packageParts)
                     {
-                        c.Quantity = c.Quantity / old * Retail.Quantity;
+                        c.Quantity = c.Quantity / oldQuantity * Retail.Quantity;
                         c.Total = c.SalePriceActual * c.Quantity;
                     }
                 }
@@ -535,7 +535,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                 decimal addTotal = this.GetCurrRetailAddSpecPriceTotal();
                 if (addTotal > 0)
                 {
-                    Retail.SalePriceActual = old * Retail.Quantity == 0 ? 0 : ((Retail.SalePriceActual - addTotal) * Retail.Quantity + addTotal * Retail.Quantity) / Retail.Quantity;
+                    Retail.SalePriceActual = oldQuantity * Retail.Quantity == 0 ? 0 : ((Retail.SalePriceActual - addTotal) * Retail.Quantity + addTotal * Retail.Quantity) / Retail.Quantity;
                 }
                 Retail.Total = Retail.Quantity * Retail.SalePrice;
                 if (Retail.PosPromotionId <= 0)
@@ -858,15 +858,15 @@ namespace belbebex.wpos.App.Components.PosTrade.View
 
                 }
                 //改变商品数量
-                decimal old = Retail.Quantity;
+                decimal oldQuantity = Retail.Quantity;
                 Retail.Quantity = value;
 
                 if (Retail.IsPackage)
                 {
-                    List<RetailProdInfo> cc = (from v in CurrUserLogin.CurrRetailProdInfo where v.IsPackageRetail && v.ParentRetailLocalId == Retail.RetailLocalId select v).ToList();
-                    foreach (RetailProdInfo c in cc)
+                    List<RetailProdInfo> packageParts = (from v in CurrUserLogin.CurrRetailProdInfo where v.IsPackageRetail && v.ParentRetailLocalId == Retail.RetailLocalId select v).ToList();
+                    foreach (RetailProdInfo c in packageParts)
                     {
-                        c.Quantity = c.Quantity / old * Retail.Quantity;
+                        c.Quantity = c.Quantity / oldQuantity * Retail.Quantity;
                         c.Total = c.SalePriceActual * c.Quantity;
                     }
                 }
@@ -877,7 +877,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                     // The actual unit price is split into a base part and an add-on part, then
                     // rebuilt at the new quantity. Example: old quantity 2, actual price 12,
                     // add-ons 2, new quantity 3 gives ((24 - 4) / 2 * 3 + 6) / 3 = 12.
-                    Retail.SalePriceActual = old * Retail.Quantity == 0 ? 0 : ((old * Retail.SalePriceActual - old * addTotal) / old * Retail.Quantity + addTotal * Retail.Quantity) / Retail.Quantity;
+                    Retail.SalePriceActual = oldQuantity * Retail.Quantity == 0 ? 0 : ((oldQuantity * Retail.SalePriceActual - oldQuantity * addTotal) / oldQuantity * Retail.Quantity + addTotal * Retail.Quantity) / Retail.Quantity;
                 }
                 Retail.Total = Retail.Quantity * Retail.SalePrice;
                 if (Retail.PromotionType == 11 && Retail.Quantity - Retail.ReFundAmount == 1)
