@@ -39,10 +39,10 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
 
         public void CodeSaleClick()
         {
-            string ss = _textBoxWx.Text.Trim();
-            WXLog.Debug("码销售的条码：" + ss);
+            string inputCode = _textBoxWx.Text.Trim();
+            WXLog.Debug("码销售的条码：" + inputCode);
 
-            if (ss == "")
+            if (inputCode == "")
             {
                 return;
             }
@@ -63,7 +63,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
             bool isCheckLage = false;
             string preFlag = null;
 
-            if (ss == "")
+            if (inputCode == "")
             {
                 string drist = "请先输入编码！";
                 FrmConfirmDialog f = new FrmConfirmDialog();
@@ -74,18 +74,18 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
             }
             if (!CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsLaunchTable)
             {
-                int iLageth = ss.Length;
+                int iLageth = inputCode.Length;
                 preFlag = CurrUserLogin.CurrReadAllOpt.PosOptPrm.optScalePreFlag;
                 // Scale barcodes are recognised only by length 13 or 18 plus the configured
                 // prefix; a shorter code than the prefix would make Substring throw, so empty
                 // input is rejected earlier.
-                isCheckLage = ((iLageth == 13 || iLageth == 18) && ss.Substring(0, preFlag.Length) == preFlag);
+                isCheckLage = ((iLageth == 13 || iLageth == 18) && inputCode.Substring(0, preFlag.Length) == preFlag);
                 if (isCheckLage)
                 {
 
-                    // GetScaleInfo rewrites ss in place, so the lookup below uses the code it
+                    // GetScaleInfo rewrites inputCode in place, so the lookup below uses the code it
                     // extracts rather than the scanned text.
-                    if (!_tradeProdBc.GetScaleInfo(ss, ref ss, ref weigth, ref weighTotal, ref tatolCashMoney, ref num, ref barcode, ref itemcode, ref errorInformation, ref isTiWeigh))
+                    if (!_tradeProdBc.GetScaleInfo(inputCode, ref inputCode, ref weigth, ref weighTotal, ref tatolCashMoney, ref num, ref barcode, ref itemcode, ref errorInformation, ref isTiWeigh))
                     {
                         if (errorInformation != "")
                         {
@@ -106,7 +106,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
             }
             // For a scale code GetProdID is told isCheckLage, so a miss here means the weighed
             // item itself is unknown and quick creation is not offered.
-            if (!_tradeProdBc.GetProdID(isCheckLage, ss, ref iProdPluID, ref errorInformation, ref goodTemp))
+            if (!_tradeProdBc.GetProdID(isCheckLage, inputCode, ref iProdPluID, ref errorInformation, ref goodTemp))
             {
                 if (isCheckLage)
                 {
@@ -117,7 +117,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                 }
                 // Only all-digit codes may be quick-created; anything else is reported as not
                 // found.
-                if (Regex.IsMatch(ss, @"^\d+$"))
+                if (Regex.IsMatch(inputCode, @"^\d+$"))
                 {
                     WXLog.Debug("输入的商品编码或者条码不存在，是否需要快速建档?");
                     FrmConfirmDialog f = new FrmConfirmDialog();
@@ -146,7 +146,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                 string ItemName = "";
                                 // The remote goods search prefills the name in the create dialog;
                                 // when nothing matches, the name stays empty.
-                                string selectData = PosApi.SelectGoods(1, ss, 1, 10);
+                                string selectData = PosApi.SelectGoods(1, inputCode, 1, 10);
                                 JObject jsonObject = PosApi.JsonToJobject(selectData);
                                 if ("true".Equals((string)jsonObject["result"]) && (int)jsonObject["data"]["total"] > 0)
                                 {
@@ -155,7 +155,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                 }
 
                                 GoodsQuickCreateS Gc = new GoodsQuickCreateS(this);
-                                Gc.SetInit(ss);
+                                Gc.SetInit(inputCode);
                                 Gc.goodsName.Text = ItemName;
                                 // Whichever way the create dialog closes, the scan ends here and
                                 // the new item is not added to the sale; the code must be scanned
