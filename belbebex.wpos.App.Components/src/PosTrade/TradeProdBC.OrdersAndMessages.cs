@@ -391,9 +391,7 @@ namespace belbebex.wpos.App.Components.PosTrade
         public ShortcutKey GetShortcutKey(string code)
         {
             // Returns null when no shortcut has this key value.
-            var sc =  CurrUserLogin.CurrReadAllOpt.PosShortcutKeys.Where(oo => oo.keyvalue == code).ToList().FirstOrDefault();
-
-            return sc;
+            return CurrUserLogin.CurrReadAllOpt.PosShortcutKeys.Where(oo => oo.keyvalue == code).ToList().FirstOrDefault();
 
         }
 
@@ -408,14 +406,11 @@ namespace belbebex.wpos.App.Components.PosTrade
                 obj = CurrUserLogin.CurrReadAllOpt.TradePromotion.PosDietPromotionBuyGives.Where(oo=>oo.id==PromotionId).ToList();
                 return obj;
             } else if (7 == type) { //满减
-                PosDietPromotionSatisfyReduce mj = CurrUserLogin.CurrReadAllOpt.TradePromotion.PosDietPromotionSatisfyReduces.Where(oo=>oo.id==PromotionId).FirstOrDefault();
-                return mj;
+                return CurrUserLogin.CurrReadAllOpt.TradePromotion.PosDietPromotionSatisfyReduces.Where(oo=>oo.id==PromotionId).FirstOrDefault();
             } else if (6 == type) { //折扣
-                PosDietPromotionDiscount zk = CurrUserLogin.CurrReadAllOpt.TradePromotion.PosDietPromotionDiscounts.Where(oo=>oo.id==PromotionId).FirstOrDefault();
-                return zk;
+                return CurrUserLogin.CurrReadAllOpt.TradePromotion.PosDietPromotionDiscounts.Where(oo=>oo.id==PromotionId).FirstOrDefault();
             } else if (11 == type) { //特价
-                PosDietPromotionSpecial tejia = CurrUserLogin.CurrReadAllOpt.TradePromotion.PosDietPromotionSpecial.Where(oo=>oo.id==PromotionId).FirstOrDefault();
-                return tejia;
+                return CurrUserLogin.CurrReadAllOpt.TradePromotion.PosDietPromotionSpecial.Where(oo=>oo.id==PromotionId).FirstOrDefault();
             }
             return obj;
         }
