@@ -95,8 +95,8 @@ namespace belbebex.wpos.App.Components.PosTrade.View.Common
             // shorter one as removals, and an equal one as a single changed line.
             if (newgoodsChooses.Count > _goodsChooses.Count)
             {
-                var tmp = newgoodsChooses.Count - _goodsChooses.Count;
-                for (int k = 0; k < tmp; k++)
+                var addedCount = newgoodsChooses.Count - _goodsChooses.Count;
+                for (int k = 0; k < addedCount; k++)
                 {
                     AddControl(newgoodsChooses[newgoodsChooses.Count - 1 - k]);
                 }
@@ -113,8 +113,8 @@ namespace belbebex.wpos.App.Components.PosTrade.View.Common
                     return;
                 }
                 
-                var tmp = _goodsChooses.Count- newgoodsChooses.Count;
-                for (int k = 0; k < tmp; k++)
+                var removedCount = _goodsChooses.Count- newgoodsChooses.Count;
+                for (int k = 0; k < removedCount; k++)
                 {
                     // Each pass removes one old entry from the list being compared, so the next
                     // pass compares against the reduced list.
@@ -265,7 +265,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View.Common
             return true;
         }
 
-        Action<object> cur;
+        Action<object> _cellClick;
         /// <summary>
         /// Handlers are added and removed with a compare-and-swap loop. It retries whenever another
         /// thread replaced the list between the read and the exchange.
@@ -274,27 +274,27 @@ namespace belbebex.wpos.App.Components.PosTrade.View.Common
         {
             add
             {
-                Action<object> seen = cur;
-                Action<object> bc;
+                Action<object> seen = _cellClick;
+                Action<object> expected;
                 do
                 {
-                    bc = seen;
-                    Action<object> nbc;
-                    nbc = (Action<object>)Delegate.Combine(bc, value);
-                    seen = Interlocked.CompareExchange(ref cur, nbc, bc);
-                } while ((object)seen != (object)bc);
+                    expected = seen;
+                    Action<object> updated;
+                    updated = (Action<object>)Delegate.Combine(expected, value);
+                    seen = Interlocked.CompareExchange(ref _cellClick, updated, expected);
+                } while ((object)seen != (object)expected);
             }
             remove
             {
-                Action<object> seen = cur;
-                Action<object> bc;
+                Action<object> seen = _cellClick;
+                Action<object> expected;
                 do
                 {
-                    bc = seen;
-                    Action<object> nbc;
-                    nbc = (Action<object>)Delegate.Remove(bc, value);
-                    seen = Interlocked.CompareExchange(ref cur, nbc, bc);
-                } while ((object)seen != (object)bc);
+                    expected = seen;
+                    Action<object> updated;
+                    updated = (Action<object>)Delegate.Remove(expected, value);
+                    seen = Interlocked.CompareExchange(ref _cellClick, updated, expected);
+                } while ((object)seen != (object)expected);
             }
         }
         /// <summary>
@@ -307,7 +307,7 @@ namespace belbebex.wpos.App.Components.PosTrade.View.Common
             {
                 // The handler list is copied first, so a concurrent removal cannot empty it
                 // between the null check and the call.
-                Action<object> tmp = cur;
+                Action<object> handlers = _cellClick;
                 if (sender is GoodsViewforFood)
                 {
                     GoodsViewforFood goodsViewforFood = sender as GoodsViewforFood;
@@ -320,8 +320,8 @@ namespace belbebex.wpos.App.Components.PosTrade.View.Common
                         CurrentIndex = RowIndex;
                     }
                 }
-                if (tmp != null)
-                    tmp(sender);
+                if (handlers != null)
+                    handlers(sender);
             }
             catch (Exception)
             {
