@@ -136,43 +136,43 @@ namespace belbebex.wpos.App.Components.PosTrade.View
 
                         if (good != null)
                         {
-                            GoodTemp temp = new GoodTemp(good);
-                            if (!string.IsNullOrEmpty(temp.StandardName))
+                            GoodTemp groupGood = new GoodTemp(good);
+                            if (!string.IsNullOrEmpty(groupGood.StandardName))
                             {
                                 // The name becomes "goodsname(standard)" unless StandardName is
                                 // "0". Example: Cola with standard L shows as "Cola(L)".
-                                temp.ProdName = string.IsNullOrEmpty(temp.StandardName) ||
-                                                (!string.IsNullOrEmpty(temp.StandardName) && temp.StandardName.Equals("0"))
-                                    ? temp.ProdName
-                                    : good.goodsname + "(" + temp.StandardName + ")";
+                                groupGood.ProdName = string.IsNullOrEmpty(groupGood.StandardName) ||
+                                                (!string.IsNullOrEmpty(groupGood.StandardName) && groupGood.StandardName.Equals("0"))
+                                    ? groupGood.ProdName
+                                    : good.goodsname + "(" + groupGood.StandardName + ")";
 
                             }                            
-                            temp.UnitName = good.goodsunitname;
+                            groupGood.UnitName = good.goodsunitname;
                             // CodeId carries the group id. Plus, GoodsChoiced and the OK check all
                             // group entries by it.
-                            temp.CodeId = packageGroup.id;
+                            groupGood.CodeId = packageGroup.id;
                             // A group with quantityrequired 0 is fixed: its items are preselected
                             // with their configured quantity, and the plus and minus buttons are
                             // removed so the count cannot change.
                             if (packageGroup.quantityrequired == 0)
                             {
                                 lbChoice.Text += good.goodsname + "；";
-                                temp.Amount = packageGroupGoodse.quantity;
-                                _goodses.Add(temp);
-                                _goodsesForce.Add(temp);
+                                groupGood.Amount = packageGroupGoodse.quantity;
+                                _goodses.Add(groupGood);
+                                _goodsesForce.Add(groupGood);
                                 packageGroupGoodsBtn.Controls.Remove(packageGroupGoodsBtn.btnplus);
                                 packageGroupGoodsBtn.Controls.Remove(packageGroupGoodsBtn.btnsub);
                                 packageGroupGoodsBtn.txtnum.Text = packageGroupGoodse.quantity.ToString();
                             }
                             // The same GoodTemp instance goes on the tile and on both round
                             // buttons. PlusClick and SubClick read it back from the Tag.
-                            packageGroupGoodsBtn.Tag = temp;
+                            packageGroupGoodsBtn.Tag = groupGood;
                             packageGroupGoodsBtn.btnPic.Text = good.goodsname + Environment.NewLine + "+¥" +
                                                                packageGroupGoodse.addprice + Environment.NewLine + "在售";
-                            temp.AddPrice = packageGroupGoodse.addprice;
+                            groupGood.AddPrice = packageGroupGoodse.addprice;
                             packageGroupGoodsBtn.btnPic.Name = good.goodscode;
-                            packageGroupGoodsBtn.btnplus.Tag = temp;
-                            packageGroupGoodsBtn.btnsub.Tag = temp;
+                            packageGroupGoodsBtn.btnplus.Tag = groupGood;
+                            packageGroupGoodsBtn.btnsub.Tag = groupGood;
                             packageGroupGoodsBtn.btnplus.MouseDown += PlusOrSubMouseDown;
                             packageGroupGoodsBtn.btnsub.MouseDown += PlusOrSubMouseDown;
                             packageGroupGoodsBtn.btnplus.MouseUp += PlusOrSubMouseUp;
@@ -277,25 +277,25 @@ namespace belbebex.wpos.App.Components.PosTrade.View
 
                 // Entries are found by Id rather than by reference, because the list can hold
                 // copies of the tile's template.
-                GoodTemp temp = _goodses.Find(v => v.Id == good.Id);
+                GoodTemp chosen = _goodses.Find(v => v.Id == good.Id);
                 // The limit is checked against the summed Amount of every entry in this group, not
                 // against the number of entries. Example: required 2 with amounts 1 and 1 blocks a
                 // further plus.
                 int currencynum = Convert.ToInt32(_goodses.Where(x => x.CodeId == packageGroup.id).Sum(u => u.Amount));
                 if (currencynum < packageGroup.quantityrequired)
                 {
-                    if (temp != null)
+                    if (chosen != null)
                     {
-                        temp.Amount++;
+                        chosen.Amount++;
                     }
                     else
                     {
                         // The button's Tag is not added itself. A copy with its own RetailLocalId
                         // goes into the list, so the selected entry and the template stay separate
                         // objects.
-                        GoodTemp good1 = PosApi.CopyToT<GoodTemp>(good, new GoodTemp());
-                        good1.RetailLocalId = Guid.NewGuid().ToString();
-                        _goodses.Add(good1);
+                        GoodTemp chosenCopy = PosApi.CopyToT<GoodTemp>(good, new GoodTemp());
+                        chosenCopy.RetailLocalId = Guid.NewGuid().ToString();
+                        _goodses.Add(chosenCopy);
                     }
                 }
                 else
@@ -425,18 +425,18 @@ namespace belbebex.wpos.App.Components.PosTrade.View
                 // exception is logged here, and the label is still rebuilt below.
                 try
                 {
-                    var temp = _goodses.Find(p => p.Id == good.Id);
-                    if (temp != null)
+                    var chosen = _goodses.Find(p => p.Id == good.Id);
+                    if (chosen != null)
                     {
                         // An entry above 0 is decremented. An entry that is then at 0 is removed
                         // from the list.
-                        if (temp.Amount > 0)
+                        if (chosen.Amount > 0)
                         {
-                            temp.Amount--;
+                            chosen.Amount--;
                         }
-                        if (temp.Amount <= 0)
+                        if (chosen.Amount <= 0)
                         {
-                            _goodses.Remove(temp);
+                            _goodses.Remove(chosen);
                         }
                     }
                 }
