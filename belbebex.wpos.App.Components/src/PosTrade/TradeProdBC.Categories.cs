@@ -74,13 +74,13 @@ namespace belbebex.wpos.App.Components.PosTrade
                 {
                     // The parent is searched in the full category list, not only the menu's, so a
                     // parent with no goods of its own still appears as a top-level entry.
-                    var temp = (from p in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Categories where p.id.Equals(item.parentid) select p).FirstOrDefault();
-                    if (temp != null)
+                    var parentCat = (from p in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Categories where p.id.Equals(item.parentid) select p).FirstOrDefault();
+                    if (parentCat != null)
                     {
                         //没有重复记录时添加
-                        if (BigCat.FindAll(p => p.catcode.Equals(temp.catcode)).Count() == 0)
+                        if (BigCat.FindAll(p => p.catcode.Equals(parentCat.catcode)).Count() == 0)
                         {
-                            BigCat.Add(temp);
+                            BigCat.Add(parentCat);
                         }
                     }
                 }
@@ -96,18 +96,18 @@ namespace belbebex.wpos.App.Components.PosTrade
                    {
                     // Stays empty when there is no menu, so the first branch below cannot be taken
                     // in that case.
-                    List<PosMenuGoods> temppgs = new List<PosMenuGoods>();
+                    List<PosMenuGoods> menuPackages = new List<PosMenuGoods>();
                     if (CurrUserLogin.CurrReadAllOpt.PosMenuGoodses != null && CurrUserLogin.CurrReadAllOpt.PosMenuGoodses.Count > 0)
                      {
                         // goodsid is nullable, so the package id is cast to int? for the join.
                         // Menu entries without a goodsid never match.
-                        temppgs = (from o in CurrUserLogin.CurrReadAllOpt.PosMenuGoodses
+                        menuPackages = (from o in CurrUserLogin.CurrReadAllOpt.PosMenuGoodses
                                   join goods in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Packages
                                       on o.goodsid equals (int?)goods.id
                                   select o).ToList();
                      }
                      //如果有套餐显示套餐大类
-                    if (temppgs.Count > 0 && (isPackage || CurrUserLogin.CurrReadAllOpt.Menu_Id <= 0))
+                    if (menuPackages.Count > 0 && (isPackage || CurrUserLogin.CurrReadAllOpt.Menu_Id <= 0))
                     {
                         Category cat = new Category();
                         // This very large order value makes the sort at the end place the set meal
@@ -179,8 +179,8 @@ namespace belbebex.wpos.App.Components.PosTrade
             foreach (Category category in categories)
             {
                 // Recursion ends only if parentid links among SmallCat contain no cycle.
-                List<Category> temp = ReadSmall(category.id);
-                list.AddRange(temp);
+                List<Category> children = ReadSmall(category.id);
+                list.AddRange(children);
             }
             if (list.Count > 0)
             {

@@ -201,12 +201,12 @@ namespace belbebex.wpos.App.Components.PosTrade
                     //pos 菜单是否存在该商品 true存在
                     if (CurrUserLogin.CurrReadAllOpt.Menu_Id <= 0 || CheckMenu(item))
                     {
-                        GoodTemp tmp = new GoodTemp(item);
+                        GoodTemp goodTemp = new GoodTemp(item);
                         // Promotion data is attached to products only; set meals are added without
                         // it.
-                        CheckPromotion(tmp);
-                        tmp.UnitName = item.goodsunitname;
-                        PList.Add(tmp);
+                        CheckPromotion(goodTemp);
+                        goodTemp.UnitName = item.goodsunitname;
+                        PList.Add(goodTemp);
                     }
                 }
             }
@@ -216,10 +216,10 @@ namespace belbebex.wpos.App.Components.PosTrade
                 {
                     if (CurrUserLogin.CurrReadAllOpt.Menu_Id <= 0 || CheckMenu(item))
                     {
-                        GoodTemp tmp = new GoodTemp(item);
+                        GoodTemp goodTemp = new GoodTemp(item);
                         // Set meals are always shown with this fixed unit name.
-                        tmp.UnitName = "份";
-                        PList.Add(tmp);
+                        goodTemp.UnitName = "份";
+                        PList.Add(goodTemp);
                     }
                 }
             }
@@ -245,13 +245,13 @@ namespace belbebex.wpos.App.Components.PosTrade
                 // Finds the picked entry. If the dialog was cancelled ProdID stays INVALID_VALUE,
                 // no entry matches, and goodTempinfo becomes null while the method still returns
                 // true.
-                var temp = PList.FindAll(v => v.Id == value).FirstOrDefault();
-                if (temp == null)
+                var picked = PList.FindAll(v => v.Id == value).FirstOrDefault();
+                if (picked == null)
                 {
                     // The fallback list is always empty here, so this lookup never finds anything.
-                    temp = list.FindAll(v => v.Id == value).FirstOrDefault();
+                    picked = list.FindAll(v => v.Id == value).FirstOrDefault();
                 }
-                goodTempinfo = temp;
+                goodTempinfo = picked;
             }
             else
             {
