@@ -793,7 +793,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                 #endregion
             
                 var salesAndPaymentTableSList = new List<SalesAndPaymentTableS>();
-                int num1 = 0;
+                int payIndex = 0;
                 // The first cash entry with PayType "0" gives t, its amount. The loop below
                 // offsets CSH payments against it when building upload rows, and t goes down as it
                 // is used up.
@@ -943,7 +943,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                     }
                     if (item.PayType.Equals("JF") || item.PayType.Contains("HYQB"))
                     {
-                        var pay = PosConvert.NewPaymentTableS(sppm, num1);
+                        var pay = PosConvert.NewPaymentTableS(sppm, payIndex);
                         if (item.PayType.Equals("JF"))//积分支付记录
                         {
                             // Points payments are uploaded multiplied by a fixed 100 here, not by
@@ -983,7 +983,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             }
                         }
                         paymentTableSList.Add(pay);
-                        num1++;
+                        payIndex++;
                     }
                 }
                 salePaymentWeb.SalePayment = paymentTableSList;

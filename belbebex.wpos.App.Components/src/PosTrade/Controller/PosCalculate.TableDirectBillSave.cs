@@ -503,18 +503,18 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
 
                     }
                     //条码商品(修改对应库存 ）
-                    var fin = CurrUserLogin.CurrReadAllOpt.PosStackList.FindAll(a => a.goodscode == p.BarCode);
-                    var fin1 = fin.FirstOrDefault();
-                    if (null != fin1)
+                    var stackMatches = CurrUserLogin.CurrReadAllOpt.PosStackList.FindAll(a => a.goodscode == p.BarCode);
+                    var cachedStack = stackMatches.FirstOrDefault();
+                    if (null != cachedStack)
                     {
                         PosStackSell psl = basicInfor.PosStackSell.Where(a => a.goodsid == goodsid).FirstOrDefault();
                         if (null != psl)
                         {
-                            psl.quantity = fin1.quantity - fin1.lockquantity;
+                            psl.quantity = cachedStack.quantity - cachedStack.lockquantity;
                             psl.lockquantity = 0;
                             basicInfor.SubmitChanges();
-                            fin1.quantity = psl.quantity;
-                            fin1.lockquantity = psl.lockquantity;
+                            cachedStack.quantity = psl.quantity;
+                            cachedStack.lockquantity = psl.lockquantity;
                         }
                     }
                     // Set menu header: the menu id goes in packageid and goodsid is 0. Its

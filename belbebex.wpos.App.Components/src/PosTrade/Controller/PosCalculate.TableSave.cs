@@ -926,10 +926,10 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                         List<GoodsSpec> goodsspecs = new List<GoodsSpec>();
                                         if (retailProdInfos.FindAll(ss => (ss.GoodsId == g.Id)).FirstOrDefault() != null)
                                         {
-                                            var ff = retailProdInfos.FindAll(ss => (ss.GoodsId == g.Id)).FirstOrDefault().GoodsSpecs;
-                                            if (ff != null)
+                                            var lineSpecs = retailProdInfos.FindAll(ss => (ss.GoodsId == g.Id)).FirstOrDefault().GoodsSpecs;
+                                            if (lineSpecs != null)
                                             {
-                                                goodsspecs = ff.ToList();
+                                                goodsspecs = lineSpecs.ToList();
                                             }
                                             foreach (GoodsSpec goodsspec in goodsspecs)
                                             {
@@ -964,15 +964,15 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                 }
                                 if (isHasSale == true && p.Status == 1)
                                 {
-                                    // t1 and t2 are the cents lost by truncating member prices,
+                                    // priceShortfall and receivedShortfall are the cents lost by truncating member prices,
                                     // measured against the set meal's own total and received
                                     // amount. They are pushed onto one member line, so the upload
                                     // and the database add up.
-                                    decimal t1 = Convert.ToDecimal(psaled.quantity * psaled.primeSaleprice) - totalSalePrice;
-                                    decimal t2 = Convert.ToDecimal(psaled.receivedamount) - totalSalePriceActual;
+                                    decimal priceShortfall = Convert.ToDecimal(psaled.quantity * psaled.primeSaleprice) - totalSalePrice;
+                                    decimal receivedShortfall = Convert.ToDecimal(psaled.receivedamount) - totalSalePriceActual;
                                     //金额不相等，那么出现了优惠的时候，此时将给出尾数补差
                                     //所以，需要算出尾数应该补多少，才是下一步的工作了。
-                                    if (t1 != 0 || t2 != 0)
+                                    if (priceShortfall != 0 || receivedShortfall != 0)
                                     {
                                         int maxId = saleDs.FindAll(v => v.goodsId != 0 && p.GoodTemps.Any(gt => gt.Id == v.goodsId)).ToList().Max(v => v.goodsId);
                                         decimal Quantity = saleDs.FindAll(v => (v.goodsId == maxId)).FirstOrDefault().quantity;
@@ -984,10 +984,10 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                             // The difference is spread over that line's quantity.
                                             // For example, 0.03 over 3 adds 0.01 to the unit
                                             // price.
-                                            salePrice = t.salePrice + t1 / Quantity;
+                                            salePrice = t.salePrice + priceShortfall / Quantity;
                                             t.salePrice = salePrice;
                                             SaleDetailTableS t3 = saleDs.FindAll(v => (v.goodsId == maxId)).FirstOrDefault();
-                                            salePriceActual = t3.salePriceActual + t2 / Quantity;
+                                            salePriceActual = t3.salePriceActual + receivedShortfall / Quantity;
                                             t3.salePriceActual = salePriceActual;
                                         }
                                         saleDs.FindAll(v => (v.goodsId == maxId)).FirstOrDefault().totalAmount = salePrice * Quantity;
