@@ -127,8 +127,8 @@ namespace belbebex.wpos.App.Components.PosMain
 		public void DisplayIS1Info(string status, string sign, string Weight, string fUnit, int flag)
 		{
 			string text = status;
-			string text2 = sign;
-			text2 += Weight;
+			string reading = sign;
+			reading += Weight;
 			try
 			{
 				// With auto-close on, only frames with status "S" are shown.
@@ -139,17 +139,17 @@ namespace belbebex.wpos.App.Components.PosMain
 				if (CurrUserLogin.CurrReadAllOpt.PosOptPrm.IsCatty)
 				{
 					// Catty mode doubles the reading, so 1.25 becomes 2.50.
-					this.txt.Text = (Convert.ToDecimal(text2.Trim()) * 2m).ToString();
+					this.txt.Text = (Convert.ToDecimal(reading.Trim()) * 2m).ToString();
 				}
 				else
 				{
-					this.txt.Text = Convert.ToDecimal(text2.Trim()).ToString();
+					this.txt.Text = Convert.ToDecimal(reading.Trim()).ToString();
 				}
 			}
 			catch
 			{
 				// A reading that is not a number is shown as received.
-				this.txt.Text = text2.Trim();
+				this.txt.Text = reading.Trim();
 			}
 			// Status "F" shows 0, whatever was parsed above.
 			if (text == "F")
@@ -227,9 +227,9 @@ namespace belbebex.wpos.App.Components.PosMain
 				}
 				catch (Exception)
 				{
-					string text2 = "请输入正确的数据";
+					string message = "请输入正确的数据";
 					FrmConfirmDialog frmConfirmDialog2 = new FrmConfirmDialog();
-					frmConfirmDialog2.SetInit(text2, false);
+					frmConfirmDialog2.SetInit(message, false);
 					frmConfirmDialog2.ShowDialog();
 					return;
 				}
@@ -237,9 +237,9 @@ namespace belbebex.wpos.App.Components.PosMain
 				// OK: for example, 0.2 at 0.01 per unit is 0.002, shown as 0.00.
 				if (Convert.ToDecimal(this.txtMoney.Text.Replace("元", "").Trim()) == 0m)
 				{
-					string text3 = "当前称重商品总额太小，请重新进行称重或设定商品单价";
+					string message = "当前称重商品总额太小，请重新进行称重或设定商品单价";
 					FrmConfirmDialog frmConfirmDialog3 = new FrmConfirmDialog();
-					frmConfirmDialog3.SetInit(text3, false);
+					frmConfirmDialog3.SetInit(message, false);
 					frmConfirmDialog3.ShowDialog();
 					return;
 				}
@@ -376,19 +376,19 @@ namespace belbebex.wpos.App.Components.PosMain
 						this.lianxuquzhongTextBox.Visible = true;
 						// Net weight replaces gross for pricing, floored at zero. A text that does
 						// not parse goes to the outer catch and leaves the amount unchanged.
-						decimal d2 = decimal.Parse(this.txt.Text) - CurrUserLogin.CurrReadAllOpt.PosOptPrm.BalanceLastWeight;
+						decimal netWeight = decimal.Parse(this.txt.Text) - CurrUserLogin.CurrReadAllOpt.PosOptPrm.BalanceLastWeight;
 
 
-						if (d2 < 0m)
+						if (netWeight < 0m)
 						{
-							d2 = 0m;
+							netWeight = 0m;
 						}
-						this.lianxuquzhongTextBox.Text = d2.ToString();
+						this.lianxuquzhongTextBox.Text = netWeight.ToString();
 						decimal sellPrice = Convert.ToDecimal(this.dSalePrice);
 						try
 						{
 							WXLog.Debug("5txt.Text的值为：" + this.txt.Text);
-							this.txtMoney.Text = (sellPrice * d2).ToString("0.00") + "元";
+							this.txtMoney.Text = (sellPrice * netWeight).ToString("0.00") + "元";
 						}
 						catch 
 						{
@@ -467,42 +467,42 @@ namespace belbebex.wpos.App.Components.PosMain
 								return;
 							}
 							WXLog.Info("称重返回结果tempString" + this.tempString);
-							string text = this.tempString.Trim();
-							WXLog.Info("称重返回结果tempStringTrim" + text);
-							string text2 = "";
+							string frame = this.tempString.Trim();
+							WXLog.Info("称重返回结果tempStringTrim" + frame);
+							string weight = "";
 							try
 							{
-								string value = "";
-								if (text.Length <= 5)
+								string reading = "";
+								if (frame.Length <= 5)
 								{
 									// Spaces become 'a' and minus signs 'b', so the weight is the
 									// text before the first space and any minus sign rejects the
 									// frame. For example, "01250 kg" gives "01250". Weights under
 									// four characters are dropped.
-									value = text.Replace(" ", "a").Replace("-", "b");
+									reading = frame.Replace(" ", "a").Replace("-", "b");
 								}
 								else
 								{
-									value = this.tempString.Substring(0, this.tempString.IndexOf("\r")).Trim().Replace(" ", "a").Replace("-", "b");
+									reading = this.tempString.Substring(0, this.tempString.IndexOf("\r")).Trim().Replace(" ", "a").Replace("-", "b");
 								}
-								if (value.IndexOf("a") > 0)
+								if (reading.IndexOf("a") > 0)
 								{
-									text2 = value.Substring(0, value.IndexOf("a"));
+									weight = reading.Substring(0, reading.IndexOf("a"));
 								}
 								else
 								{
-									text2 = value;
+									weight = reading;
 								}
-								WXLog.Info("称重返回结果weight" + text2);
-								if (text2.Length < 4)
+								WXLog.Info("称重返回结果weight" + weight);
+								if (weight.Length < 4)
 								{
 									this.tempString = "";
 								}
-								else if (text2.IndexOf("b") >= 0)
+								else if (weight.IndexOf("b") >= 0)
 								{
 									this.tempString = "";
 								}
-								else if (Convert.ToDecimal(text2) >= 0m)
+								else if (Convert.ToDecimal(weight) >= 0m)
 								{
 									// Cleared so that later frames are ignored until something
 									// raises the flag again.
@@ -512,11 +512,11 @@ namespace belbebex.wpos.App.Components.PosMain
 										// The reading is scaled by 0.001 and doubled for catty:
 										// 01250 gives 1.250, or 2.500 in catty mode. Setting
 										// txt.Text runs txt_TextChanged, which prices it.
-										this.txt.Text = (Convert.ToDecimal(text2) * 2m * 0.001m).ToString();
+										this.txt.Text = (Convert.ToDecimal(weight) * 2m * 0.001m).ToString();
 									}
 									else
 									{
-										this.txt.Text = (Convert.ToDecimal(text2) * 0.001m).ToString();
+										this.txt.Text = (Convert.ToDecimal(weight) * 0.001m).ToString();
 									}
 									WXLog.Info("称重结果：" + this.txt.Text);
 								}
@@ -551,44 +551,44 @@ namespace belbebex.wpos.App.Components.PosMain
 								this._isNeedGet = true;
 								return;
 							}
-							string text3 = this.tempString.Trim();
+							string frame = this.tempString.Trim();
 							string weight = "";
 							try
 							{
-								string value2 = "";
-								if (text3.Length <= 5)
+								string reading = "";
+								if (frame.Length <= 5)
 								{
-									value2 = text3.Replace(" ", "a").Replace("-", "b");
+									reading = frame.Replace(" ", "a").Replace("-", "b");
 								}
 								else
 								{
 									// With more than five characters, only the segment between the
 									// last two CRs is used.
-									int num = text3.LastIndexOf("\r");
-									if (num == text3.Length - 1)
+									int lastCr = frame.LastIndexOf("\r");
+									if (lastCr == frame.Length - 1)
 									{
 										this._isNeedGet = true;
 										return;
 									}
-									string text4 = "";
-									if (num == -1)
+									string beforeLastCr = "";
+									if (lastCr == -1)
 									{
-										value2 = text3.Trim().Replace(" ", "a").Replace("-", "b");
+										reading = frame.Trim().Replace(" ", "a").Replace("-", "b");
 									}
 									else
 									{
-										text4 = text3.Substring(0, num);
-										int num2 = text4.LastIndexOf("\r");
-										value2 = text3.Substring(num2 + 1, num - num2 - 1).Trim().Replace(" ", "a").Replace("-", "b");
+										beforeLastCr = frame.Substring(0, lastCr);
+										int prevCr = beforeLastCr.LastIndexOf("\r");
+										reading = frame.Substring(prevCr + 1, lastCr - prevCr - 1).Trim().Replace(" ", "a").Replace("-", "b");
 									}
 								}
-								if (value2.IndexOf("a") > 0)
+								if (reading.IndexOf("a") > 0)
 								{
-									weight = value2.Substring(0, value2.IndexOf("a"));
+									weight = reading.Substring(0, reading.IndexOf("a"));
 								}
 								else
 								{
-									weight = value2;
+									weight = reading;
 								}
 								WXLog.Info("称重返回结果weight" + weight);
 								if (weight.Length < 4)
@@ -625,11 +625,11 @@ namespace belbebex.wpos.App.Components.PosMain
 							{
 								WXLog.Info("称重取数发生错误", ex2);
 								this.tempString = "";
-								decimal num3 = -1;
+								decimal shownWeight = -1;
 								// If parsing fails but a positive weight is already shown, that
 								// weight is kept and another reading is requested; otherwise the
 								// box is blanked.
-								if (!string.IsNullOrEmpty(this.txt.Text) && decimal.TryParse(this.txt.Text, out num3) && num3 > 0)
+								if (!string.IsNullOrEmpty(this.txt.Text) && decimal.TryParse(this.txt.Text, out shownWeight) && shownWeight > 0)
 								{
 									this._isNeedGet = true;
 									return;
