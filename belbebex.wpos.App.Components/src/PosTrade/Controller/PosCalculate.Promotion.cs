@@ -70,8 +70,8 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                 // The cache supplied the match, but the promotion row is read
                                 // again from the database. If that row is missing, the line is not
                                 // marked as promoted even though Promotion already holds the list.
-                                PosPromotion pp = dc.PosPromotion.Where(o1 => o1.id == promotionId).ToList().FirstOrDefault();
-                                if (pp != null)
+                                PosPromotion promotion = dc.PosPromotion.Where(o1 => o1.id == promotionId).ToList().FirstOrDefault();
+                                if (promotion != null)
                                 {
                                     // A gift that no longer exists as a product leaves the line
                                     // without promotion fields, so a sale never carries a gift
@@ -79,8 +79,8 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                     Goods goodsTemp = dc.Goods.Where(o1 => o1.id == o.givegoodsid).ToList().FirstOrDefault();
                                     if(goodsTemp != null)
                                     {
-                                        goodTemp.PosPromotionObject = pp;
-                                        goodTemp.PromotionType = pp.promotiontype;
+                                        goodTemp.PosPromotionObject = promotion;
+                                        goodTemp.PromotionType = promotion.promotiontype;
                                         goodTemp.PosPromotionId = promotionId;
                                     }
                                     
@@ -104,11 +104,11 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         if (pdpsr != null)
                         {
                             int promotionId = Convert.ToInt32(pdpsr.dietpromotionid);
-                            PosPromotion pp = dc.PosPromotion.Where(o1 => o1.id == promotionId).ToList().FirstOrDefault();
-                            if (pp != null)
+                            PosPromotion promotion = dc.PosPromotion.Where(o1 => o1.id == promotionId).ToList().FirstOrDefault();
+                            if (promotion != null)
                             {
-                                    goodTemp.PosPromotionObject = pp;
-                                    goodTemp.PromotionType = pp.promotiontype;
+                                    goodTemp.PosPromotionObject = promotion;
+                                    goodTemp.PromotionType = promotion.promotiontype;
                                     goodTemp.PosPromotionId = Convert.ToInt32(pdpsr.dietpromotionid);
                                     goodTemp.Promotion = pdpsr;
                             }
@@ -128,11 +128,11 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             if (pdpd != null)
                             {
                                 int promotionId = Convert.ToInt32(pdpd.dietpromotionid);
-                                PosPromotion pp = dc.PosPromotion.Where(o1 => o1.id == promotionId).ToList().FirstOrDefault();
-                                if (pp != null)
+                                PosPromotion promotion = dc.PosPromotion.Where(o1 => o1.id == promotionId).ToList().FirstOrDefault();
+                                if (promotion != null)
                                 {
-                                    goodTemp.PosPromotionObject = pp;
-                                    goodTemp.PromotionType = pp.promotiontype;
+                                    goodTemp.PosPromotionObject = promotion;
+                                    goodTemp.PromotionType = promotion.promotiontype;
                                     goodTemp.PosPromotionId = Convert.ToInt32(pdpd.dietpromotionid);
                                     goodTemp.Promotion = pdpd;
                                 }
@@ -152,11 +152,11 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                 if (pdps != null)
                                 {
                                     int promotionId = Convert.ToInt32(pdps.dietpromotionid);
-                                    PosPromotion pp = dc.PosPromotion.Where(o1 => o1.id == promotionId).ToList().FirstOrDefault();
-                                    if (pp != null)
+                                    PosPromotion promotion = dc.PosPromotion.Where(o1 => o1.id == promotionId).ToList().FirstOrDefault();
+                                    if (promotion != null)
                                     {
-                                        goodTemp.PosPromotionObject = pp;
-                                        goodTemp.PromotionType = pp.promotiontype;
+                                        goodTemp.PosPromotionObject = promotion;
+                                        goodTemp.PromotionType = promotion.promotiontype;
                                         goodTemp.PosPromotionId = Convert.ToInt32(pdps.dietpromotionid);
                                         goodTemp.Promotion = pdps;
                                     }
@@ -173,14 +173,14 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                     // so the promotion object and type are always taken from the cached promotion
                     // list when the id is found there. If the id is not in the cache, whatever was
                     // assigned earlier stays.
-                    List<PosPromotion> pps = CurrUserLogin.CurrReadAllOpt.TradePromotion.PosPromotions;
+                    List<PosPromotion> cachedPromotions = CurrUserLogin.CurrReadAllOpt.TradePromotion.PosPromotions;
                     
                     	
-                    PosPromotion pp = pps.Where(o => o.id == goodTemp.PosPromotionId).ToList<PosPromotion>().FirstOrDefault();
-                    if (pp != null)
+                    PosPromotion promotion = cachedPromotions.Where(o => o.id == goodTemp.PosPromotionId).ToList<PosPromotion>().FirstOrDefault();
+                    if (promotion != null)
                     {
-                        goodTemp.PosPromotionObject = pp;
-                        goodTemp.PromotionType = pp.promotiontype;
+                        goodTemp.PosPromotionObject = promotion;
+                        goodTemp.PromotionType = promotion.promotiontype;
                     }
                         	
                 }
