@@ -31,13 +31,13 @@ namespace belbebex.wpos.App.Components.PosTrade
             {
               
                 string pass = UseMD5.UserMd5(txtPwd);
-                PosEmployee pp = (from o in mybasicMsg.PosEmployee
+                PosEmployee employee = (from o in mybasicMsg.PosEmployee
                                   where o.code == txtCode && o.passwordforlocal == pass && o.isdeleted != true
                                   select o).ToList().FirstOrDefault();
-                if (pp != null)
+                if (employee != null)
                 {
                     List<string> rightlist=(from o in mybasicMsg.PosEmployeer
-                                            where o.employeeid == pp.id
+                                            where o.employeeid == employee.id
                                             select o.posauthority).ToList();
                     if (rightlist.Contains(rightCode))
                     {
@@ -80,10 +80,10 @@ namespace belbebex.wpos.App.Components.PosTrade
             {
 
                 string pass = UseMD5.UserMd5(txtPwd);
-                PosEmployee pp = (from o in mybasicMsg.PosEmployee
+                PosEmployee employee = (from o in mybasicMsg.PosEmployee
                                   where o.code == txtCode && o.passwordforlocal == pass && o.isdeleted != true
                                   select o).ToList().FirstOrDefault();
-               return pp;
+               return employee;
             }
             finally
             {
@@ -109,12 +109,12 @@ namespace belbebex.wpos.App.Components.PosTrade
             {
 
                 string pass = UseMD5.UserMd5(newPwd);
-                PosEmployee pp = (from o in mybasicMsg.PosEmployee
+                PosEmployee employee = (from o in mybasicMsg.PosEmployee
                                   where o.localid == localid 
                                   select o).ToList().FirstOrDefault();
-                if (pp != null)
+                if (employee != null)
                 {
-                    pp.passwordforlocal = pass;
+                    employee.passwordforlocal = pass;
                 }
                 mybasicMsg.SubmitChanges();
             }
