@@ -304,21 +304,21 @@ namespace belbebex.wpos.App.Components.PosTrade
                 // inside it. A throw anywhere before the commit rolls all of them back.
                 mybasicMsg.Transaction = mybasicMsg.Connection.BeginTransaction();
 
-                PosConfigS ss = new PosConfigS();
-                ss.BillPrint = redisConfig.BillPrint;
+                PosConfigS printConfig = new PosConfigS();
+                printConfig.BillPrint = redisConfig.BillPrint;
                 // Member details on the bill are switched on whatever redisConfig carries.
-                ss.BillPrint.IsPrintMember = true;
-                ss.ChudaPrint = redisConfig.ChudaPrint;
-                ss.TakeFood = redisConfig.TakeFood;
+                printConfig.BillPrint.IsPrintMember = true;
+                printConfig.ChudaPrint = redisConfig.ChudaPrint;
+                printConfig.TakeFood = redisConfig.TakeFood;
                 // Inserted with id 1 and a fresh localid. ReadPosConfig later picks the
                 // non-deleted printconfig.pos row with the highest id.
-                DAL.CSPos.PosConfig bc = new DAL.CSPos.PosConfig() { id = 1 };
+                DAL.CSPos.PosConfig configRow = new DAL.CSPos.PosConfig() { id = 1 };
 
-                bc.localid = Guid.NewGuid().ToString();
-                bc.packagename = "printconfig.pos";
-                bc.config = PosApi.ObjectToJson(ss);
-                bc.isdeleted = false;
-                mybasicMsg.PosConfig.InsertOnSubmit(bc);
+                configRow.localid = Guid.NewGuid().ToString();
+                configRow.packagename = "printconfig.pos";
+                configRow.config = PosApi.ObjectToJson(printConfig);
+                configRow.isdeleted = false;
+                mybasicMsg.PosConfig.InsertOnSubmit(configRow);
 
 
 

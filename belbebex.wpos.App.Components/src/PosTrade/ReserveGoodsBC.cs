@@ -57,7 +57,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                     infor.Transaction = infor.Connection.BeginTransaction();
                     HistLsSum sum = new HistLsSum();
                     // orderstatus 4 is the fixed status that every advance-order sale is given.
-                    PosSale s2 = new PosSale()
+                    PosSale sale = new PosSale()
                     {
                         id=RLsID,
                         salecode = CurrUserLogin.CurrSaleTradeInfo.LsNo,
@@ -82,7 +82,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                         isrefund = false,
                         orderstatus = 4,
                     };
-                    infor.PosSale.InsertOnSubmit(s2);
+                    infor.PosSale.InsertOnSubmit(sale);
 
                     // The header reuses the sale's id, and every detail, payment and order row
                     // points back to it through LsID, which ties the four tables together.
