@@ -280,13 +280,13 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                 if (i < big_pageSize)
                 {
                     MetroButton btn = new MetroButton();
-                    int num = pageList[i].catname.Trim().Length;
+                    int nameLength = pageList[i].catname.Trim().Length;
 
-                    if (num > FontCount)
+                    if (nameLength > FontCount)
                     {
                         // Long names keep their last FontCount characters behind "**". For
                         // example, a 12-character name shows "**" plus characters 4 to 12.
-                        btn.Text = "**" + pageList[i].catname.Trim().Substring(num - FontCount, FontCount);
+                        btn.Text = "**" + pageList[i].catname.Trim().Substring(nameLength - FontCount, FontCount);
                     }
                     else
                     {
@@ -328,11 +328,11 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                 else
                 {
                     MetroButton btn = new MetroButton();
-                    int num = pageList[i].catname.Trim().Length;
+                    int nameLength = pageList[i].catname.Trim().Length;
 
-                    if (num > FontCount)
+                    if (nameLength > FontCount)
                     {
-                        btn.Text = "**" + pageList[i].catname.Trim().Substring(num - FontCount, FontCount);
+                        btn.Text = "**" + pageList[i].catname.Trim().Substring(nameLength - FontCount, FontCount);
                     }
                     else
                     {
@@ -573,11 +573,11 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
             for (int i = 0; i < pageList.Count; i++)
             {
                 MetroButton btn = new MetroButton();
-                int num = pageList[i].catname.Trim().Length;
+                int nameLength = pageList[i].catname.Trim().Length;
 
-                if (num > FontCount)
+                if (nameLength > FontCount)
                 {
-                    btn.Text = "**" + pageList[i].catname.Trim().Substring(num - FontCount, FontCount);
+                    btn.Text = "**" + pageList[i].catname.Trim().Substring(nameLength - FontCount, FontCount);
                 }
                 else
                 {
@@ -937,11 +937,11 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                 if (i < big_pageSize)
                 {
                     MetroButton btn = new MetroButton();
-                    int num = pageList[i].catname.Trim().Length;
+                    int nameLength = pageList[i].catname.Trim().Length;
 
-                    if (num > FontCount)
+                    if (nameLength > FontCount)
                     {
-                        btn.Text = "**" + pageList[i].catname.Trim().Substring(num - FontCount, FontCount);
+                        btn.Text = "**" + pageList[i].catname.Trim().Substring(nameLength - FontCount, FontCount);
                     }
                     else
                     {
@@ -987,11 +987,11 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                 else
                 {
                     MetroButton btn = new MetroButton();
-                    int num = pageList[i].catname.Trim().Length;
+                    int nameLength = pageList[i].catname.Trim().Length;
 
-                    if (num > FontCount)
+                    if (nameLength > FontCount)
                     {
-                        btn.Text = "**" + pageList[i].catname.Trim().Substring(num - FontCount, FontCount);
+                        btn.Text = "**" + pageList[i].catname.Trim().Substring(nameLength - FontCount, FontCount);
                     }
                     else
                     {
@@ -1064,11 +1064,11 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
             for (int i = 0; i < pageList.Count; i++)
             {
                 MetroButton btn = new MetroButton();
-                int num = pageList[i].catname.Trim().Length;
+                int nameLength = pageList[i].catname.Trim().Length;
 
-                if (num > FontCount)
+                if (nameLength > FontCount)
                 {
-                    btn.Text = "**" + pageList[i].catname.Trim().Substring(num - FontCount, FontCount);
+                    btn.Text = "**" + pageList[i].catname.Trim().Substring(nameLength - FontCount, FontCount);
                 }
                 else
                 {
@@ -1729,14 +1729,14 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         List<MutilColor> mlist = new List<MutilColor>();
                         btnG[i, j].IsMutilColors = true;
                         btnG[i, j].IsShowBorder = true;
-                        int num;
+                        int nameLength;
                         try
                         {
-                            num = pageList[k].ProdName.Trim().Length;
+                            nameLength = pageList[k].ProdName.Trim().Length;
                         }
                         catch (Exception ex)
                         {
-                            num = 0;
+                            nameLength = 0;
                         }
 
 
@@ -1747,11 +1747,11 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             btnG[i, j].isShowTwoLine = true;
                             btnG[i, j].isLowResolution = isLowResolution;
                         }
-                        else if (num > FontCount)
+                        else if (nameLength > FontCount)
                         {
                             // Product names keep their last FontCount characters with a trailing
                             // "*". Mode 2 instead shows the full name on two lines.
-                            prodName = pageList[k].ProdName.Substring(num - FontCount, FontCount) + "*";
+                            prodName = pageList[k].ProdName.Substring(nameLength - FontCount, FontCount) + "*";
                         }
                         else
                         {
@@ -1759,15 +1759,15 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         }
 
 
-                        MutilColor mc = new MutilColor();
-                        mc.Text = prodName;
-                        mc.Alignment = ContentAlignment.TopLeft;
-                        mc.DefaultColor = Color.Black;
-                        mc.DisableColor = Color.White;
-                        mc.HoverColor = Color.White;
-                        mc.PressColor = Color.White;
-                        mc.FontSize = MetroButtonSize.Px16;
-                        mlist.Add(mc);
+                        MutilColor nameSegment = new MutilColor();
+                        nameSegment.Text = prodName;
+                        nameSegment.Alignment = ContentAlignment.TopLeft;
+                        nameSegment.DefaultColor = Color.Black;
+                        nameSegment.DisableColor = Color.White;
+                        nameSegment.HoverColor = Color.White;
+                        nameSegment.PressColor = Color.White;
+                        nameSegment.FontSize = MetroButtonSize.Px16;
+                        mlist.Add(nameSegment);
                         decimal saleprice = 0;
                         saleprice = pageList[k].SalePrice;
                         string price = "";
@@ -1811,15 +1811,15 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             price = saleprice.ToString("0.00");
                         }
 
-                        MutilColor mc2 = new MutilColor();
-                        mc2.Text = price;
-                        mc2.Alignment = ContentAlignment.MiddleLeft;
-                        mc2.DefaultColor = Color.FromArgb(228, 108, 10);
-                        mc2.DisableColor = Color.White;
-                        mc2.HoverColor = Color.White;
-                        mc2.PressColor = Color.White;
-                        mc2.FontSize = MetroButtonSize.Px16;
-                        mlist.Add(mc2);
+                        MutilColor priceSegment = new MutilColor();
+                        priceSegment.Text = price;
+                        priceSegment.Alignment = ContentAlignment.MiddleLeft;
+                        priceSegment.DefaultColor = Color.FromArgb(228, 108, 10);
+                        priceSegment.DisableColor = Color.White;
+                        priceSegment.HoverColor = Color.White;
+                        priceSegment.PressColor = Color.White;
+                        priceSegment.FontSize = MetroButtonSize.Px16;
+                        mlist.Add(priceSegment);
 
                         string guqing = "";
                         if (pageList[k].IsGuqing)
@@ -1838,15 +1838,15 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             guqing = "    在售";
                         }
 
-                        MutilColor mc3 = new MutilColor();
-                        mc3.Text = guqing;
-                        mc3.Alignment = ContentAlignment.MiddleRight;
-                        mc3.DefaultColor = Color.FromArgb(141, 141, 141);
-                        mc3.DisableColor = Color.White;
-                        mc3.HoverColor = Color.White;
-                        mc3.PressColor = Color.White;
-                        mc3.FontSize = MetroButtonSize.Px12;
-                        mlist.Add(mc3);
+                        MutilColor stockSegment = new MutilColor();
+                        stockSegment.Text = guqing;
+                        stockSegment.Alignment = ContentAlignment.MiddleRight;
+                        stockSegment.DefaultColor = Color.FromArgb(141, 141, 141);
+                        stockSegment.DisableColor = Color.White;
+                        stockSegment.HoverColor = Color.White;
+                        stockSegment.PressColor = Color.White;
+                        stockSegment.FontSize = MetroButtonSize.Px12;
+                        mlist.Add(stockSegment);
 
                         string promotion = "";
                         if (pageList[k].PosPromotionId > 0 && CurrUserLogin.CurrReadAllOpt.PosOptPrm.IamgeShow != 1)
@@ -1858,15 +1858,15 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             promotion = " ";
                         }
 
-                        MutilColor mc4 = new MutilColor();
-                        mc4.Text = promotion;
-                        mc4.Alignment = ContentAlignment.BottomLeft;
-                        mc4.DefaultColor = Color.FromArgb(47, 166, 39);
-                        mc4.DisableColor = Color.White;
-                        mc4.HoverColor = Color.White;
-                        mc4.PressColor = Color.White;
-                        mc4.FontSize = MetroButtonSize.Px14;
-                        mlist.Add(mc4);
+                        MutilColor promotionSegment = new MutilColor();
+                        promotionSegment.Text = promotion;
+                        promotionSegment.Alignment = ContentAlignment.BottomLeft;
+                        promotionSegment.DefaultColor = Color.FromArgb(47, 166, 39);
+                        promotionSegment.DisableColor = Color.White;
+                        promotionSegment.HoverColor = Color.White;
+                        promotionSegment.PressColor = Color.White;
+                        promotionSegment.FontSize = MetroButtonSize.Px14;
+                        mlist.Add(promotionSegment);
 
                         btnG[i, j].MutilColors = mlist;
                         btnG[i, j].TextAlign = ContentAlignment.BottomLeft;
@@ -1979,32 +1979,32 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         List<MutilColor> mlist = new List<MutilColor>();
                         if (pageList[k].PosPromotionId > 0)
                         {
-                            MutilColor mc = new MutilColor();
-                            mc.Text = pageList[k].PromotionName;
-                            mc.Alignment = ContentAlignment.TopLeft;
-                            mc.DefaultColor = Color.White;
-                            mc.DisableColor = Color.White;
-                            mc.HoverColor = Color.White;
-                            mc.PressColor = Color.White;
-                            mc.FontSize = MetroButtonSize.Px12;
-                            mlist.Add(mc);
+                            MutilColor promotionSegment = new MutilColor();
+                            promotionSegment.Text = pageList[k].PromotionName;
+                            promotionSegment.Alignment = ContentAlignment.TopLeft;
+                            promotionSegment.DefaultColor = Color.White;
+                            promotionSegment.DisableColor = Color.White;
+                            promotionSegment.HoverColor = Color.White;
+                            promotionSegment.PressColor = Color.White;
+                            promotionSegment.FontSize = MetroButtonSize.Px12;
+                            mlist.Add(promotionSegment);
                         }
-                        MutilColor mc2 = new MutilColor();
-                        mc2.Alignment = ContentAlignment.BottomLeft;
-                        mc2.DefaultColor = Color.White;
-                        mc2.DisableColor = Color.White;
-                        mc2.HoverColor = Color.White;
-                        mc2.PressColor = Color.White;
-                        mc2.Text = btnG[i, j].Text;
+                        MutilColor textSegment = new MutilColor();
+                        textSegment.Alignment = ContentAlignment.BottomLeft;
+                        textSegment.DefaultColor = Color.White;
+                        textSegment.DisableColor = Color.White;
+                        textSegment.HoverColor = Color.White;
+                        textSegment.PressColor = Color.White;
+                        textSegment.Text = btnG[i, j].Text;
                         if (!String.IsNullOrEmpty(CurrUserLogin.CurrSaleTradeInfo.VipName) && CurrUserLogin.CurrSaleTradeInfo.VipType != null)
                         {
-                            mc2.FontSize = MetroButtonSize.Px16;
+                            textSegment.FontSize = MetroButtonSize.Px16;
                         }
                         else
                         {
-                            mc2.FontSize = MetroButtonSize.Px18;
+                            textSegment.FontSize = MetroButtonSize.Px18;
                         }
-                        mlist.Add(mc2);
+                        mlist.Add(textSegment);
 
                         btnG[i, j].MutilColors = mlist;
                         btnG[i, j].TextAlign = ContentAlignment.BottomLeft;
@@ -2691,25 +2691,25 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         {
                             List<MutilColor> mlist = new List<MutilColor>();
                             string prodName = string.Empty;
-                            int num = goodTemp.ProdName.Trim().Length;
-                            if (num > FontCount)
+                            int nameLength = goodTemp.ProdName.Trim().Length;
+                            if (nameLength > FontCount)
                             {
-                                prodName = "**" + goodTemp.ProdName.Substring(num - FontCount, FontCount);
+                                prodName = "**" + goodTemp.ProdName.Substring(nameLength - FontCount, FontCount);
                             }
                             else
                             {
                                 prodName = goodTemp.ProdName;
                             }
 
-                            MutilColor mc = new MutilColor();
-                            mc.Text = prodName;
-                            mc.Alignment = ContentAlignment.TopLeft;
-                            mc.DefaultColor = Color.Black;
-                            mc.DisableColor = Color.White;
-                            mc.HoverColor = Color.White;
-                            mc.PressColor = Color.White;
-                            mc.FontSize = MetroButtonSize.Px16;
-                            mlist.Add(mc);
+                            MutilColor nameSegment = new MutilColor();
+                            nameSegment.Text = prodName;
+                            nameSegment.Alignment = ContentAlignment.TopLeft;
+                            nameSegment.DefaultColor = Color.Black;
+                            nameSegment.DisableColor = Color.White;
+                            nameSegment.HoverColor = Color.White;
+                            nameSegment.PressColor = Color.White;
+                            nameSegment.FontSize = MetroButtonSize.Px16;
+                            mlist.Add(nameSegment);
 
                             string price = "";
                             //会员价 根据权限读取
@@ -2747,15 +2747,15 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             {
                                 price = goodTemp.SalePrice.ToString("0.00");
                             }
-                            MutilColor mc2 = new MutilColor();
-                            mc2.Text = price;
-                            mc2.Alignment = ContentAlignment.MiddleLeft;
-                            mc2.DefaultColor = Color.FromArgb(228, 108, 10);
-                            mc2.DisableColor = Color.White;
-                            mc2.HoverColor = Color.White;
-                            mc2.PressColor = Color.White;
-                            mc2.FontSize = MetroButtonSize.Px16;
-                            mlist.Add(mc2);
+                            MutilColor priceSegment = new MutilColor();
+                            priceSegment.Text = price;
+                            priceSegment.Alignment = ContentAlignment.MiddleLeft;
+                            priceSegment.DefaultColor = Color.FromArgb(228, 108, 10);
+                            priceSegment.DisableColor = Color.White;
+                            priceSegment.HoverColor = Color.White;
+                            priceSegment.PressColor = Color.White;
+                            priceSegment.FontSize = MetroButtonSize.Px16;
+                            mlist.Add(priceSegment);
 
                             //出售信息
                             System.Collections.Generic.List<PosStackSell> stackList = CurrUserLogin.CurrReadAllOpt.PosStackList;
@@ -2816,15 +2816,15 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                 // to the order.
                                 myGood = false;
                             }
-                            MutilColor mc3 = new MutilColor();
-                            mc3.Text = guqing;
-                            mc3.Alignment = ContentAlignment.MiddleRight;
-                            mc3.DefaultColor = Color.FromArgb(141, 141, 141);
-                            mc3.DisableColor = Color.White;
-                            mc3.HoverColor = Color.White;
-                            mc3.PressColor = Color.White;
-                            mc3.FontSize = MetroButtonSize.Px12;
-                            mlist.Add(mc3);
+                            MutilColor stockSegment = new MutilColor();
+                            stockSegment.Text = guqing;
+                            stockSegment.Alignment = ContentAlignment.MiddleRight;
+                            stockSegment.DefaultColor = Color.FromArgb(141, 141, 141);
+                            stockSegment.DisableColor = Color.White;
+                            stockSegment.HoverColor = Color.White;
+                            stockSegment.PressColor = Color.White;
+                            stockSegment.FontSize = MetroButtonSize.Px12;
+                            mlist.Add(stockSegment);
 
                             string promotion = "";
                             if (goodTemp.PosPromotionId > 0)
@@ -2835,24 +2835,24 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             {
                                 promotion = " ";
                             }
-                            MutilColor mc4 = new MutilColor();
-                            mc4.Text = promotion;
-                            mc4.Alignment = ContentAlignment.BottomLeft;
-                            mc4.DefaultColor = Color.FromArgb(47, 166, 39);
-                            mc4.DisableColor = Color.White;
-                            mc4.HoverColor = Color.White;
-                            mc4.PressColor = Color.White;
-                            mc4.FontSize = MetroButtonSize.Px14;
-                            mlist.Add(mc4);
+                            MutilColor promotionSegment = new MutilColor();
+                            promotionSegment.Text = promotion;
+                            promotionSegment.Alignment = ContentAlignment.BottomLeft;
+                            promotionSegment.DefaultColor = Color.FromArgb(47, 166, 39);
+                            promotionSegment.DisableColor = Color.White;
+                            promotionSegment.HoverColor = Color.White;
+                            promotionSegment.PressColor = Color.White;
+                            promotionSegment.FontSize = MetroButtonSize.Px14;
+                            mlist.Add(promotionSegment);
                             btn.MutilColors = mlist;
                         }
                         else
                         {
                             string prodName = string.Empty;
-                            int num = goodTemp.ProdName.Trim().Length;
-                            if (num > FontCount)
+                            int nameLength = goodTemp.ProdName.Trim().Length;
+                            if (nameLength > FontCount)
                             {
-                                prodName = "**" + goodTemp.ProdName.Substring(num - FontCount, FontCount);
+                                prodName = "**" + goodTemp.ProdName.Substring(nameLength - FontCount, FontCount);
                             }
                             else
                             {
@@ -2949,32 +2949,32 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             var mlist = new List<MutilColor>();
                             if (goodTemp.PosPromotionId > 0)
                             {
-                                MutilColor mc = new MutilColor();
-                                mc.Text = goodTemp.PromotionName;
-                                mc.Alignment = ContentAlignment.TopLeft;
-                                mc.DefaultColor = Color.White;
-                                mc.DisableColor = Color.White;
-                                mc.HoverColor = Color.White;
-                                mc.PressColor = Color.White;
-                                mc.FontSize = MetroButtonSize.Px12;
-                                mlist.Add(mc);
+                                MutilColor promotionSegment = new MutilColor();
+                                promotionSegment.Text = goodTemp.PromotionName;
+                                promotionSegment.Alignment = ContentAlignment.TopLeft;
+                                promotionSegment.DefaultColor = Color.White;
+                                promotionSegment.DisableColor = Color.White;
+                                promotionSegment.HoverColor = Color.White;
+                                promotionSegment.PressColor = Color.White;
+                                promotionSegment.FontSize = MetroButtonSize.Px12;
+                                mlist.Add(promotionSegment);
                             }
-                            MutilColor mc2 = new MutilColor();
-                            mc2.Text = btn.Text;
-                            mc2.Alignment = ContentAlignment.BottomLeft;
-                            mc2.DefaultColor = Color.White;
-                            mc2.DisableColor = Color.White;
-                            mc2.HoverColor = Color.White;
-                            mc2.PressColor = Color.White;
+                            MutilColor textSegment = new MutilColor();
+                            textSegment.Text = btn.Text;
+                            textSegment.Alignment = ContentAlignment.BottomLeft;
+                            textSegment.DefaultColor = Color.White;
+                            textSegment.DisableColor = Color.White;
+                            textSegment.HoverColor = Color.White;
+                            textSegment.PressColor = Color.White;
                             if (CurrUserLogin.CurrSaleTradeInfo.VipType != null)
                             {
-                                mc2.FontSize = MetroButtonSize.Px16;
+                                textSegment.FontSize = MetroButtonSize.Px16;
                             }
                             else
                             {
-                                mc2.FontSize = MetroButtonSize.Px18;
+                                textSegment.FontSize = MetroButtonSize.Px18;
                             }
-                            mlist.Add(mc2);
+                            mlist.Add(textSegment);
                             btn.MutilColors = mlist;
                         }
                     }
