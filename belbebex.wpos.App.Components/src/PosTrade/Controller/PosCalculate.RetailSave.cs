@@ -255,14 +255,14 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                 #region posSaleDetail 销售明细（单身）多
 
                 var saleDetailTableSList = new List<SaleDetailTableS>();
-                int num = 0;
-                var bc = CurrUserLogin.CurrSaleTradeInfo.AutoDscTotal;
+                int lineNo = 0;
+                var truncLeft = CurrUserLogin.CurrSaleTradeInfo.AutoDscTotal;
                 foreach (var p in retailProdInfos)
                 {
                     WXLog.Info("商品ID" + p.GoodsId);
                     if (p.IsDel == false)
                     {
-                        num++;
+                        lineNo++;
                         var posSaleDetail = new PosSaleDetail();
                         posSaleDetail.saleid = iDNew;
                         posSaleDetail.createat = CurrentDateTime.Now;
@@ -416,20 +416,20 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                 posSaleDetail.receivedamount = posSaleDetail.totalamount - p.DscTran - p.Quantity * p.VipDscPrice - p.MljTotal - v_dscZhengdan - p.Quantity * p.SalePrice * (100 - p.DscRate) / 100;
                             }
                             decimal modify = 0;//修整值
-                            // bc starts as the sale's whole truncation amount (AutoDscTotal) and
+                            // truncLeft starts as the sale's whole truncation amount (AutoDscTotal) and
                             // is spread over lines in order. Each line absorbs at most its own
-                            // quantity × salepriceactual, and bc shrinks by what it took. Example:
-                            // bc = 0.30 with lines worth 0.20 and 5.00 gives 0.20 to the first and
+                            // quantity × salepriceactual, and truncLeft shrinks by what it took. Example:
+                            // truncLeft = 0.30 with lines worth 0.20 and 5.00 gives 0.20 to the first and
                             // 0.10 to the second. With a single line in the list, that line takes
-                            // all of bc whatever its value.
-                            if (Math.Abs(bc) > 0)
+                            // all of truncLeft whatever its value.
+                            if (Math.Abs(truncLeft) > 0)
                             {
                                 // The single-line test counts every entry in retailProdInfos,
                                 // deleted ones included. A list with one live line and one deleted
                                 // line therefore takes the capped branch, not the one that gives
                                 // the whole amount.
-                                modify = retailProdInfos.Count == 1 ? bc : (bc <= (posSaleDetail.quantity * posSaleDetail.salepriceactual) ? bc : Convert.ToDecimal((posSaleDetail.quantity * posSaleDetail.salepriceactual)));
-                                bc -= modify;
+                                modify = retailProdInfos.Count == 1 ? truncLeft : (truncLeft <= (posSaleDetail.quantity * posSaleDetail.salepriceactual) ? truncLeft : Convert.ToDecimal((posSaleDetail.quantity * posSaleDetail.salepriceactual)));
+                                truncLeft -= modify;
                             }
                             WXLog.Info("posSaleDetail.salepriceactual::" + posSaleDetail.salepriceactual + "posSaleDetail.quantity" + posSaleDetail.quantity + "行数：1072");
                             // The truncation share is taken out per unit, so quantity must not be
@@ -465,7 +465,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             // above was computed from the discounted price. The order matters.
                             posSaleDetail.saleprice = p.PrimeSalePrice;
                             clip.PosSaleDetail.InsertOnSubmit(posSaleDetail);
-                            var saleDetailTableS1 = PosConvert.NewSaleDetial(posSaleDetail, num, false, false);
+                            var saleDetailTableS1 = PosConvert.NewSaleDetial(posSaleDetail, lineNo, false, false);
                             saleDetailTableS1.salePrice = p.PrimeSalePrice;
                             saleDetailTableS1.saleCode = posSaleweb.Sale[0].saleCode;
                             saleDetailTableS1.specAmount = (posSaleDetail.ispackage != null && ((bool)posSaleDetail.ispackage && posSaleDetail.parentpackagid != null) ? Convert.ToDecimal(posSaleDetail.flavorprice) : (retailProdInfos.FindAll(v => v.RetailLocalId == p.RetailLocalId) != null && retailProdInfos.FindAll(v => v.RetailLocalId == p.RetailLocalId).FirstOrDefault() != null ? retailProdInfos.FindAll(v => v.RetailLocalId == p.RetailLocalId).Sum(p2 => p2.flavor_price * p2.Quantity) : 0));
@@ -543,7 +543,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                     // unit.
                                     posSaleDetail1.saleprice = (total != 0 ? Convert.ToDecimal(g.SalePrice) / total * Convert.ToDecimal(posSaleDetail.primeSaleprice) : Convert.ToDecimal(posSaleDetail1.flavorprice / ((g.Amount == 0 ? 1 : g.Amount) * posSaleDetail.quantity)));
                                     posSaleDetail1.saleprice = Math.Floor(posSaleDetail1.saleprice * 100) / 100;
-                                    var saleDetailTableSDetail = PosConvert.NewSaleDetial(posSaleDetail1, num, false, false);
+                                    var saleDetailTableSDetail = PosConvert.NewSaleDetial(posSaleDetail1, lineNo, false, false);
                                     // g.Amount is per package, so the uploaded quantity is scaled
                                     // by the number of packages sold.
                                     saleDetailTableSDetail.quantity = saleDetailTableSDetail.quantity * posSaleDetail.quantity;
@@ -707,13 +707,13 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                 }
                             }
                             decimal modify = 0;//修整值
-                            // This is the same truncation spreading as for package lines. bc is
+                            // This is the same truncation spreading as for package lines. truncLeft is
                             // shared across both branches, so the order of retailProdInfos decides
                             // which lines absorb the rounding.
-                            if (Math.Abs(bc) > 0)
+                            if (Math.Abs(truncLeft) > 0)
                             {
-                                modify = retailProdInfos.Count == 1 ? bc : (bc <= (posSaleDetail.quantity * posSaleDetail.salepriceactual) ? bc : Convert.ToDecimal((posSaleDetail.quantity * posSaleDetail.salepriceactual)));
-                                bc -= modify;
+                                modify = retailProdInfos.Count == 1 ? truncLeft : (truncLeft <= (posSaleDetail.quantity * posSaleDetail.salepriceactual) ? truncLeft : Convert.ToDecimal((posSaleDetail.quantity * posSaleDetail.salepriceactual)));
+                                truncLeft -= modify;
                             }
                             WXLog.Info("posSaleDetail.quantity::" + posSaleDetail.quantity);
                             // Dividing by quantity means a zero quantity throws
@@ -749,7 +749,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                 }
                             }
                             clip.PosSaleDetail.InsertOnSubmit(posSaleDetail);
-                            var saleDetailTableS = PosConvert.NewSaleDetial(posSaleDetail, num, false, false);
+                            var saleDetailTableS = PosConvert.NewSaleDetial(posSaleDetail, lineNo, false, false);
                             saleDetailTableS.saleCode = posSaleweb.Sale[0].saleCode;
                             saleDetailTableS.salePrice = posSaleDetail.primeSaleprice;
                             saleDetailTableS.specAmount = Convert.ToDecimal(posSaleDetail.flavorprice);

@@ -368,16 +368,16 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         {
                             // The new order row is copied from the sale, so it gets the sale's id
                             // and amounts before the paid status and time are set.
-                            PosSaleOrder row2 = PosApi.CopyToT(posSale, new PosSaleOrder());
-                            row2.status = 1;
-                            row2.receivedamount = CurrUserLogin.CurrSaleTradeInfo.TotalPay;
-                            row2.payat = CurrentDateTime.Now;
-                            row2.vipPhone = CurrUserLogin.CurrSaleTradeInfo.MobilePhone;
+                            PosSaleOrder newOrder = PosApi.CopyToT(posSale, new PosSaleOrder());
+                            newOrder.status = 1;
+                            newOrder.receivedamount = CurrUserLogin.CurrSaleTradeInfo.TotalPay;
+                            newOrder.payat = CurrentDateTime.Now;
+                            newOrder.vipPhone = CurrUserLogin.CurrSaleTradeInfo.MobilePhone;
                             if (CurrUserLogin.CurrReadAllOpt.CurrGuide.id > 0)
                             {
-                                row2.guideId = CurrUserLogin.CurrReadAllOpt.CurrGuide.id;
+                                newOrder.guideId = CurrUserLogin.CurrReadAllOpt.CurrGuide.id;
                             }
-                            basicInfor.PosSaleOrder.InsertOnSubmit(row2);
+                            basicInfor.PosSaleOrder.InsertOnSubmit(newOrder);
                         }
                         else
                         {
@@ -421,10 +421,10 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         }
                         else
                         {
-                            PosSaleOrder row2 = PosApi.CopyToT(posSale, new PosSaleOrder());
-                            row2.tableamount = CurrUserLogin.CurrSaleTradeInfo.PeopleAmount;
-                            row2.status = 1;
-                            basicInfor.PosSaleOrder.InsertOnSubmit(row2);
+                            PosSaleOrder newOrder = PosApi.CopyToT(posSale, new PosSaleOrder());
+                            newOrder.tableamount = CurrUserLogin.CurrSaleTradeInfo.PeopleAmount;
+                            newOrder.status = 1;
+                            basicInfor.PosSaleOrder.InsertOnSubmit(newOrder);
                         }
                     }
                     // A new sale row is inserted only when this is not a repeat order; a repeat
