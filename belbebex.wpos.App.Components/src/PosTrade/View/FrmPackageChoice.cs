@@ -549,19 +549,19 @@ namespace belbebex.wpos.App.Components.PosTrade.View
 
             foreach (PackageGroup packageGroup in packageGroups)
             {
-                int num = 0;
-                // num stays 0 when the group has no selected entry, so a group with
+                int pickedCount = 0;
+                // pickedCount stays 0 when the group has no selected entry, so a group with
                 // quantityrequired 0 always passes.
                 if (_goodses.Find(x => x.CodeId == packageGroup.id) != null)
                 {
-                    num = Convert.ToInt32(_goodses.Where(x => x.CodeId == packageGroup.id).Sum(u => u.Amount));
+                    pickedCount = Convert.ToInt32(_goodses.Where(x => x.CodeId == packageGroup.id).Sum(u => u.Amount));
                 }
 
                 // Only the first group that is short is reported, then confirm stops. Example:
                 // required 3 with 1 picked shows "还需选2个".
-                if (num < packageGroup.quantityrequired)
+                if (pickedCount < packageGroup.quantityrequired)
                 {
-                    lbChoice.Text = packageGroup.groupname + "还需选" + (packageGroup.quantityrequired - num) + "个";
+                    lbChoice.Text = packageGroup.groupname + "还需选" + (packageGroup.quantityrequired - pickedCount) + "个";
                     return;
                 }
             }
