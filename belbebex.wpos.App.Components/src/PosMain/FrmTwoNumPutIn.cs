@@ -121,7 +121,7 @@ namespace belbebex.wpos.App.Components.PosMain
 		public void DisplaySensorInfo(double NetWeight, double Tare, double Grossweight, int Mode, int DecimalDigit, int UnitChar, int OldAd, int FilterAd, int ZeroAd, int WeightAd, int flag)
 		{
 			// UnitChar indexes WeithUnit and must be 0–15.
-			string b = this.WeithUnit[UnitChar];
+			string unit = this.WeithUnit[UnitChar];
 		}
 
 		public void DisplayIS1Info(string status, string sign, string Weight, string fUnit, int flag)
@@ -706,11 +706,11 @@ namespace belbebex.wpos.App.Components.PosMain
 										{
 											if (this.temreceive > 0)
 											{
-												decimal a = Convert.ToDecimal(this.temtext);
+												decimal reading = Convert.ToDecimal(this.temtext);
 												// A total above 100 times the previous one, or above
 												// 20, asks for a fresh reading.
-												decimal b = this.temreceive * 100;
-												if (a > b)
+												decimal ceiling = this.temreceive * 100;
+												if (reading > ceiling)
 												{
 													this._isNeedGet = true;
 												}
