@@ -18,20 +18,20 @@ namespace belbebex.wpos.App.Components.PosTrade
 			{
 				// Only active top-level goods (status 0, parentid 0) in the given category are
 				// listed, ordered by neworderid.
-				List<Goods> list2 = (from o in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.Where((Goods o) => o.catid == c_cat_id && o.goodsstatus == 0 && o.parentid == 0)
+				List<Goods> categoryGoods = (from o in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.Where((Goods o) => o.catid == c_cat_id && o.goodsstatus == 0 && o.parentid == 0)
 				orderby o.neworderid
 				select o).ToList<Goods>();
-				if (list2.Count > 0)
+				if (categoryGoods.Count > 0)
 				{
-					foreach (Goods current in list2)
+					foreach (Goods goods in categoryGoods)
 					{
 						// CheckMenu runs before the GoodTemp is built, so the menu prices it
 						// writes are already on the goods when it is copied.
-						if (CurrUserLogin.CurrReadAllOpt.Menu_Id <= 0 || this.CheckMenu(current))
+						if (CurrUserLogin.CurrReadAllOpt.Menu_Id <= 0 || this.CheckMenu(goods))
 						{
-							GoodTemp goodTemp = new GoodTemp(current);
+							GoodTemp goodTemp = new GoodTemp(goods);
 							this.CheckPromotion(goodTemp);
-							goodTemp.UnitName = current.goodsunitname;
+							goodTemp.UnitName = goods.goodsunitname;
 							list.Add(goodTemp);
 						}
 					}
@@ -39,17 +39,17 @@ namespace belbebex.wpos.App.Components.PosTrade
 			}
 			else if ("套餐" == catname || "组合商品" == catname)
 			{
-				List<Package> list3 = (from o in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Packages.Where((Package o) => !o.isdeleted && o.packagestatus == 0)
+				List<Package> packages = (from o in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Packages.Where((Package o) => !o.isdeleted && o.packagestatus == 0)
 				orderby o.neworderid
 				select o).ToList<Package>();
-				if (list3.Count > 0)
+				if (packages.Count > 0)
 				{
-					foreach (Package current2 in list3)
+					foreach (Package package in packages)
 					{
-						if (CurrUserLogin.CurrReadAllOpt.Menu_Id <= 0 || this.CheckMenu(current2))
+						if (CurrUserLogin.CurrReadAllOpt.Menu_Id <= 0 || this.CheckMenu(package))
 						{
 							// Set meals get no CheckPromotion call, unlike regular goods.
-							list.Add(new GoodTemp(current2)
+							list.Add(new GoodTemp(package)
 							{
 								UnitName = "份"
 							});
@@ -59,10 +59,10 @@ namespace belbebex.wpos.App.Components.PosTrade
 			}
 			else if ("大包装" == catname)
 			{
-				List<PackageGroupGoods> list4 = (from o in CurrUserLogin.CurrReadAllOpt.GoodsInfo.PackageGroupGoodses.Where((PackageGroupGoods o) => !o.isdeleted)
+				List<PackageGroupGoods> packGroupGoodses = (from o in CurrUserLogin.CurrReadAllOpt.GoodsInfo.PackageGroupGoodses.Where((PackageGroupGoods o) => !o.isdeleted)
 				orderby o.id
 				select o).ToList<PackageGroupGoods>();
-				if (list4.Count > 0)
+				if (packGroupGoodses.Count > 0)
 				{
 					IDbConnection connectionNew = ReadAllOpt.GetConnectionNew(0);
 					BasicInfor basicInfor = new BasicInfor(connectionNew);
@@ -72,31 +72,31 @@ namespace belbebex.wpos.App.Components.PosTrade
 					}
 					try
 					{
-						foreach (PackageGroupGoods current3 in list4)
+						foreach (PackageGroupGoods packGroupGoods in packGroupGoodses)
 						{
 							// The group goods and the component goods are looked up on this fresh
 							// connection, not in the cached GoodsInfo lists. A row whose group or
 							// component goods is missing is skipped.
-							Goods goods = (from o in basicInfor.Goods.Where((Goods o) => o.id == current3.groupid)
+							Goods packGoods = (from o in basicInfor.Goods.Where((Goods o) => o.id == packGroupGoods.groupid)
 							select o).ToList<Goods>().FirstOrDefault<Goods>();
-							if (goods != null)
+							if (packGoods != null)
 							{
-								GoodTemp goodTemp2 = new GoodTemp(goods);
-								goodTemp2.GoodTempsList = new List<GoodTemp>();
+								GoodTemp packTemp = new GoodTemp(packGoods);
+								packTemp.GoodTempsList = new List<GoodTemp>();
 								// From = 1 marks the entry as a bulk pack.
-								goodTemp2.From = 1;
-								Goods goods2 = (from o in basicInfor.Goods.Where((Goods o) => o.id == current3.goodsid)
+								packTemp.From = 1;
+								Goods componentGoods = (from o in basicInfor.Goods.Where((Goods o) => o.id == packGroupGoods.goodsid)
 								select o).ToList<Goods>().FirstOrDefault<Goods>();
-								if (goods2 != null)
+								if (componentGoods != null)
 								{
 									// The component quantity becomes the Amount of the single
 									// child, e.g. a quantity of 12 gives a child with Amount 12.
-									goodTemp2.GoodTempsList.Add(new GoodTemp(goods2)
+									packTemp.GoodTempsList.Add(new GoodTemp(componentGoods)
 									{
-										Amount = (decimal)current3.quantity
+										Amount = (decimal)packGroupGoods.quantity
 									});
-									goodTemp2.UnitName = "份";
-									list.Add(goodTemp2);
+									packTemp.UnitName = "份";
+									list.Add(packTemp);
 								}
 							}
 						}
@@ -111,19 +111,19 @@ namespace belbebex.wpos.App.Components.PosTrade
 			}
 			else
 			{
-				List<Goods> list5 = (from o in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.Where((Goods o) => o.catid == c_cat_id && o.goodsstatus == 0 && o.parentid == 0)
+				List<Goods> categoryGoods = (from o in CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.Where((Goods o) => o.catid == c_cat_id && o.goodsstatus == 0 && o.parentid == 0)
 				orderby o.neworderid
 				select o).ToList<Goods>();
-				if (list5.Count > 0)
+				if (categoryGoods.Count > 0)
 				{
-					foreach (Goods current4 in list5)
+					foreach (Goods goods in categoryGoods)
 					{
-						if (CurrUserLogin.CurrReadAllOpt.Menu_Id <= 0 || this.CheckMenu(current4))
+						if (CurrUserLogin.CurrReadAllOpt.Menu_Id <= 0 || this.CheckMenu(goods))
 						{
-							GoodTemp goodTemp3 = new GoodTemp(current4);
-							this.CheckPromotion(goodTemp3);
-							goodTemp3.UnitName = current4.goodsunitname;
-							list.Add(goodTemp3);
+							GoodTemp goodTemp = new GoodTemp(goods);
+							this.CheckPromotion(goodTemp);
+							goodTemp.UnitName = goods.goodsunitname;
+							list.Add(goodTemp);
 						}
 					}
 				}
