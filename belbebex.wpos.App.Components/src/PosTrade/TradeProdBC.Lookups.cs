@@ -301,7 +301,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                 }
                 try
                 {
-                    var oo = (from xx in db.Goods
+                    var pluGoods = (from xx in db.Goods
                               where xx.weighplu == ACode&&xx.isdeleted==false
                               select new
                               {
@@ -310,7 +310,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                                   toweigh = xx.toweigh
                               }).ToList();
                     // A missing PLU fails with a message for the cashier rather than throwing.
-                    if (oo.Count <= 0)
+                    if (pluGoods.Count <= 0)
                     {
                         msg = "输入的商品编码或者条码不存在，请重新输入！";
                         return false;
@@ -318,9 +318,9 @@ namespace belbebex.wpos.App.Components.PosTrade
                     // ToList on an already-materialised list only makes a copy. Each
                     // FirstOrDefault returns the same row here, and it is not null because the
                     // list was checked above.
-                    ProdID = oo.ToList().FirstOrDefault().id;
-                    Price = Convert.ToDecimal(oo.ToList().FirstOrDefault().saleprice);
-                    ScaleType = oo.ToList().FirstOrDefault().toweigh.ToString();
+                    ProdID = pluGoods.ToList().FirstOrDefault().id;
+                    Price = Convert.ToDecimal(pluGoods.ToList().FirstOrDefault().saleprice);
+                    ScaleType = pluGoods.ToList().FirstOrDefault().toweigh.ToString();
                     return true;
                 }
                 finally
@@ -388,10 +388,10 @@ namespace belbebex.wpos.App.Components.PosTrade
             var result = from oo in CurrUserLogin.CurrReadAllOpt.GoodsInfo.GoodsGoodsSpecrs
                          join qq in CurrUserLogin.CurrReadAllOpt.GoodsInfo.GoodsSpecs on oo.goodsspecid equals qq.id
                          select new{oo,qq};
-            var result1 = from x in result
+            var goodsSpecs = from x in result
                           where x.oo.goodsid==goodsId
                           select x.qq;
-            return result1.ToList() ;
+            return goodsSpecs.ToList() ;
         }
         public GoodsSpec GetGoodsSpec(int specId)
         {
@@ -417,10 +417,10 @@ namespace belbebex.wpos.App.Components.PosTrade
                 {
                     // Every promotion row for the goods is returned, with no date or status
                     // filter.
-                    var oo = from x in db.PosPromotionGoods
+                    var promotionGoods = from x in db.PosPromotionGoods
                              where x.goodsid== gooodsId
                              select x;
-                    return oo.ToList();                    
+                    return promotionGoods.ToList();                    
 
                 }
                 finally
@@ -442,12 +442,12 @@ namespace belbebex.wpos.App.Components.PosTrade
                 }
                 try
                 {
-                    var oo = from x in db.PosPromotion
+                    var promotions = from x in db.PosPromotion
                              where x.id == proId
                              select x;
-                    if (oo.ToList().Count > 0)
+                    if (promotions.ToList().Count > 0)
                     {
-                        return oo.ToList()[0];
+                        return promotions.ToList()[0];
                     }
                     return null;
                 }
