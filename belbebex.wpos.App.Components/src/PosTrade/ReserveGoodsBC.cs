@@ -36,7 +36,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                 CurrUserLogin.CurrSaleTradeInfo.TotalPay = Convert.ToDecimal(Total);
                 //最大预约流水号
                 int RNo = MaxHistLsOrderRNo(out message);//预约流水明细编号
-                string date3 = CurrentDateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                string saleTime = CurrentDateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 string RLsID = Guid.NewGuid().ToString();
                 // MaxHistLsOrderRNo returns -1 when its query fails; message already holds the
                 // read error at this point.
@@ -90,7 +90,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                     sum.POSID = int.Parse(CurrUserLogin.PosCode);
                     sum.OrganID = CurrUserLogin.OragId;
                     sum.LsNo = CurrUserLogin.CurrSaleTradeInfo.LsNo;
-                    sum.sDateTime = date3;
+                    sum.sDateTime = saleTime;
                     sum.TradeFlag = "A";
                     sum.CashierID = CurrUserLogin.CurrentUserRight.CashierID;
                     sum.DscTotal = CurrUserLogin.CurrSaleTradeInfo.DscTotal;
@@ -214,7 +214,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                     roder.ID =  Guid.NewGuid().ToString();
                     roder.RNo = RNo;
                     roder.LsID = RLsID;//流水ID
-                    roder.MakeDate = date3; // 制单时间
+                    roder.MakeDate = saleTime; // 制单时间
                     roder.OrderCustCode = UserCode;
                     roder.OrderCUstName = UserName;
                     roder.Adr = Address;
