@@ -112,28 +112,28 @@ namespace belbebex.wpos.App.Components.PosTrade
         /// </summary>
         public static IDbConnection GetConnectionNew(int type = 0)
         {
-            string tmpConnString = "";
+            string connString = "";
             if (type == 0)
             {
                 sBinDir = SystemFilePath.DirBin;
                 fileNameNew = BasicFileConn;
-                tmpConnString = BasicFileConn;
+                connString = BasicFileConn;
                 IsDemo = false;
             }
             else if (type == 1)
             {
                 sBinDir = SystemFilePath.DirBin;
                 fileNameNew = ThirOrderFileConn;
-                tmpConnString = ThirOrderFileConn;
+                connString = ThirOrderFileConn;
                 IsDemo = false;
             }
             else if (type == 2)
             {
                 // Type 2 leaves sBinDir and fileNameNew at whatever the last type 0 or 1 call set.
-                tmpConnString = BasicFileTestConn;
+                connString = BasicFileTestConn;
                 IsDemo = true;
             }
-            return new SQLiteConnection(tmpConnString);
+            return new SQLiteConnection(connString);
         }
         /// <summary>
         /// Behaves like GetConnectionNew, including the side effects on sBinDir, fileNameNew and
@@ -141,27 +141,27 @@ namespace belbebex.wpos.App.Components.PosTrade
         /// </summary>
         public static IDbConnection GetConnection(int type = 0)
         {
-            string tmpConnString = "";
+            string connString = "";
             if (type == 0)
             {
                 sBinDir = SystemFilePath.DirBin;
                 fileNameNew = BasicFileConn;
-                tmpConnString = BasicFileConn;
+                connString = BasicFileConn;
                 IsDemo = false;
             }
             else if (type == 1)
             {
                 sBinDir = SystemFilePath.DirBin;
                 fileNameNew = ThirOrderFileConn;
-                tmpConnString = ThirOrderFileConn;
+                connString = ThirOrderFileConn;
                 IsDemo = false;
             }
             else if (type == 2)
             {
-                tmpConnString = BasicFileTestConn;
+                connString = BasicFileTestConn;
                 IsDemo = true;
             }
-            return new SQLiteConnection(tmpConnString);
+            return new SQLiteConnection(connString);
         }
 
         /// <summary>
@@ -1502,10 +1502,10 @@ namespace belbebex.wpos.App.Components.PosTrade
                 {
                     // The null default tells an absent row apart from a stored empty prefix, which
                     // is kept as it is.
-                    var tmpstr = ReadAllOpt.FindValue("PrintPrefixNew", null, optRsLs);
-                    if (tmpstr != null)
+                    var printPrefix = ReadAllOpt.FindValue("PrintPrefixNew", null, optRsLs);
+                    if (printPrefix != null)
                     {
-                        PosOptPrm.PrintPrefixNew = tmpstr;
+                        PosOptPrm.PrintPrefixNew = printPrefix;
                         PosOptPrm.IsPrintPrefix = Convert.ToInt32(ReadAllOpt.FindValue("IsPrintPrefix", "0", optRsLs));
                     }
                     else
