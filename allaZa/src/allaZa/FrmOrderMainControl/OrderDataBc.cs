@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using belbebex.wpos.App.Common;
 using System.Data;
-using System.Data.Common;
 using belbebex.wpos;
 
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.Common;
 using System.Data.Linq;
 using System.Data.SqlClient;
 using System.Linq;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.Common;
 using System.Linq;
 using System.Windows.Forms;
 using belbebex.wpos.App.DAL.CSPos;
