@@ -41,8 +41,7 @@ namespace belbebex.wpos.App.Util.Query
 					curProp.SetValue(obj,val,null);
 				}
 			}
-			object id = method.Invoke(obj,null);
-			return id;
+			return method.Invoke(obj,null);
 		}
 		private string getAssemblyNameFromClassName(string className)
     {

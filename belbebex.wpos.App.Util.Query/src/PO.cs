@@ -154,8 +154,7 @@ namespace belbebex.wpos.App.Util.Query
                 }
                 reader = cmd.ExecuteReader();
                 // An empty result reads as zero rows rather than failing.
-                int rowsTotal = reader.Read() ? reader.GetInt32(0) : 0;
-                return rowsTotal;
+                return reader.Read() ? reader.GetInt32(0) : 0;
             }
             catch (Exception e)
             {

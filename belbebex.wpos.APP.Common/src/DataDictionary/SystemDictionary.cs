@@ -526,11 +526,10 @@ namespace belbebex.wpos.App.Common.DataDictionary
         /// <returns></returns>
         public static List<ValueAndName> GetGenderData()
         {
-            List<ValueAndName> datas = new List<ValueAndName>() { 
+            return new List<ValueAndName>() { 
                 new ValueAndName() {Value = "" ,Text = ""}, 
                 new ValueAndName() {Value = "male" ,Text = "男"}, 
                 new ValueAndName() {Value = "female" ,Text = "女"} };
-            return datas;
         }
         #endregion
         public static List<ValueAndName> GetBool()
@@ -543,11 +542,10 @@ namespace belbebex.wpos.App.Common.DataDictionary
         {
             // Value is the lowercase string "true", "false" or "all", so callers must compare
             // strings rather than use bool.Parse on "all".
-            List<ValueAndName> datas = new List<ValueAndName>() { 
+            return new List<ValueAndName>() { 
                 new ValueAndName() {Value = "all" ,Text = "全部"}, 
                 new ValueAndName() {Value = "true" ,Text = strBool}, 
                 new ValueAndName() {Value = "false" ,Text = strFlase} };
-            return datas;
         }
 
 

@@ -154,10 +154,9 @@ namespace belbebex.wpos.App.Components.PosConfig
         /// </summary>
         public List<PosPayment> ReadPosPayment()
         {
-            List<PosPayment> list = (from p in CurrUserLogin.CurrReadAllOpt.PayInfoList
+            return (from p in CurrUserLogin.CurrReadAllOpt.PayInfoList
                 where !p.isdeleted
                 select p).ToList<PosPayment>();
-            return list;
         }
 
         /// <summary>

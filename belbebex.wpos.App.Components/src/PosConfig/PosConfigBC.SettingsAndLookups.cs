@@ -190,12 +190,11 @@ namespace belbebex.wpos.App.Components.PosConfig
                // This joins the goods-to-spec link rows onto GoodsSpec. A goods with no links
                // yields an empty list, never null. A spec linked twice to the same goods appears
                // twice.
-               var obj = (from oo in bi.GoodsGoodsSpecr
+               return (from oo in bi.GoodsGoodsSpecr
                           join tt in bi.GoodsSpec
                           on oo.goodsspecid equals tt.id
                           where oo.goodsid == p
                           select tt).ToList();
-               return obj;
            }
            finally
            {

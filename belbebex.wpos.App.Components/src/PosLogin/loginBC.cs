@@ -287,12 +287,10 @@ namespace belbebex.wpos.App.Components.PosLogin
         {
             try
             {
-                var query = (from a in mybasicMsg.Branch
+                return (from a in mybasicMsg.Branch
                              join b in mybasicMsg.UserOrgan on a.id equals b.OrganID
                              where b.UserID == userid
                              select a).ToList();
-
-                return query;
 
             }
             catch
@@ -315,14 +313,12 @@ namespace belbebex.wpos.App.Components.PosLogin
                 {
                     var childBranches = mybasicMsg.Branch.Where(k => k.subcode == fid).ToList();
                     var list = (from k in mybasicMsg.Branch select k).ToList();
-                    var result = (from c in list
+                    return (from c in list
                                   where c.id == fid
                                   || c.subcode == fid
                                   || childBranches.Exists(p => p.id == c.subcode)
 
                                   select c).ToList();
-
-                    return result;
                 }
                 else if (OrganType == "2")//门店
                 {

@@ -261,11 +261,9 @@ namespace belbebex.wpos.App.Components.PosTrade
             }
             try
             {
-                var tmpDto = (from oo in dbBI.Product
+                return (from oo in dbBI.Product
                               where oo.ID == ProdID
                               select oo).ToList().FirstOrDefault();
-
-                return tmpDto;
             }
             finally
             {
@@ -441,10 +439,9 @@ namespace belbebex.wpos.App.Components.PosTrade
             }
             try
             {
-                string Name = (from oo in dbBI.Product
+                return (from oo in dbBI.Product
                                where oo.ID == prodid
                                select oo.ProdName).ToList().FirstOrDefault();
-                return Name;
             }
             finally
             {
@@ -465,10 +462,9 @@ namespace belbebex.wpos.App.Components.PosTrade
             }
             try
             {
-                string Name = (from oo in dbBI.PosEmployee
+                return (from oo in dbBI.PosEmployee
                                where oo.id == clerkID
                                select oo.name).ToList().FirstOrDefault();
-                return Name;
             }
             finally
             {
@@ -523,10 +519,9 @@ namespace belbebex.wpos.App.Components.PosTrade
             }
             try
             {
-                string Name = (from oo in dbBI.PayInfo
+                return (from oo in dbBI.PayInfo
                                where oo.PayCode == PayCode
                                select oo.PayName).ToList().FirstOrDefault();
-                return Name;
             }
             finally
             {
@@ -625,10 +620,9 @@ namespace belbebex.wpos.App.Components.PosTrade
             }
             try
             {
-                string Name = (from oo in dbBI.ColorSizeItem
+                return (from oo in dbBI.ColorSizeItem
                                where oo.ItemType == "0" && oo.ID == ColorID
                                select oo.ItemName).ToList().FirstOrDefault();
-                return Name;
             }
             finally
             {
@@ -651,10 +645,9 @@ namespace belbebex.wpos.App.Components.PosTrade
             }
             try
             {
-                string Name = (from oo in dbBI.ColorSizeItem
+                return (from oo in dbBI.ColorSizeItem
                                where oo.ItemType == "1" && oo.ID == SizeID
                                select oo.ItemName).ToList().FirstOrDefault();
-                return Name;
             }
             finally
             {

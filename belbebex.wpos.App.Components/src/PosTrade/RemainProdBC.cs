@@ -578,9 +578,7 @@ namespace belbebex.wpos.App.Components.PosTrade
             {
                 // The matching rows are loaded first, then the first is taken. The method returns
                 // null when no employee has this id.
-                var kgtuser = myBasicMsg.PosEmployee.Where(o => o.id == UserID).ToList().FirstOrDefault();
-
-                return kgtuser;
+                return myBasicMsg.PosEmployee.Where(o => o.id == UserID).ToList().FirstOrDefault();
             }
             finally
             {

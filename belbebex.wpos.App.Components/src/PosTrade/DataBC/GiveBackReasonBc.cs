@@ -29,10 +29,9 @@ namespace belbebex.wpos.App.Components.PosTrade.DataBC
             }
             try
             {
-                var list = (from o in mybasicMsg.GiveBackReason
+                return (from o in mybasicMsg.GiveBackReason
                                    where  o.type == type && Convert.ToBoolean(o.isdeleted) == false
                                    select o).ToList();
-                return list;
             }
             finally
             {
