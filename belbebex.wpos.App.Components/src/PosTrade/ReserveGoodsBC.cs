@@ -4,6 +4,7 @@ using System.Linq;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.Common;
 using System.Data;
+using belbebex.wpos.App.Components.PosWeb;
 
 namespace belbebex.wpos.App.Components.PosTrade
 {
@@ -80,7 +81,7 @@ namespace belbebex.wpos.App.Components.PosTrade
                         checkoutat = new DateTime(),
                         promotionid = 1,
                         isrefund = false,
-                        orderstatus = 4,
+                        orderstatus = (int)SaleOrderStatus.Fulfilled,
                     };
                     infor.PosSale.InsertOnSubmit(sale);
 

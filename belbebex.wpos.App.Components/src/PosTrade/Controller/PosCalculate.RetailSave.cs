@@ -230,7 +230,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                 {
                     posSale.isrefund = true;
                 }
-                posSale.orderstatus = 4;
+                posSale.orderstatus = (int)SaleOrderStatus.Fulfilled;
                 posSale.payat = CurrentDateTime.Now;
                 posSale.createat = CurrentDateTime.Now;
                 posSale.eFutureRcode = CurrUserLogin.CurrSaleTradeInfo.eFutureRcode;

@@ -316,7 +316,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                     posSale.isrefund = true;
                 }
                 // Order status 4 is set for every sale saved by this method.
-                posSale.orderstatus = 4;
+                posSale.orderstatus = (int)SaleOrderStatus.Fulfilled;
                 posSale.payat = CurrentDateTime.Now;
                 posSale.createat = CurrentDateTime.Now;
                 posSale.eFutureRcode = CurrUserLogin.CurrSaleTradeInfo.eFutureRcode;

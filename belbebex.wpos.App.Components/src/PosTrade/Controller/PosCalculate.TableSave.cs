@@ -340,7 +340,7 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                 {
                     saleT.isrefund = true;
                 }
-                saleT.orderstatus = 4;//一开始不是退货的时候，保留的结账都是已支付的订单。
+                saleT.orderstatus = (int)SaleOrderStatus.Fulfilled;//一开始不是退货的时候，保留的结账都是已支付的订单。
                 saleT.payat = CurrentDateTime.Now;
                 saleT.createat = CurrentDateTime.Now;
                 saleT.eFutureRcode = CurrUserLogin.CurrSaleTradeInfo.eFutureRcode;

@@ -75,7 +75,7 @@ namespace belbebex.wpos.App.POS
                     // isrefund is set only when Mstep matches this value. The detail rows apply
                     // the same rule.
                     if (CurrUserLogin.Mstep == "退货") { posSale.isrefund = true; }
-                    posSale.orderstatus = 4;
+                    posSale.orderstatus = (int)SaleOrderStatus.Fulfilled;
                     posSale.payat = CurrentDateTime.Now;
                     posSale.createat = CurrentDateTime.Now;
                     posSale.eFutureRcode = CurrUserLogin.CurrSaleTradeInfo.eFutureRcode;
