@@ -1856,8 +1856,8 @@ namespace belbebex.wpos.App.Components
                             }
                             catch (Exception ex)
                             {
-                                uploadCash.Pos_Sale.PayType = 1;
-                                uploadCash.Pos_Sale.TransTerminal = 1;
+                                uploadCash.Pos_Sale.PayType = (int)PayType.WPosPay;
+                                uploadCash.Pos_Sale.TransTerminal = (int)TransTerminal.Self;
                             }
 
 
@@ -1891,8 +1891,8 @@ namespace belbebex.wpos.App.Components
                                     }
                                     catch (Exception ex)
                                     {
-                                        item.PayType = 1;
-                                        item.TransTerminal = 1;
+                                        item.PayType = (int)PayType.WPosPay;
+                                        item.TransTerminal = (int)TransTerminal.Self;
                                     }
 
 
@@ -1949,8 +1949,8 @@ namespace belbebex.wpos.App.Components
                                     }
                                     catch (Exception ex)
                                     {
-                                        item.PayType = 1;
-                                        item.TransTerminal = 1;
+                                        item.PayType = (int)PayType.WPosPay;
+                                        item.TransTerminal = (int)TransTerminal.Self;
                                     }
 
                                     item.possaleid = saleid;

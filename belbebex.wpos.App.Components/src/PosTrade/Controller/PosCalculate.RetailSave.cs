@@ -69,14 +69,14 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             }
                             else
                             {
-                                sppm.PayType = 1;
-                                sppm.TransTerminal = 1;
+                                sppm.PayType = (int)PayType.WPosPay;
+                                sppm.TransTerminal = (int)TransTerminal.Self;
                             }
                         }
                         catch (Exception)
                         {
-                            sppm.PayType = 1;
-                            sppm.TransTerminal = 1;
+                            sppm.PayType = (int)PayType.WPosPay;
+                            sppm.TransTerminal = (int)TransTerminal.Self;
                         }
                         sppm.possaleid = iDNew;
                         sppm.salecode = saleCode;
@@ -174,14 +174,14 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                     }
                     else
                     {
-                        posSale.PayType = 1;
-                        posSale.TransTerminal = 1;
+                        posSale.PayType = (int)PayType.WPosPay;
+                        posSale.TransTerminal = (int)TransTerminal.Self;
                     }
                 }
                 catch (Exception)
                 {
-                    posSale.PayType = 1;
-                    posSale.TransTerminal = 1;
+                    posSale.PayType = (int)PayType.WPosPay;
+                    posSale.TransTerminal = (int)TransTerminal.Self;
                 }
                 posSale.salecode = saleCode;
                 posSale.salemode = 0;
@@ -282,14 +282,14 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             }
                             else
                             {
-                                posSaleDetail.PayType = 1;
-                                posSaleDetail.TransTerminal = 1;
+                                posSaleDetail.PayType = (int)PayType.WPosPay;
+                                posSaleDetail.TransTerminal = (int)TransTerminal.Self;
                             }
                         }
                         catch (Exception)
                         {
-                            posSaleDetail.PayType = 1;
-                            posSaleDetail.TransTerminal = 1;
+                            posSaleDetail.PayType = (int)PayType.WPosPay;
+                            posSaleDetail.TransTerminal = (int)TransTerminal.Self;
                         }
                         var goodsid = p.GoodsId;
                         // The line's goods id is mapped to its parent item, matched by tpluu, when
@@ -509,14 +509,14 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                         }
                                         else
                                         {
-                                            posSaleDetail1.PayType = 1;
-                                            posSaleDetail1.TransTerminal = 1;
+                                            posSaleDetail1.PayType = (int)PayType.WPosPay;
+                                            posSaleDetail1.TransTerminal = (int)TransTerminal.Self;
                                         }
                                     }
                                     catch (Exception)
                                     {
-                                        posSaleDetail1.PayType = 1;
-                                        posSaleDetail1.TransTerminal = 1;
+                                        posSaleDetail1.PayType = (int)PayType.WPosPay;
+                                        posSaleDetail1.TransTerminal = (int)TransTerminal.Self;
                                     }
                                     posSaleDetail1.localid = Guid.NewGuid().ToString();
                                     posSaleDetail1.DetailLocalCode = detailLocalCode;
@@ -818,14 +818,14 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         }
                         else
                         {
-                            sppm.PayType = 1;
-                            sppm.TransTerminal = 1;
+                            sppm.PayType = (int)PayType.WPosPay;
+                            sppm.TransTerminal = (int)TransTerminal.Self;
                         }
                     }
                     catch (Exception)
                     {
-                        sppm.PayType = 1;
-                        sppm.TransTerminal = 1;
+                        sppm.PayType = (int)PayType.WPosPay;
+                        sppm.TransTerminal = (int)TransTerminal.Self;
                     }
                     sppm.possaleid = iDNew;
                     sppm.salecode = saleCode;

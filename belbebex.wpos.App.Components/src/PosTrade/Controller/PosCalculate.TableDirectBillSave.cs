@@ -116,8 +116,8 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             }
                             else
                             {
-                                posSalePayment.PayType = 1;
-                                posSalePayment.TransTerminal = 1;
+                                posSalePayment.PayType = (int)PayType.WPosPay;
+                                posSalePayment.TransTerminal = (int)TransTerminal.Self;
                             }
 
 
@@ -125,8 +125,8 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         catch (Exception ex)
                         {
 
-                            posSalePayment.PayType = 1;
-                            posSalePayment.TransTerminal = 1;
+                            posSalePayment.PayType = (int)PayType.WPosPay;
+                            posSalePayment.TransTerminal = (int)TransTerminal.Self;
                         }
                         posSalePayment.possaleid = IDNew;
                         posSalePayment.salecode = lsno;
@@ -261,15 +261,15 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                     }
                     else
                     {
-                        posSale.PayType = 1;
-                        posSale.TransTerminal = 1;
+                        posSale.PayType = (int)PayType.WPosPay;
+                        posSale.TransTerminal = (int)TransTerminal.Self;
                     }
 
                 }
                 catch (Exception ex)
                 {
-                    posSale.PayType = 1;
-                    posSale.TransTerminal = 1;
+                    posSale.PayType = (int)PayType.WPosPay;
+                    posSale.TransTerminal = (int)TransTerminal.Self;
                 }
                 if (sign == 2)
                     posSale.salemode = 1;
@@ -469,16 +469,16 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         }
                         else
                         {
-                            posSaleDetail.PayType = 1;
-                            posSaleDetail.TransTerminal = 1;
+                            posSaleDetail.PayType = (int)PayType.WPosPay;
+                            posSaleDetail.TransTerminal = (int)TransTerminal.Self;
                         }
 
                     }
                     catch (Exception ex)
                     {
 
-                        posSaleDetail.PayType = 1;
-                        posSaleDetail.TransTerminal = 1;
+                        posSaleDetail.PayType = (int)PayType.WPosPay;
+                        posSaleDetail.TransTerminal = (int)TransTerminal.Self;
                     }
                     int goodsid = p.GoodsId;
                     // A child item (parentid not 0) is counted against its parent of goods type 1
@@ -718,16 +718,16 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                     }
                                     else
                                     {
-                                        saledetail.PayType = 1;
-                                        saledetail.TransTerminal = 1;
+                                        saledetail.PayType = (int)PayType.WPosPay;
+                                        saledetail.TransTerminal = (int)TransTerminal.Self;
                                     }
 
                                 }
                                 catch (Exception ex)
                                 {
 
-                                    saledetail.PayType = 1;
-                                    saledetail.TransTerminal = 1;
+                                    saledetail.PayType = (int)PayType.WPosPay;
+                                    saledetail.TransTerminal = (int)TransTerminal.Self;
                                 }
                                 saledetail.cashier = CurrUserLogin.CurrentUserRight.CashierID;
                                 saledetail.vipid = CurrUserLogin.CurrSaleTradeInfo.VipID;
@@ -1121,16 +1121,16 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         }
                         else
                         {
-                            posSalePayment.PayType = 1;
-                            posSalePayment.TransTerminal = 1;
+                            posSalePayment.PayType = (int)PayType.WPosPay;
+                            posSalePayment.TransTerminal = (int)TransTerminal.Self;
                         }
 
                     }
                     catch (Exception ex)
                     {
 
-                        posSalePayment.PayType = 1;
-                        posSalePayment.TransTerminal = 1;
+                        posSalePayment.PayType = (int)PayType.WPosPay;
+                        posSalePayment.TransTerminal = (int)TransTerminal.Self;
                     }
                     // Payments already saved keep their local id, so they are updated rather than
                     // inserted again.
@@ -1320,16 +1320,16 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             }
                             else
                             {
-                                posSalePayment.PayType = 1;
-                                posSalePayment.TransTerminal = 1;
+                                posSalePayment.PayType = (int)PayType.WPosPay;
+                                posSalePayment.TransTerminal = (int)TransTerminal.Self;
                             }
 
                         }
                         catch (Exception ex)
                         {
 
-                            posSalePayment.PayType = 1;
-                            posSalePayment.TransTerminal = 1;
+                            posSalePayment.PayType = (int)PayType.WPosPay;
+                            posSalePayment.TransTerminal = (int)TransTerminal.Self;
                         }
                         posSalePayment.localid = Guid.NewGuid().ToString();
                         posSalePayment.possaleid = IDNew;

@@ -162,14 +162,14 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             }
                             else
                             {
-                                PosSaleSale.PayType = 1;
-                                PosSaleSale.TransTerminal = 1;
+                                PosSaleSale.PayType = (int)PayType.WPosPay;
+                                PosSaleSale.TransTerminal = (int)TransTerminal.Self;
                             }
                         }
                         catch (Exception pe)
                         {
-                            PosSaleSale.PayType = 1;
-                            PosSaleSale.TransTerminal = 1;
+                            PosSaleSale.PayType = (int)PayType.WPosPay;
+                            PosSaleSale.TransTerminal = (int)TransTerminal.Self;
                         }
                         if (saleOrder != null)
                         {
@@ -366,14 +366,14 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                     }
                     else
                     {
-                        saleT.PayType = 1;
-                        saleT.TransTerminal = 1;
+                        saleT.PayType = (int)PayType.WPosPay;
+                        saleT.TransTerminal = (int)TransTerminal.Self;
                     }
                 }
                 catch (Exception pe)
                 {
-                    saleT.PayType = 1;
-                    saleT.TransTerminal = 1;
+                    saleT.PayType = (int)PayType.WPosPay;
+                    saleT.TransTerminal = (int)TransTerminal.Self;
                 }
 
 
@@ -581,14 +581,14 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             }
                             else
                             {
-                                psaled.PayType = 1;
-                                psaled.TransTerminal = 1;
+                                psaled.PayType = (int)PayType.WPosPay;
+                                psaled.TransTerminal = (int)TransTerminal.Self;
                             }
                         }
                         catch (Exception pe)
                         {
-                            psaled.PayType = 1;
-                            psaled.TransTerminal = 1;
+                            psaled.PayType = (int)PayType.WPosPay;
+                            psaled.TransTerminal = (int)TransTerminal.Self;
                         }
                         int goodsid = p.GoodsId;
                         Goods goods = CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.FindAll(oo => oo.id == p.GoodsId).FirstOrDefault();
@@ -829,8 +829,8 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                         }
                                         else
                                         {
-                                            saleDetail.PayType = 1;
-                                            saleDetail.TransTerminal = 1;
+                                            saleDetail.PayType = (int)PayType.WPosPay;
+                                            saleDetail.TransTerminal = (int)TransTerminal.Self;
                                         }
                                         if (saleOrder != null)
                                         {
@@ -842,8 +842,8 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                                     }
                                     catch (Exception pe)
                                     {
-                                        saleDetail.PayType = 1;
-                                        saleDetail.TransTerminal = 1;
+                                        saleDetail.PayType = (int)PayType.WPosPay;
+                                        saleDetail.TransTerminal = (int)TransTerminal.Self;
                                     }
                                     saleDetail.cashier = CurrUserLogin.CurrentUserRight.CashierID;
                                     saleDetail.vipid = CurrUserLogin.CurrSaleTradeInfo.VipID;
@@ -1235,8 +1235,8 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                         }
                         else
                         {
-                            PosSaleSale.PayType = 1;
-                            PosSaleSale.TransTerminal = 1;
+                            PosSaleSale.PayType = (int)PayType.WPosPay;
+                            PosSaleSale.TransTerminal = (int)TransTerminal.Self;
                         }
                         if (saleOrder != null)
                         {
@@ -1248,8 +1248,8 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                     }
                     catch (Exception pe)
                     {
-                        PosSaleSale.PayType = 1;
-                        PosSaleSale.TransTerminal = 1;
+                        PosSaleSale.PayType = (int)PayType.WPosPay;
+                        PosSaleSale.TransTerminal = (int)TransTerminal.Self;
                     }
                     // Hand-entered payments are flagged for the upload.
                     if (p.IsByHand)
@@ -1448,14 +1448,14 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                             }
                             else
                             {
-                                PosSaleSale.PayType = 1;
-                                PosSaleSale.TransTerminal = 1;
+                                PosSaleSale.PayType = (int)PayType.WPosPay;
+                                PosSaleSale.TransTerminal = (int)TransTerminal.Self;
                             }
                         }
                         catch (Exception pe)
                         {
-                            PosSaleSale.PayType = 1;
-                            PosSaleSale.TransTerminal = 1;
+                            PosSaleSale.PayType = (int)PayType.WPosPay;
+                            PosSaleSale.TransTerminal = (int)TransTerminal.Self;
                         }
                         PosSaleSale.possaleid = IDNew;
                         PosSaleSale.salecode = lsno;

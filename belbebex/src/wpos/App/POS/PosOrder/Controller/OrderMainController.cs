@@ -1445,7 +1445,7 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                     }
                     catch (Exception)
                     {
-                        prodTrans.TransTerminal = 1;
+                        prodTrans.TransTerminal = (int)TransTerminal.Self;
                     }
                 }
                 tempCurrRetailProdInfo.Add(prodTrans);
