@@ -779,9 +779,8 @@ namespace belbebex.wpos.App.POS.PosMember
             }
             else
             {
-                string msg = "未定义储值规则！";
                 FrmConfirmDialog formConfirm = new FrmConfirmDialog();
-                formConfirm.SetInit(msg, false);
+                formConfirm.SetInit("未定义储值规则！", false);
                 formConfirm.ShowDialog();
             }
         }
