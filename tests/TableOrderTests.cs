@@ -261,5 +261,60 @@ namespace Tests
             Assert.Equal(1, order.tableid);
             Assert.Equal(18m, order.totalamount);
         }
+
+        /// <summary>An accepted, paid dine-in order of table A01 whose Noodles are on the table's open bill: its tickets printed again
+        /// from the order screen (打印) leave the bill as it was.</summary>
+        [Fact]
+        public void AnAcceptedTableOrderPrintedAgainIsNotBookedAgain()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in new[] { "Pos_Sale_Order", "Pos_Sale__Order_Detail", "Pos_Table", "Goods" }) db.ExecuteCommand("DELETE FROM " + table);
+            db.Goods.InsertOnSubmit(new Goods { localid = "g1", id = 1, goodsname = "Noodles", saleprice = 18m, memprice = 18m, memprice2 = 18m, ispricetag = false });
+            db.PosTable.InsertOnSubmit(new PosTable { localid = "t1", id = 1, code = "A01", name = "A1", status = 1, isdeleted = false });
+            // the bill's upload, on a thread of its own, reads the till's cloud account from here
+            db.ExecuteCommand("DELETE FROM PosOpt WHERE Ftype = {0} AND OptName IN ({1}, {2})", "1", "Client_Id", "Client_Secret");
+            db.PosOpt.InsertAllOnSubmit(new[] { new PosOpt { Ftype = "1", OptName = "Client_Id", OptValue = "demo-pos-001" }, new PosOpt { Ftype = "1", OptName = "Client_Secret", OptValue = "demo-secret-001" } });
+            db.SubmitChanges();
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            JObject data = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "demo-shop.json")));
+            data["tables"]["OrderInfo"] = new JArray(new JObject { ["id"] = 1, ["orderCode"] = "WX001", ["orderMode"] = 0, ["orderStatus"] = 2, ["payStatus"] = 1, ["tableCode"] = "A01", ["createAt"] = DateTime.Now.AddMinutes(-1).ToString("yyyy-MM-dd HH:mm:ss"), ["totalAmount"] = 18m });
+            data["tables"]["OrderDetail"] = new JArray(new JObject { ["id"] = 1, ["orderInfoId"] = "1", ["goodsId"] = 1, ["goodsName"] = "Noodles", ["salePrice"] = 18m, ["quantity"] = 1m, ["totalAmount"] = 18m });
+            File.WriteAllText(Path.Combine(folder, "seed.json"), data.ToString());
+            int port = TestCloud.FreePort();
+            using (var server = new CloudServer(port, Path.Combine(folder, "cloud.json"), Path.Combine(folder, "seed.json")))
+            {
+                server.Start();
+                PosServiceConfig.PosHome = "http://127.0.0.1:";
+                PosServiceConfig.PosServicePort = port.ToString();
+                SaleScreenTests.LogIn("001", true);
+                CurrUserLogin.CurrReadAllOpt.RefreshTable();
+                CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo { LsNo = "W0001", TableId = 1, DeskNo = "A1", PeopleAmount = 2, TableopenAt = DateTime.Now, PosOrderId = "1" };
+                Assert.True(PosCalculate.SaveSaleInfo(3, new List<RetailProdInfo> { new RetailProdInfo { GoodsId = 1, GoodsName = "Noodles", Quantity = 1, SalePrice = 18m, SalePriceActual = 18m, Total = 18m } }));
+                TakenInfo.PosRegisterEd = new PosRegister { client_id = "demo-pos-001", client_secret = "demo-secret-001" };
+                Action<Func<bool>> until = done => { for (int i = 0; i < 100 && !done(); i++, System.Threading.Thread.Sleep(50)) Application.DoEvents(); };
+                using (var host = new Form { Width = 1024, Height = 768 })
+                {
+                    var screen = new OrderMain { Dock = DockStyle.Fill };
+                    host.Controls.Add(screen);
+                    host.Show();
+                    screen.SetInit();
+                    screen.BindEvent();
+                    screen.LOadData();
+                    until(() => screen.dataGridView1.Rows.Count == 1);
+                    screen.dataGridView1.CurrentCell = screen.dataGridView1.Rows[0].Cells[1];
+                    until(() => screen.detailGridView.Rows.Count > 0);
+                    Assert.Equal("打印", screen.btnall.Text);
+                    // the reprint ends by drawing the order list again, on new rows
+                    screen.dataGridView1.Rows[0].Tag = "before";
+                    screen.btnall.PerformClick();
+                    until(() => screen.dataGridView1.Rows.Count == 1 && screen.dataGridView1.Rows[0].Tag == null);
+                }
+            }
+            Directory.Delete(folder, true);
+            var read = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            PosSaleOrder order = read.PosSaleOrder.Single();
+            Assert.Equal(new[] { "Noodles 1" }, read.PosSaleOrderDetail.Where(d => d.saleid == order.id).ToList().Select(d => d.datailname + " " + d.quantity.ToString("0")));
+        }
     }
 }

@@ -1176,9 +1176,10 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
         /// <summary>
         /// Books a dine-in order onto its table locally. The details are downloaded again, not
         /// taken from the grid, and merged into the table's open unpaid sale if there is one;
-        /// otherwise a new sale is opened.
+        /// otherwise a new sale is opened. With book false only the ticket lines are built, and
+        /// nothing is saved.
         /// </summary>
-        private void DealTangshiOrder(PosOrderInfo po, ref CurrTradeInfo tempCurrSaleTradeInfo, ref List<RetailProdInfo> tempCurrRetailProdInfo, BasicInfor mybasicMsg)
+        private void DealTangshiOrder(PosOrderInfo po, ref CurrTradeInfo tempCurrSaleTradeInfo, ref List<RetailProdInfo> tempCurrRetailProdInfo, BasicInfor mybasicMsg, bool book = true)
         {
             var isOrderFull = false;
             var listPosOrderDetail = new List<PosOrderDetail>();
@@ -1456,6 +1457,8 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                 var controller = new Components.PosTrade.Controller.FrmMainController(tdp, (RetailListProdView)null, ref tempCurrRetailProdInfo, ref tempCurrSaleTradeInfo);
                 controller.UpdateOrderPlu(prodTrans.GoodsId, true, tempCurrRetailProdInfo.Count - 1);
             }
+            if (!book)
+                return;
 
             //保存到本地
             try
@@ -1974,7 +1977,7 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
         #endregion
         /// <summary>
         /// The extra button refuses the order when its caption says so. Otherwise, for an accepted
-        /// order whose mode is not 1, it books the table again and reprints the accept tickets.
+        /// order whose mode is not 1, it reprints the accept tickets without booking the table again.
         /// </summary>
         private void BtnAllgClick(object sender, EventArgs e)
         {
@@ -2016,10 +2019,9 @@ namespace belbebex.wpos.App.POS.PosOrder.Controller
                                         mybasicMsg.Connection.Open();
                                     try
                                     {
-                                        // The table booking runs again on every reprint, so the
-                                        // order's lines can be added to the table's sale a second
-                                        // time.
-                                        DealTangshiOrder(po, ref tempCurrSaleTradeInfo, ref tempCurrRetailProdInfo, mybasicMsg);
+                                        // The ticket lines are built again, but the order was
+                                        // booked onto its table when it was accepted.
+                                        DealTangshiOrder(po, ref tempCurrSaleTradeInfo, ref tempCurrRetailProdInfo, mybasicMsg, false);
                                         var oldNeedDeskNum = LoginInfo.CurrReadAllOpt.PosOptPrm.IsNeedDeskNum;
                                         if (string.IsNullOrEmpty(po.tablecode))
                                         {
