@@ -109,6 +109,23 @@ namespace Tests
             Assert.Equal(new[] { 1.5m, 0.5m }, new[] { saved.quantity, saved.refundamount.GetValueOrDefault() });
         }
 
+        /// <summary>A table's add-on bill (续单) settled at once (直接结账) whose first sale is not in the till: nothing is settled, and the
+        /// table's line and sale number stay in the till.</summary>
+        [Fact]
+        public void DirectBillOfAnAddOnWithoutItsSaleLeavesTheTillAsItWas()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (string table in new[] { "Pos_Sale", "Pos_Sale_Order", "Pos_Sale__Order_Detail" }) db.ExecuteCommand("DELETE FROM " + table);
+            SaleScreenTests.LogIn("001", true);
+            CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo { LsNo = "T0003", TableId = 5, DeskNo = "A5", PeopleAmount = 2, TableopenAt = DateTime.Now, IsInXudan = true };
+            CurrUserLogin.CurrRetailProdInfo.Add(new RetailProdInfo { GoodsId = 1, GoodsName = "Noodles", Quantity = 1, SalePrice = 10m, SalePriceActual = 10m, Total = 10m });
+
+            new FormMain().btnDirectBill_Click(null, EventArgs.Empty);
+
+            Assert.Equal(new[] { "Noodles" }, CurrUserLogin.CurrRetailProdInfo.Select(p => p.GoodsName));
+            Assert.Equal(new[] { "T0003", "001" }, new[] { CurrUserLogin.CurrSaleTradeInfo.LsNo, CurrUserLogin.PosCode });
+        }
+
         [Fact]
         public void ATableBillWithASetMealKeepsTheSetMealsPriceOnItsOwnLine()
         {

@@ -441,11 +441,11 @@ namespace belbebex.wpos.App.POS
                 }
                 catch (Exception ex)
                 {
-                    // On any error inside the transaction, it is rolled back and the error is
-                    // logged, not rethrown. The caller still gets whatever header and rows were
-                    // filled in before the failure.
+                    // On any error inside the transaction, it is rolled back, logged and rethrown,
+                    // so the caller does not go on with a half-filled header and rows.
                     dao.Transaction.Rollback();
                     WXLog.Error("后结模式下直接结账，写入流失失败错误原因。", ex);
+                    throw;
                 }
                 finally
                 {
