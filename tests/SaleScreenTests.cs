@@ -13,6 +13,7 @@ using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.POS;
+using belbebex.wpos.App.POS.PosOrder;
 using belbebex.wpos.App.POS.PosTrade;
 using MetroFramework.Controls;
 using Xunit;
@@ -318,6 +319,22 @@ namespace Tests
             main.keyCodeSaleView1.metroTextBox1.Text = code;
             main._frmMainController.CodeSaleClick();
             return main;
+        }
+
+        /// <summary>外卖 checkout of a sale that holds its member's phone: the delivery details dialog, cancelled, leaves the phone on the sale.</summary>
+        [Fact]
+        public void DeliveryDetailsCancelledAtCheckoutKeepTheSalesPhone()
+        {
+            LogIn("009", false);
+            CurrUserLogin.CurrSaleTradeInfo.MobilePhone = "13800000000";
+            using (var form = new FrmTakeOutInfo(new FormMain()))
+            {
+                form.SetInit();
+                form.Show();
+                Assert.Equal("13800000000", form.Controls.Find("txttel", true)[0].Text);
+                ((Button)form.Controls.Find("btnCancel", true)[0]).PerformClick();
+            }
+            Assert.Equal("13800000000", CurrUserLogin.CurrSaleTradeInfo.MobilePhone);
         }
 
         static T Find<T>(Control c, string text) where T : Control

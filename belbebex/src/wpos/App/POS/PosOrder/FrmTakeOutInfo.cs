@@ -152,9 +152,10 @@ namespace belbebex.wpos.App.POS.PosOrder
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            // Cancel clears the phone on the current sale, so a number put there by SetInit does
-            // not stay after the dialog is dismissed.
-            CurrUserLogin.CurrSaleTradeInfo.MobilePhone = "";
+            // When opened to start a delivery order, cancel clears the phone that the number pad
+            // put on the current sale just before; at checkout the sale's phone is kept.
+            if (_isFirst)
+                CurrUserLogin.CurrSaleTradeInfo.MobilePhone = "";
             this.DialogResult = DialogResult.Cancel;
             this.Close();
         }
