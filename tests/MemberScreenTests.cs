@@ -1,11 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using belbebex.wpos.App.Components.PosMain;
 using belbebex.wpos.App.Components.PosMember;
 using belbebex.wpos.App.POS.PosMember.Controller.Until;
 using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosTrade.View;
 using belbebex.wpos.App.Components.PosWeb;
 using belbebex.wpos.App.Components.PosWeb.Util;
 using belbebex.wpos.App.DAL.CSPos;
@@ -48,6 +50,30 @@ namespace Tests
                 list.txtnum.Text = "13912345678";
                 list.btnSearch.PerformClick();
                 Assert.Equal("李雷", list.metroGrid1.Rows.Cast<DataGridViewRow>().Single().Cells["name"].Value);
+            }
+            File.Delete(dataFile);
+        }
+
+        /// <summary>The member dialog (FrmNumPutIn in member mode): a member's card number typed and Enter pressed returns that member.</summary>
+        [Fact]
+        public void MemberNumberEnteredInTheMemberDialogReturnsThatMember()
+        {
+            string dataFile;
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) => Application.OpenForms.OfType<FrmConfirmDialog>().Where(f => f.Visible).ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+            using (TestCloud.Start(out dataFile))
+            using (var dialog = new FrmNumPutIn())
+            {
+                dialog.Shown += (s, e) => dialog.BeginInvoke(new Action(() =>
+                {
+                    dialog.txt.Text = "V0001";
+                    wndProc.Invoke(dialog.txt, new object[] { Message.Create(dialog.txt.Handle, 0x100, (IntPtr)Keys.Return, IntPtr.Zero) });
+                }));
+                timer.Start();
+                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                timer.Stop();
+                Assert.Equal("演示会员", ((PosMember)dialog.Tag).vipname);
             }
             File.Delete(dataFile);
         }

@@ -31,8 +31,8 @@ namespace belbebex.wpos.App.Components.PosMain
         private int _GuideForm = 10;
 
         /// <summary>
-        /// Member mode: _sign stays 0, so Enter returns the member held in _posMembers or reports
-        /// that it does not exist.
+        /// Member mode: _sign stays 0, so Enter looks the typed number up through the member service
+        /// and returns that member, or reports that it does not exist.
         /// </summary>
         public FrmNumPutIn()
         {
@@ -186,6 +186,7 @@ namespace belbebex.wpos.App.Components.PosMain
             // text.
             if (e.KeyCode == Keys.Return && _sign == 0)
             {
+                _posMembers = _posMemberBc.GetPosMembersbyText(txt.Text).posMember;
                 if (_posMembers != null)
                 {
                     Tag = _posMembers;
