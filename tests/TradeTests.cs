@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using belbebex.wpos.App.Components.PosPayOut;
 using belbebex.wpos.App.Components.PosPayOut.Controller;
 using belbebex.wpos.App.Components.PosPayOut.Info;
+using belbebex.wpos.App.Components.PosPayOut.View;
 using belbebex.wpos.App.Components.PosTrade;
 using belbebex.wpos.App.Components.PosTrade.Controller;
 using belbebex.wpos.App.Components.PosTrade.Info;
@@ -210,6 +211,16 @@ namespace Tests
                 Assert.Equal(DialogResult.OK, choice.ShowDialog());
             }
             Assert.Equal(36m, meal.SalePrice);
+        }
+
+        /// <summary>The 美团团购 page's notice of an event other than a checked coupon, which carries no codes, clears the coupon result.</summary>
+        [Fact]
+        public void AMeiTuanNoticeOtherThanACheckedCouponClearsTheCouponResult()
+        {
+            PropertyInfo result = typeof(GetMeiTuanMessage).Assembly.GetType("belbebex.wpos.App.Components.PosPayOut.View.MeiTuanMsg").GetProperty("Result");
+            result.SetValue(null, true);
+            new GetMeiTuanMessage().receiveMessage("{\"event\":\"msg-page-loaded\"}");
+            Assert.False((bool)result.GetValue(null));
         }
     }
 }

@@ -55,7 +55,7 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
             JObject jon_recept = PosApi.JsonToJobject(message.Replace(@"null", "0"));
             string str = (string)jon_recept["event"];  //事件标识
             int index = message.IndexOf("{\"codes\"");
-            string water = message.Substring(index, message.Length - index - 1);
+            string water = index < 0 ? "" : message.Substring(index, message.Length - index - 1);
             if (str.Equals("msg-coupon-checked"))
             {
                 JObject jon = PosApi.JsonToJobject(water.Replace(@"null", "0"));
