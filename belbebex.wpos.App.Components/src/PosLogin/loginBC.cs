@@ -377,7 +377,7 @@ namespace belbebex.wpos.App.Components.PosLogin
                     mybasicMsg.Connection.Open();
                 try
                 {
-                    var userList = mybasicMsg.PosEmployee.Where(k => k.loginname == userCode).ToList();
+                    var userList = mybasicMsg.PosEmployee.Where(k => k.code == userCode).ToList();
                     var _user = userList.FindAll(p => p.passwordforlocal == userPassOld).FirstOrDefault();
                     if (_user != null)
                     {
