@@ -64,5 +64,20 @@ namespace Tests
                 db.ExecuteCommand("DELETE FROM Package WHERE local_id = {0}", "p905");
             }
         }
+
+        /// <summary>A bill's lines for the kitchen reprint: a set meal's components count per set meal sold, its header row keeps its own quantity.</summary>
+        [Fact]
+        public void BillDetailScalesASetMealsComponentsOnly()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            db.ExecuteCommand("DELETE FROM Pos_Sale_Detail");
+            var day = new DateTime(2024, 5, 3, 12, 0, 0);
+            // two set meals 905 of one tea and two cakes each
+            db.PosSaleDetail.InsertAllOnSubmit(new[] { 0, 1, 2 }.Select(goods => new PosSaleDetail { localid = "k" + goods, saleid = "k", packageid = 905, goodsid = goods, ispackage = true, quantity = goods == 0 ? 2m : goods, createat = day }));
+            db.SubmitChanges();
+
+            var lines = new PosReportBC().GetPosSaleDetail("k");
+            Assert.Equal(new[] { 2m, 2m, 4m }, lines.OrderBy(l => l.goodsid).Select(l => l.quantity));
+        }
     }
 }

@@ -202,7 +202,7 @@ namespace belbebex.wpos.App.Components.PosReport
                 List<PosSaleDetail> packs = query.ToList().FindAll(v => v.ispackage == true && v.goodsid == 0);
                 foreach (PosSaleDetail pack in packs)
                 {
-                    var packsDetail = query.ToList().FindAll(v => v.packageid == pack.packageid);
+                    var packsDetail = query.ToList().FindAll(v => v.packageid == pack.packageid && v.goodsid != 0);
                     //遍历打印信息
                     foreach (PosSaleDetail packD in packsDetail)
                     {
