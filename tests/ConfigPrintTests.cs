@@ -209,6 +209,43 @@ namespace Tests
             }
         }
 
+        /// <summary>交班's detail report: a set meal's row sums that set meal's own lines (its header rows, which hold what the set
+        /// meals took), not every line of the shift, and with nothing refunded it has no reversal row.</summary>
+        [Fact]
+        public void HandOverDetailShowsEachSetMealSold()
+        {
+            using (var printer = new PtyPrinter())
+            {
+                BillPlanOn(printer);
+                DateTime now = DateTime.Now;
+                var db = Shift(now, "Goods", "Pos_Sale", "Pos_Sale_Detail");
+                db.Goods.InsertOnSubmit(new Goods { localid = "g1", id = 1, goodsname = "Tea", saleprice = 12m });
+                db.Package.InsertOnSubmit(new Package { localid = "p905", id = 905, packagecode = "P905", packagename = "SetA", saleprice = 30m });
+                db.PosSale.InsertOnSubmit(new PosSale { id = "s1", salecode = "S1", totalamount = 62m, receivedamount = 62m, createat = now });
+                // a tea, and two set meals of a tea each: the set meal's header row (goodsid 0), then its component
+                db.PosSaleDetail.InsertAllOnSubmit(new[]
+                {
+                    new PosSaleDetail { localid = "d1", saleid = "s1", goodsid = 1, quantity = 1m, totalamount = 12m, receivedamount = 12m, packageid = 0, createat = now },
+                    new PosSaleDetail { localid = "d2", saleid = "s1", goodsid = 0, ispackage = true, packageid = 905, quantity = 2m, totalamount = 60m, receivedamount = 50m, createat = now },
+                    new PosSaleDetail { localid = "d3", saleid = "s1", goodsid = 1, ispackage = true, packageid = 905, parentpackagid = 905, quantity = 1m, totalamount = 24m, receivedamount = 20m, createat = now },
+                });
+                db.SubmitChanges();
+                try
+                {
+                    new PosPrintController().TransferPrint(1, new List<PosPrintPayment>(), new List<TransferPaymentPrintRecord>(), null, null);
+                    var lines = printer.Lines("交班对账明细表").Select(l => PtyPrinter.Text(l).Replace(" ", "")).SkipWhile(l => !l.StartsWith("交班对账明细表")).ToList();
+                    Assert.Contains("Tea112.0012.00", lines);
+                    Assert.Equal(new[] { "SetA225.0050.00" }, lines.Where(l => l.StartsWith("SetA")));
+                    Assert.Contains("合计:62.00", lines);
+                }
+                finally
+                {
+                    // the other tests' goods lists know no such set meal
+                    db.ExecuteCommand("DELETE FROM Package WHERE local_id = {0}", "p905");
+                }
+            }
+        }
+
         /// <summary>What the prints take from a sale: a rounded sale's bill (合计 its lines, then 抹零 and 应收 as charged) and its
         /// reprint (the lines as the bill printed them, though the first stored line keeps the 抹零 share), a reprint's stored line
         /// (what it charged, not its list total), a refund copy's change (its payments negated) once, and a

@@ -65,7 +65,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                     // A goodsid with no matching Goods row produces no rows at all.
                     if (data != null)
                     {
-                        var goodsLines = pnList.FindAll(poss => poss.goodsid == p.goodsid);
+                        var goodsLines = pnList.FindAll(poss => poss.goodsid == p.goodsid && !Convert.ToBoolean(poss.ispackage) && poss.packageid == 0);
                         var model = new PosSaleDetail();
                         // A standard name that is empty or "0" is not shown, so the row reads
                         // "name" rather than "name(standard)".
@@ -114,27 +114,28 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                     var data = gList.ToList().FirstOrDefault();
                     if (data != null)
                     {
+                        var packageLines = pnList.FindAll(poss => poss.packageid == dpackage.packageid && poss.goodsid == 0);
                         //增加表示进入套餐明细
                         var model = new PosSaleDetail();
                         model.packageid = 1;
                         model.datailname = data.packagename;
-                        model.flavorprice = pnList.FindAll(poss => poss.flavorprice != null).ToList().Sum(poss => poss.flavorprice);
-                        model.quantity = pnList.FindAll(poss => poss.quantity >= 0).ToList().Sum(poss => poss.quantity);
+                        model.flavorprice = packageLines.FindAll(poss => poss.flavorprice != null).ToList().Sum(poss => poss.flavorprice);
+                        model.quantity = packageLines.FindAll(poss => poss.quantity >= 0).ToList().Sum(poss => poss.quantity);
                         if (model.quantity != 0)
                         {
-                            model.totalamount = Convert.ToDecimal(pnList.FindAll(poss => poss.receivedamount >= 0).ToList().Sum(poss => poss.receivedamount));
-                            var totalamount = Convert.ToDecimal(pnList.FindAll(poss => poss.receivedamount >= 0).ToList().Sum(poss => poss.receivedamount)); ;
+                            model.totalamount = Convert.ToDecimal(packageLines.FindAll(poss => poss.receivedamount >= 0).ToList().Sum(poss => poss.receivedamount));
+                            var totalamount = Convert.ToDecimal(packageLines.FindAll(poss => poss.receivedamount >= 0).ToList().Sum(poss => poss.receivedamount)); ;
                             model.saleprice = data.saleprice;
                             model.salepriceactual = totalamount / model.quantity;
                             list.Add(model);
                         }
                         var dmodel = new PosSaleDetail();
                         dmodel.datailname = data.packagename;
-                        dmodel.flavorprice = -1 * pnList.FindAll(poss => poss.flavorprice != null).ToList().Sum(poss => poss.flavorprice);
-                        dmodel.quantity = -1 * pnList.FindAll(poss => poss.quantity >= 0).ToList().Sum(poss => poss.quantity);
+                        dmodel.flavorprice = packageLines.FindAll(poss => poss.flavorprice != null && poss.quantity < 0).ToList().Sum(poss => poss.flavorprice);
+                        dmodel.quantity = packageLines.FindAll(poss => poss.quantity < 0).ToList().Sum(poss => poss.quantity);
                         if (dmodel.quantity != 0)
                         {
-                            dmodel.totalamount = -1 * Convert.ToDecimal(pnList.FindAll(poss => poss.totalamount >= 0).ToList().Sum(poss => poss.totalamount));
+                            dmodel.totalamount = Convert.ToDecimal(packageLines.FindAll(poss => poss.quantity < 0).ToList().Sum(poss => poss.totalamount));
                             dmodel.saleprice = data.saleprice;
                             dmodel.salepriceactual = dmodel.totalamount / dmodel.quantity;
                             list.Add(dmodel);
