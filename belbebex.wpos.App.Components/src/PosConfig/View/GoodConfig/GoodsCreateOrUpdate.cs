@@ -83,7 +83,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
                     GoodsUnit goodsUnit = this._posConfigBc.GetGoodsUnitById(this._goods.goodsunitid);
                     if (goodsUnit != null)
                     {
-                        cobUnit.SelectedItem = goodsUnit;
+                        cobUnit.SelectedItem = PosTrade.CurrUserLogin.CurrReadAllOpt.GoodsInfo.GoodsUnits.Find(u => u.id == goodsUnit.id);
                     }
                     // Setting the name fires tbGoodsName_TextChanged, which regenerates the
                     // mnemonic, so the stored mnemonic must be written after this line or it is
@@ -358,8 +358,8 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
                 goods.catid = this._smallId;
                 goods.barcode = tbGoodsName.Text;
                 goods.goodsname = tbGoodsName.Text;
-                // The saved unit is always the first unit in the login's list.
-                goods.goodsunitid = PosTrade.CurrUserLogin.CurrReadAllOpt.GoodsInfo.GoodsUnits[0].id;
+                // The saved unit is the one chosen; with none chosen, the first unit in the login's list.
+                goods.goodsunitid = goodsUnit != null ? goodsUnit.id : PosTrade.CurrUserLogin.CurrReadAllOpt.GoodsInfo.GoodsUnits[0].id;
                 goods.mnemonic =tbMnemonic.Text;
                 goods.isdsc = this._isdsc;
                 goods.isstore = this._isstore;

@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using System.Web;
+using System.Windows.Forms;
+using belbebex.wpos.App.Common.Locator;
+using belbebex.wpos.App.Common.UserManagement;
+using belbebex.wpos.App.Components.PosConfig.View.GoodConfig;
+using belbebex.wpos.App.Components.PosTrade;
+using belbebex.wpos.App.Components.PosWeb;
+using belbebex.wpos.App.Components.PosWeb.Util;
+using belbebex.wpos.App.DAL.CSPos;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The goods form of the goods settings page (GoodsCreateOrUpdate), as GoodsConfigController opens it.</summary>
+    public class GoodsConfigTests
+    {
+        /// <summary>A goods of the shop's second unit, edited and saved as it is, is sent to the cloud with that unit.</summary>
+        [Fact]
+        public void GoodsEditedKeepsItsUnit()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            db.ExecuteCommand("DELETE FROM Goods_Unit");
+            db.GoodsUnit.InsertAllOnSubmit(new[] { new GoodsUnit { localid = "u1", id = 1, goodsunitname = "份" }, new GoodsUnit { localid = "u2", id = 2, goodsunitname = "杯" } });
+            db.SubmitChanges();
+            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+            CurrUserLogin.CurrReadAllOpt.GoodsInfo.GoodsUnits = db.GoodsUnit.ToList();
+            CurrUserLogin.CurrReadAllOpt.GoodsInfo.GoodsSpecs = new List<GoodsSpec>();
+            CurrUserLogin.CurrReadAllOpt.GoodsInfo.GoodsGoodsSpecrs = new List<GoodsGoodsSpecr>();
+            ServiceLocator.CurrentUser = new UserInfo { LoginName = "1001", UserName = "Ann" };
+            // the cloud's update of goods, noting what it is sent
+            var sent = new List<JObject>();
+            int port = TestCloud.FreePort();
+            var cloud = new HttpListener();
+            cloud.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            cloud.Start();
+            cloud.BeginGetContext(answer =>
+            {
+                HttpListenerContext context;
+                try { context = cloud.EndGetContext(answer); } catch (Exception) { return; } // closed: nothing was sent
+                sent.Add(JObject.Parse(HttpUtility.ParseQueryString(context.Request.Url.Query, Encoding.UTF8)["paramsJson"]));
+                byte[] reply = Encoding.UTF8.GetBytes("{\"isSuccess\":false,\"error\":\"noted\"}");
+                context.Response.OutputStream.Write(reply, 0, reply.Length);
+                context.Response.Close();
+            }, null);
+            PosServiceConfig.PosHome = "http://127.0.0.1:";
+            PosServiceConfig.PosServicePort = port.ToString();
+            TakenInfo.PosRegisterEd = null;
+            try
+            {
+                using (var form = new GoodsCreateOrUpdate(1) { Tag = new Goods { id = 5, catid = 1, goodsname = "Tea", mnemonic = "T", saleprice = 6m, memprice = 6m, goodsunitid = 2 } })
+                {
+                    form.SetInit();
+                    form.Show();
+                    ((Button)form.Controls.Find("btnSave", true)[0]).PerformClick();
+                    for (int i = 0; i < 100 && form.DialogResult == DialogResult.None; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                    Assert.Equal(DialogResult.No, form.DialogResult);
+                }
+            }
+            finally
+            {
+                cloud.Close();
+            }
+            Assert.Equal("2", (string)sent.Single()["goodsUnitId"]);
+        }
+    }
+}
