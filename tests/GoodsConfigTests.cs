@@ -21,9 +21,8 @@ namespace Tests
     /// <summary>The goods form of the goods settings page (GoodsCreateOrUpdate), as GoodsConfigController opens it.</summary>
     public class GoodsConfigTests
     {
-        /// <summary>A goods of the shop's second unit, edited and saved as it is, is sent to the cloud with that unit.</summary>
-        [Fact]
-        public void GoodsEditedKeepsItsUnit()
+        /// <summary>The shop's units 份 (1) and 杯 (2), in the database and the login's lists, without flavour specs.</summary>
+        static void ShopUnits()
         {
             var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
             db.ExecuteCommand("DELETE FROM Goods_Unit");
@@ -33,6 +32,27 @@ namespace Tests
             CurrUserLogin.CurrReadAllOpt.GoodsInfo.GoodsUnits = db.GoodsUnit.ToList();
             CurrUserLogin.CurrReadAllOpt.GoodsInfo.GoodsSpecs = new List<GoodsSpec>();
             CurrUserLogin.CurrReadAllOpt.GoodsInfo.GoodsGoodsSpecrs = new List<GoodsGoodsSpecr>();
+        }
+
+        /// <summary>A goods that may be taken out shows 允许外卖 on, as its sibling options show theirs; one that may not, off.</summary>
+        [Fact]
+        public void GoodsEditedShowsItsTakeoutFlag()
+        {
+            ShopUnits();
+            foreach (bool takeout in new[] { true, false })
+                using (var form = new GoodsCreateOrUpdate(1) { Tag = new Goods { id = 5, catid = 1, goodsname = "Tea", goodsunitid = 1, istakeout = takeout, isforpoints = takeout } })
+                {
+                    form.SetInit();
+                    Control shown = form.Controls.Find("BtnisTakeOut", true)[0], sibling = form.Controls.Find("BtnisDsc", true)[0];
+                    Assert.Equal(new[] { sibling.BackColor, sibling.ForeColor }, new[] { shown.BackColor, shown.ForeColor });
+                }
+        }
+
+        /// <summary>A goods of the shop's second unit, edited and saved as it is, is sent to the cloud with that unit.</summary>
+        [Fact]
+        public void GoodsEditedKeepsItsUnit()
+        {
+            ShopUnits();
             ServiceLocator.CurrentUser = new UserInfo { LoginName = "1001", UserName = "Ann" };
             // the cloud's update of goods, noting what it is sent
             var sent = new List<JObject>();

@@ -154,14 +154,14 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
 
                     if (_goods.istakeout)
                     {
-                        BtnisTakeOut.BackColor = Color.FromArgb(238, 238, 238);
-                        BtnisTakeOut.ForeColor = Color.Black;
+                        BtnisTakeOut.BackColor = Color.FromArgb(235, 128, 4);
+                        BtnisTakeOut.ForeColor = Color.White;
                         this._isTakeOut = true;
                     }
                     else
                     {
-                        BtnisTakeOut.BackColor = Color.FromArgb(235, 128, 4);
-                        BtnisTakeOut.ForeColor = Color.White;
+                        BtnisTakeOut.BackColor = Color.FromArgb(238, 238, 238);
+                        BtnisTakeOut.ForeColor = Color.Black;
                         this._isTakeOut = false;
                     }
                     #endregion 基本设置
