@@ -153,6 +153,27 @@ namespace Tests
             Assert.Equal(10m, meal.GoodTemps.Single().SalePrice);
         }
 
+        /// <summary>Tea has a buy-one-get-a-cake promotion for members only (forcustomertype 1).</summary>
+        [Fact]
+        public void AMembersOnlyBuyGiveIsNotGivenToAWalkInCustomer()
+        {
+            NewTrade();
+            var promotion = CurrUserLogin.CurrReadAllOpt.TradePromotion;
+            promotion.isPromition = true;
+            promotion.PosPromotions = new List<PosPromotion> { new PosPromotion { id = 5, promotiontype = 4, forcustomertype = 1 } };
+            promotion.PosDietPromotionBuyGives = new List<PosDietPromotionBuyGive> { new PosDietPromotionBuyGive { dietpromotionid = 5, goodsid = 1, givegoodsid = 2, isdeleted = false } };
+            promotion.PosDietPromotionSatisfyReduces = new List<PosDietPromotionSatisfyReduce>();
+            promotion.PosDietPromotionDiscounts = new List<PosDietPromotionDiscount>();
+            promotion.PosDietPromotionSpecial = new List<PosDietPromotionSpecial>();
+            var walkIn = new RetailProdInfo { GoodsId = 1 };
+            PosCalculate.CheckPromotion(walkIn);
+            Assert.Null(walkIn.Promotion);
+            CurrUserLogin.CurrSaleTradeInfo.VipName = "Bob";
+            var member = new RetailProdInfo { GoodsId = 1 };
+            PosCalculate.CheckPromotion(member);
+            Assert.NotNull(member.Promotion);
+        }
+
         /// <summary>An 18-digit scale label: prefix 27, PLU 00123, 1.250 kg, 10.00.</summary>
         [Fact]
         public void ALongScaleLabelGivesItsWeightAsTheQuantity()

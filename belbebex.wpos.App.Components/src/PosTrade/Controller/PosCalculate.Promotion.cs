@@ -43,14 +43,13 @@ namespace belbebex.wpos.App.Components.PosTrade.Controller
                 int customerType = 0;
                 if (string.IsNullOrEmpty(CurrUserLogin.CurrSaleTradeInfo.VipName)) customerType = (int)CustomerType.非会员;
                 else customerType = (int)CustomerType.会员;
-                // Unlike the other three kinds, the buy-give query does not filter on customer
-                // type, so it applies to members and walk-in customers alike.
                 if (!goodTemp.IsPackage && !goodTemp.IsPackageRetail)
                 {
                     //买赠判断，diet_promotion_buygive
                     List<PosDietPromotionBuyGive> pdpbbg = (from o in CurrUserLogin.CurrReadAllOpt.TradePromotion.PosDietPromotionBuyGives
                                                             join pp in CurrUserLogin.CurrReadAllOpt.TradePromotion.PosPromotions on o.dietpromotionid equals pp.id
                                                             where o.goodsid != null && o.goodsid == goodTemp.GoodsId && !Convert.ToBoolean(o.isdeleted)
+                                                            && (pp.forcustomertype == customerType || pp.forcustomertype == (int)CustomerType.无)
                                                            && pp.promotionstatus == ((int)PromotionStatus.プロモーション中) &&
                                                             !Convert.ToBoolean(pp.isdeleted) && pp.promotiontype == ((int)PromotionType.買赠)
                                                             && pp.forscopetype != (int)ForScopeType.自取
