@@ -48,6 +48,21 @@ namespace Tests
             File.Delete(dataFile);
         }
 
+        /// <summary>Noodles at 10.00 keyed in as 5, then again as 3: the line's 金额 is 3 × 10.00, as a new line's would be.</summary>
+        [Fact]
+        public void GoodsKeyedInAgainKeepTheirLinesTotalAtTheSalePrice()
+        {
+            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+            CurrUserLogin.CurrSaleTradeInfo = new CurrTradeInfo();
+            CurrUserLogin.CurrentUserRight = new CashierRight { CashierID = 1, CashierName = "Ann" };
+            var lines = new List<RetailProdInfo>();
+            int row = 0;
+            var bc = new InventoryBc(lines);
+            bc.AddEntity(1, new GoodTemp(new Goods { id = 1, goodsname = "牛肉面", saleprice = 10m, takeoutprice = 7.2m }) { Amount = 5 }, ref row);
+            bc.AddEntity(1, new GoodTemp(new Goods { id = 1, goodsname = "牛肉面", saleprice = 10m, takeoutprice = 7.2m }) { Amount = 3 }, ref row);
+            Assert.Equal(new[] { "3 30" }, lines.Select(p => p.Quantity + " " + p.Total.ToString("0.##")));
+        }
+
         [Fact]
         public void PurchaseSubmittedAfterADeleteStocksOnlyTheKeptGoods()
         {

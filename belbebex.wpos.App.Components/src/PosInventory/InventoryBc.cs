@@ -439,14 +439,14 @@ namespace belbebex.wpos.App.Components.PosInventory
                 // An existing plain line for the same goods (unchanged, not a package, not a
                 // free-goods line, not deleted) is reused when the item comes from the normal list
                 // (From == 0): its quantity is replaced, not added, and its total is recomputed
-                // from the take-out price, not the sale price.
+                // at the line's actual sale price, as myProdEntity prices a new line.
                 if (retailProdInfo.IsChange == false && retailProdInfo.GoodsId == goodTemp.Id && retailProdInfo.IsPackage == false
                     && goodTemp.From == 0
                     && retailProdInfo.FreeGoodsId == 0 && retailProdInfo.IsDel == false)
                 {
                     _RecOrder = i;
                     retailProdInfo.Quantity = goodTemp.Amount;
-                    retailProdInfo.Total = retailProdInfo.TakeOutPrice * retailProdInfo.Quantity;
+                    retailProdInfo.Total = retailProdInfo.SalePriceActual * retailProdInfo.Quantity;
                     return retailProdInfo;
                 }
                 i++;
