@@ -174,6 +174,28 @@ namespace Tests
             Assert.NotNull(member.Promotion);
         }
 
+        /// <summary>The same members-only buy-one-get-a-cake promotion on tea, met when tea is scanned.</summary>
+        [Fact]
+        public void AMembersOnlyBuyGiveIsNotGivenToAWalkInCustomersScan()
+        {
+            TradeProdBC trade = NewTrade();
+            CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses = new List<Goods> { new Goods { id = 1, goodsname = "Tea" }, new Goods { id = 2, goodsname = "Cake" } };
+            var promotion = CurrUserLogin.CurrReadAllOpt.TradePromotion;
+            promotion.isPromition = true;
+            promotion.PosPromotions = new List<PosPromotion> { new PosPromotion { id = 5, promotiontype = 4, forcustomertype = 1 } };
+            promotion.PosDietPromotionBuyGives = new List<PosDietPromotionBuyGive> { new PosDietPromotionBuyGive { dietpromotionid = 5, goodsid = 1, buynum = 1, givegoodsid = 2, givenum = 1, isdeleted = false } };
+            promotion.PosDietPromotionSatisfyReduces = new List<PosDietPromotionSatisfyReduce>();
+            promotion.PosDietPromotionDiscounts = new List<PosDietPromotionDiscount>();
+            promotion.PosDietPromotionSpecial = new List<PosDietPromotionSpecial>();
+            var walkIn = new GoodTemp(CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.Single(g => g.id == 1));
+            trade.CheckPromotion(walkIn);
+            Assert.Null(walkIn.Promotion);
+            CurrUserLogin.CurrSaleTradeInfo.VipName = "Bob";
+            var member = new GoodTemp(CurrUserLogin.CurrReadAllOpt.GoodsInfo.Goodses.Single(g => g.id == 1));
+            trade.CheckPromotion(member);
+            Assert.Equal("买1赠Cake1", member.PromotionName);
+        }
+
         /// <summary>An 18-digit scale label: prefix 27, PLU 00123, 1.250 kg, 10.00.</summary>
         [Fact]
         public void ALongScaleLabelGivesItsWeightAsTheQuantity()

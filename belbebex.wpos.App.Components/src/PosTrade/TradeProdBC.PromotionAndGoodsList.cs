@@ -35,12 +35,11 @@ namespace belbebex.wpos.App.Components.PosTrade
             // matching row is applied.
             if (goodTemp.From == 0)
             {
-                // Unlike the other three kinds, this query does not filter on customer type, so
-                // buy-and-give rows apply to walk-in and member customers alike. Every matching
-                // row is kept, not just the first.
+                // Every matching row is kept, not just the first.
                 List<PosDietPromotionBuyGive> proms = (from o in CurrUserLogin.CurrReadAllOpt.TradePromotion.PosDietPromotionBuyGives
                                                        join pp in CurrUserLogin.CurrReadAllOpt.TradePromotion.PosPromotions on o.dietpromotionid equals pp.id
-                                                       select new { o, pp }).Where(a => a.o.goodsid == goodTemp.Id && a.o.goodsid != null && System.Convert.ToBoolean(a.o.isdeleted) == false && a.pp.promotionstatus == (int)PromotionStatusEnum.Enable
+                                                       select new { o, pp }).Where(a => a.o.goodsid == goodTemp.Id && a.o.goodsid != null && System.Convert.ToBoolean(a.o.isdeleted) == false
+                                                && (a.pp.forcustomertype == customerType || a.pp.forcustomertype == (int)PromotionCusTypeEnums.G2Cus) && a.pp.promotionstatus == (int)PromotionStatusEnum.Enable
                                                 && System.Convert.ToBoolean(a.pp.isdeleted) == false && a.pp.promotiontype == (int)PromotionTypeEnums.BuyGivenPromition && a.pp.forscopetype != (int)PromotionScopeTypeEnums.G4Scope).Select(a => a.o).ToList<PosDietPromotionBuyGive>();
                 if (proms.Count > 0)
                 {
