@@ -65,6 +65,34 @@ namespace Tests
             }
         }
 
+        /// <summary>The goods report's set meal line counts the set meals sold (their header rows), not their components too.</summary>
+        [Fact]
+        public void GoodsReportCountsASetMealsHeaderRowsOnly()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            foreach (var table in new[] { "Pos_Sale", "Pos_Sale_Detail" }) db.ExecuteCommand("DELETE FROM " + table);
+            var day = new DateTime(2024, 5, 3, 12, 0, 0);
+            db.Package.InsertOnSubmit(new Package { localid = "p905", id = 905, packagecode = "P905", packagename = "SetA" });
+            db.PosSale.InsertOnSubmit(new PosSale { id = "h", totalamount = 20m, createat = day, checkoutat = day, tableopenat = day });
+            // two set meals of a tea and two cakes each, as the till saves them: the header row (goodsid 0), then its components
+            db.PosSaleDetail.InsertAllOnSubmit(new[]
+            {
+                new PosSaleDetail { localid = "h0", saleid = "h", packageid = 905, goodsid = 0, ispackage = true, quantity = 2m, saleprice = 10m, totalamount = 20m, receivedamount = 20m, isrefund = false, createat = day },
+                new PosSaleDetail { localid = "h1", saleid = "h", packageid = 905, parentpackagid = 905, goodsid = 1, ispackage = true, quantity = 1m, saleprice = 2m, totalamount = 4m, receivedamount = 4m, isrefund = false, createat = day },
+                new PosSaleDetail { localid = "h2", saleid = "h", packageid = 905, parentpackagid = 905, goodsid = 2, ispackage = true, quantity = 2m, saleprice = 4m, totalamount = 16m, receivedamount = 16m, isrefund = false, createat = day },
+            });
+            db.SubmitChanges();
+            try
+            {
+                var row = new PosReportBC().GetGoodsesByTimeNew(day.Date, day.Date.AddDays(1).AddSeconds(-1)).Single();
+                Assert.Equal(new object[] { "SetA", 2m, 10m, 20m }, new object[] { row.goodsname, row.mount, row.goodsprice, row.total });
+            }
+            finally
+            {
+                db.ExecuteCommand("DELETE FROM Package WHERE local_id = {0}", "p905");
+            }
+        }
+
         /// <summary>A bill's lines for the kitchen reprint: a set meal's components count per set meal sold, its header row keeps its own quantity.</summary>
         [Fact]
         public void BillDetailScalesASetMealsComponentsOnly()

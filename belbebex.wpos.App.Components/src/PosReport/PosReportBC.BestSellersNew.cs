@@ -160,11 +160,11 @@ namespace belbebex.wpos.App.Components.PosReport
                 changXiaoList.RemoveAll(u => u.total == 0);
                 var QryDetailpack = from sd in DbBase.PosSale
                                     join ps in DbBase.PosSaleDetail on sd.id equals ps.saleid
-                                    where sd.createat >= start && sd.createat <= end && Convert.ToBoolean(ps.ispackage) == true
+                                    where sd.createat >= start && sd.createat <= end && Convert.ToBoolean(ps.ispackage) == true && ps.goodsid == 0
                                     select new { sd.id, ps.packageid, ps.receivedamount, ps.quantity, ps.goodsid, ps.isrefund, sd.iscancel, check = ps.isrefund, discountamount = ps.discountamount, flavorprice = ps.flavorprice, ps.saleprice };
                 var cancelList = QryDetailpack.ToList();
-                // Packages are aggregated once per distinct package id over all their rows in the
-                // range.
+                // Packages are aggregated once per distinct package id over all their header rows
+                // (goodsid 0) in the range; their component rows are left out.
                 List<int?> dist = cancelList.Select(t => t.packageid).Distinct().ToList();
                 foreach (var packageid in dist)
                 {
