@@ -855,10 +855,11 @@ namespace belbebex.wpos.App.LiveUpdate.Business
         private  void CheckUnClosedProcess()
         {
             List<String> list = CheckBTPTools();
-            if (list.Count > 0)
+            while (list.Count > 0)
             {
                 String pList = String.Join("/n", list.ToArray());
-                 CheckUnClosedProcess();
+                Thread.Sleep(1000);
+                list = CheckBTPTools();
             }
         }
 
