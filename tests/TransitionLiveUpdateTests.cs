@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Threading;
@@ -95,6 +96,15 @@ namespace Tests
                     }
                 return shown.Concat(followed.Distinct()).ToArray();
             }
+
+            /// <summary>Runs the updater as the POS starts it before its package is downloaded: it fetches the package and ends, within a minute.</summary>
+            public bool Download(string[] args)
+            {
+                Thread ui = new Thread(() => Assembly.Load("belbebex.wpos.App.LiveUpdate").EntryPoint.Invoke(null, new object[] { args }));
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.Start();
+                return ui.Join(60000);
+            }
         }
 
         [Fact]
@@ -184,6 +194,53 @@ namespace Tests
                 cloud.Start();
                 LiveUpdateDriver driver = (LiveUpdateDriver)domain.CreateInstanceAndUnwrap(typeof(LiveUpdateDriver).Assembly.FullName, typeof(LiveUpdateDriver).FullName);
                 return driver.Run(new[] { "POS", "SUCCESS", md5, "1.0.0", "1.0.1", "http://127.0.0.1:" + port + "/files/Update.zip", "False" }, "LiveUpdateTests.txt");
+            }
+        }
+
+        [Fact]
+        public void LiveUpdaterFetchesAPackageSentWithoutItsLengthOnce()
+        {
+            Display();
+            string root = AppDomain.CurrentDomain.BaseDirectory, work = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string zip = Package(work);
+            int port = TestCloud.FreePort(), requests = 0;
+            AppDomain domain = AppDomain.CreateDomain("LiveUpdate", null, AppDomain.CurrentDomain.SetupInformation);
+            using (HttpListener server = new HttpListener())
+            {
+                // the package sent in chunks, as a server does that does not know its length beforehand
+                server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                server.Start();
+                byte[] package = File.ReadAllBytes(zip);
+                new Thread(() =>
+                {
+                    // until the server is stopped
+                    try
+                    {
+                        while (true)
+                            using (HttpListenerResponse response = server.GetContext().Response)
+                            {
+                                requests++;
+                                response.SendChunked = true;
+                                response.OutputStream.Write(package, 0, package.Length);
+                            }
+                    }
+                    catch (Exception) { }
+                }) { IsBackground = true }.Start();
+                try
+                {
+                    LiveUpdateDriver driver = (LiveUpdateDriver)domain.CreateInstanceAndUnwrap(typeof(LiveUpdateDriver).Assembly.FullName, typeof(LiveUpdateDriver).FullName);
+                    Assert.True(driver.Download(new[] { "POS", "SUCCESS", Md5(zip), "1.0.0", "1.0.1", "http://127.0.0.1:" + port + "/files/Update.zip", "False" }));
+                    Assert.Equal(1, requests);
+                    Assert.Equal(package, File.ReadAllBytes(Path.Combine(root, "Download", "Update.zip")));
+                }
+                finally
+                {
+                    server.Stop();
+                    AppDomain.Unload(domain);
+                    Directory.Delete(Path.Combine(root, "Download"), true);
+                    if (Directory.Exists(Path.Combine(root, "BackUp"))) Directory.Delete(Path.Combine(root, "BackUp"), true);
+                    Directory.Delete(work, true);
+                }
             }
         }
 

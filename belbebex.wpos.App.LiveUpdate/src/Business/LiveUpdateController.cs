@@ -622,7 +622,8 @@ namespace belbebex.wpos.App.LiveUpdate.Business
                 so.Close();
                 st.Close();
 
-                if(totalDownloadedByte != totalBytes)
+                // With no length from the server (-1), the download is whole when the stream ends.
+                if(totalBytes != -1 && totalDownloadedByte != totalBytes)
                 {
 
                     DownLoadFile();
