@@ -145,6 +145,23 @@ namespace Tests
             Assert.All(new[] { "Noodles MT001", "Noodles ELM002" }, text => Assert.Contains(printer.Lines(text), l => l.Contains(text)));
         }
 
+        /// <summary>With auto-send on, the Meituan order accepted second in the same pop-up is the one dispatched (SendWay 2: Meituan's riders) and marked sent.</summary>
+        [Fact]
+        public void WithAutoSendEachOrderAcceptedInThePopUpIsTheOneDispatched()
+        {
+            Poll();
+            CurrUserLogin.CurrReadAllOpt.IsAutoSend = true;
+            orderDataBc.SavePosOptInfo("SendWay", ((int)SendWayMode.SendMT).ToString());
+            var notice = Notice("2", true);
+            var receive = (Button)notice.Controls.Find("metroBtnReceive", true)[0];
+            receive.PerformClick();
+            Assert.Equal("1", notice.order.id);
+            receive.PerformClick();
+            // in the cloud the Meituan order is on its way (3), the Ele.me one accepted (2); locally both are sent
+            Assert.Equal(new[] { 3, 2 }, new[] { CloudStatus("1"), CloudStatus("2") });
+            Assert.All(new[] { "1", "2" }, id => Assert.Equal((int)OrderStatusMode.Yipeisong, orderDataBc.GetOrderInfosByOrderId(id).orderstatus));
+        }
+
         [Fact]
         public void ARefusedOrderIsCancelledWithTheReasonTyped()
         {

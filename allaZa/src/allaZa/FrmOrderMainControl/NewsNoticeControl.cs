@@ -193,35 +193,33 @@ namespace allaZa.FrmOrderMainControl
                                 {
                                     string senderName = _orderDataBc.GetPosOptInfoByKey("SenderName");
                                     string senderTel = _orderDataBc.GetPosOptInfoByKey("SenderTel");
-                                    // Dispatch uses this.orderInfo, the order passed to the
-                                    // constructor, while confirming used frmNewsNotice.order.
-                                    result = PosApi.SendByMyself(this.orderInfo.id, senderName, senderTel);
-                                    this.orderInfo.mtOrMySend = (int)SendWayMode.Myself;
+                                    result = PosApi.SendByMyself(frmNewsNotice.order.id, senderName, senderTel);
+                                    frmNewsNotice.order.mtOrMySend = (int)SendWayMode.Myself;
                                 }
                                 else
                                 {
-                                    result = PosApi.SendByMT(this.orderInfo.id);
-                                    this.orderInfo.mtOrMySend = (int)SendWayMode.SendMT;
+                                    result = PosApi.SendByMT(frmNewsNotice.order.id);
+                                    frmNewsNotice.order.mtOrMySend = (int)SendWayMode.SendMT;
                                 }
                             }
                             // The order is marked as dispatched even when SendWay is empty and no
                             // dispatch call was made; the dispatch API result is not checked.
-                            this.orderInfo.orderstatus = (int)OrderStatusMode.Yipeisong;
-                            this.orderInfo.IsSend = "true";
-                            _orderDataBc.UpdateOrderData(this.orderInfo);
+                            frmNewsNotice.order.orderstatus = (int)OrderStatusMode.Yipeisong;
+                            frmNewsNotice.order.IsSend = "true";
+                            _orderDataBc.UpdateOrderData(frmNewsNotice.order);
                             // Saves the chosen delivery method back to SendWay, so the next
                             // Meituan order is dispatched the same way.
-                            _orderDataBc.SavePosOptInfo("SendWay", this.orderInfo.mtOrMySend.ToString());
+                            _orderDataBc.SavePosOptInfo("SendWay", frmNewsNotice.order.mtOrMySend.ToString());
                         }
                         else
                         {                            
                                 // Non-Meituan orders are marked as dispatched with no delivery
                                 // call, and SendWay is overwritten with the NoUse value.
-                                this.orderInfo.mtOrMySend = (int)SendWayMode.NoUse;                            
-                            this.orderInfo.orderstatus = (int)OrderStatusMode.Yipeisong;
-                            this.orderInfo.IsSend = "true";
-                            _orderDataBc.UpdateOrderData(this.orderInfo);
-                            _orderDataBc.SavePosOptInfo("SendWay", this.orderInfo.mtOrMySend.ToString());
+                                frmNewsNotice.order.mtOrMySend = (int)SendWayMode.NoUse;                            
+                            frmNewsNotice.order.orderstatus = (int)OrderStatusMode.Yipeisong;
+                            frmNewsNotice.order.IsSend = "true";
+                            _orderDataBc.UpdateOrderData(frmNewsNotice.order);
+                            _orderDataBc.SavePosOptInfo("SendWay", frmNewsNotice.order.mtOrMySend.ToString());
                         }
                     }
                 }
