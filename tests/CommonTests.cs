@@ -26,6 +26,28 @@ namespace Tests
             Assert.NotSame(registered, ServiceLocator.GetInstance<ICommunicationFacade>());
         }
 
+        /// <summary>An object set, or the cache reset, on the locator as the non-generic GetInstance first gives it.</summary>
+        [Fact]
+        public void ServiceLocatorFirstReachedWithoutATypeTakesAnObjectAndResetsItsCache()
+        {
+            FieldInfo field = typeof(ServiceLocator).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic);
+            object before = field.GetValue(null);
+            try
+            {
+                field.SetValue(null, null);
+                CommunicationFacade registered = new CommunicationFacade();
+                ServiceLocator.GetInstance().SetInstanceToMem<ICommunicationFacade>(registered);
+                Assert.Same(registered, ServiceLocator.GetInstance<ICommunicationFacade>());
+                field.SetValue(null, null);
+                ServiceLocator.GetInstance().ResetCache<ICommunicationFacade>();
+                Assert.IsType<CommunicationFacade>(ServiceLocator.GetInstance<ICommunicationFacade>());
+            }
+            finally
+            {
+                field.SetValue(null, before);
+            }
+        }
+
         [Fact]
         public void ConfigurationNodesAreSavedToTheFileAndReadBack()
         {

@@ -130,7 +130,7 @@ namespace belbebex.wpos.App.Common.Locator
                 instance = new ServiceLocator();
                 // The operation and transaction tables are created here because static accessors
                 // read them straight after this call; objectTable and defaultTable are left null
-                // until the generic overload runs Init.
+                // until the generic overload, SetInstanceToMem or ResetCache runs Init.
                 instance.operationTable = new Dictionary<OperationType, OperationInfo>(20);
                 instance.transactionTable = new Dictionary<Guid, DbTransaction>();
             }
@@ -179,9 +179,9 @@ namespace belbebex.wpos.App.Common.Locator
         /// </summary>
         public void ResetCache<T>() 
         {
-            if (instance == null)
+            if (instance == null || instance.objectTable == null)
             {
-                instance = new ServiceLocator();
+                if (instance == null) instance = new ServiceLocator();
                 instance.Init<T>();
             }
             // Every queued object of every type is discarded, not only those of T.
@@ -194,14 +194,12 @@ namespace belbebex.wpos.App.Common.Locator
         /// </summary>
         public void SetInstanceToMem<T>(T obj)
         {
-            if (instance == null)
+            if (instance == null || instance.objectTable == null)
             {
-                instance = new ServiceLocator();
+                if (instance == null) instance = new ServiceLocator();
                 instance.Init<T>();
             }
            
-            // The objectTable must exist already; it is null after the non-generic GetInstance has
-            // run alone, so call GetInstance<T>() or ResetCache first.
             instance.Enqueue<T>(obj);
         }
 
