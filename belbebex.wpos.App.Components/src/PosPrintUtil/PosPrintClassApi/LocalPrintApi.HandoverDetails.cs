@@ -124,7 +124,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                         if (model.quantity != 0)
                         {
                             model.totalamount = Convert.ToDecimal(packageLines.FindAll(poss => poss.receivedamount >= 0).ToList().Sum(poss => poss.receivedamount));
-                            var totalamount = Convert.ToDecimal(packageLines.FindAll(poss => poss.receivedamount >= 0).ToList().Sum(poss => poss.receivedamount)); ;
+                            var totalamount = model.totalamount;
                             model.saleprice = data.saleprice;
                             model.salepriceactual = totalamount / model.quantity;
                             list.Add(model);
