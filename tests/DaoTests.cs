@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using belbebex.wpos.App.DAL.CSPos;
 using belbebex.wpos.App.DAO;
+using belbebex.wpos.App.Util.Query;
+using belbebex.wpos.App.Util.Query.DB;
+using belbebex.wpos.App.Util.Query.Structure;
 using Xunit;
 
 namespace Tests
@@ -53,6 +56,27 @@ namespace Tests
             finally
             {
                 DataAccess.ExecuteNonQuery("delete from Give_Back_Reason where memo=@m", new[] { new DataAccessParameter("@m", mark) });
+            }
+        }
+
+        [Fact]
+        public void AContainsConditionOfSeveralValuesFindsTheRowsContainingAnyOfThem()
+        {
+            var options = new List<PosOpt> { new PosOpt { Ftype = "9", OptName = mark + " hot milk" }, new PosOpt { Ftype = "9", OptName = mark + " green tea" }, new PosOpt { Ftype = "9", OptName = mark + " coffee" } };
+            DataAccess.ExecuteNonQueryBatch(options, "insert into PosOpt values(@Ftype,@OptName,@OptValue)", true, Names());
+            try
+            {
+                // the where clause a configured query key gives for "name contains milk or tea"
+                PO_QueryKey key = new PO_QueryKey { name = "name", column = "OptName", OPType = OPCode.Types.INCLUDE, Condition = new[] { "milk", "tea" } };
+                ParseSQL where = Dialect.buildDialect("Data Source=127.0.0.1", "System.Data.SqlClient").getParseor(key.name, new IQueryCondition[] { key }, key.column);
+                var parameters = new List<DataAccessParameter> { new DataAccessParameter("@m", mark + "%") };
+                foreach (KeyValuePair<string, object> p in where.Parameters) parameters.Add(new DataAccessParameter(p.Key, p.Value));
+                List<PosOpt> rows = DataAccess.Query<PosOpt>("select * from PosOpt where OptName like @m" + where.WhereCondition + " order by OptName", parameters.ToArray());
+                Assert.Equal(new[] { mark + " green tea", mark + " hot milk" }, rows.ConvertAll(r => r.OptName));
+            }
+            finally
+            {
+                DataAccess.ExecuteNonQuery("delete from PosOpt where OptName like @m", new[] { new DataAccessParameter("@m", mark + "%") });
             }
         }
     }

@@ -150,7 +150,7 @@ namespace belbebex.wpos.App.Util.Query.DB
                                 this._whereCondition = this._whereCondition + "OR";
                             }
                             this._whereCondition = this._whereCondition + " (" + columnName + OPCode.getDefinitionOfOP(currentCondition.OPType) + keyNameBuilder + ") ";
-                            parameters.Add(keyNameBuilder, currentCondition.Condition[j]);
+                            parameters.Add(keyNameBuilder, decorateValueWithOP(currentCondition.OPType, currentCondition.Condition[j]));
                         }
 
                         this._whereCondition = this._whereCondition + ")";
