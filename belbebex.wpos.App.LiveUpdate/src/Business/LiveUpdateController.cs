@@ -933,9 +933,9 @@ namespace belbebex.wpos.App.LiveUpdate.Business
                     }
                     if (dir != " ")
                     {
-                        if (!Directory.Exists(fileDir + "\\" + dir))
+                        path = fileDir + "\\" + dir;
+                        if (!Directory.Exists(path))
                         {
-                            path = fileDir + "\\" + dir;
                             Directory.CreateDirectory(path);
                         }
                     }
