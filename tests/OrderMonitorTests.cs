@@ -218,5 +218,18 @@ namespace Tests
             new OrderPrint.PosPrintController.PosPrintController().ChudaOrder(order, details, 1, "厨打单");
             Assert.Contains(printer.Lines("Rice b"), l => l.Contains("第2份"));
         }
+
+        /// <summary>With auto receive on, the notice tick of a Meituan order (here the refund asked, MT004) hands its sound to the widget and
+        /// goes on to the notice; before, it waited up to 7 s on the sound thread, which itself waited on the widget.</summary>
+        [Fact]
+        public void AMeituanNoticeWithAutoReceiveComesUpWithoutHoldingTheWidget()
+        {
+            var widget = Poll();
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            typeof(FrmMain).GetMethod("_showLastOrderTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(widget, new object[] { null, EventArgs.Empty });
+            watch.Stop();
+            Assert.Equal("MT004", Application.OpenForms.OfType<FrmRefundOrder>().Single().order.ordercode);
+            Assert.True(watch.Elapsed < TimeSpan.FromSeconds(5), "the tick took " + watch.Elapsed);
+        }
     }
 }

@@ -319,9 +319,10 @@ namespace allaZa
                 {
                     try
                     {
+                        // The sound is posted to this (UI) thread: an Invoke would wait for it while it waits in the Join below.
                         Thread work = new Thread(delegate ()
                         {
-                            this.Invoke(new ThreadStart(delegate ()
+                            this.BeginInvoke(new ThreadStart(delegate ()
                             {
                                 var fistBeep = SystemFilePath.DirBin + "\\meituan.mp3";
                                 PlayBeepSound.PlaySoundOrder(fistBeep);
