@@ -231,5 +231,22 @@ namespace Tests
             Assert.Equal("MT004", Application.OpenForms.OfType<FrmRefundOrder>().Single().order.ordercode);
             Assert.True(watch.Elapsed < TimeSpan.FromSeconds(5), "the tick took " + watch.Elapsed);
         }
+
+        /// <summary>With auto receive, the poll that accepts the new orders pauses 6 s after their sound; the widget keeps answering
+        /// meanwhile (a 100 ms timer of its thread ticks), where before its thread slept and the sound waited on it.</summary>
+        [Fact]
+        public void WhileThePollPausesAfterTheAutoReceivedOrdersSoundTheWidgetAnswers()
+        {
+            CurrUserLogin.sendIsByHand = false;
+            int ticks = 0;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) => ticks++;
+                timer.Start();
+                Poll();
+                timer.Stop();
+            }
+            Assert.True(ticks > 0);
+        }
     }
 }

@@ -615,7 +615,13 @@ namespace allaZa
                                         }));
                                     });
                                     work.Start();
-                                    Thread.Sleep(6000);
+                                    // The 6 s pause runs on this (UI) thread, so it keeps handling the widget's messages: the
+                                    // sound handed to it above plays now and the widget answers, as the poll waits.
+                                    for (int wait = 0; wait < 60; wait++)
+                                    {
+                                        Application.DoEvents();
+                                        Thread.Sleep(100);
+                                    }
                                     WXLog.Debug("进入外卖处理06");
                                 }
                                 else
@@ -634,7 +640,11 @@ namespace allaZa
                                         });
                                         work.IsBackground = true;
                                         work.Start();
-                                        Thread.Sleep(6000);
+                                        for (int wait = 0; wait < 60; wait++)
+                                        {
+                                            Application.DoEvents();
+                                            Thread.Sleep(100);
+                                        }
                                     }
                                     WXLog.Debug("进入外卖处理08");
                                 }
