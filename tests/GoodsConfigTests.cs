@@ -40,7 +40,7 @@ namespace Tests
         {
             ShopUnits();
             foreach (bool takeout in new[] { true, false })
-                using (var form = new GoodsCreateOrUpdate(1) { Tag = new Goods { id = 5, catid = 1, goodsname = "Tea", goodsunitid = 1, istakeout = takeout, isforpoints = takeout } })
+                using (var form = new GoodsCreateOrUpdate(1) { Tag = new Goods { id = 5, catid = 1, goodsname = "Tea", goodsunitid = 1, istakeout = takeout, isforpoints = takeout, isdsc = takeout } })
                 {
                     form.SetInit();
                     Control shown = form.Controls.Find("BtnisTakeOut", true)[0], sibling = form.Controls.Find("BtnisDsc", true)[0];
@@ -88,6 +88,19 @@ namespace Tests
                 cloud.Close();
             }
             Assert.Equal("2", (string)sent.Single()["goodsUnitId"]);
+        }
+
+        /// <summary>A goods that takes no discount but counts for points shows 允许折扣 off; one that takes a discount but counts for no points, on.</summary>
+        [Fact]
+        public void GoodsEditedShowsItsOwnDiscountFlag()
+        {
+            ShopUnits();
+            foreach (bool discount in new[] { false, true })
+                using (var form = new GoodsCreateOrUpdate(1) { Tag = new Goods { id = 5, catid = 1, goodsname = "Tea", goodsunitid = 1, isdsc = discount, isforpoints = !discount } })
+                {
+                    form.SetInit();
+                    Assert.Equal(discount ? System.Drawing.Color.FromArgb(235, 128, 4) : System.Drawing.Color.FromArgb(238, 238, 238), form.Controls.Find("BtnisDsc", true)[0].BackColor);
+                }
         }
     }
 }

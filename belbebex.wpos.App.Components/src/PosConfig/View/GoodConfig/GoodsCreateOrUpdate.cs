@@ -98,7 +98,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
                     tbMemprice2.Text = _goods.memprice2.ToString("0.00");
                     tbTakeOutprice.Text = _goods.takeoutprice.ToString("0.00");
                     #region 基本设置
-                    if (Convert.ToBoolean(this._goods.isforpoints))
+                    if (Convert.ToBoolean(this._goods.isdsc))
                     {
                         // Orange (235,128,4) with white text marks an option as on; grey
                         // (238,238,238) with black text marks it off. Colour is the only visual
