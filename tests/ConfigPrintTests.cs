@@ -360,6 +360,35 @@ namespace Tests
                 printer.Dispose();
             }
         }
+
+        /// <summary>A kitchen plan's goods saved while another connection reads the database (so the commit finds it locked):
+        /// the save fails to its caller, and the same goods saved again once the reader is done are linked to the plan.</summary>
+        [Fact]
+        public void PlanGoodsSavedWhileTheDatabaseIsLockedFailAndAreSavedByTheNextSave()
+        {
+            var db = new BasicInfor(ReadAllOpt.GetConnectionNew());
+            db.ExecuteCommand("DELETE FROM Pos_PrintPlan_Good_r");
+            CurrUserLogin.CurrReadAllOpt = new ReadAllOpt();
+            var bc = new PosConfigBC();
+            bc.InitPrintPlan();
+            var goods = new List<PosPrintPlanGoodr> { new PosPrintPlanGoodr { chooseid = 21, idtype = 2, choosename = "Tea" } };
+            using (var reader = (SQLiteConnection)ReadAllOpt.GetConnectionNew())
+            {
+                reader.Open();
+                var read = reader.CreateCommand();
+                read.CommandText = "BEGIN; SELECT COUNT(*) FROM Pos_PrintPlan_Good_r;";
+                read.ExecuteScalar();
+                // the commit waits for the reader as long as SQLite's busy timeout (30 s), then fails
+                Assert.Throws<SQLiteException>(() => bc.DeletePosPrintPlanGoodsR(goods, new PosPrintPlan { localid = "plan1" }));
+                read.CommandText = "ROLLBACK";
+                read.ExecuteNonQuery();
+            }
+
+            bc.DeletePosPrintPlanGoodsR(goods, new PosPrintPlan { localid = "plan1" });
+
+            var links = new BasicInfor(ReadAllOpt.GetConnectionNew()).PosPrintPlanGoodr.ToList();
+            Assert.Equal(new[] { "Tea plan1 " + goods[0].localid }, links.Select(g => g.choosename + " " + g.newplanid + " " + g.localid));
+        }
     }
 
     /// <summary>

@@ -266,6 +266,7 @@ namespace belbebex.wpos.App.Components.PosConfig
            BasicInfor work = new BasicInfor(conn);
            if (work.Connection.State == global::System.Data.ConnectionState.Closed)
                work.Connection.Open();
+           var added = new List<PosPrintPlanGoodr>();
            try
             {
                 // All changes in this method run in one transaction, so either every new link row
@@ -281,6 +282,7 @@ namespace belbebex.wpos.App.Components.PosConfig
                         // plan being saved through newplanid.
                         p.localid = System.Guid.NewGuid().ToString();
                         p.newplanid = _posPrintPlan.localid;
+                        added.Add(p);
 
                         // Existing links with the same chooseid and idtype under this plan are
                         // found in the cached print plan list in memory, not by querying the
@@ -309,10 +311,11 @@ namespace belbebex.wpos.App.Components.PosConfig
             }
             catch (Exception)
             {
-                // Any failure rolls the whole batch back and is swallowed, so callers get no
-                // exception; the in-memory items may still carry the localid and newplanid
-                // assigned above even though nothing was saved.
+                // Any failure rolls the whole batch back and is passed on to the caller; the items
+                // given a localid above lose it again, so the next save inserts them.
                 work.Transaction.Rollback();
+                added.ForEach(p => p.localid = null);
+                throw;
             }
             finally
             {
@@ -370,9 +373,9 @@ namespace belbebex.wpos.App.Components.PosConfig
             }
             catch(Exception)
             {
-                // Errors are rolled back and swallowed; the caller cannot tell whether anything
-                // was deleted.
+                // Errors are rolled back and passed on to the caller, so nothing is deleted.
                 work.Transaction.Rollback();
+                throw;
             }
             finally
             {
