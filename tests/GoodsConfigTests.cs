@@ -102,5 +102,47 @@ namespace Tests
                     Assert.Equal(discount ? System.Drawing.Color.FromArgb(235, 128, 4) : System.Drawing.Color.FromArgb(238, 238, 238), form.Controls.Find("BtnisDsc", true)[0].BackColor);
                 }
         }
+
+        /// <summary>A goods with a member price 2 of 9.50 (a box the form keeps hidden), edited and saved as it is, is sent to the
+        /// cloud with that price, not 0.00.</summary>
+        [Fact]
+        public void GoodsEditedKeepsItsMemberPrice2()
+        {
+            ShopUnits();
+            ServiceLocator.CurrentUser = new UserInfo { LoginName = "1001", UserName = "Ann" };
+            var sent = new List<JObject>();
+            int port = TestCloud.FreePort();
+            var cloud = new HttpListener();
+            cloud.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            cloud.Start();
+            cloud.BeginGetContext(answer =>
+            {
+                HttpListenerContext context;
+                try { context = cloud.EndGetContext(answer); } catch (Exception) { return; }
+                sent.Add(JObject.Parse(HttpUtility.ParseQueryString(context.Request.Url.Query, Encoding.UTF8)["paramsJson"]));
+                byte[] reply = Encoding.UTF8.GetBytes("{\"isSuccess\":false,\"error\":\"noted\"}");
+                context.Response.OutputStream.Write(reply, 0, reply.Length);
+                context.Response.Close();
+            }, null);
+            PosServiceConfig.PosHome = "http://127.0.0.1:";
+            PosServiceConfig.PosServicePort = port.ToString();
+            TakenInfo.PosRegisterEd = null;
+            try
+            {
+                using (var form = new GoodsCreateOrUpdate(1) { Tag = new Goods { id = 5, catid = 1, goodsname = "Tea", mnemonic = "T", saleprice = 12m, memprice = 11m, memprice2 = 9.5m, goodsunitid = 1 } })
+                {
+                    form.SetInit();
+                    form.Show();
+                    ((Button)form.Controls.Find("btnSave", true)[0]).PerformClick();
+                    for (int i = 0; i < 100 && form.DialogResult == DialogResult.None; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                    Assert.Equal(DialogResult.No, form.DialogResult);
+                }
+            }
+            finally
+            {
+                cloud.Close();
+            }
+            Assert.Equal("9.50", (string)sent.Single()["vipPrice2"]);
+        }
     }
 }

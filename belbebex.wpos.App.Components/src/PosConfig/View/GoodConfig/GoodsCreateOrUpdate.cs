@@ -361,6 +361,8 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
                 // The saved unit is the one chosen; with none chosen, the first unit in the login's list.
                 goods.goodsunitid = goodsUnit != null ? goodsUnit.id : PosTrade.CurrUserLogin.CurrReadAllOpt.GoodsInfo.GoodsUnits[0].id;
                 goods.mnemonic =tbMnemonic.Text;
+                // Member price 2 has no visible box, so the goods keeps its own (0 for a new goods).
+                goods.memprice2 = this._goods.memprice2;
                 goods.isdsc = this._isdsc;
                 goods.isstore = this._isstore;
                 // The stored form is 1 for weighed and 0 otherwise, matching the toweigh != 0 test
