@@ -90,7 +90,7 @@ namespace Tests
             Assert.Equal("2", (string)sent.Single()["goodsUnitId"]);
         }
 
-        /// <summary>A goods that takes no discount but counts for points shows 允许折扣 off; one that takes a discount but counts for no points, on.</summary>
+        /// <summary>A goods that takes no discount but counts for points shows 允许折扣 off, in its edit form and its properties; one that takes a discount but counts for no points, on.</summary>
         [Fact]
         public void GoodsEditedShowsItsOwnDiscountFlag()
         {
@@ -101,6 +101,12 @@ namespace Tests
                     form.SetInit();
                     Assert.Equal(discount ? System.Drawing.Color.FromArgb(235, 128, 4) : System.Drawing.Color.FromArgb(238, 238, 238), form.Controls.Find("BtnisDsc", true)[0].BackColor);
                 }
+            using (var property = new GoodsProperty { Tag = new Goods { id = 5, catid = 1, goodsname = "Tea", goodsunitid = 1, isdsc = false, isforpoints = true } })
+            {
+                property.Show();
+                var labels = property.Controls.OfType<TableLayoutPanel>().Single().Controls.Cast<Control>().Select(c => c.Text).ToList();
+                Assert.Equal("否", labels[labels.IndexOf("允许折扣：") + 1]);
+            }
         }
 
         /// <summary>A goods with a member price 2 of 9.50 (a box the form keeps hidden), edited and saved as it is, is sent to the

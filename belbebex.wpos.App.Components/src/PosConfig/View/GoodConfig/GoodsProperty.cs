@@ -45,7 +45,7 @@ namespace belbebex.wpos.App.Components.PosConfig.View.GoodConfig
             Add("会员价2", goods.memprice2.ToString("0.00"));
             Add("外卖价", goods.takeoutprice.ToString("0.00"));
             Add("启用", YesNo(goods.goodsstatus == 0));
-            Add("允许折扣", YesNo(goods.isforpoints));
+            Add("允许折扣", YesNo(goods.isdsc == true));
             Add("管理库存", YesNo(goods.isstore == true));
             Add("称重商品", YesNo(goods.toweigh != 0));
             Add("时价商品", YesNo(goods.ischangeprice));
