@@ -248,5 +248,42 @@ namespace Tests
             }
             Assert.True(ticks > 0);
         }
+
+        /// <summary>With auto-send on, a Meituan order accepted in the pop-up is not saved as sent when no dispatch happened: no
+        /// delivery way saved (SendWay empty), or a cloud that refuses the dispatch (one without Meituan's dispatchShip).</summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void WithAutoSendAMeituanOrderNotDispatchedStaysAcceptedAndUnsent(bool dispatchRefused)
+        {
+            Poll();
+            CurrUserLogin.CurrReadAllOpt.IsAutoSend = true;
+            CloudServer refusing = null;
+            if (dispatchRefused)
+            {
+                orderDataBc.SavePosOptInfo("SendWay", ((int)SendWayMode.SendMT).ToString());
+                JObject seed = JObject.Parse(File.ReadAllText(Path.Combine(folder, "seed.json")));
+                ((JObject)seed["platformActions"]).Remove("meiTuan/dispatchShip");
+                File.WriteAllText(Path.Combine(folder, "refusing.json"), seed.ToString());
+                int port = TestCloud.FreePort();
+                refusing = new CloudServer(port, Path.Combine(folder, "refusing-cloud.json"), Path.Combine(folder, "refusing.json"));
+                refusing.Start();
+                belbebex.wpos.App.Components.PosWeb.PosServiceConfig.PosServicePort = port.ToString();
+                CurrUserLogin.CurrReadAllOpt.PosUrl = "http://127.0.0.1:" + port;
+            }
+            try
+            {
+                ((Button)Notice("1").Controls.Find("metroBtnReceive", true)[0]).PerformClick();
+            }
+            finally
+            {
+                if (refusing != null) refusing.Dispose();
+            }
+            Assert.Contains(printer.Lines("Noodles MT001"), l => l.Contains("Noodles MT001"));
+            // accepted (2) and left for staff to send by hand, not marked sent (3)
+            var order = orderDataBc.GetOrderInfosByOrderId("1");
+            Assert.Equal(2, order.orderstatus);
+            Assert.NotEqual("true", order.IsSend);
+        }
     }
 }

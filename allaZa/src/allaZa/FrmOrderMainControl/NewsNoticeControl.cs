@@ -185,6 +185,8 @@ namespace allaZa.FrmOrderMainControl
                         // means Meituan delivery.
                         if (frmNewsNotice.order.ordermode == (int)PosOrderMode.MeiTuan)
                         {
+                            // The confirm reply is cleared, so with SendWay empty no dispatch reply is read.
+                            result = "";
                             string sendWay = _orderDataBc.GetPosOptInfoByKey("SendWay");
                             if (!string.IsNullOrEmpty(sendWay))
                             {
@@ -202,14 +204,20 @@ namespace allaZa.FrmOrderMainControl
                                     frmNewsNotice.order.mtOrMySend = (int)SendWayMode.SendMT;
                                 }
                             }
-                            // The order is marked as dispatched even when SendWay is empty and no
-                            // dispatch call was made; the dispatch API result is not checked.
-                            frmNewsNotice.order.orderstatus = (int)OrderStatusMode.Yipeisong;
-                            frmNewsNotice.order.IsSend = "true";
-                            _orderDataBc.UpdateOrderData(frmNewsNotice.order);
-                            // Saves the chosen delivery method back to SendWay, so the next
-                            // Meituan order is dispatched the same way.
-                            _orderDataBc.SavePosOptInfo("SendWay", frmNewsNotice.order.mtOrMySend.ToString());
+                            // As in the send dialog, the order is marked as dispatched only when a
+                            // dispatch call was made and the platform accepted it; otherwise (SendWay
+                            // empty, a refusal, or no reply from the cloud) it stays received and unsent,
+                            // for staff to send by hand.
+                            JObject sendJson = string.IsNullOrEmpty(result) ? new JObject() : PosApi.JsonToJobject(result);
+                            if ("True".Equals((string)sendJson["success"]) || "True".Equals((string)sendJson["isSuccess"]))
+                            {
+                                frmNewsNotice.order.orderstatus = (int)OrderStatusMode.Yipeisong;
+                                frmNewsNotice.order.IsSend = "true";
+                                _orderDataBc.UpdateOrderData(frmNewsNotice.order);
+                                // Saves the chosen delivery method back to SendWay, so the next
+                                // Meituan order is dispatched the same way.
+                                _orderDataBc.SavePosOptInfo("SendWay", frmNewsNotice.order.mtOrMySend.ToString());
+                            }
                         }
                         else
                         {                            
