@@ -285,5 +285,24 @@ namespace Tests
             Assert.Equal(2, order.orderstatus);
             Assert.NotEqual("true", order.IsSend);
         }
+
+        /// <summary>With auto-send on and the shop's riders chosen (SendWay 1), accepting an Ele.me order keeps that choice, so the
+        /// Meituan order accepted next in the same pop-up still goes with the shop's rider.</summary>
+        [Fact]
+        public void WithAutoSendAnEleMeOrderAcceptedKeepsTheDeliveryWayForTheNextMeituanOrder()
+        {
+            Poll();
+            CurrUserLogin.CurrReadAllOpt.IsAutoSend = true;
+            foreach (var option in new Dictionary<string, string> { ["SendWay"] = ((int)SendWayMode.Myself).ToString(), ["SenderName"] = "Li", ["SenderTel"] = "13800138000" })
+                orderDataBc.SavePosOptInfo(option.Key, option.Value);
+            var notice = Notice("2", true);
+            var receive = (Button)notice.Controls.Find("metroBtnReceive", true)[0];
+            receive.PerformClick();
+            Assert.Equal("1", notice.order.id);
+            receive.PerformClick();
+            Assert.All(new[] { "Noodles MT001", "Noodles ELM002" }, text => Assert.Contains(printer.Lines(text), l => l.Contains(text)));
+            Assert.Equal(((int)SendWayMode.Myself).ToString(), orderDataBc.GetPosOptInfoByKey("SendWay"));
+            Assert.Equal((int)SendWayMode.Myself, orderDataBc.GetOrderInfosByOrderId("1").mtOrMySend);
+        }
     }
 }

@@ -222,12 +222,11 @@ namespace allaZa.FrmOrderMainControl
                         else
                         {                            
                                 // Non-Meituan orders are marked as dispatched with no delivery
-                                // call, and SendWay is overwritten with the NoUse value.
+                                // call; SendWay, which only Meituan orders use, is left as set.
                                 frmNewsNotice.order.mtOrMySend = (int)SendWayMode.NoUse;                            
                             frmNewsNotice.order.orderstatus = (int)OrderStatusMode.Yipeisong;
                             frmNewsNotice.order.IsSend = "true";
                             _orderDataBc.UpdateOrderData(frmNewsNotice.order);
-                            _orderDataBc.SavePosOptInfo("SendWay", frmNewsNotice.order.mtOrMySend.ToString());
                         }
                     }
                 }
