@@ -389,6 +389,47 @@ namespace Tests
             var links = new BasicInfor(ReadAllOpt.GetConnectionNew()).PosPrintPlanGoodr.ToList();
             Assert.Equal(new[] { "Tea plan1 " + goods[0].localid }, links.Select(g => g.choosename + " " + g.newplanid + " " + g.localid));
         }
+
+        /// <summary>The hand-over detail's reversal rows of goods and set meals given back (退货, negative quantities) show what
+        /// was paid back, as their sold rows show what was paid: here 20% off, so less than the list price.</summary>
+        [Fact]
+        public void HandOverDetailReversalRowsShowWhatWasPaidBack()
+        {
+            using (var printer = new PtyPrinter())
+            {
+                BillPlanOn(printer);
+                DateTime now = DateTime.Now;
+                var db = Shift(now, "Goods", "Pos_Sale", "Pos_Sale_Detail");
+                db.Goods.InsertOnSubmit(new Goods { localid = "g1", id = 1, goodsname = "Tea", saleprice = 12m });
+                db.Package.InsertOnSubmit(new Package { localid = "p906", id = 906, packagecode = "P906", packagename = "SetB", saleprice = 30m });
+                db.PosSale.InsertAllOnSubmit(new[]
+                {
+                    new PosSale { id = "s1", salecode = "S1", totalamount = 54m, discountamount = 10.8m, receivedamount = 43.2m, createat = now },
+                    new PosSale { id = "s2", salecode = "S2", totalamount = -42m, discountamount = -8.4m, receivedamount = -33.6m, createat = now },
+                });
+                // two teas and a set meal sold at 80%, then a tea and the set meal given back at the same 80%
+                db.PosSaleDetail.InsertAllOnSubmit(new[]
+                {
+                    new PosSaleDetail { localid = "d1", saleid = "s1", goodsid = 1, quantity = 2m, totalamount = 24m, receivedamount = 19.2m, packageid = 0, createat = now },
+                    new PosSaleDetail { localid = "d2", saleid = "s1", goodsid = 0, ispackage = true, packageid = 906, quantity = 1m, totalamount = 30m, receivedamount = 24m, createat = now },
+                    new PosSaleDetail { localid = "d3", saleid = "s2", goodsid = 1, quantity = -1m, totalamount = -12m, receivedamount = -9.6m, packageid = 0, isrefund = true, createat = now },
+                    new PosSaleDetail { localid = "d4", saleid = "s2", goodsid = 0, ispackage = true, packageid = 906, quantity = -1m, totalamount = -30m, receivedamount = -24m, isrefund = true, createat = now },
+                });
+                db.SubmitChanges();
+                try
+                {
+                    new PosPrintController().TransferPrint(1, new List<PosPrintPayment>(), new List<TransferPaymentPrintRecord>(), null, null);
+                    var lines = printer.Lines("交班对账明细表").Select(l => PtyPrinter.Text(l).Replace(" ", "")).SkipWhile(l => !l.StartsWith("交班对账明细表")).ToList();
+                    Assert.Equal(new[] { "Tea29.6019.20", "Tea-19.60-9.60" }, lines.Where(l => l.StartsWith("Tea")));
+                    Assert.Equal(new[] { "SetB124.0024.00", "SetB-124.00-24.00" }, lines.Where(l => l.StartsWith("SetB")));
+                    Assert.Contains("合计:9.60", lines);
+                }
+                finally
+                {
+                    db.ExecuteCommand("DELETE FROM Package WHERE local_id = {0}", "p906");
+                }
+            }
+        }
     }
 
     /// <summary>

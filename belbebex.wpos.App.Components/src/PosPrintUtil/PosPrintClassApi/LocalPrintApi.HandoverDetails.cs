@@ -94,7 +94,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                         refundModel.quantity = goodsLines.FindAll(poss => poss.quantity < 0).ToList().Sum(poss => poss.quantity);
                         if (refundModel.quantity != 0)
                         {
-                            refundModel.totalamount = Convert.ToDecimal(goodsLines.FindAll(poss => poss.quantity < 0).ToList().Sum(poss => poss.totalamount));
+                            refundModel.totalamount = Convert.ToDecimal(goodsLines.FindAll(poss => poss.quantity < 0).ToList().Sum(poss => poss.receivedamount));
                             refundModel.saleprice = data.saleprice;
                             // Both the amount and the quantity are negative here, so the average
                             // price comes out positive.
@@ -135,7 +135,7 @@ namespace belbebex.wpos.App.Components.PosPrintUtil.PosPrintClassApi
                         dmodel.quantity = packageLines.FindAll(poss => poss.quantity < 0).ToList().Sum(poss => poss.quantity);
                         if (dmodel.quantity != 0)
                         {
-                            dmodel.totalamount = Convert.ToDecimal(packageLines.FindAll(poss => poss.quantity < 0).ToList().Sum(poss => poss.totalamount));
+                            dmodel.totalamount = Convert.ToDecimal(packageLines.FindAll(poss => poss.quantity < 0).ToList().Sum(poss => poss.receivedamount));
                             dmodel.saleprice = data.saleprice;
                             dmodel.salepriceactual = dmodel.totalamount / dmodel.quantity;
                             list.Add(dmodel);
