@@ -75,5 +75,27 @@ namespace Tests
         {
             return parent as T ?? parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
         }
+
+        /// <summary>A network printer that takes the connection but never answers the status request counts as offline after a
+        /// while, instead of holding the check (and the print or the settings screen waiting on it) forever.</summary>
+        [Fact]
+        public void NetworkPrinterThatNeverAnswersTheStatusRequestIsOffline()
+        {
+            var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Parse("127.0.0.64"), 9100);
+            silent.Start();
+            System.Net.Sockets.Socket client = null;
+            silent.BeginAcceptSocket(r => client = silent.EndAcceptSocket(r), null);
+            try
+            {
+                var check = System.Threading.Tasks.Task.Run(() => new belbebex.wpos.App.Components.PosPrintUtil.PosWebPrint("127.0.0.64").PrintConnect());
+                Assert.True(check.Wait(20000));
+                Assert.False(check.Result);
+            }
+            finally
+            {
+                if (client != null) client.Close();
+                silent.Stop();
+            }
+        }
     }
 }

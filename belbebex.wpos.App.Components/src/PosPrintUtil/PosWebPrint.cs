@@ -101,9 +101,11 @@ namespace belbebex.wpos.App.Components.PosPrintUtil
             try
             {
                 soc.Connect(_ipe);
-                // DLE EOT 1 asks the printer for its status byte. Any reply counts as online.
+                // DLE EOT 1 asks the printer for its status byte. Any reply counts as online; no reply
+                // within 3 s makes Receive throw, and the printer counts as offline.
                 byte[] byte_send = new Byte[] { 0x10, 0x04, 0x01 };
                 soc.Send(byte_send);
+                soc.ReceiveTimeout = 3000;
                 string getMessage = "";
                 byte[] buffer = new byte[10];
                 int bytes = soc.Receive(buffer, buffer.Length, 0);
