@@ -999,6 +999,11 @@ namespace belbebex.wpos.App.Components.PosPayOut.View
                     }
                     WXLog.Info("本次支付宝撤销结果" + info);
                 }
+                else if (_sign == 2)
+                {
+                    info = PosApi.HZFCancel(tradeNo, pay.ToString());
+                    WXLog.Info("本次惠支付撤销结果" + info);
+                }
                 else
                 {
                     if (TmpPayInfo != null) {
