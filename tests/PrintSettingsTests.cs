@@ -81,13 +81,13 @@ namespace Tests
         [Fact]
         public void NetworkPrinterThatNeverAnswersTheStatusRequestIsOffline()
         {
-            var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Parse("127.0.0.64"), 9100);
+            var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Parse("127.0.91.100"), 9100);
             silent.Start();
             System.Net.Sockets.Socket client = null;
             silent.BeginAcceptSocket(r => client = silent.EndAcceptSocket(r), null);
             try
             {
-                var check = System.Threading.Tasks.Task.Run(() => new belbebex.wpos.App.Components.PosPrintUtil.PosWebPrint("127.0.0.64").PrintConnect());
+                var check = System.Threading.Tasks.Task.Run(() => new belbebex.wpos.App.Components.PosPrintUtil.PosWebPrint("127.0.91.100").PrintConnect());
                 Assert.True(check.Wait(20000));
                 Assert.False(check.Result);
             }
