@@ -160,6 +160,8 @@ namespace Tests
             // in the cloud the Meituan order is on its way (3), the Ele.me one accepted (2); locally both are sent
             Assert.Equal(new[] { 3, 2 }, new[] { CloudStatus("1"), CloudStatus("2") });
             Assert.All(new[] { "1", "2" }, id => Assert.Equal((int)OrderStatusMode.Yipeisong, orderDataBc.GetOrderInfosByOrderId(id).orderstatus));
+            // both kitchen tickets, printed on threads of their own, are out before the clean-up
+            Assert.All(new[] { "Noodles MT001", "Noodles ELM002" }, text => Assert.Contains(printer.Lines(text), l => l.Contains(text)));
         }
 
         [Fact]
