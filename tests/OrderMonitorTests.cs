@@ -306,5 +306,42 @@ namespace Tests
             Assert.Equal(((int)SendWayMode.Myself).ToString(), orderDataBc.GetPosOptInfoByKey("SendWay"));
             Assert.Equal((int)SendWayMode.Myself, orderDataBc.GetOrderInfosByOrderId("1").mtOrMySend);
         }
+
+        /// <summary>With auto-send on, a new Meituan order that the widget's poll accepts (the Ele.me one accepted already) and whose
+        /// dispatch the cloud refuses, by Meituan's riders (SendWay 2, no meiTuan/dispatchShip), stays accepted and unsent for staff
+        /// to send by hand.</summary>
+        [Theory]
+        [InlineData(SendWayMode.SendMT, "meiTuan/dispatchShip")]
+        public void WithAutoSendTheWidgetLeavesAMeituanOrderWhoseDispatchIsRefusedAcceptedAndUnsent(SendWayMode way, string refused)
+        {
+            CurrUserLogin.sendIsByHand = false;
+            CurrUserLogin.CurrReadAllOpt.IsAutoSend = true;
+            foreach (var option in new Dictionary<string, string> { ["SendWay"] = ((int)way).ToString(), ["SenderName"] = "Li", ["SenderTel"] = "13800138000" })
+                orderDataBc.SavePosOptInfo(option.Key, option.Value);
+            using (ChangedCloud(seed => { ((JObject)seed["platformActions"]).Remove(refused); seed["tables"]["OrderInfo"][1]["orderStatus"] = 2; }))
+            {
+                Poll();
+                Assert.All(new[] { "Noodles MT001", "Noodles MT003" }, text => Assert.Contains(printer.Lines(text), l => l.Contains(text)));
+            }
+            var order = orderDataBc.GetOrderInfosByOrderId("1");
+            Assert.Equal(2, order.orderstatus);
+            Assert.NotEqual("true", order.IsSend);
+            // in the cloud accepted (2), not on its way (3)
+            Assert.Equal(2, (int)JObject.Parse(File.ReadAllText(Path.Combine(folder, "changed-cloud.json")))["tables"]["OrderInfo"][0]["orderStatus"]);
+        }
+
+        /// <summary>A cloud stand-in on a copy of the seed as change leaves it (its data in changed-cloud.json), which the monitor then uses.</summary>
+        private CloudServer ChangedCloud(Action<JObject> change)
+        {
+            JObject seed = JObject.Parse(File.ReadAllText(Path.Combine(folder, "seed.json")));
+            change(seed);
+            File.WriteAllText(Path.Combine(folder, "changed.json"), seed.ToString());
+            int port = TestCloud.FreePort();
+            var cloud = new CloudServer(port, Path.Combine(folder, "changed-cloud.json"), Path.Combine(folder, "changed.json"));
+            cloud.Start();
+            belbebex.wpos.App.Components.PosWeb.PosServiceConfig.PosServicePort = port.ToString();
+            CurrUserLogin.CurrReadAllOpt.PosUrl = "http://127.0.0.1:" + port;
+            return cloud;
+        }
     }
 }

@@ -981,13 +981,20 @@ namespace allaZa
                                     string jsonS = PosApi.SendByMT(posOrderInfo.id);
                                 }
 
-                                posOrderInfo.orderstatus = (int)OrderStatusMode.Yipeisong;
-                                posOrderInfo.IsSend = "true";
-                                _orderDataBc.UpdateOrderData(posOrderInfo);
-                                // mtOrMySend is written back as SendWay. A non-mode-6 order stores
-                                // 3, so the next mode-6 order takes the branch for values other
-                                // than 1.
-                                _orderDataBc.SavePosOptInfo("SendWay", posOrderInfo.mtOrMySend.ToString());
+                                // As in the send dialog, the order is marked as dispatched only when the
+                                // platform accepted the dispatch; otherwise it stays accepted and unsent,
+                                // for staff to send by hand.
+                                JObject sendJson = PosApi.JsonToJobject(json);
+                                if ("True".Equals((string)sendJson["success"]) || "True".Equals((string)sendJson["isSuccess"]))
+                                {
+                                    posOrderInfo.orderstatus = (int)OrderStatusMode.Yipeisong;
+                                    posOrderInfo.IsSend = "true";
+                                    _orderDataBc.UpdateOrderData(posOrderInfo);
+                                    // mtOrMySend is written back as SendWay. A non-mode-6 order stores
+                                    // 3, so the next mode-6 order takes the branch for values other
+                                    // than 1.
+                                    _orderDataBc.SavePosOptInfo("SendWay", posOrderInfo.mtOrMySend.ToString());
+                                }
                             }
                         }
                         else
