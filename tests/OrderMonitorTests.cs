@@ -308,10 +308,11 @@ namespace Tests
         }
 
         /// <summary>With auto-send on, a new Meituan order that the widget's poll accepts (the Ele.me one accepted already) and whose
-        /// dispatch the cloud refuses, by Meituan's riders (SendWay 2, no meiTuan/dispatchShip), stays accepted and unsent for staff
-        /// to send by hand.</summary>
+        /// dispatch the cloud refuses, by Meituan's riders (SendWay 2, no meiTuan/dispatchShip) or by the shop's own (SendWay 1, no
+        /// meiTuan/delivering), stays accepted and unsent for staff to send by hand, and is not handed to Meituan's riders.</summary>
         [Theory]
         [InlineData(SendWayMode.SendMT, "meiTuan/dispatchShip")]
+        [InlineData(SendWayMode.Myself, "meiTuan/delivering")]
         public void WithAutoSendTheWidgetLeavesAMeituanOrderWhoseDispatchIsRefusedAcceptedAndUnsent(SendWayMode way, string refused)
         {
             CurrUserLogin.sendIsByHand = false;

@@ -972,7 +972,6 @@ namespace allaZa
                                     string senderTel = _orderDataBc.GetPosOptInfoByKey("SenderTel");
                                     json = PosApi.SendByMyself(posOrderInfo.id, senderName, senderTel);
                                     posOrderInfo.mtOrMySend = (int)SendWayMode.Myself;
-                                    string jsonS = PosApi.SendByMT(posOrderInfo.id);
                                 }
                                 else
                                 {
