@@ -331,6 +331,23 @@ namespace Tests
             Assert.Equal(2, (int)JObject.Parse(File.ReadAllText(Path.Combine(folder, "changed-cloud.json")))["tables"]["OrderInfo"][0]["orderStatus"]);
         }
 
+        /// <summary>With auto-send on and the shop's riders chosen (SendWay 1), the Ele.me order that the widget's poll accepts (the
+        /// Meituan one accepted already) is marked sent and leaves that choice as it is for the next Meituan order.</summary>
+        [Fact]
+        public void WithAutoSendTheWidgetAcceptingAnEleMeOrderKeepsTheDeliveryWay()
+        {
+            CurrUserLogin.sendIsByHand = false;
+            CurrUserLogin.CurrReadAllOpt.IsAutoSend = true;
+            orderDataBc.SavePosOptInfo("SendWay", ((int)SendWayMode.Myself).ToString());
+            using (ChangedCloud(seed => seed["tables"]["OrderInfo"][0]["orderStatus"] = 2))
+            {
+                Poll();
+                Assert.All(new[] { "Noodles ELM002", "Noodles MT003" }, text => Assert.Contains(printer.Lines(text), l => l.Contains(text)));
+            }
+            Assert.Equal((int)OrderStatusMode.Yipeisong, orderDataBc.GetOrderInfosByOrderId("2").orderstatus);
+            Assert.Equal(((int)SendWayMode.Myself).ToString(), orderDataBc.GetPosOptInfoByKey("SendWay"));
+        }
+
         /// <summary>A cloud stand-in on a copy of the seed as change leaves it (its data in changed-cloud.json), which the monitor then uses.</summary>
         private CloudServer ChangedCloud(Action<JObject> change)
         {

@@ -989,20 +989,19 @@ namespace allaZa
                                     posOrderInfo.orderstatus = (int)OrderStatusMode.Yipeisong;
                                     posOrderInfo.IsSend = "true";
                                     _orderDataBc.UpdateOrderData(posOrderInfo);
-                                    // mtOrMySend is written back as SendWay. A non-mode-6 order stores
-                                    // 3, so the next mode-6 order takes the branch for values other
-                                    // than 1.
+                                    // mtOrMySend is written back as SendWay, so the next mode-6 order
+                                    // is dispatched the same way.
                                     _orderDataBc.SavePosOptInfo("SendWay", posOrderInfo.mtOrMySend.ToString());
                                 }
                             }
                         }
                         else
                         {
+                            // Only the order is marked; SendWay, which only Meituan orders use, is left as set.
                             posOrderInfo.mtOrMySend = (int)SendWayMode.NoUse;
                             posOrderInfo.orderstatus = (int)OrderStatusMode.Yipeisong;
                             posOrderInfo.IsSend = "true";
                             _orderDataBc.UpdateOrderData(posOrderInfo);
-                            _orderDataBc.SavePosOptInfo("SendWay", posOrderInfo.mtOrMySend.ToString());
                         }
                     }
                     else //手工配送
