@@ -249,6 +249,7 @@ namespace Tests
                 timer.Stop();
             }
             Assert.True(ticks > 0);
+            Assert.All(new[] { "Noodles MT001", "Noodles ELM002" }, text => Assert.Contains(printer.Lines(text), l => l.Contains(text)));
         }
 
         /// <summary>With auto-send on, a Meituan order accepted in the pop-up is not saved as sent when no dispatch happened: no
@@ -264,14 +265,7 @@ namespace Tests
             if (dispatchRefused)
             {
                 orderDataBc.SavePosOptInfo("SendWay", ((int)SendWayMode.SendMT).ToString());
-                JObject seed = JObject.Parse(File.ReadAllText(Path.Combine(folder, "seed.json")));
-                ((JObject)seed["platformActions"]).Remove("meiTuan/dispatchShip");
-                File.WriteAllText(Path.Combine(folder, "refusing.json"), seed.ToString());
-                int port = TestCloud.FreePort();
-                refusing = new CloudServer(port, Path.Combine(folder, "refusing-cloud.json"), Path.Combine(folder, "refusing.json"));
-                refusing.Start();
-                belbebex.wpos.App.Components.PosWeb.PosServiceConfig.PosServicePort = port.ToString();
-                CurrUserLogin.CurrReadAllOpt.PosUrl = "http://127.0.0.1:" + port;
+                refusing = ChangedCloud(seed => ((JObject)seed["platformActions"]).Remove("meiTuan/dispatchShip"));
             }
             try
             {
