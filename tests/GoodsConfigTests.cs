@@ -52,42 +52,7 @@ namespace Tests
         [Fact]
         public void GoodsEditedKeepsItsUnit()
         {
-            ShopUnits();
-            ServiceLocator.CurrentUser = new UserInfo { LoginName = "1001", UserName = "Ann" };
-            // the cloud's update of goods, noting what it is sent
-            var sent = new List<JObject>();
-            int port = TestCloud.FreePort();
-            var cloud = new HttpListener();
-            cloud.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            cloud.Start();
-            cloud.BeginGetContext(answer =>
-            {
-                HttpListenerContext context;
-                try { context = cloud.EndGetContext(answer); } catch (Exception) { return; } // closed: nothing was sent
-                sent.Add(JObject.Parse(HttpUtility.ParseQueryString(context.Request.Url.Query, Encoding.UTF8)["paramsJson"]));
-                byte[] reply = Encoding.UTF8.GetBytes("{\"isSuccess\":false,\"error\":\"noted\"}");
-                context.Response.OutputStream.Write(reply, 0, reply.Length);
-                context.Response.Close();
-            }, null);
-            PosServiceConfig.PosHome = "http://127.0.0.1:";
-            PosServiceConfig.PosServicePort = port.ToString();
-            TakenInfo.PosRegisterEd = null;
-            try
-            {
-                using (var form = new GoodsCreateOrUpdate(1) { Tag = new Goods { id = 5, catid = 1, goodsname = "Tea", mnemonic = "T", saleprice = 6m, memprice = 6m, goodsunitid = 2 } })
-                {
-                    form.SetInit();
-                    form.Show();
-                    ((Button)form.Controls.Find("btnSave", true)[0]).PerformClick();
-                    for (int i = 0; i < 100 && form.DialogResult == DialogResult.None; i++) { Application.DoEvents(); Thread.Sleep(50); }
-                    Assert.Equal(DialogResult.No, form.DialogResult);
-                }
-            }
-            finally
-            {
-                cloud.Close();
-            }
-            Assert.Equal("2", (string)sent.Single()["goodsUnitId"]);
+            Assert.Equal("2", (string)SentOnSave(new Goods { id = 5, catid = 1, goodsname = "Tea", mnemonic = "T", saleprice = 6m, memprice = 6m, goodsunitid = 2 })["goodsUnitId"]);
         }
 
         /// <summary>A goods that takes no discount but counts for points shows 允许折扣 off, in its edit form and its properties; one that takes a discount but counts for no points, on.</summary>
@@ -114,8 +79,15 @@ namespace Tests
         [Fact]
         public void GoodsEditedKeepsItsMemberPrice2()
         {
+            Assert.Equal("9.50", (string)SentOnSave(new Goods { id = 5, catid = 1, goodsname = "Tea", mnemonic = "T", saleprice = 12m, memprice = 11m, memprice2 = 9.5m, goodsunitid = 1 })["vipPrice2"]);
+        }
+
+        /// <summary>The goods edited in its form and saved as it is, with what the cloud's update of goods was sent for it.</summary>
+        private static JObject SentOnSave(Goods goods)
+        {
             ShopUnits();
             ServiceLocator.CurrentUser = new UserInfo { LoginName = "1001", UserName = "Ann" };
+            // the cloud's update of goods, noting what it is sent
             var sent = new List<JObject>();
             int port = TestCloud.FreePort();
             var cloud = new HttpListener();
@@ -124,7 +96,7 @@ namespace Tests
             cloud.BeginGetContext(answer =>
             {
                 HttpListenerContext context;
-                try { context = cloud.EndGetContext(answer); } catch (Exception) { return; }
+                try { context = cloud.EndGetContext(answer); } catch (Exception) { return; } // closed: nothing was sent
                 sent.Add(JObject.Parse(HttpUtility.ParseQueryString(context.Request.Url.Query, Encoding.UTF8)["paramsJson"]));
                 byte[] reply = Encoding.UTF8.GetBytes("{\"isSuccess\":false,\"error\":\"noted\"}");
                 context.Response.OutputStream.Write(reply, 0, reply.Length);
@@ -135,7 +107,7 @@ namespace Tests
             TakenInfo.PosRegisterEd = null;
             try
             {
-                using (var form = new GoodsCreateOrUpdate(1) { Tag = new Goods { id = 5, catid = 1, goodsname = "Tea", mnemonic = "T", saleprice = 12m, memprice = 11m, memprice2 = 9.5m, goodsunitid = 1 } })
+                using (var form = new GoodsCreateOrUpdate(1) { Tag = goods })
                 {
                     form.SetInit();
                     form.Show();
@@ -148,7 +120,7 @@ namespace Tests
             {
                 cloud.Close();
             }
-            Assert.Equal("9.50", (string)sent.Single()["vipPrice2"]);
+            return sent.Single();
         }
     }
 }
